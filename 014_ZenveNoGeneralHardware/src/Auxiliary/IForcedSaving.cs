@@ -1,0 +1,10 @@
+namespace ZenveNo.GeneralHardware.Auxiliary
+{
+  /// <summary>
+  /// Switches forced saving on or off.
+  /// </summary>
+  public interface IForcedSaving
+  {
+    bool ForceSavings { get; set; }
+  }
+}

@@ -1,0 +1,19 @@
+using System.IO;
+
+namespace ZenveNo.Compress
+{
+    /// <summary>
+    /// Values are stored as Int32 in the header, so existing numbers must not change.
+    /// </summary>
+    public enum CompressionMethod
+    {
+        ppmd = 1
+    };
+
+    public interface ICompressor
+    {
+        CompressionMethod CompressionMethod { get; }
+        void Compress(Stream input, Stream output);
+        void Decompress(Stream input, Stream output);
+    }
+}

@@ -1,0 +1,458 @@
+using System.Collections.Generic;
+using System.Drawing;
+using ZALNERO.HIT.TestData;
+using ZALNERO.HIT.TestUI;
+using ZALNERO.HIT.SettingsData;
+using ZenveNo.MelleFen;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+
+namespace InputOutputCurves
+{
+    internal class InputOutputTestUI : TestUI
+    {
+        private List<XYPoint> outputMeasurementData;
+        private List<XYPoint> gainMeasurementData;
+        private List<XYPoint> phaseInputMeasurementData;
+        private List<XYPoint> phaseOutputMeasurementData;
+        private Curve inputMeasurementCurve;
+        private CoordinateSystem gainCoordinateSystem;
+        private bool inputShown = true;
+        private bool outputShown;
+        private bool inputCoherenceShow = true;
+        private bool outputCoherenceShow = true;
+        /// <summary>
+        /// Chains to the four-argument constructor with the same coordinate system for input and
+        /// output, so both curves start on the gain axis before the gain label is set here.
+        /// </summary>
+        public InputOutputTestUI(ZALNERO.HIT.TestData.TestData test, CoordinateSystem gainCoordinateSystem, HITChart graph, int gainLabelIndex, bool toOutputCoordinateSystem, bool showOutputGainCurve)
+            :this(test,gainCoordinateSystem,graph,gainCoordinateSystem)
+        {
+            (curve as LineCurve).CurveTextMarker.Text = gainLabelIndex.ToString();
+            // A gain curve is only built when the test has at least one gain value; otherwise the
+            // one created by the chained constructor is kept.
+            if (((InputOutputTest)test).GainValues!=null && ((InputOutputTest)test).GainValues.Count>0)
+            {
+                this.gainCoordinateSystem = gainCoordinateSystem;
+                //Coordinates for the gain curve
+                inputMeasurementCurve = graph.NewCurve<LineCurve>();
+                // Shares the list that UpdateCurve fills from the gain values, so the smoothed
+                // gain data appears without a reassignment.
+                inputMeasurementCurve.DataList = phaseOutputMeasurementData;
+                inputMeasurementCurve.CoordinateSystem = this.gainCoordinateSystem;
+                inputMeasurementCurve.Color = curve.Color;
+                (inputMeasurementCurve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
+                (inputMeasurementCurve as LineCurve).CurveTextMarker.Text = gainLabelIndex.ToString() + "\u2022" + ZALNERO.HIT.HITCommon.Properties.Resource.textGain
+;
+                //inserting
+                graph.AddCurve(inputMeasurementCurve);
+                // Both flags are set because a test with gain values shows both curves by default.
+                this.inputShown = true;
+                this.outputShown = true;
+            }
+            // Refills the shared data lists so the new gain curve is drawn with current smoothing.
+            UpdateCurve();
+            
+            
+            // Removal runs after UpdateCurve so the data is still refreshed for a later ShowCurve.
+            if (!showOutputGainCurve)
+            {
+                graph.RemoveCurve(inputMeasurementCurve);
+            }
+            if (!inputCoherenceShow)
+            {
+                graph.RemoveCurve(curve);
+            }
+        }
+
+        /// <summary>
+        /// construtor for a input output measurement
+        /// </summary>
+        /// <param name="test"></param>
+        /// <param name="CoordinateSystemInput"></param>
+        /// <param name="graph"></param>
+        /// <param name="CoordinateSystemOutput"></param>
+        public InputOutputTestUI(ZALNERO.HIT.TestData.TestData test, CoordinateSystem CoordinateSystemInput, HITChart graph, CoordinateSystem CoordinateSystemOutput)
+        :base(test,null)
+        {
+            // Each curve keeps a reference to one of these lists, so they must exist before the
+            // curves are created and must never be replaced by a new instance.
+            this.outputMeasurementData = new List<XYPoint>();
+            this.gainMeasurementData = new List<XYPoint>();
+            this.phaseInputMeasurementData = new List<XYPoint>();
+            this.phaseOutputMeasurementData = new List<XYPoint>();
+            this.inputShown = true;
+            this.inputCoherenceShow = true;
+            this.outputCoherenceShow = true;
+            //Coordinates for phase curve
+            this.graph = graph;
+            // The output system is stored as the gain system so HighlightAdditionalCurve can mark
+            // the axis the gain curve sits on.
+            this.gainCoordinateSystem = CoordinateSystemOutput;
+            curve = graph.NewCurve<LineCurve>();
+            curve.CoordinateSystem = CoordinateSystemInput;
+            // The measured curve reads outputMeasurementData, which UpdateCurve refills in place.
+            curve.DataList = outputMeasurementData;
+
+            //Coordinates for output curve
+            inputMeasurementCurve = graph.NewCurve<LineCurve>();
+            inputMeasurementCurve.DataList = phaseOutputMeasurementData;
+            // A positive print order draws the gain curve on the input axis, so in print output
+            // both curves share one axis.
+            if (test.PrintOrder > 0)
+                inputMeasurementCurve.CoordinateSystem = CoordinateSystemInput;
+            else
+                inputMeasurementCurve.CoordinateSystem = CoordinateSystemOutput;
+
+            //inserting
+            if (((TestSetupInputOutput)test.Settings).ShowGainValues)
+                graph.AddCurve(inputMeasurementCurve);
+
+            //update the curve
+            if (testData.MeasurementData.Count > 0)
+            {
+                (curve as LineCurve).CurveTextMarker.Text = testData.CurveHandleString;
+                // Data is only smoothed when measurements exist; an empty test keeps empty lists
+                // and no label text.
+                UpdateCurve();
+            }
+            //inserting
+            if (testData.ColorAsOverlay)
+                curve.Color = Color.Gray;
+            else
+                curve.Color = Color.FromArgb(testData.CurveColor);
+            // A stored colour with alpha 0 would draw an invisible curve, so black is used
+            // instead; for example 0x00FF0000 has alpha 0 and becomes black.
+            if (curve.Color.A == 0)
+                curve.Color = Color.Black;
+            // The gain curve always takes the measured curve's final colour so the pair reads as
+            // one test.
+            inputMeasurementCurve.Color = curve.Color;
+            (curve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
+            (curve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+            (curve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+            (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
+            (inputMeasurementCurve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+            (inputMeasurementCurve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+
+            (inputMeasurementCurve as LineCurve).CurveTextMarker.Font = (curve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
+            
+
+            // For printing, the gain curve gets its own label built from the curve handle and is
+            // added even if ShowGainValues is off.
+            if (test.PrintOrder > 0)
+            {
+                if (((InputOutputTest)test).GainValues != null && ((InputOutputTest)test).GainValues.Count > 0)
+                {
+                    inputMeasurementCurve.Color = curve.Color;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Text = test.CurveHandleString + "\u2022" + ZALNERO.HIT.HITCommon.Properties.Resource.textGain
+;
+                    (inputMeasurementCurve as LineCurve).TextMarkerVisible = true;
+                    graph.AddCurve(inputMeasurementCurve);
+                }
+            }
+            // The measured curve is added last, after its colour and label are complete.
+            graph.AddCurve(curve);
+        }
+
+        /// <summary>
+        /// constructor for a in/output comparison
+        /// </summary>
+        public InputOutputTestUI(ZALNERO.HIT.TestData.TestData test,CoordinateSystem gainCoordinateSystem, HITChart graph,CoordinateSystem CoordinateSystemOutput,bool showInputCurve, bool showOutputGainCurve )
+            : this(test, gainCoordinateSystem, graph, CoordinateSystemOutput)
+        {
+            // When ShowGainValues is on, the chained constructor has already added the gain curve,
+            // so it is only added here in the other case.
+            if (!((TestSetupInputOutput)test.Settings).ShowGainValues)
+            {
+                if (showOutputGainCurve)
+                {
+                    graph.AddCurve(inputMeasurementCurve);
+                }
+            }
+            // Removal happens after the chained constructor added the curve, so the curve objects
+            // still exist for ShowCurve.
+            if (!showInputCurve)
+            {
+                graph.RemoveCurve(curve);
+            }
+
+            // The flags record the caller's choice after the graph has been brought into line with
+            // it.
+            this.outputShown = showOutputGainCurve;
+            this.inputShown = showInputCurve;
+            UpdateCurve();
+        }
+        /// <summary>
+        /// Only removes curves; passing true does not add a removed curve back, ShowCurve does
+        /// that.
+        /// </summary>
+        public void SetCurveVisibility(bool inputCurveShow, bool outputCoherenceShow)
+        {
+            this.inputCoherenceShow = inputCurveShow;
+            this.outputCoherenceShow = outputCoherenceShow;
+            if (!outputCoherenceShow)
+                graph.RemoveCurve(inputMeasurementCurve);
+            if (!inputCoherenceShow)
+                graph.RemoveCurve(curve);
+
+        }
+        /// <summary>
+        /// Clear graph curve
+        /// </summary>
+        public override void ClearCurve()
+        {
+            // Clearing the shared list also empties the field list, so the next UpdateCurve
+            // refills the same instance.
+            curve.DataList.Clear();
+            graph.RemoveCurve(curve);
+            if (inputMeasurementCurve != null)
+            {
+                inputMeasurementCurve.DataList.Clear();
+                graph.RemoveCurve(inputMeasurementCurve);
+            }
+        }
+        /// <summary>
+        /// Update graph curve
+        /// </summary>
+        public override void UpdateCurve()
+        {
+            // Locks on the instance so concurrent updates do not smooth into the shared lists at
+            // the same time.
+            lock (this)
+            {
+                try
+                {
+                    // Colour and visibility are re-read from the test data on each update so
+                    // setting changes reach both curves.
+                    if (testData.ColorAsOverlay)
+                        curve.Color = Color.Gray;
+                    else
+                        curve.Color = Color.FromArgb(testData.CurveColor);
+                    curve.Hidden = testData.HideCurve;
+
+                    //update the gain curve, too
+                    if (inputMeasurementCurve != null)
+                    {
+                        inputMeasurementCurve.Color = curve.Color;
+                        inputMeasurementCurve.Hidden = testData.HideCurve;
+                    }
+                    //update measurement data
+                    SmoothDataIntensity(testData.Settings.SmoothingIndex, testData.MeasurementData, ref outputMeasurementData);
+                    // Gain values are smoothed into the list the gain curve displays.
+                    SmoothDataIntensity(testData.Settings.SmoothingIndex, ((InputOutputTest)testData).GainValues, ref phaseOutputMeasurementData);
+                    curve.DataChanged();
+                }
+                catch
+                {
+                    // If smoothing fails, the smoothing index is reset to 0 in the test settings
+                    // themselves, so later updates use no smoothing too.
+                    testData.Settings.SmoothingIndex = 0;
+                    //update measurement data
+                    SmoothDataIntensity(testData.Settings.SmoothingIndex, testData.MeasurementData, ref outputMeasurementData);
+                    // Recomputes both lists with index 0 so the curves still show data after a
+                    // failure.
+                    SmoothDataIntensity(testData.Settings.SmoothingIndex, ((InputOutputTest)testData).GainValues, ref phaseOutputMeasurementData);
+                }
+            }
+        }
+        /// <summary>
+        /// Highlight curve in graph
+        /// </summary>
+        public override bool HighlightCurve
+        {
+            // Highlighting is only applied to a finished test; otherwise the curve is always drawn
+            // in its normal style.
+            set
+            {
+                if (value && testData.TestIsFinished)
+                {
+                    (this.curve as LineCurve).LineWidth = 3;
+                    (curve as LineCurve).CurveTextMarker.Marked = true;
+                    (curve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+                    (curve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
+                    (curve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+                    // Highlighting the measured curve puts the gain curve back to normal width and
+                    // frame-only label, so only one curve is marked.
+                    if (this.inputMeasurementCurve != null)
+                    {
+                        (this.inputMeasurementCurve as LineCurve).LineWidth = 1;
+                        (inputMeasurementCurve as LineCurve).CurveTextMarker.Marked = false;
+                        (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
+                        (inputMeasurementCurve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+                    }
+                }
+                else
+                {
+                    (this.curve as LineCurve).LineWidth = 1;
+                    (curve as LineCurve).CurveTextMarker.Marked = false;
+                    (curve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
+                    (curve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+                }
+            }
+        }
+        /// <summary>
+        /// returns the additional curves
+        /// </summary>
+        /// <returns></returns>
+        public override Curve[] GetAdditionalCurves()
+        {
+            // Returns an empty array rather than null when there is no gain curve.
+            Curve[] result = new Curve[0];
+            if (inputMeasurementCurve != null)
+            {
+                result = new Curve[1];
+                result[0] = inputMeasurementCurve;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Show text marker
+        /// </summary>
+        public override bool CurveTextMarkerVisible
+        {
+            // Reports the measured curve's marker visibility only.
+            get{
+                    return (this.curve as LineCurve).TextMarkerVisible;}
+            set{}
+        }
+
+        /// <summary>
+        /// remove the curve
+        /// </summary>
+        public override void RemoveCurve()
+        {
+            graph.RemoveCurve(curve);
+            if (inputMeasurementCurve != null)
+            {
+                graph.RemoveCurve(inputMeasurementCurve);
+            }
+        }
+        /// <summary>
+        /// Reactivate the curve
+        /// </summary>
+        public override void ShowCurve()
+        {
+            // The gain curve is only shown again when the test settings enable gain values.
+            graph.AddCurve(curve);
+            if (inputMeasurementCurve != null && ((TestSetupInputOutput)this.TestData.Settings).ShowGainValues)
+            {
+                graph.AddCurve(inputMeasurementCurve);
+            }
+        }
+        /// <summary>
+        /// Updates the curve when test is finally measured
+        /// </summary>
+        public override void UpdateFinallyCurve(Curve curve, Curve gainCurve)
+        {
+            // The test is marked finished only when measurement data exists; HighlightCurve
+            // depends on this flag.
+            if (testData.MeasurementData.Count > 0)
+            {
+                //evrything can be changed, so the test is finally measured
+                this.testData.TestIsFinished = true;
+            }
+        }
+
+        /// <summary>
+        /// Highlight additional curve in graph
+        /// </summary>
+        public override void HighlightAdditionalCurve(Curve curve, bool highlight)
+        {
+            // Ignores curves that are not this test's gain curve.
+            if (curve == this.inputMeasurementCurve)
+            {
+                if (highlight)
+                {
+                    // Unhighlights the measured curve first so the two curves are never marked
+                    // together.
+                    this.HighlightCurve = false;
+                    (this.inputMeasurementCurve as LineCurve).LineWidth = 3;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Marked = true;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
+                    // Marks the gain axis along with the gain curve.
+                    this.gainCoordinateSystem.Marked = true;
+                }
+                else
+                {
+                    (this.inputMeasurementCurve as LineCurve).LineWidth = 1;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Marked = false;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
+                    this.gainCoordinateSystem.Marked = false;
+                }
+            }
+        }
+        /// <summary>
+        /// Returns the highlighted curve
+        /// </summary>
+        public override Curve HighlightedCurve
+        {
+            get
+            {
+                // The measured curve takes precedence if both markers are marked.
+                if ((curve as LineCurve).CurveTextMarker.Marked)
+                    return curve;
+                // Relies on the gain curve existing, which both base constructors ensure.
+                if ((inputMeasurementCurve as LineCurve).CurveTextMarker.Marked)
+                    return inputMeasurementCurve;
+                // Returns null when neither curve is marked.
+                return null;
+            }
+        }
+        /// <summary>
+        /// Make the curve labels movable
+        /// </summary>
+        /// <param name="movable"></param>
+        public override void MakeCurveLabelsMovable(bool movable)
+        {
+            // The base class handles the measured curve's label; this method only handles the gain
+            // label.
+            base.MakeCurveLabelsMovable(movable);
+            InputOutputTest it = (InputOutputTest)this.TestData;
+            if (this.inputMeasurementCurve == null)
+                return;
+            // A stored label position of (0,0) counts as none, so the label is only placed when X
+            // or Y is positive.
+            if (it.LabelGainCoordinates.X > 0 || it.LabelGainCoordinates.Y > 0)
+            {
+                // With a stored position, automatic placement is turned off while movable so the
+                // label stays where the user put it.
+                if (this.inputMeasurementCurve.GetType() == typeof(LineCurve))
+                {
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.AutoMarkerPosition = !movable;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.AutoMarkerStartPosition = !movable;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Position  = new XYPoint(it.LabelGainCoordinates.X, it.LabelGainCoordinates.Y);
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.YPositionMoveable = movable;
+                }
+                //barcurve
+                else if (this.curve.GetType() == typeof(BarCurve))
+                {
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.AutoMarkerPosition = !movable;
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.AutoMarkerStartPosition = !movable;
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.Position = new XYPoint(it.LabelGainCoordinates.X, it.LabelGainCoordinates.Y);
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.YPositionMoveable = movable;
+                }
+            }
+            else
+            {
+                // Without a stored position, automatic placement is left as is and only movability
+                // changes.
+                if (this.curve.GetType() == typeof(LineCurve))
+                {
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (inputMeasurementCurve as LineCurve).CurveTextMarker.YPositionMoveable = movable;
+                }
+                //barcurve
+                else if (this.curve.GetType() == typeof(BarCurve))
+                {
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (inputMeasurementCurve as BarCurve).CurveTextMarker.YPositionMoveable = movable;
+                }
+            }
+        }
+
+    }
+}

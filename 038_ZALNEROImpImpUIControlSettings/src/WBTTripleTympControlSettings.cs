@@ -1,0 +1,59 @@
+using System;
+using System.Xml;
+
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.XmlTools;
+using ZALNERO.Imp.ImpCommon;
+
+namespace ZALNERO.Imp.ImpUIControlSettings
+{
+	/// <summary>
+	/// Display options for the WBT triple tympanogram view. Only showSelectedEar starts true, set
+	/// in the constructor at the end of the class.
+	/// </summary>
+	public class WBTTripleTympControlSettings : UIControlSettings
+	{
+		public bool showSelectedEar;
+		public bool showLeft;
+		public bool showRight;
+
+		public override void LoadFromXML(XmlElement element)
+		{
+			base.LoadFromXML(element);
+			if (element.Name != "WBTTripleTympModule")
+			{
+				// A WBTTripleTympEtfAsrModule element is accepted, but the three flags keep their
+				// current values. Any other name throws.
+				if (element.Name == "WBTTripleTympEtfAsrModule")
+					return;	// не грузим ничего
+				else
+					throw new Exception("WBTTripleTympControlSettings: wrong 'name' attribute in configuration file.");
+			}
+			// Read straight from the element, not from a Display child; each value must be "true",
+			// "false", "1" or "0".
+			showLeft     =  XmlConvert.ToBoolean(XmlHelper.SelectSingleNode(element, "showLeft").InnerText);
+			showRight    =  XmlConvert.ToBoolean(XmlHelper.SelectSingleNode(element, "showRight").InnerText);
+			showSelectedEar    =  XmlConvert.ToBoolean(XmlHelper.SelectSingleNode(element, "showSelectedEar").InnerText);
+		}
+
+		public override XmlElement SaveToXML(XmlElement parent)
+		{
+			XmlElement result = base.SaveToXML(parent);
+
+			XmlElement settingsElement = XmlHelper.AddElement(result, "Settings");
+			XmlElement displayElement = XmlHelper.AddElement(settingsElement, "Display");
+			// Lowercased because bool.ToString gives "True"/"False", which XmlConvert.ToBoolean
+			// rejects on load.
+			XmlHelper.AddElement(displayElement, "showLeft", showLeft.ToString().ToLower());
+			XmlHelper.AddElement(displayElement, "showRight", showRight.ToString().ToLower());
+			XmlHelper.AddElement(displayElement, "showSelectedEar", showSelectedEar.ToString().ToLower());
+
+			return result;
+		}
+
+		public WBTTripleTympControlSettings()
+		{
+			showSelectedEar    = true;
+		}
+	}
+}

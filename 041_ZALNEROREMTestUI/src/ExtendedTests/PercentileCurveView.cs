@@ -1,0 +1,358 @@
+using System.Collections.Generic;
+using System.Drawing;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.MelleFen;
+
+namespace ExtendedTests
+{
+	internal class PercentileCurveView : ZALNERO.REM.TestUI.TestUI
+	{
+		private readonly ZenveNo.MelleFen.Curve gainCurve;
+
+		private List<XYPoint> smoothedData = new List<XYPoint>();
+
+		private List<XYPoint> smoothedGainData = new List<XYPoint>();
+
+		private readonly bool showMainCurve = true;
+
+		private readonly bool showGainCurve = true;
+
+		private readonly ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay percentileOverlay;
+
+		public PercentileCurveView(ZALNERO.REM.TestData.TestData test, ZenveNo.MelleFen.Curve testCurve, ZenveNo.MelleFen.FilledCurveExtendedManager overlayManager) : base(test, testCurve)
+		{
+			percentileOverlay = new ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay(((ZALNERO.REM.TestData.REARTest)test).PercentileAnalysisData, ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay.ViewType.StandardView);
+			percentileOverlay.Attach(curve.Parent, curve.CoordinateSystem, overlayManager);
+			percentileOverlay.ConversionSPLtoHL = conversionValuesSPLtoHL;
+			percentileOverlay.ShowAsHL = showAsHL;
+			// The curve is bound to the smoothed list instead of the raw measurement data.
+			// Smoothing fills that list later, through UpdateCurve.
+			curve.DataList = smoothedData;
+			gainCurve = curve.Parent.NewCurve<ZenveNo.MelleFen.LineCurve>();
+			gainCurve.CoordinateSystem = curve.CoordinateSystem;
+			gainCurve.DataList = smoothedGainData;
+			// In this constructor the gain curve is always added to the chart, whatever the
+			// visibility settings.
+			curve.Parent.AddCurve(1.0, gainCurve);
+			// The label is set and the data smoothed only when measurements exist. A test with no
+			// data starts with an empty curve.
+			bool flag = testData.MeasurementData.Count > 0;
+			if (flag)
+			{
+				((LineCurve)curve).CurveTextMarker.Text = testData.GetCurveHandleString();
+				UpdateCurve();
+			}
+			bool flag2 = testData.ColorAsOverlay;
+			if (flag2)
+			{
+				curve.Color = Color.Gray;
+			}
+			else
+			{
+				curve.Color = Color.FromArgb(testData.CurveColor);
+			}
+			// The gain curve always copies the main curve's colour here. UpdateCurve does not
+			// recolour it.
+			gainCurve.Color = curve.Color;
+		}
+
+		public PercentileCurveView(ZALNERO.REM.TestData.TestData test, ZenveNo.MelleFen.Curve testCurve, int index, bool showMain, bool showGain, ZenveNo.MelleFen.FilledCurveExtendedManager overlayManager) : base(test, testCurve, index)
+		{
+			percentileOverlay = new ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay(((ZALNERO.REM.TestData.REARTest)test).PercentileAnalysisData, ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay.ViewType.StandardView);
+			percentileOverlay.Attach(curve.Parent, curve.CoordinateSystem, overlayManager);
+			showMainCurve = showMain;
+			showGainCurve = showGain;
+			curve.DataList = smoothedData;
+			gainCurve = curve.Parent.NewCurve<ZenveNo.MelleFen.LineCurve>();
+			gainCurve.CoordinateSystem = curve.CoordinateSystem;
+			gainCurve.DataList = smoothedGainData;
+			bool flag = showGainCurve;
+			if (flag)
+			{
+				curve.Parent.AddCurve(1.0, gainCurve);
+			}
+			// The main curve is taken off the chart, but it is still updated and coloured like a
+			// shown curve.
+			bool flag2 = !showMainCurve;
+			if (flag2)
+			{
+				curve.Parent.RemoveCurve(curve);
+			}
+			bool flag3 = testData.ColorAsOverlay;
+			if (flag3)
+			{
+				curve.Color = Color.Gray;
+			}
+			else
+			{
+				curve.Color = Color.FromArgb(testData.CurveColor);
+			}
+			gainCurve.Color = curve.Color;
+			// UpdateCurve runs even with no measurements, unlike in the other constructor.
+			UpdateCurve();
+			bool flag4 = !showMainCurve;
+			if (flag4)
+			{
+				((LineCurve)curve).TextMarkerVisible = false;
+			}
+			bool flag5 = !showGainCurve;
+			if (flag5)
+			{
+				((LineCurve)gainCurve).TextMarkerVisible = false;
+			}
+		}
+
+		public void SetCurveVisibility(bool showMain, bool showGain)
+		{
+		}
+
+		public override void ShowAsHL(bool show, double[] conversionValues)
+		{
+			// The data list is swapped only on a real change. A repeated request to show as HL
+			// leaves the converted list in place and does not convert it a second time.
+			bool flag = showAsHL && show;
+			if (!flag)
+			{
+				bool flag2 = show;
+				if (flag2)
+				{
+					base.ShowAsHL(true, conversionValues);
+					bool flag3 = curve != null;
+					if (flag3)
+					{
+						// The curve now holds a new converted list, not smoothedData. A later
+						// smoothing into smoothedData reaches the chart only through another
+						// conversion.
+						curve.DataList = ConvertSPLtoHL(smoothedData);
+					}
+				}
+				else
+				{
+					bool flag4 = curve != null;
+					if (flag4)
+					{
+						// Going back to SPL points the curve at the shared smoothed list again, so
+						// later smoothing shows up directly.
+						curve.DataList = smoothedData;
+					}
+				}
+			}
+			// The field is set before UpdateCurve so that ApplyHLConversion sees the new mode.
+			showAsHL = show;
+			UpdateCurve();
+			percentileOverlay.ConversionSPLtoHL = conversionValues;
+			percentileOverlay.ShowAsHL = show;
+		}
+
+		private void ApplyHLConversion()
+		{
+			bool flag = showAsHL && curve != null;
+			if (flag)
+			{
+				curve.DataList = ConvertSPLtoHL(smoothedData);
+			}
+		}
+
+		public void DetachCurve(ZenveNo.MelleFen.Curve curveToDetach)
+		{
+			bool flag = curve == curveToDetach;
+			if (flag)
+			{
+				curve.Parent.RemoveCurve(curve);
+				// The percentile overlay goes with the main curve. Detaching only the gain curve
+				// leaves the overlay attached.
+				percentileOverlay.Dettach(curve.Parent);
+			}
+			else
+			{
+				curveToDetach.Parent.RemoveCurve(curveToDetach);
+			}
+		}
+
+		public override void ClearCurve()
+		{
+			// This empties the list the curve currently shows. In HL mode that is the converted
+			// copy, not smoothedData.
+			curve.DataList.Clear();
+			percentileOverlay.ClearCurve();
+		}
+
+		public sealed override void UpdateCurve()
+		{
+			// The lock and the empty catch keep a failed update from escaping to the caller. When
+			// that happens, whatever was set before the failure stays as it was.
+			lock (this)
+			{
+				try
+				{
+					// This runs before smoothing, so when showing as HL the curve gets a
+					// conversion of the previous smoothed data. It does not pick up the new
+					// smoothing until the next update.
+					ApplyHLConversion();
+					// The main curve and the gain curve share one hidden flag, taken from the test
+					// data.
+					curve.Hidden = (gainCurve.Hidden = testData.HideCurve);
+					bool colorAsOverlay = testData.ColorAsOverlay;
+					if (colorAsOverlay)
+					{
+						curve.Color = Color.Gray;
+					}
+					else
+					{
+						curve.Color = Color.FromArgb(testData.CurveColor);
+					}
+					bool flag2 = !curve.Hidden && !testData.ShowCurveAsGain;
+					if (flag2)
+					{
+						// Only one series is re-smoothed per update: the measured data when it is
+						// shown as a level, otherwise the gain data when gain is shown. The series
+						// not in use keeps its last smoothed values.
+						ZenveNo.HitRemCommon.HITREMTools.SmoothData(testData.Settings.SmoothingIndex, testData.MeasurementData, ref smoothedData);
+					}
+					else
+					{
+						bool flag3 = !gainCurve.Hidden && testData.ShowCurveAsGain;
+						if (flag3)
+						{
+							ZenveNo.HitRemCommon.HITREMTools.SmoothData(testData.Settings.SmoothingIndex, ((ZALNERO.REM.TestData.REARTest)testData).GainData, ref smoothedGainData);
+						}
+					}
+					bool showCurveAsGain = testData.ShowCurveAsGain;
+					if (showCurveAsGain)
+					{
+						percentileOverlay.View = ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay.ViewType.StandardViewGain;
+					}
+					else
+					{
+						percentileOverlay.View = ZenveNo.HitRemCommon.PercentileAnalysis.UI.PercentileAnalysisOverlay.ViewType.StandardView;
+					}
+					curve.DataChanged();
+					gainCurve.DataChanged();
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		public override void AddRemoveCurves(bool removeMain)
+		{
+			bool flag = removeMain;
+			if (flag)
+			{
+				curve.Parent.RemoveCurve(curve);
+			}
+			else
+			{
+				curve.Parent.RemoveCurve(gainCurve);
+			}
+		}
+
+		public override void HighlightAdditionalCurve(ZenveNo.MelleFen.Curve additionalCurve, bool highlight)
+		{
+			LineCurve lineCurve = additionalCurve as LineCurve;
+			bool flag = lineCurve == null;
+			if (!flag)
+			{
+				bool flag2 = highlight;
+				if (flag2)
+				{
+					lineCurve.LineWidth = 3f;
+					lineCurve.CurveTextMarker.Marked = true;
+					lineCurve.CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+					lineCurve.CurveTextMarker.TextBoxStyle = ZenveNo.MelleFen.TextBoxStyle.SquaredCurved;
+				}
+				else
+				{
+					lineCurve.LineWidth = 1f;
+					lineCurve.CurveTextMarker.Marked = false;
+					lineCurve.CurveTextMarker.TextBoxStyle = ZenveNo.MelleFen.TextBoxStyle.TransparentRectangle;
+				}
+				// The label text takes the colour of the curve's line in both states.
+				lineCurve.CurveTextMarker.TextColor = lineCurve.Color;
+			}
+		}
+
+		public override bool HighlightCurve
+		{
+			set
+			{
+				bool value2 = value;
+				if (value2)
+				{
+					((LineCurve)curve).LineWidth = 3f;
+					((LineCurve)curve).CurveTextMarker.Marked = true;
+					((LineCurve)curve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+					((LineCurve)curve).CurveTextMarker.TextBoxStyle = ZenveNo.MelleFen.TextBoxStyle.SquaredCurved;
+					((LineCurve)curve).CurveTextMarker.TextColor = curve.Color;
+				}
+				else
+				{
+					((LineCurve)curve).LineWidth = 1f;
+					((LineCurve)curve).CurveTextMarker.Marked = false;
+					((LineCurve)curve).CurveTextMarker.TextBoxStyle = ZenveNo.MelleFen.TextBoxStyle.TransparentRectangle;
+					((LineCurve)curve).CurveTextMarker.TextColor = curve.Color;
+				}
+				// Highlighting is mirrored onto the gain curve, so both are marked together.
+				HighlightAdditionalCurve(gainCurve, value);
+			}
+		}
+
+		public override ZenveNo.MelleFen.Curve GainCurve
+		{
+			get
+			{
+				return gainCurve;
+			}
+		}
+
+		public override ZenveNo.MelleFen.Curve[] GetAdditionalCurves()
+		{
+			return new ZenveNo.MelleFen.Curve[]
+			{
+				gainCurve
+			};
+		}
+
+		public override void DettachPercentiles()
+		{
+			percentileOverlay.Dettach(curve.Parent);
+		}
+
+		public override bool CurveTextMarkerVisible
+		{
+			get
+			{
+				return ((LineCurve)curve).TextMarkerVisible;
+			}
+		}
+
+		public override ZenveNo.MelleFen.Curve HighlightedCurve
+		{
+			get
+			{
+				// The main curve wins when both are marked. A curve counts only if it is visible,
+				// still on the chart and marked.
+				bool flag = curve != null && !curve.Hidden && curve.Parent.CurveExist(curve) && ((LineCurve)curve).CurveTextMarker.Marked;
+				ZenveNo.MelleFen.Curve result;
+				if (flag)
+				{
+					result = curve;
+				}
+				else
+				{
+					bool flag2 = gainCurve != null && !gainCurve.Hidden && gainCurve.Parent.CurveExist(gainCurve) && ((LineCurve)gainCurve).CurveTextMarker.Marked;
+					if (flag2)
+					{
+						result = gainCurve;
+					}
+					else
+					{
+						result = null;
+					}
+				}
+				return result;
+			}
+		}
+	}
+}
