@@ -1,0 +1,34 @@
+// Stand-in for a test record of the external patient database (ZenveNo.DatabaseInterface.ITest).
+using System.IO;
+using ZenveNo.DatabaseInterface;
+
+namespace SessionStore
+{
+    /// <summary>
+    /// A test of a session; its data is kept in memory and written with the session.
+    /// </summary>
+    public class StoredTest : ITest
+    {
+        private readonly MemoryStream data;
+
+        public StoredTest(string name, byte[] data)
+        {
+            Name = name;
+            this.data = new MemoryStream();
+            this.data.Write(data, 0, data.Length);
+            this.data.Position = 0;
+        }
+
+        public string Name { get; private set; }
+
+        public Stream Data
+        {
+            get { return data; }
+        }
+
+        internal byte[] GetBytes()
+        {
+            return data.ToArray();
+        }
+    }
+}
