@@ -155,7 +155,7 @@ namespace ZenveNo.StandardCommunication.Tools
                     else if (index >= m_commandDefinition.Parameters.Count)
                     {
                         // Normal parameter that is not specified. Assume it is a Uint16 hex number.
-                        ParameterDefinition parameterDefinition = new ParameterDefinition("", "Uint16Hex");
+                        ParameterDefinition parameterDefinition = new ParameterDefinition("", "Wh");
                         // Parameters beyond the command's definition are parsed as Uint16 hex
                         // values, so they still end up in m_parameters.
                         m_parameters[index] = parameterDefinition.GetValue(parameter);

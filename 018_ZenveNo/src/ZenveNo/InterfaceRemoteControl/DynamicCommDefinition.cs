@@ -545,7 +545,7 @@ namespace ZenveNo.InterfaceRemoteControl
 			{
 				var inputPara = new Parameters();
 				var inputStream = new MemoryStream();
-				remoteControl.Communication.SendCommand(Command.GetException, ref inputPara, inputStream);
+				remoteControl.Communication.SendCommand((UInt16)Command.GetExceptionParameters, ref inputPara, inputStream);
 				inputStream.Position = 0;
 				var messageReader = new StreamReader(inputStream);
 				message = messageReader.ReadToEnd();

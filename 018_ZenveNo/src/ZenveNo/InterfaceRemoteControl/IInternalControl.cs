@@ -1,4 +1,3 @@
-using ZenveNo.InterfaceRemoteControl.Exception;
 
 namespace ZenveNo.InterfaceRemoteControl
 {

@@ -62,8 +62,8 @@ namespace ZenveNo.InterfaceRemoteControl
             communicationHelper = new CommunicationHelper() { Communication = communication };
             internalControl = new RemoteIInternalControl(this, 1);
 
-            communication.SetEventReceiver((UInt16)Command.SetObject, ReceiveSmallDelegate);
-            communication.SetEventReceiver((UInt16)Command.SetObjectLarge, ReceiveLargeDelegate);
+            communication.SetEventReceiver((UInt16)Command.SmallDelegate, ReceiveSmallDelegate);
+            communication.SetEventReceiver((UInt16)Command.LargeDelegate, ReceiveLargeDelegate);
 
             // Returning false from the handler reports every other command as not handled.
             communication.UnknownEvent = UnkownEvnetHandler;

@@ -4,7 +4,6 @@ namespace ZenveNo.InterfaceRemoteControl {
 	using System.IO;
 	using System.Linq;
 	using System.Reflection;
-	using ZenveNo.InterfaceRemoteControl.Exception;
 	using ZenveNo.IoTools;
 	using ZenveNo.StandardCommunication;
 	using Exception = System.Exception;

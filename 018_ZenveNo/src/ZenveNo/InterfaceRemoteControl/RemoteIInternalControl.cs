@@ -10,7 +10,7 @@ namespace ZenveNo.InterfaceRemoteControl
 
 		public void SetStructure(byte[] structure)
 		{
-			this.commClient.CallMethod(this.id, (int)ReservedMethodIds.SetStructure, structure);
+			this.commClient.CallMethod(this.id, (int)ReservedMethodIds.SetStructure, new object[] { structure });
 		}
 
 		public IMasterInterface GetRootObject()
