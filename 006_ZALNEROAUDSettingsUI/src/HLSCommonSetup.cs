@@ -13,7 +13,7 @@ using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 
 using Common = ZALNERO.AUD.AUDCommon;
-using CT = CommonTools;
+using CT = ZenveNo.CommonTools;
 using Resources= ZALNERO.AUD.SettingsUI.Properties.Resources;
 using Enums = ZALNERO.AUD.AUDCommon.Enums;
 

@@ -24,7 +24,7 @@ namespace ZALNERO.AUD.SettingsUI
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool IsChannelTenSelected(Common.Logic.Tools.EnumWrapper<ZALNERO.AUD.AUDCommon.Enums.InputChannel> i)
+        private static bool IsChannelTenSelected(ZenveNo.Logic.Tools.EnumWrapper<ZALNERO.AUD.AUDCommon.Enums.InputChannel> i)
         {
             // Converts the wrapped value to InputChannel and returns true only when it is Stereo,
             // despite the method's name.

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using ZenveNo.DatabaseInterface;
-using ZenveNo.Logic.Tools.IO;
+using ZenveNo.IoTools;
 
 namespace ZenveNo.RrecoveryTools {
     /// <summary>

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 using ZenveNo.Data;
 using ZenveNo.Implementation;
-using ZenveNo.XmlHelper;
+using ZenveNo.XmlTools;
 using ZenveNo.StdData;
 using ZenveNo.StdCommon;
 using ZenveNo.ModuleControl.Constraints;

@@ -4,7 +4,7 @@ using ZenveNo.HardwareControl;
 using ZenveNo.HardwareControl.Hardware;
 using GA = ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.HitRem;
-using CT = CommonTools;
+using CT = ZenveNo.CommonTools;
 using ZenveNo.HardwareControl.Audiometer;
 using HW = ZenveNo.HardwareControl.Hardware;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;

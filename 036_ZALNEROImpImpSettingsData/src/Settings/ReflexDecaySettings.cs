@@ -44,37 +44,37 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         {
             // Not all globalnodes available in a referenced file! Load individually, better but slower...  
             TestDuration =
-                XmlConvert.ToInt32(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestDuration).
+                XmlConvert.ToInt32(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestDuration).
                     InnerText);
             // Each value is read and parsed on its own, so a missing node or text that XmlConvert
             // cannot parse stops the load at that point. Values assigned before it keep their new
             // values.
             ShowWarningLevel =
-                XmlConvert.ToInt32(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ShowWarningLevel).
+                XmlConvert.ToInt32(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ShowWarningLevel).
                     InnerText);
             // Booleans must be XML style ("true", "false", "1" or "0"); SaveSettingsToXML
             // lowercases them so they read back.
             ManualIntensitySelection =
-                XmlConvert.ToBoolean(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ManualIntensitySelection).
+                XmlConvert.ToBoolean(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ManualIntensitySelection).
                     InnerText);
             NoPressureCompensation =
-                XmlConvert.ToBoolean(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.NoPressureCompensation).
+                XmlConvert.ToBoolean(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.NoPressureCompensation).
                     InnerText);
             DisplayPositive =
-                XmlConvert.ToBoolean(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.DisplayPositive).
+                XmlConvert.ToBoolean(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.DisplayPositive).
                     InnerText);
             DisplayAs_0_15 =
-                XmlConvert.ToBoolean(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.DisplayAs_0_15).
+                XmlConvert.ToBoolean(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.DisplayAs_0_15).
                     InnerText);
             AGC =
-                XmlConvert.ToBoolean(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.AGC).
+                XmlConvert.ToBoolean(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.AGC).
                     InnerText);
          
             // Load list of output settings
             subReflexSettingsList.Clear();
             // The list is cleared first, so after loading it holds only the outputs found in this
             // element, in document order. No matching nodes leaves it empty.
-            var nodes = Common.XmlTools.XmlHelper.SelectNodes(testTypeElement, Constant.SubReflexSettings_);
+            var nodes = ZenveNo.XmlTools.XmlHelper.SelectNodes(testTypeElement, Constant.SubReflexSettings_);
             foreach (XmlNode node in nodes)
             {
                 var singleOutput = new SubReflexSettings();
@@ -87,7 +87,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             OnPropertyChanged("SubReflexSettingsList");
 
             // Load view settings
-            TestViewSettings.LoadFromXml(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement,Constant.TestViewSettings__));
+            TestViewSettings.LoadFromXml(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement,Constant.TestViewSettings__));
         }
 
         /// <summary>
@@ -97,13 +97,13 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         public override void SaveSettingsToXML(XmlElement parent)
         {
             // Write out all user interface stuff.
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.TestDuration, _testDuration.ToString());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.ShowWarningLevel, _showWarningLevel.ToString());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.ManualIntensitySelection, _manualIntensitySelection.ToString().ToLower());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.NoPressureCompensation, _noPressureCompensation.ToString().ToLower());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.DisplayPositive, _displayPositive.ToString().ToLower());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.DisplayAs_0_15, _displayAs_0_15.ToString().ToLower());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.AGC, _aGC.ToString().ToLower());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.TestDuration, _testDuration.ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.ShowWarningLevel, _showWarningLevel.ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.ManualIntensitySelection, _manualIntensitySelection.ToString().ToLower());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.NoPressureCompensation, _noPressureCompensation.ToString().ToLower());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.DisplayPositive, _displayPositive.ToString().ToLower());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.DisplayAs_0_15, _displayAs_0_15.ToString().ToLower());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.AGC, _aGC.ToString().ToLower());
            
             // One element per output is written in list order. Loading rebuilds the list in that
             // same order.

@@ -65,13 +65,13 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         {
             // Not all globalnodes available in a referenced file! Load individually, better but slower...  
             LevelIncrease =
-                XmlConvert.ToInt32(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.LevelIncrease).
+                XmlConvert.ToInt32(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.LevelIncrease).
                     InnerText);
             // Only ArgumentException is caught, which Enum.Parse raises for empty or unknown text.
             // Any other failure, such as a missing node, still propagates.
             try
             {
-                TestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), (Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestStopCriteria).InnerText));
+                TestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), (ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestStopCriteria).InnerText));
             }
             catch (ArgumentException) // a config file from an older version has no TestStopCriteria setting in xml.
             {
@@ -84,7 +84,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             {
                 // Handled like TestStopCriteria above. Each setting falls back on its own, so one
                 // failing does not reset the other.
-                ReflexAutoSearchTestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), (Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReflexAutoSearchTestStopCriteria).InnerText));
+                ReflexAutoSearchTestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), (ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReflexAutoSearchTestStopCriteria).InnerText));
             }
             catch (ArgumentException) // a config file from an older version has no such setting in xml.
             {
@@ -96,21 +96,21 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             StopCriteria =
                 (StopCriteria)
                     Enum.Parse(typeof(StopCriteria),
-                        Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.StopCriteria).InnerText);
+                        ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.StopCriteria).InnerText);
 
             ReduceNumberOfGraphsPrinted =
-               XmlConvert.ToBoolean(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReduceNumberOfGraphsPrinted).
+               XmlConvert.ToBoolean(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReduceNumberOfGraphsPrinted).
                    InnerText);
 
             // Advanced settings are loaded before the output list. Any notifications they raise
             // arrive while the list still holds the old entries.
-            this.ReflexAdvancedSettings.LoadFromXML(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReflexAdvancedSettings));
+            this.ReflexAdvancedSettings.LoadFromXML(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReflexAdvancedSettings));
 
             // Load list of output settings
             subReflexSettingsList.Clear();
             // The list is cleared first, so after loading it holds only the outputs found in this
             // element, in document order.
-            var nodes = Common.XmlTools.XmlHelper.SelectNodes(testTypeElement, Constant.SubReflexSettings_);
+            var nodes = ZenveNo.XmlTools.XmlHelper.SelectNodes(testTypeElement, Constant.SubReflexSettings_);
             foreach (XmlNode node in nodes)
             {
                 var singleOutput = new SubReflexSettings();
@@ -121,20 +121,20 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             OnPropertyChanged(Constant.SubReflexSettingsList);
 
             // Load view settings
-            TestViewSettings.LoadFromXml(Common.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestViewSettings__));
+            TestViewSettings.LoadFromXml(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestViewSettings__));
         }
 
         public override void SaveSettingsToXML(XmlElement parent)
         {
             // Write out all user interface stuff.
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.LevelIncrease, _levelIncrease.ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.LevelIncrease, _levelIncrease.ToString());
             // Enum names are written with ToString so that Enum.Parse reads them back as the same
             // value on load.
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.TestStopCriteria, _testStopCriteria.ToString());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.ReflexAutoSearchTestStopCriteria, _reflexAutoSearchTestStopCriteria.ToString());
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.StopCriteria, _stopCriteria.ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.TestStopCriteria, _testStopCriteria.ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.ReflexAutoSearchTestStopCriteria, _reflexAutoSearchTestStopCriteria.ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.StopCriteria, _stopCriteria.ToString());
             // Lowercased so XmlConvert.ToBoolean can read it back on load.
-            Common.XmlTools.XmlHelper.AddElement(parent, Constant.ReduceNumberOfGraphsPrinted, _reduceNumberOfGraphsPrinted.ToString().ToLower());
+            ZenveNo.XmlTools.XmlHelper.AddElement(parent, Constant.ReduceNumberOfGraphsPrinted, _reduceNumberOfGraphsPrinted.ToString().ToLower());
            
             // Write out advanced settings
             ReflexAdvancedSettings.SaveToXML(parent);

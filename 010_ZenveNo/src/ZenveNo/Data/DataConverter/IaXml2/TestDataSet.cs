@@ -6,7 +6,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
 
     using GeneralSuiteAndModuleInterface;
     using AudiogramSuiteAndModuleInterface;
-    using Common.XmlTools;
+    using ZenveNo.XmlTools;
     using System.Runtime.CompilerServices;
 
     /// <summary>
