@@ -1,0 +1,9 @@
+namespace ZenveNo.GeneralHardware
+{
+  public enum ConnectionType
+  {
+    None,
+    Simulated,
+    Usb
+  }
+}
