@@ -79,7 +79,7 @@ namespace ZenveNo.FittingPrescription
 
     public enum Gender
     {
-        Undef = -1,
+        NotSet = -1,
         Unknown,
         Male,
         Female
@@ -124,7 +124,11 @@ namespace ZenveNo.FittingPrescription
         Years_16 = 192,
         Years_17 = 204,
         Years_18 = 216,
-        Adult = 300
+        Adult = 300,
+        /// <summary>
+        /// Birth date today. Not an age in months, so it sits below every other entry.
+        /// </summary>
+        AgeIsSetToCurentDate = -1
     }
     public enum ClientType
     {
@@ -172,27 +176,46 @@ namespace ZenveNo.FittingPrescription
         MM3_5,
         OPEN,
         CUSTOM,
-        NONE
+        WithoutVent,
+        OpenEar,
+        ZeroDotOneOpenEar,
+        ZeroDotTwoOpenEar,
+        ZeroDotThreeOpenEar,
+        ZeroDotFourOpenEar,
+        Closed,
+        V_4mm,
+        V_6mm,
+        V_8mm
     }
 
     public enum VerificationSignal
     {
         Speech = 0,
         Pure_tone = 1,
-        Speech_noise = 2
+        Speech_noise = 2,
+        Chirps = 3
     }
 
     public enum HearingAidStyle
     {
         Undef = -1,
         BTE = 0,
-        ITC = 1,
-        ITE = 2,
+        InTheCanal = 1,
+        InTheEar = 2,
         BODY = 3,
         CIC_DEEP = 4,
         CIC_SHALLOW = 5,
         CIC = 6,
-        OPENFIT = 7
+        OPENFIT = 7,
+        Digital = 8,
+        Analog = 9,
+        BehindTheEarWithFlexibleCoupler = 10,
+        BehindTheEarWithCoupler = 11,
+        RIC_MicroBTE = 12,
+        RITE_MicroRITE = 13,
+        Power = 14,
+        Superpower = 15,
+        FFC = 16
     }
 
     public enum AcousticTransformProcedures
@@ -213,7 +236,11 @@ namespace ZenveNo.FittingPrescription
         HA1_TIP = 0,
         HA2_TIP = 1,
         HA1_MOLD = 2,
-        HA2_MOLD = 3
+        HA2_MOLD = 3,
+        Tone = 4,
+        Speech = 5,
+        Real = 6,
+        CompressionOn = 7
     }
 
     public enum FittingPrescritionTestType
@@ -223,7 +250,9 @@ namespace ZenveNo.FittingPrescription
         REAG = 2,
         REAR = 3,
         COUPLER_SPL = 4,
-        COUPLER_GAIN = 5
+        COUPLER_GAIN = 5,
+        SPLOG = 6,
+        REIG_SSL_65 = 7
     }
 
     public enum HearingAidExperience
@@ -807,7 +836,8 @@ namespace ZenveNo.FittingPrescription
     {
         Slow = 0,
         Fast = 1,
-        Dual = 2
+        Dual = 2,
+        Medium = 3
     }
 
     /// <summary>
@@ -968,7 +998,14 @@ namespace ZenveNo.FittingPrescription
         No13,
         sixC5,
         sixC10,
-        NONE
+        NONE,
+        T_120,
+        T_150,
+        T_180,
+        T_210,
+        T_240,
+        T_270,
+        T_300
     }
 
     /// <summary>
@@ -994,7 +1031,11 @@ namespace ZenveNo.FittingPrescription
         No13,
         ThinTube,
         RITC,
-        NONE
+        NONE,
+        TypicalTubing,
+        ShortTubing,
+        ShortSlimTubing,
+        Tubing1mm
     }
     /// <summary>
     /// Represents the Limiting of the wide band prescription
@@ -1006,7 +1047,9 @@ namespace ZenveNo.FittingPrescription
         /// </summary>
         Off = 1,
         WideBand = 2,
-        MultiChannel = 3
+        MultiChannel = 3,
+        lm1avg = 4,
+        lm2avg = 5
     }
     /// <summary>
     /// Represents the Limiting of the wide band prescription
@@ -1015,7 +1058,10 @@ namespace ZenveNo.FittingPrescription
     {
         Off = 1,
         WideBand = 2,
-        MultiChannel = 3
+        MultiChannel = 3,
+        NormalDoNotExceedUCL = 4,
+        CaseCInexperiencedLimitCriticalBandLevels = 5,
+        CaseDExperiencedCriticalBand = 6
     }
 
     #endregion

@@ -593,103 +593,103 @@ namespace ZenveNo.FittingPrescription
             DateTime birthDay;
             switch(age)
             {
-                case Age.AgeIsSetToOneMonth:
+                case Age.Month_1:
                     birthDay = DateTime.Now.AddMonths(-1);
                     break;
-                case Age.AgeIsSetToTwoMonths:
+                case Age.Months_2:
                     birthDay = DateTime.Now.AddMonths(-2);
                     break;
-                case Age.AgeIsSetToThreeMonths:
+                case Age.Months_3:
                     birthDay = DateTime.Now.AddMonths(-3);
                     break;
-                case Age.AgeIsSetToFourMonths:
+                case Age.Months_4:
                     birthDay = DateTime.Now.AddMonths(-4);
                     break;
-                case Age.AgeIsSetToFiveMonths:
+                case Age.Months_5:
                     birthDay = DateTime.Now.AddMonths(-5);
                     break;
-                case Age.AgeIsSetToSixMonths:
+                case Age.Months_6:
                     birthDay = DateTime.Now.AddMonths(-6);
                     break;
-                case Age.AgeIsSetToSevenMonths:
+                case Age.Months_7:
                     birthDay = DateTime.Now.AddMonths(-7);
                     break;
-                case Age.AgeIsSetToEightMonths:
+                case Age.Months_8:
                     birthDay = DateTime.Now.AddMonths(-8);
                     break;
-                case Age.AgeIsSetToNineMonths:
+                case Age.Months_9:
                     birthDay = DateTime.Now.AddMonths(-9);
                     break;
-                case Age.AgeIsSetToTenMonths:
+                case Age.Months_10:
                     birthDay = DateTime.Now.AddMonths(-10);
                     break;
-                case Age.AgeIsSetToEleventMonths:
+                case Age.Months_11:
                     birthDay = DateTime.Now.AddMonths(-11);
                     break;
-                case Age.AgeIsSetToTwelveMonths:
+                case Age.Months_12:
                     birthDay = DateTime.Now.AddMonths(-12);
                     break;
-                case Age.AgeIsSetToFifteenMonths:
+                case Age.Months_13_15:
                     birthDay = DateTime.Now.AddMonths(-15);
                     break;
-                case Age.AgeIsSetToEightteenMonths:
+                case Age.Months_16_18:
                     birthDay = DateTime.Now.AddMonths(-18);
                     break;
-                case Age.AgeIsSetToTwentyOneMonths:
+                case Age.Months_19_21:
                     birthDay = DateTime.Now.AddMonths(-21);
                     break;
-                case Age.AgeIsSetToTwoYears:
+                case Age.Months_22_24:
                     birthDay = DateTime.Now.AddYears(-2);
                     break;
-                case Age.AgeIsSetToThreeYears:
+                case Age.Years_3:
                     birthDay = DateTime.Now.AddYears(-3);
                     break;
-                case Age.AgeIsSetToFourYears:
+                case Age.Years_4:
                     birthDay = DateTime.Now.AddYears(-4);
                     break;
-                case Age.AgeIsSetToFiveYears:
+                case Age.Years_5:
                     birthDay = DateTime.Now.AddYears(-5);
                     break;
-                case Age.AgeIsSetToSixYears:
+                case Age.Years_6:
                     birthDay = DateTime.Now.AddYears(-6);
                     break;
-                case Age.AgeIsSetToSevenYears:
+                case Age.Years_7:
                     birthDay = DateTime.Now.AddYears(-7);
                     break;
-                case Age.AgeIsSetToEightYears:
+                case Age.Years_8:
                     birthDay = DateTime.Now.AddYears(-8);
                     break;
-                case Age.AgeIsSetToNineYears:
+                case Age.Years_9:
                     birthDay = DateTime.Now.AddYears(-9);
                     break;
-                case Age.AgeIsSetToTenYears:
+                case Age.Years_10:
                     birthDay = DateTime.Now.AddYears(-10);
                     break;
-                case Age.AgeIsSetToElevenYears:
+                case Age.Years_11:
                     birthDay = DateTime.Now.AddYears(-11);
                     break;
-                case Age.AgeIsSetToTwelveYears:
+                case Age.Years_12:
                     birthDay = DateTime.Now.AddYears(-12);
                     break;
-                case Age.AgeIsSetToThirteenYears:
+                case Age.Years_13:
                     birthDay = DateTime.Now.AddYears(-13);
                     break;
-                case Age.AgeIsSetToFourteenYears:
+                case Age.Years_14:
                     birthDay = DateTime.Now.AddYears(-14);
                     break;
-                case Age.AgeIsSetToFifteenYears:
+                case Age.Years_15:
                     birthDay = DateTime.Now.AddYears(-15);
                     break;
-                case Age.AgeIsSetToSixteenYears:
+                case Age.Years_16:
                     birthDay = DateTime.Now.AddYears(-16);
                     break;
-                case Age.AgeIsSetToSeventeenYears:
+                case Age.Years_17:
                     birthDay = DateTime.Now.AddYears(-17);
                     break;
-                case Age.AgeIsSetToEightteenYears:
+                case Age.Years_18:
                     birthDay = DateTime.Now.AddYears(-18);
                     break;
-                case Age.AgeIsSetToNineteenYears:
+                case Age.Adult:
                     birthDay = DateTime.Now.AddYears(-19);
                     break;
                 case Age.AgeIsSetToCurentDate:
@@ -735,11 +735,11 @@ namespace ZenveNo.FittingPrescription
         {
             switch(tubing)
             {
-                case TubingNAL_NL2.NotUse:
+                case TubingNAL_NL2.NONE:
                     return 0;
                 case TubingNAL_NL2.TypicalTubing:
                     return 1;
-                case TubingNAL_NL2.SlimTubing:
+                case TubingNAL_NL2.ThinTube:
                     return 2;
                 case TubingNAL_NL2.ShortTubing:
                     return 3;
@@ -945,11 +945,11 @@ namespace ZenveNo.FittingPrescription
         {
             switch (angle)
             {
-                case AzimuthAngle.DegreesZero:
+                case AzimuthAngle.Degrees_0:
                     return (int)ReferencePosition.UndisturbedFiels;
-                case AzimuthAngle.Degrees45:
+                case AzimuthAngle.Degrees_45:
                     return (int)ReferencePosition.HeadSurface;
-                case AzimuthAngle.Degrees90:
+                case AzimuthAngle.Degrees_90:
                     return 2;
                 default:
                     return (int)ReferencePosition.UndisturbedFiels;
@@ -981,9 +981,9 @@ namespace ZenveNo.FittingPrescription
         {
             switch (hearingAidNumber)
             {
-                case HearingAidNumbers.UnilateralFitting:
+                case HearingAidNumbers.Monaural:
                     return 0;
-                case HearingAidNumbers.BilateralFitting:
+                case HearingAidNumbers.Binaural:
                     return 1;
                 default:
                     return 0;
@@ -1031,11 +1031,11 @@ namespace ZenveNo.FittingPrescription
         {
             switch(age)
             {
-                case Age.AgeIsSetToFifteenYears:
-                case Age.AgeIsSetToSixteenYears:
-                case Age.AgeIsSetToSeventeenYears:
-                case Age.AgeIsSetToEightteenYears:
-                case Age.AgeIsSetToNineteenYears:
+                case Age.Years_15:
+                case Age.Years_16:
+                case Age.Years_17:
+                case Age.Years_18:
+                case Age.Adult:
                     return 0;
                 default:
                     return 1;
@@ -1050,7 +1050,7 @@ namespace ZenveNo.FittingPrescription
         {
             switch(hearingAidExperience)
             {
-                case HearingAidExperience.Inexperienced:
+                case HearingAidExperience.NewUser:
                     return 0;
                 case HearingAidExperience.Experienced:
                     return 1;
@@ -1499,7 +1499,7 @@ namespace ZenveNo.FittingPrescription
         {
             get
             {
-                return FittingPrescriptionType.NAL_NL2_3_0;
+                return FittingPrescriptionType.NAL_NL2;
             }
         }
 

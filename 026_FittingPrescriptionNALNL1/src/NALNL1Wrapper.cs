@@ -311,7 +311,7 @@ namespace FittingPrescriptionNALNL1
             bool[] calcCh = new bool[19];
             int bandWidth = 0;
 
-            if (settings.VerificationSignal == VerificationSignal.Tones)
+            if (settings.VerificationSignal == VerificationSignal.Pure_tone)
             {
                 bandWidth = 1;
             }
@@ -471,7 +471,7 @@ namespace FittingPrescriptionNALNL1
 
             int bandWidth = 0;
             
-            if (settings.VerificationSignal == VerificationSignal.Tones)
+            if (settings.VerificationSignal == VerificationSignal.Pure_tone)
             {
                 bandWidth = 1;
             }
@@ -521,7 +521,7 @@ namespace FittingPrescriptionNALNL1
                     for (int i = 0; i < 19; i++)
                     {
                         centerFreq[1] = i;
-                        GainAt(out19Gain, L, channels, bandWidth, selection, centerFreq, AC, BC, direction, mic, limiting, 0,  aidType, ACother, noOfAids, tubing, vent, 0);
+                        GainAt(out19Gain, L, channels, bandWidth, selection, centerFreq, AC, BC, direction, mic, limiting, 1,  aidType, ACother, noOfAids, tubing, vent, 0);
                         out19[i] = out19Gain[1];
                     }
                 }
@@ -639,114 +639,114 @@ namespace FittingPrescriptionNALNL1
         #region Convert settings
         /// <summary>
         /// Turns the age category into a yyyymmdd birth date relative to today, the format the
-        /// library expects. Example: TwoY on 15 March of year Y gives (Y-2)*10000 + 3*100 + 15.
-        /// ADULT maps to 19 years; FlatTable gives today's date; unknown values default to 3 years.
+        /// library expects. Example: Months_22_24 on 15 March of year Y gives (Y-2)*10000 + 3*100 + 15.
+        /// Adult maps to 19 years; AgeIsSetToCurentDate gives today's date; unknown values default to 3 years.
         /// </summary>
         private int ConvertDateOfBirth(Age age)
         {
             DateTime birthDate;
             switch (age)
             {
-                case Age.OneM:
+                case Age.Month_1:
                     birthDate = DateTime.Now.AddMonths(-1);
                     break;
-                case Age.TwoM:
+                case Age.Months_2:
                     birthDate = DateTime.Now.AddMonths(-2);
                     break;
-                case Age.ThreeM:
+                case Age.Months_3:
                     birthDate = DateTime.Now.AddMonths(-3);
                     break;
-                case Age.FourM:
+                case Age.Months_4:
                     birthDate = DateTime.Now.AddMonths(-4);
                     break;
-                case Age.FiveM:
+                case Age.Months_5:
                     birthDate = DateTime.Now.AddMonths(-5);
                     break;
-                case Age.SixM:
+                case Age.Months_6:
                     birthDate = DateTime.Now.AddMonths(-6);
                     break;
-                case Age.SevenM:
+                case Age.Months_7:
                     birthDate = DateTime.Now.AddMonths(-7);
                     break;
-                case Age.EightM:
+                case Age.Months_8:
                     birthDate = DateTime.Now.AddMonths(-8);
                     break;
-                case Age.NineM:
+                case Age.Months_9:
                     birthDate = DateTime.Now.AddMonths(-9);
                     break;
-                case Age.TenM:
+                case Age.Months_10:
                     birthDate = DateTime.Now.AddMonths(-10);
                     break;
-                case Age.ElevenM:
+                case Age.Months_11:
                     birthDate = DateTime.Now.AddMonths(-11);
                     break;
-                case Age.TwelveM:
+                case Age.Months_12:
                     birthDate = DateTime.Now.AddMonths(-12);
                     break;
-                case Age.ThirteenM:
+                case Age.Months_13_15:
                     birthDate = DateTime.Now.AddMonths(-13);
                     break;
-                case Age.EighteenM:
+                case Age.Months_16_18:
                     birthDate = DateTime.Now.AddMonths(-18);
                     break;
-                case Age.TwentyOneM:
+                case Age.Months_19_21:
                     birthDate = DateTime.Now.AddMonths(-21);
                     break;
-                case Age.TwoY:
+                case Age.Months_22_24:
                     birthDate = DateTime.Now.AddYears(-2);
                     break;
-                case Age.ThreeY:
+                case Age.Years_3:
                     birthDate = DateTime.Now.AddYears(-3);
                     break;
-                case Age.FourY:
+                case Age.Years_4:
                     birthDate = DateTime.Now.AddYears(-4);
                     break;
-                case Age.FiveY:
+                case Age.Years_5:
                     birthDate = DateTime.Now.AddYears(-5);
                     break;
-                case Age.SixY:
+                case Age.Years_6:
                     birthDate = DateTime.Now.AddYears(-6);
                     break;
-                case Age.SevenY:
+                case Age.Years_7:
                     birthDate = DateTime.Now.AddYears(-7);
                     break;
-                case Age.EightY:
+                case Age.Years_8:
                     birthDate = DateTime.Now.AddYears(-8);
                     break;
-                case Age.NineY:
+                case Age.Years_9:
                     birthDate = DateTime.Now.AddYears(-9);
                     break;
-                case Age.TenY:
+                case Age.Years_10:
                     birthDate = DateTime.Now.AddYears(-10);
                     break;
-                case Age.ElevenY:
+                case Age.Years_11:
                     birthDate = DateTime.Now.AddYears(-11);
                     break;
-                case Age.TwelveY:
+                case Age.Years_12:
                     birthDate = DateTime.Now.AddYears(-12);
                     break;
-                case Age.ThirteenY:
+                case Age.Years_13:
                     birthDate = DateTime.Now.AddYears(-13);
                     break;
-                case Age.FourteenY:
+                case Age.Years_14:
                     birthDate = DateTime.Now.AddYears(-14);
                     break;
-                case Age.FifteenY:
+                case Age.Years_15:
                     birthDate = DateTime.Now.AddYears(-15);
                     break;
-                case Age.SixteenY:
+                case Age.Years_16:
                     birthDate = DateTime.Now.AddYears(-16);
                     break;
-                case Age.SeventeenY:
+                case Age.Years_17:
                     birthDate = DateTime.Now.AddYears(-17);
                     break;
-                case Age.EighteenY:
+                case Age.Years_18:
                     birthDate = DateTime.Now.AddYears(-18);
                     break;
-                case Age.ADULT:
+                case Age.Adult:
                     birthDate = DateTime.Now.AddYears(-19);
                     break;
-                case Age.FlatTable:
+                case Age.AgeIsSetToCurentDate:
                     birthDate = DateTime.Now;
                     break;
                 default:
@@ -791,7 +791,7 @@ namespace FittingPrescriptionNALNL1
         {
             switch (tubing)
             {
-                case TubingNAL_NL1.T_NULL:
+                case TubingNAL_NL1.NONE:
                     return 0;
                 case TubingNAL_NL1.T_120:
                     return 1;
@@ -814,7 +814,7 @@ namespace FittingPrescriptionNALNL1
         }
 
         /// <summary>
-        /// Maps the vent to the library's vent code; Closed maps to 0 and Open to 5.
+        /// Maps the vent to the library's vent code; Closed maps to 0 and OPEN to 5.
         /// </summary>
         private int ConvertVentoutEnum(VentTypes ventout)
         {
@@ -822,7 +822,7 @@ namespace FittingPrescriptionNALNL1
             {
                 case VentTypes.Closed:
                     return 0;
-                case VentTypes.V_3mm:
+                case VentTypes.MM3:
                     return 1;
                 case VentTypes.V_4mm:
                     return 2;
@@ -830,7 +830,7 @@ namespace FittingPrescriptionNALNL1
                     return 3;
                 case VentTypes.V_8mm:
                     return 4;
-                case VentTypes.Open:
+                case VentTypes.OPEN:
                     return 5;
                 default:
                     return 0;
@@ -998,11 +998,11 @@ namespace FittingPrescriptionNALNL1
         {
             switch (angle)
             {
-                case AzimuthAngle.front:
+                case AzimuthAngle.Degrees_0:
                     return 0;
-                case AzimuthAngle.left45:
+                case AzimuthAngle.Degrees_45:
                     return 1;
-                case AzimuthAngle.left90:
+                case AzimuthAngle.Degrees_90:
                     return 2;
             }
             return 0;
@@ -1012,7 +1012,7 @@ namespace FittingPrescriptionNALNL1
         {
             switch (limit)
             {
-                case LimitNAL_NL1.lmNone:
+                case LimitNAL_NL1.Off:
                     return 0;
                 case LimitNAL_NL1.lm1avg:
                     return 1;
@@ -1026,7 +1026,7 @@ namespace FittingPrescriptionNALNL1
         {
             switch (hearingAidNumber)
             {
-                case HearingAidNumbers.Mono:
+                case HearingAidNumbers.Monaural:
                     return 0;
                 case HearingAidNumbers.Binaural:
                     return 1;
@@ -1534,7 +1534,7 @@ namespace FittingPrescriptionNALNL1
                 // Tones add only the input level; speech also adds the LTASS value at each
                 // frequency. Example: gain 20 at 1000 Hz with input 65 gives 85 for tones, plus
                 // the LTASS value for speech.
-                if (settings.VerificationSignal == VerificationSignal.Tones)
+                if (settings.VerificationSignal == VerificationSignal.Pure_tone)
                 {
                     for (int i = 0; i < resultREIG.Count; i++)
                     {
