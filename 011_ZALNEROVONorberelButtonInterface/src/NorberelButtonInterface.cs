@@ -41,10 +41,9 @@ namespace ZALNERO.VO.NorberelButtonInterface {
         public bool Close() {
             // Closing an unopened device does nothing and returns true.
             if (_isOpen) {
-                // The native result is stored as the open state, so a true return from NativeClose
-                // leaves the instance marked open.
-                _isOpen = NativeClose(_handle);
-                return _isOpen;
+                // A true return from NativeClose means closed, so the instance is then marked closed.
+                _isOpen = !NativeClose(_handle);
+                return !_isOpen;
             }
             return true;
         }

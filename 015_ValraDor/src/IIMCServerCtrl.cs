@@ -40,6 +40,10 @@ namespace ValraDor {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         public virtual extern void SetIMCClient([MarshalAs(UnmanagedType.IDispatch)] object pDispIMCClient);
+        
+        public virtual extern event _IIMCServerCtrlEvents_ClientCmdEventHandler ClientCmd;
+        
+        public virtual extern event _IIMCServerCtrlEvents_StopEventHandler Stop;
     }
     
     /// <summary>
