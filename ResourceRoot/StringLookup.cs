@@ -1,0 +1,13 @@
+// Stands in for the string table that the obfuscator put in the part's own assembly and that no
+// file of the first commit holds (used by 007). The hidden strings are not decoded: every lookup
+// returns a neutral placeholder made of the class name and the key, e.g. "StringLookup_15736".
+namespace ResourceRoot
+{
+    public static class StringLookup
+    {
+        public static string GetString(int offset)
+        {
+            return "StringLookup_" + offset;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+// Stands in for the string table that the obfuscator put in the part's own assembly and that no
+// file of the first commit holds (used by 041). The hidden strings are not decoded: every lookup
+// returns a neutral placeholder made of the class name and the key, e.g. "ResourceStrings_12010".
+namespace StringLookup2
+{
+    public static class ResourceStrings
+    {
+        public static string Get(int offset)
+        {
+            return "ResourceStrings_" + offset;
+        }
+
+        public static string GetString(int offset)
+        {
+            return "ResourceStrings_" + offset;
+        }
+
+        public static string I8ugfGSjRn(int offset)
+        {
+            return "ResourceStrings_" + offset;
+        }
+    }
+}
