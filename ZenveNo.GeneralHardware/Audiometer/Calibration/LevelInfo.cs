@@ -1,0 +1,9 @@
+namespace ZenveNo.GeneralHardware.Audiometer.Calibration
+{
+  /// <summary>
+  /// The level limit of one frequency.
+  /// </summary>
+  public class LevelInfo
+  {
+  }
+}

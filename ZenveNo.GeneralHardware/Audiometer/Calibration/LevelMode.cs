@@ -1,0 +1,8 @@
+namespace ZenveNo.GeneralHardware.Audiometer.Calibration
+{
+  public enum LevelMode
+  {
+    HL,
+    SPL
+  }
+}

@@ -1,0 +1,4 @@
+namespace ZenveNo.GeneralHardware.Impedance
+{
+  public delegate void EustaticTubeClosedDelegate();
+}

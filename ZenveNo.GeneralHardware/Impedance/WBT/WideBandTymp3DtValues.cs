@@ -1,0 +1,6 @@
+namespace ZenveNo.GeneralHardware.Impedance.WBT
+{
+  public class WideBandTymp3DtValues
+  {
+  }
+}

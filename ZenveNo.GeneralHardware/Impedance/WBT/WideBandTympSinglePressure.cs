@@ -1,0 +1,9 @@
+namespace ZenveNo.GeneralHardware.Impedance.WBT
+{
+  /// <summary>
+  /// The wide-band result of one pressure step.
+  /// </summary>
+  public class WideBandTympSinglePressure
+  {
+  }
+}
