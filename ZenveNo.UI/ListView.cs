@@ -1,0 +1,53 @@
+namespace ZenveNo.UI
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// A list view where a double click may leave the item's check box alone (DoubleClickDoesCheck false).
+    /// </summary>
+    public class ListView : System.Windows.Forms.ListView
+    {
+        private const int WM_LBUTTONDBLCLK = 0x0203;
+
+        private bool doubleClickDoesCheck = true;
+        private bool inDoubleClick;
+
+        public ListView()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
+        public bool DoubleClickDoesCheck
+        {
+            get { return doubleClickDoesCheck; }
+            set { doubleClickDoesCheck = value; }
+        }
+
+        protected override void OnItemCheck(ItemCheckEventArgs ice)
+        {
+            if (inDoubleClick && !doubleClickDoesCheck)
+            {
+                ice.NewValue = ice.CurrentValue;
+            }
+            base.OnItemCheck(ice);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_LBUTTONDBLCLK)
+            {
+                inDoubleClick = true;
+                try
+                {
+                    base.WndProc(ref m);
+                }
+                finally
+                {
+                    inDoubleClick = false;
+                }
+                return;
+            }
+            base.WndProc(ref m);
+        }
+    }
+}

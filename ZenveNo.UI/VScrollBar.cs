@@ -1,0 +1,29 @@
+namespace ZenveNo.UI
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// A vertical scroll bar with the system look or a custom one.
+    /// </summary>
+    public class VScrollBar : System.Windows.Forms.VScrollBar
+    {
+        public enum PaintTypes
+        {
+            StandardVertical,
+            Custom
+        }
+
+        private PaintTypes paintType = PaintTypes.StandardVertical;
+
+        public VScrollBar()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
+        public PaintTypes PaintType
+        {
+            get { return paintType; }
+            set { paintType = value; Invalidate(); }
+        }
+    }
+}
