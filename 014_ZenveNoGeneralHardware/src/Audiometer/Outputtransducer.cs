@@ -71,5 +71,16 @@ namespace ZenveNo.GeneralHardware.Audiometer
     /// Freefield2 Right
     /// </summary>
     FreeField4,
+    Loudspeaker_1,
+    Loudspeaker_2,
+    Loudspeaker_3,
+    Loudspeaker_4,
+    Loudspeaker_5,
+    Loudspeaker_6,
+    Loudspeaker_7,
+    Loudspeaker_8,
+    Loudspeaker_9,
+    Loudspeaker_10,
+    Noise
   }
 }

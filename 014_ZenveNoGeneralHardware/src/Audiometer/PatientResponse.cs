@@ -26,6 +26,10 @@ namespace ZenveNo.GeneralHardware.Audiometer
     /// <summary>
     /// Right button is released.
     /// </summary>    
-    RightRelease
+    RightRelease,
+    Primary,
+    NoPrimary,
+    Secondary,
+    NoSecondary
   }
 }

@@ -15,6 +15,7 @@ namespace ZenveNo.GeneralHardware.Audiometer
     /// <summary>
     /// pulsed amplitude modulation (-12dB)
     /// </summary>    
-    AmPulse
+    AmPulse,
+    NotPulsed
   }
 }

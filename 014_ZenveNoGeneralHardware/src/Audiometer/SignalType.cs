@@ -121,6 +121,16 @@ namespace ZenveNo.GeneralHardware.Audiometer
     /// <summary>
     /// Pediatric noise is applied.
     /// </summary>    
-    PediatricNoise
+    PediatricNoise,
+    Sine,
+    Warble,
+    PulsedWarble,
+    MultiToneWarble,
+    MultiToneSweptUp,
+    ModulatedSingleBand,
+    SinusoidalModulationOfBroadBand,
+    BroadBandNoise,
+    AmbientNoise,
+    UsersDefinedMultiBand
   }
 }

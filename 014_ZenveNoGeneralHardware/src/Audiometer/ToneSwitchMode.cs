@@ -21,6 +21,8 @@ namespace ZenveNo.GeneralHardware.Audiometer
     /// <summary>
     /// Channel 2 carries no tone whenever channel 1 is on.
     /// </summary>
-    Alternating
+    Alternating,
+    Continuous,
+    WhenStarted
   }
 }

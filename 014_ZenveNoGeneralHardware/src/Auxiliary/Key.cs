@@ -134,5 +134,61 @@ namespace ZenveNo.GeneralHardware.Auxiliary
     /// A set 0x8000 bit marks a shifted key, so shifted values may match no named member.
     /// </summary>
     Shift = 0x8000,
+
+    /// <summary>
+    /// Keys of the other keyboard models, in their own range from 0x2000 so they match no code
+    /// above.
+    /// </summary>
+    F5 = 0x2000,
+    F6 = 0x2001,
+    F7 = 0x2002,
+    F11 = 0x2003,
+    F12 = 0x2004,
+    Enter = 0x2005,
+    Tab = 0x2006,
+    Delete = 0x2007,
+    Home = 0x2008,
+    End = 0x2009,
+    Pause = 0x200A,
+    PrintScreen = 0x200B,
+    NumLock = 0x200C,
+    ShiftLeft = 0x200D,
+    ShiftRight = 0x200E,
+    ControlLeft = 0x200F,
+    ControlRight = 0x2010,
+    AltLeft = 0x2011,
+    Left = 0x2012,
+    Right = 0x2013,
+    UpLongPress = 0x2014,
+    X = 0x2015,
+    Z = 0x2016,
+    Question = 0x2017,
+    Play = 0x2018,
+    Stop = 0x2019,
+    Ear = 0x201A,
+    Masking = 0x201B,
+    NoResponse = 0x201C,
+    BackgroundNoise = 0x201D,
+    TrigIn = 0x201E,
+    TrigInUp2 = 0x201F,
+    TrigInDown2 = 0x2020,
+    TrigInDown2LongPress = 0x2021,
+    Response = 0x2022,
+    Tone = 0x2023,
+    User1White = 0x2024,
+    User1Red = 0x2025,
+    User1Green = 0x2026,
+    User1Blue = 0x2027,
+    User1Yellow = 0x2028,
+    User2White = 0x2029,
+    User2Red = 0x202A,
+    User2Green = 0x202B,
+    User2Blue = 0x202C,
+    User2Yellow = 0x202D,
+
+    /// <summary>
+    /// Added to a key while shift is held; a bit above every other code.
+    /// </summary>
+    Not = 0x10000,
   }
 }

@@ -10,7 +10,8 @@ namespace ZenveNo.GeneralHardware.Auxiliary
   {
     None = 0,
     CompleteControl = 1,
-    MonitorMode = 2
+    MonitorMode = 2,
+    Display = 4
   }
 
   public interface IPcControlMode

@@ -45,5 +45,22 @@ namespace ZenveNo.GeneralHardware.Audiometer.Calibration
     /// number.
     /// </summary>
     IP30HighImpedanceEarSimulator,
+    Insert,
+    Air,
+    AirL,
+    AirR,
+    BoneConduction,
+    Conventional,
+    ActiveLoudspeaker,
+    ActiveShoeOverEar,
+    ActiveShoeLift,
+    HowlerShoe,
+    LoudspeakerFrontLeft,
+    LoudspeakerFrontRight,
+    LoudspeakerSideLeft,
+    LoudspeakerSideRight,
+    FreefieldOneSpeaker,
+    FreefieldTwoSpeaker,
+    FreefieldMultiSpeaker
   }
 }
