@@ -125,6 +125,52 @@ namespace ZenveNo.UI
         }
 
         /// <summary>
+        /// Draws image at its own size inside bounds, placed as align says.
+        /// </summary>
+        public static void DrawImage(Graphics g, RectangleF bounds, Image image, ContentAlignment align)
+        {
+            if (image == null)
+            {
+                return;
+            }
+            float x;
+            float y;
+            switch (align)
+            {
+                case ContentAlignment.TopLeft:
+                case ContentAlignment.MiddleLeft:
+                case ContentAlignment.BottomLeft:
+                    x = bounds.Left;
+                    break;
+                case ContentAlignment.TopCenter:
+                case ContentAlignment.MiddleCenter:
+                case ContentAlignment.BottomCenter:
+                    x = bounds.Left + (bounds.Width - image.Width) / 2f;
+                    break;
+                default:
+                    x = bounds.Right - image.Width;
+                    break;
+            }
+            switch (align)
+            {
+                case ContentAlignment.TopLeft:
+                case ContentAlignment.TopCenter:
+                case ContentAlignment.TopRight:
+                    y = bounds.Top;
+                    break;
+                case ContentAlignment.MiddleLeft:
+                case ContentAlignment.MiddleCenter:
+                case ContentAlignment.MiddleRight:
+                    y = bounds.Top + (bounds.Height - image.Height) / 2f;
+                    break;
+                default:
+                    y = bounds.Bottom - image.Height;
+                    break;
+            }
+            g.DrawImage(image, x, y, image.Width, image.Height);
+        }
+
+        /// <summary>
         /// A string format that places text in a rectangle the way align places it.
         /// </summary>
         public static StringFormat GetStringFormat(ContentAlignment align)
