@@ -109,6 +109,26 @@ namespace ZenveNo.UI
             set { requiredColor = value; Invalidate(); }
         }
 
+        /// <summary>
+        /// Where the label's shape does not fill its rectangle (rounded corners, ellipse, border
+        /// only, gradient) the parent shows through; otherwise the standard background is drawn.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs pevent)
+        {
+            bool shaped = roundCorners != Corners.None || paintType == PaintTypes.Ellipse
+                || paintType == PaintTypes.BorderOnly || paintType == PaintTypes.Gradient
+                || paintType == PaintTypes.GradientVerticalInverted;
+            if (!shaped)
+            {
+                base.OnPaintBackground(pevent);
+                return;
+            }
+            if (Parent != null)
+            {
+                ButtonRenderer.DrawParentBackground(pevent.Graphics, ClientRectangle, this);
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
@@ -176,6 +196,11 @@ namespace ZenveNo.UI
                     }
                     return;
                 default:
+                    // A plain rectangle was filled by OnPaintBackground already.
+                    if (roundCorners == Corners.None)
+                    {
+                        return;
+                    }
                     using (Brush brush = new SolidBrush(BackColor))
                     {
                         g.FillPath(brush, path);

@@ -1,6 +1,7 @@
 namespace ZenveNo.UI
 {
     using System;
+    using System.Drawing;
     using System.Windows.Forms;
 
     /// <summary>
@@ -11,10 +12,31 @@ namespace ZenveNo.UI
     public class NumericUpDown : System.Windows.Forms.NumericUpDown
     {
         private bool isOff;
+        private Color seeThroughBackColor = Color.Empty;
 
         public NumericUpDown()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
+        /// <summary>
+        /// A see-through colour (such as Transparent) is kept for the box around the edit field,
+        /// whose inner text box cannot take it; an opaque colour goes to both.
+        /// </summary>
+        public override Color BackColor
+        {
+            get { return seeThroughBackColor.IsEmpty ? base.BackColor : seeThroughBackColor; }
+            set
+            {
+                if (!value.IsEmpty && value.A < 255)
+                {
+                    seeThroughBackColor = value;
+                    Invalidate();
+                    return;
+                }
+                seeThroughBackColor = Color.Empty;
+                base.BackColor = value;
+            }
         }
 
         public new int Value
