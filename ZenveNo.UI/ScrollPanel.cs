@@ -14,7 +14,7 @@ namespace ZenveNo.UI
             AutoScroll = true;
         }
 
-        /// <summary>Look of the scroll bars.</summary>
+        /// <summary>Look asked for the scroll bars; they are drawn as system scroll bars.</summary>
         public HScrollBar.PaintTypes ScrollPaintType
         {
             get { return scrollPaintType; }

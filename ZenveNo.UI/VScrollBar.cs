@@ -3,7 +3,8 @@ namespace ZenveNo.UI
     using System.Windows.Forms;
 
     /// <summary>
-    /// A vertical scroll bar with the system look or a custom one.
+    /// A vertical scroll bar; PaintType records the look asked for (StandardVertical, Custom),
+    /// both drawn as the system scroll bar.
     /// </summary>
     public class VScrollBar : System.Windows.Forms.VScrollBar
     {
