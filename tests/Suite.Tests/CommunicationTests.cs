@@ -41,6 +41,13 @@ namespace Suite.Tests
             }
         }
 
+        private sealed class DeviceControl : ICommunicationControl
+        {
+            public IStandardCommunication Communication { get; set; }
+            public event CommunicationChangedDelegate CommunicationChangedDelegate;
+            public event ConnectionEstablishedDelegate ConnectionEstablished;
+        }
+
         [Fact]
         public void ParametersAreWrittenAndReadBackInWireOrder()
         {
@@ -73,6 +80,53 @@ namespace Suite.Tests
             parameters.Clear();
             Assert.Equal(0, parameters.Position);
             Assert.All(parameters.Parameters8, b => Assert.Equal(0, b));
+        }
+
+        [Fact]
+        public void ScriptRunsItsLinesOnTheDevice()
+        {
+            var device = new SimulatedCommunication("Sim");
+            device.Connect(1);
+            var interpreter = new ScriptInterpreter(new CommandFile(device.HardwareTypeId, SetLevel), device);
+
+            // The third value is beyond the command's parameters and goes as a 16-bit word.
+            interpreter.Script.LoadScriptDirect("0105 Right, -40, 0x1F ; right ear\n\nsleep 1\n");
+            Assert.Equal(2, interpreter.Script.ScriptLines.Count);
+            IList<decimal[]> replies = interpreter.Run();
+
+            // The simulated device leaves the block as sent, so the reply reads the sent values.
+            Assert.Equal(new decimal[] { 1, -40, 31 }, replies[0]);
+            Assert.Empty(replies[1]);
+        }
+
+        [Fact]
+        public void LoggerManagerLogsACommandAndItsReply()
+        {
+            var device = new SimulatedCommunication("Sim");
+            var control = new DeviceControl { Communication = device };
+            var logger = new LoggerManager(new CommandFile(device.HardwareTypeId, SetLevel), control);
+            var entries = new List<LogEntry>();
+            logger.Loggers += entry => { lock (entries) entries.Add(entry); };
+            logger.EnableLogging = true;
+            Assert.Same(logger, control.Communication);
+
+            control.Communication.Connect(1);
+            Parameters parameters = default(Parameters);
+            parameters.Write((byte)0);
+            parameters.Write((short)55);
+            control.Communication.SendCommand(0x0105, ref parameters);
+            Stopwatch wait = Stopwatch.StartNew();
+            while (wait.ElapsedMilliseconds < 5000 && entries.Count < 2)
+                Thread.Sleep(10);
+            control.Communication.Disconnect();
+            logger.EnableLogging = false;
+
+            Assert.Same(device, control.Communication);
+            Assert.Equal(2, entries.Count);
+            Assert.Equal("0105 Left, 55", entries[0].CommandLine);
+            Assert.Equal(new byte[] { 0, 55, 0 }, entries[0].GetCommandData().Take(3));
+            Assert.Null(entries[1].CommandLine);
+            Assert.Contains("Level=55", entries[1].Message);
         }
 
         [Fact]
