@@ -88,9 +88,10 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
         return;
       // The bundled images must be loaded before CheckUpgradeFileState, which reads
       // FileFirmwareVersion. DspUpgrade needs at least two entries.
-      this.currentHardware.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, (string) null);
-      this.currentHardware.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, (string) null);
-      this.currentHardware.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, (string) null);
+      // No version given (null Version, as Load takes): each image's own version is read.
+      this.currentHardware.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, (Version) null);
+      this.currentHardware.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, (Version) null);
+      this.currentHardware.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, (Version) null);
       this.CheckUpgradeFileState();
       if (this.currentHardware == null)
       {
