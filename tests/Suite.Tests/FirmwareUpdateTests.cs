@@ -1,0 +1,96 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Xunit;
+using ZALNERO.Landetor.FirmwareUpdateAffinityEquinox;
+using ZenveNo.CodeDownloader;
+using ZenveNo.CodeDownloader.Common;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// Part 023, the firmware updater: its Intel-HEX reader, the version of the firmware shipped
+    /// with it and the version-format rule.
+    /// </summary>
+    public class FirmwareUpdateTests
+    {
+        private static Stream Text(string text)
+        {
+            return new MemoryStream(Encoding.ASCII.GetBytes(text));
+        }
+
+        [Fact]
+        public void HexReaderKeepsDataRecordsWithinTheLimitsAtTheirFullAddress()
+        {
+            // Extended address 0x0001, two data records, one (at 0x00020000) beyond the upper limit.
+            string hex = ":020000040001F9\r\n" +
+                         ":0400100001020304E2\r\n" +
+                         ":02001800AABB81\r\n" +
+                         ":020000040002F8\r\n" +
+                         ":01000000FF00\r\n" +
+                         ":00000001FF\r\n";
+            uint lowest, highest;
+            var lines = new HexFileReader().ReadHexFile(Text(hex), 0x10000, 0x20000, out lowest, out highest);
+
+            Assert.Equal(2, lines.Count);
+            Assert.Equal(0x10010u, lines[0].Address);
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, lines[0].Data);
+            Assert.Equal(new byte[] { 0xAA, 0xBB }, lines[1].Data);
+            Assert.Equal(0x10010u, lowest);
+            Assert.Equal(0x1001Au, highest);
+        }
+
+        [Fact]
+        public void HexReaderSkipsTheChecksumSoAWrongOneDoesNotStopIt()
+        {
+            // The checksum byte stays unread (the next ':' is searched for), so 0x00 in place of
+            // 0xE2 changes nothing.
+            string hex = ":040010000102030400\r\n:00000001FF\r\n";
+            uint lowest, highest;
+            var lines = new HexFileReader().ReadHexFile(Text(hex), 0, uint.MaxValue, out lowest, out highest);
+
+            Assert.Single(lines);
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, lines[0].Data);
+        }
+
+        [Fact]
+        public void HexReaderRejectsARecordThatIsNotHex()
+        {
+            string hex = ":04001000010G030400\r\n:00000001FF\r\n";
+            uint lowest, highest;
+            Assert.Throws<FormatException>(() =>
+                new HexFileReader().ReadHexFile(Text(hex), 0, uint.MaxValue, out lowest, out highest));
+        }
+
+        [Fact]
+        public void EmbeddedFirmwareVersionIsReadFromTheShippedImages()
+        {
+            // MCU 1.0.45 (at 0x6184 of the HEX image), DSP firmware 12 (the loader files' version
+            // block); only hardware major version 1 has shipped firmware.
+            Assert.Equal(new Version(1, 0, 45, 12), FirmwareTools.ReadEmbeddedFirmwareVersion(1));
+            Assert.Equal(new Version(0, 0, 0, 0), FirmwareTools.ReadEmbeddedFirmwareVersion(2));
+        }
+
+        [Fact]
+        public void VersionTextIsUnknownForZeroAndCarriesTheBuildDateForPackedDates()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                Assert.Equal("Version: Unknown", VersionFormatter.GetVersion(new Version(0, 0), "{0}.{1:00}"));
+                Assert.Equal("1.12.0021", VersionFormatter.GetVersion(new Version(1, 12, 21, 0), "{0}.{1:00}.{2:0000}"));
+                // Build 0x2A21 is 2001-01-01 and revision 0x6000 is 12:00:00.
+                Assert.Equal("1.12.10785    (Monday, 01 January 2001 12:00:00)",
+                    VersionFormatter.GetVersion(new Version(1, 12, 0x2A21, 0x6000), "{0}.{1:00}.{2:0000}"));
+                Assert.Equal("1.00.0045.0012", FirmwareTools.GetVersion(new Version(1, 0, 45, 12)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+}
