@@ -7,25 +7,27 @@ using ZenveNo.StandardCommunication;
 namespace ZenveNo.UsbCommunication
 {
     /// <summary>
-    /// The USB link to the units of one product id. It hands every call on to the unit driver named
-    /// in the program's .config (appSettings key "ZenveNo.UsbCommunication.Driver": an
-    /// assembly-qualified type with a constructor taking the product id, e.g. the measuring unit's
-    /// stand-in in stubs/). The constructor throws when no driver is named or it can't be loaded,
-    /// so callers fall back to VoidCommunication as they do without a driver.
+    /// The USB link to the units of one product id. It hands every call on to the unit's link
+    /// named, assembly-qualified, by the program's setting LandetorCommunication (appSettings of its
+    /// .config file) and created through its parameterless constructor: the same setting and way the
+    /// unit's control (044's link factory) takes, so both programs reach the same unit (on this
+    /// machine the measuring unit's stand-in in stubs/MeasuringUnit). Without the setting, or when
+    /// the type can't be loaded, the constructor throws and callers fall back to VoidCommunication,
+    /// as they do without a driver.
     /// </summary>
     public class UsbCommunication : IStandardCommunication
     {
-        private const string DriverKey = "ZenveNo.UsbCommunication.Driver";
+        private const string SettingName = "LandetorCommunication";
 
         private readonly IStandardCommunication driver;
 
         public UsbCommunication(int productId)
         {
-            string typeName = ConfigurationManager.AppSettings[DriverKey];
+            string typeName = ConfigurationManager.AppSettings[SettingName];
             if (string.IsNullOrEmpty(typeName))
-                throw new DeviceNotFoundException();
+                throw new ConfigurationErrorsException(SettingName);
             Type type = Type.GetType(typeName, true);
-            driver = (IStandardCommunication)Activator.CreateInstance(type, productId);
+            driver = (IStandardCommunication)Activator.CreateInstance(type);
         }
 
         public string HardwareTypeId
