@@ -73,6 +73,12 @@ namespace ZenveNo.Compress
                 case CompressionMethod.ppmd:
                     compressor = new Ppmd.PpmdCompressor();
                     break;
+                case CompressionMethod.GZip:
+                    compressor = new GZipCompressor();
+                    break;
+                case CompressionMethod.Deflate:
+                    compressor = new DeflateCompressor();
+                    break;
                 default:
                     throw new System.ArgumentException("Unknown compression type.");
             }

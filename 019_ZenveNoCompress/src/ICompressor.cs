@@ -7,7 +7,9 @@ namespace ZenveNo.Compress
     /// </summary>
     public enum CompressionMethod
     {
-        ppmd = 1
+        ppmd = 1,
+        GZip = 2,
+        Deflate = 3
     };
 
     public interface ICompressor

@@ -575,6 +575,16 @@ namespace ZenveNo.License.Enumerators
 		/// several names share one value, Enum.ToString and Enum.GetName may return any of them. A
 		/// switch also cannot list two of these names as separate case labels.
 		/// </summary>
-		measureTypeAny								= 0
+		measureTypeAny								= 0,
+		/// <summary>
+		/// The application types the measuring unit's licence is asked for (by the suite's hardware
+		/// root before a measurement starts), above every group; None asks for no second type.
+		/// </summary>
+		None										= 65536,
+		ApplicationHitremV21						= 65537,
+		ApplicationHitremIv							= 65538,
+		ApplicationNC								= 65539,
+		ApplicationAudiometer						= 65540,
+		Application1940I							= 65541
 	};
 }

@@ -12,7 +12,7 @@ using ZenveNo.HardwareControl.Audiometer;
 using Outputs;
 namespace AudiometerChannels;
 
-internal class AudiometerChannel : HardwareConnection, IAudiometerChannel
+internal partial class AudiometerChannel : HardwareConnection, IAudiometerChannel
 {
 	internal readonly OutputChannel signalSource;
 

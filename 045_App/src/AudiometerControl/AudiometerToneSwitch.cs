@@ -10,7 +10,7 @@ namespace AudiometerControl
 	/// Tone switch and mute for one channel, driven by one command code with a switch state per
 	/// call; the fields cache the last values sent.
 	/// </summary>
-	internal class AudiometerToneSwitch : Communication.HardwareConnection, ZenveNo.HardwareControl.Audiometer.IToneSwitch
+	internal partial class AudiometerToneSwitch : Communication.HardwareConnection, ZenveNo.HardwareControl.Audiometer.IToneSwitch
 	{
 		private readonly CalrodorHardwareControl.CalrodorDevice calrodorDevice;
 		private readonly AudiometerChannels.AudiometerChannel audiometerChannel;

@@ -330,8 +330,8 @@ namespace AudiometerDriver
 			// reports every bit that is set as a change.
 			connection.RegisterEventReceiver(CommandCode.CommandCode.PulseStateChanged, new NewEventDelegate(OnPulseStateEvent));
 
-			connection.SendValues(CommandCode.CommandCode.SetMonitorEnable, (short)0x1f, L6JjHRxNNdIntMR0xM.MonitorEnable.Enabled);
-			connection.SendValues(CommandCode.CommandCode.SetMonitorEnable, (short)0x1f, L6JjHRxNNdIntMR0xM.MonitorEnable.Disabled);
+			connection.SendValues(CommandCode.CommandCode.SetMonitorEnable, (short)0x1f, MonitorSettings.MonitorEnable.Enabled);
+			connection.SendValues(CommandCode.CommandCode.SetMonitorEnable, (short)0x1f, MonitorSettings.MonitorEnable.Disabled);
 
 			// Force an initial queue of talkback switch state.
 			talkBackState = 0;
@@ -476,7 +476,7 @@ namespace AudiometerDriver
 				{
 					bool isOn = (bit & state) != 0;
 
-					((PulseControl)audiometerChannel.Pulse).RaiseTalkBackSwitchChange(isOn);
+					((PulseControl)audiometerChannel.Pulse).FireAmPulseChange(isOn);
 				}
 
 				bit <<= 1;

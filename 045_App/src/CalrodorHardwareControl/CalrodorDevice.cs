@@ -8,8 +8,8 @@ namespace CalrodorHardwareControl
     using App.Hardware.Outputs;
     using LedControl;
     using RmsMeterControls;
-    using vwgfEqmrUWcmKQ5DHJe;
-    using hgFLX4mkFgYdl2Nx6fZ;
+    using AudiometerDriver;
+    using Licensing;
     using App.Hardware.Inputs;
     using Transducers;
     using wYtwjhmi2tCZnKXWN4T;
@@ -27,9 +27,9 @@ namespace CalrodorHardwareControl
     using ZenveNo.GeneralHardware;
     using ZenveNo.License;
     using ZALNERO.Landetor.Common.HardwareControl;
-    using F5SeITPQ0es8aMojmJ;
+    using CommandCode;
     using StandardCommunication;
-    internal sealed class CalrodorDevice : HardwareConnection, IHardwareControl, ICalrodorControl, ICommunicationControl
+    internal sealed partial class CalrodorDevice : HardwareConnection, IHardwareControl, ICalrodorControl, ICommunicationControl
     {
         private int connectionMask;
         private InputControl2 inputControl;

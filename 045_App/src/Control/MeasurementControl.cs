@@ -24,7 +24,7 @@ namespace Control
         /// Hardware entry point: builds measurement objects for the device, sends battery
         /// calibration and PPU parameters, and maps microphone inputs.
         /// </summary>
-        internal class MeasurementControl : HardwareConnection, IMeasurementControl
+        internal partial class MeasurementControl : HardwareConnection, IMeasurementControl
         {
             private CalrodorDevice m_creator;
 

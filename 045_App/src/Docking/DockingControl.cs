@@ -4,6 +4,8 @@ using StandardCommunication;
 
 namespace Docking
 {
+    using CommandCode;
+
     /// <summary>
     /// Reads the docking state once on Connect; Docked returns that cached value until Connect runs
     /// again.

@@ -18,7 +18,7 @@ namespace HearingLossFilters
 	/// Collects per-frequency hearing-loss attenuation, transducer and coupler settings, and sends
 	/// them to the device only when Apply is called.
 	/// </summary>
-	internal class HearingLossFilter : HardwareConnection, IFilter
+	internal partial class HearingLossFilter : HardwareConnection, IFilter
 	{
 		private readonly CalrodorDevice calrodorDevice;
 		private readonly int startupVersion;
@@ -111,7 +111,7 @@ namespace HearingLossFilters
 		{
 			// reset values before sending to device
 			_filter = FilterType.None;
-			TransducerType = TransducerType.None;
+			TransducerType = TransducerType.Undefined;
 			Coupler = Coupler.None;
 			xducerControl.SetTransducerType(HwTransducerType.Unspecified);
 			connection.SendValues(CommandCode.CommonHardwareTransducerSetSelectedTransduction, new object[] { Coupler.None });

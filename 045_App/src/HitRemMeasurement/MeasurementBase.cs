@@ -13,10 +13,11 @@ using CalrodorHardwareControl;
 using Inputs;
 using SignalControls;
 using WH2KDimhHpEPTBdypnS;
-using F5SeITPQ0es8aMojmJ;
 
 namespace HitRemMeasurement
 {
+	using CommandCode;
+
 	internal abstract partial class MeasurementBase : HardwareConnection, ZenveNo.HardwareControl.HitRem.IMeasurement
 	{
 		/// <summary>

@@ -7,6 +7,8 @@ using StandardCommunication;
 
 namespace Inputs
 {
+    using CommandCode;
+
     partial class MicrophoneInputChannel : HardwareConnection, IInput
     {
         private readonly int index;

@@ -62,10 +62,10 @@ namespace LedControl
 			switch (on)
 			{
 			default:
-				this.SetSingleDiode(index, LedState.Off);
+				this.SetSingleDiode(index, LedState.LedOff);
 				return;
 			case true:
-				this.SetSingleDiode(index, LedState.On);
+				this.SetSingleDiode(index, LedState.LedOn);
 				return;
 			}
 		}
@@ -81,13 +81,13 @@ namespace LedControl
 			LedState led = state;
 			switch (led)
 			{
-			case LedState.Off:
+			case LedState.LedOff:
 				p.Write((byte)64);
 				break;
-			case LedState.On:
+			case LedState.LedOn:
 				p.Write((byte)48);
 				break;
-			case LedState.Blink:
+			case LedState.LedFlash:
 				p.Write((byte)112);
 				break;
 			// Any other state writes no operation byte, so the index byte takes its place.

@@ -10,6 +10,8 @@ namespace MonitorControls
 {
 	using CommandCode;
 
+	using CommandCode;
+
 	/// <summary>
 	/// Controls the monitor: a level in dB and up to five channels sent as a bit mask, all muted
 	/// while the monitor is off.

@@ -13,6 +13,8 @@ using Transducers;
 
 namespace Outputs
 {
+    using CommandCode;
+
     /// <summary>
     /// One output channel. It caches the transducer, levels and range locally, and Refresh rebuilds
     /// the whole multi-channel level frame from those cached values.

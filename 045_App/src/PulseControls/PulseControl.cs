@@ -11,7 +11,7 @@ namespace PulseControls
 	/// Holds the pulse settings and sends them only in Apply, except AmPulseOn, which goes out
 	/// immediately.
 	/// </summary>
-	internal class PulseControl : HardwareConnection, IPulse
+	internal partial class PulseControl : HardwareConnection, IPulse
 	{
 		private readonly AudiometerChannel _channel;
 		private readonly int _startupVersion;

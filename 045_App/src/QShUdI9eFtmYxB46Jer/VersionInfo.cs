@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using F5SeITPQ0es8aMojmJ;
 using StandardCommunication;
 using TBFa4u9OvB0Yq6Bw0l9;
 using VersionConversion;
 namespace QShUdI9eFtmYxB46Jer
 {
+	using CommandCode;
+
 	/// <summary>
 	/// Represents the implementation of the version information for the hardware part.
 	/// </summary>

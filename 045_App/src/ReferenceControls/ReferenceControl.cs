@@ -16,7 +16,7 @@ namespace ReferenceControls
     /// Holds the reference settings locally and pushes them to the device in Apply; only
     /// ReferenceLevel also sends immediately, and only while the measurement is running internally.
     /// </summary>
-    internal class ReferenceControl : MeasureInputControl, IReferenceControl, IMeasureInputControl
+    internal partial class ReferenceControl : MeasureInputControl, IReferenceControl, IMeasureInputControl
     {
         const ushort SubstitutionParametersQuery = 33280;
 

@@ -1,5 +1,7 @@
 namespace RmsMeterControls
 {
+    using CommandCode;
+
     using System;
     using System.IO;
 

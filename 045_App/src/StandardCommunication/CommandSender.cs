@@ -78,7 +78,7 @@ namespace StandardCommunication
 			// Unregistering without a link does nothing, so teardown can run before a link is set.
 			if (this.communication != null)
 			{
-				this.communication.SetEventReceiver((ushort)commandCode, null);
+				this.communication.SetEventReceiver((ushort)commandCode, (NewEventDelegate)null);
 			}
 		}
 

@@ -9,6 +9,8 @@ using StandardCommunication;
 
 namespace Storage
 {
+    using CommandCode;
+
     /// <summary>
     /// Exposes device storage as one block of up to MaxBlockSize bytes; reads and writes go over
     /// the command link of the inherited connection.
@@ -21,7 +23,7 @@ namespace Storage
         private const ushort DataTransferCommand = 0x8000;
 
         private static readonly ICompressor compressor = CompressorFactory.GetCompressor(
-            CompressionMethod.Beltr);
+            CompressionMethod.ppmd);
 
         public DeviceDataStorage(CommandSender sender)
             : base(sender)

@@ -10,6 +10,8 @@ namespace TalkBackControls
 {
 	using CommandCode;
 
+	using CommandCode;
+
 	/// <summary>
 	/// Talkback microphone input: a fixed input with index -1 that is always sounding, with a
 	/// settable level and calibration.

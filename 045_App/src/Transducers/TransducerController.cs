@@ -6,6 +6,8 @@ using ZenveNo.HardwareControl.Hardware;
 
 namespace Transducers
 {
+    using CommandCode;
+
     partial class TransducerController:Communication.HardwareConnection
     {
         private readonly Dictionary<OutputTransducer, TransducerEntry> transducers;

@@ -5,10 +5,11 @@ using ZALNERO.Landetor.Common.HardwareControl;
 using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.HardwareControl.Hardware;
 using CalrodorHardwareControl;
-using F5SeITPQ0es8aMojmJ;
 
 namespace gPLgkrmqMGR7nNnIeH0
 {
+	using CommandCode;
+
 	internal class AttackReleaseMeasurement : HitRemMeasurement.MeasurementBase, ZenveNo.HardwareControl.HitRem.IAttackReleaseMeasurement, ZenveNo.HardwareControl.HitRem.IMeasurement
 	{
 		private double lowLevel;

@@ -267,7 +267,7 @@ internal class AudiometerControl2 : HardwareConnection, IFilter, IAudiometerChan
     /// are 500 ms on and off and muted.
     /// </summary>
     public AudiometerControl2()
-        : base((HardwareConnection)null)
+        : base((StandardCommunication.CommandSender)null)
     {
         pulseTimer = new Timer();
         pulseTimer.Elapsed += OnTimerElapsed;
@@ -467,7 +467,7 @@ internal class AudiometerControl2 : HardwareConnection, IFilter, IAudiometerChan
                     }
 
                     break;
-                case PulseType.Amplitude:
+                case PulseType.AmPulse:
                     // Amplitude pulsing is reported only while AmPulseOn is set and the tone is
                     // on; the tone on/off edge goes to ToneSwitchPulseChange instead.
                     pulseState = pulseState && amPulseOn;

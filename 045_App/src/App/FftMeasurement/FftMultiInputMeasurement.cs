@@ -20,6 +20,8 @@ namespace App.FftMeasurement
 {
     using CommandCode;
 
+    using CommandCode;
+
     /// <summary>
     /// Runs an averaged spectrum measurement on up to four inputs at once, keeping per-channel
     /// power averages and reporting levels once every active channel has reported.
@@ -201,7 +203,7 @@ namespace App.FftMeasurement
             Setup.Output.Signal.SignalType = Setup.Output.Signal.SignalType; //eliminates REFERENCE signal
             var firmwareVersion = Channel.GetControlInterface<IVersionInfo>().FirmwareVersion;
             // Firmware build 29 and later gets mode 2, older builds mode 0.
-            connection.SendValues((CommandCode)1577, (ParameterValue)(firmwareVersion.Build >= 29 ? 2 : 0), Channel.channelCount, Channel.bufferSize, (ParameterValue)0);
+            connection.SendValues((CommandCode)1577, (ParameterValue.ParameterValue)(firmwareVersion.Build >= 29 ? 2 : 0), Channel.channelCount, Channel.bufferSize, (ParameterValue.ParameterValue)0);
             
             // Packets arrive asynchronously on this code until MeasurementEnded unregisters it.
             connection.RegisterEventReceiver((CommandCode)37376, OnMeasurementPacket); //Pacote de medição

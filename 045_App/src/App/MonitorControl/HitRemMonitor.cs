@@ -78,7 +78,7 @@ namespace App.MonitorControl
                     // Output index is turned into a one-bit mask, so it must be 0 to 31 and a
                     // valid index into GetOutputs().
                     monitorOutputMask = 1 << monitorOutputIndex;
-                    monitorSignal = outputControl.GetOutputs()[monitorOutputIndex].Signal;
+                    monitorSignal = outputControl.GetOutputChannels()[monitorOutputIndex].Signal;
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace App.MonitorControl
                 connection.SendValues((CommandCode)1557, monitorOutputMask, (AudiometerDevice.SwitchState)2);
                 connection.SendValues((CommandCode)1552, 12000);
                 connection.SendValues((CommandCode)1551, 0);
-                monitorSignal.SignalType = SignalType.None;
+                monitorSignal.SignalType = SignalType.Off;
                 // 12000 fully attenuates the monitored input, undoing the 0 sent when active.
                 connection.SendValues((CommandCode)1549, 1 << monitorInputIndex, 12000);
             }

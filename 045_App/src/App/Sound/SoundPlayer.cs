@@ -40,7 +40,7 @@ internal class SoundPlayer : HardwareConnection, IWaveFileControl
     }
 
     public SoundPlayer()
-        : base((HardwareConnection)null)
+        : base((StandardCommunication.CommandSender)null)
     {
         stopRequested = true;
     }

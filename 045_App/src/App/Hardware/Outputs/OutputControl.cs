@@ -7,10 +7,12 @@ using StandardCommunication;
 
 namespace App.Hardware.Outputs
 {
+    using CommandCode;
+
   /// <summary>
   /// Exposes five output channels and the fixed list of supported transducers.
   /// </summary>
-  internal class OutputControl : HardwareConnection, ZenveNo.HardwareControl.Hardware.IOutputControl
+  internal partial class OutputControl : HardwareConnection, ZenveNo.HardwareControl.Hardware.IOutputControl
   {
     public const int OutputChannelCount = 5;
     public const short ConfigureOutputCommand = 31;

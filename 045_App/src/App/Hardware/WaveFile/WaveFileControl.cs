@@ -6,11 +6,13 @@ using Communication;
 
 namespace App.Hardware.WaveFile
 {
+    using CommandCode;
+
   /// <summary>
   /// Streams sound to the device on demand: the device raises event 20992 and the handler writes
   /// the requested bytes back.
   /// </summary>
-  internal class WaveFileControl : HardwareConnection, IWaveFileControl
+  internal partial class WaveFileControl : HardwareConnection, IWaveFileControl
   {
     private CalrodorDevice device;
     private RequestSoundDelegate requestSound;

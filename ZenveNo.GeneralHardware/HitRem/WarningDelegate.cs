@@ -1,0 +1,4 @@
+namespace ZenveNo.GeneralHardware.HitRem
+{
+  public delegate void WarningDelegate(WarningCode warning);
+}

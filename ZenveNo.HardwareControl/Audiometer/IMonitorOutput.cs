@@ -1,0 +1,6 @@
+namespace ZenveNo.HardwareControl.Audiometer
+{
+  public interface IMonitorOutput
+  {
+  }
+}

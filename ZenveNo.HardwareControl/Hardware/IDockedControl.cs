@@ -1,0 +1,7 @@
+namespace ZenveNo.HardwareControl.Hardware
+{
+  public interface IDockedControl
+  {
+    bool Docked { get; }
+  }
+}

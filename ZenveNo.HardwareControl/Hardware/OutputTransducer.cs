@@ -1,0 +1,10 @@
+namespace ZenveNo.HardwareControl.Hardware
+{
+  /// <summary>
+  /// Transducer on an output channel. The unit knows them by number (0 to 12, 512 to 530, 768 and 769, 1024 to 1043, see OutputControl); the code names only Off.
+  /// </summary>
+  public enum OutputTransducer
+  {
+    Off = 0
+  }
+}

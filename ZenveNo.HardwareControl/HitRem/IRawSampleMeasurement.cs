@@ -1,0 +1,6 @@
+namespace ZenveNo.HardwareControl.HitRem
+{
+  public interface IRawSampleMeasurement : IMeasurement
+  {
+  }
+}

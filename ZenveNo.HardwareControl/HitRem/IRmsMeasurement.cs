@@ -1,0 +1,7 @@
+namespace ZenveNo.HardwareControl.HitRem
+{
+  public interface IRmsMeasurement : IMeasurement
+  {
+    SimpleMeasurementDelegate NewMeasurement { get; set; }
+  }
+}

@@ -1,0 +1,7 @@
+namespace ZenveNo.HardwareControl.HitRem
+{
+  public interface ISingleFrequencyMeasurement : IMeasurement
+  {
+    FrequencyMeasurementDelegate NewMeasurement { get; set; }
+  }
+}

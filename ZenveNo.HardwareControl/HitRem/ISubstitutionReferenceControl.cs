@@ -1,0 +1,7 @@
+namespace ZenveNo.HardwareControl.HitRem
+{
+  public interface ISubstitutionReferenceControl
+  {
+    bool SendsReferenceData { get; }
+  }
+}

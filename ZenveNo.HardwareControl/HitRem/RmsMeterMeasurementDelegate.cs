@@ -1,0 +1,7 @@
+namespace ZenveNo.HardwareControl.HitRem
+{
+  /// <summary>
+  /// RMS levels (dB) of the inputs.
+  /// </summary>
+  public delegate void RmsMeterMeasurementDelegate(double[] levels);
+}
