@@ -3,7 +3,7 @@ namespace ZALNERO.Landetor.Common.HardwareControl
 	/// <summary>
 	/// Measurement the device runs, sent with command 1566 before the start flags.
 	/// </summary>
-	internal enum MeasuringType
+	public enum MeasuringType
 	{
 		None = 0,
 		Rms = 1,
