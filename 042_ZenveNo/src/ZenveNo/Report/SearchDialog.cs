@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using ZenveNo.UI;
 using ZenveNo.Report.Properties;
+using MessageBox = ZenveNo.UI.MessageBox;
 
 namespace ZenveNo.Report
 {
@@ -50,7 +51,7 @@ namespace ZenveNo.Report
 		private void OnButtonSearchClick(object o, EventArgs v)
 		{
 			// A false result means no further match in the chosen direction.
-			if (!browser.Search(textBoxTextToSearch.Text, checkUp.Checked, checkCase.Checked, checkWholeWord.Checked))
+			if (!browser.Search(textBoxTextToSearch.Text, checkDown.Checked, checkWholeWord.Checked, checkCase.Checked))
 			{
 				MessageBox.Show(this, Resources.textFinishedSearching,
 					Resources.textSearch, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -435,7 +435,7 @@ namespace ZenveNo.Report
             this.saveButton.Size = new System.Drawing.Size(81, 28);
             this.saveButton.TabIndex = 6;
             this.saveButton.Text = "Save";
-            this.saveButton.Click += new System.EventHandler(this.OnNew);
+            this.saveButton.Click += new System.EventHandler(this.OnSaveButtonClick);
             // 
             // deleteButton
             // 
@@ -455,7 +455,7 @@ namespace ZenveNo.Report
             this.newButton.Size = new System.Drawing.Size(81, 28);
             this.newButton.TabIndex = 8;
             this.newButton.Text = "New";
-            this.newButton.Click += new System.EventHandler(this.OnSaveButtonClick);
+            this.newButton.Click += new System.EventHandler(this.OnNew);
             // 
             // currentDateCheckBox
             // 
