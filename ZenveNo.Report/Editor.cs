@@ -34,7 +34,8 @@ namespace ZenveNo.Report
 			toolStripLabelInsertTemplate = new ToolStripLabel("Insert template:");
 			templateComboBox = new ToolStripComboBox();
 			templateComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-			toolStrip = new ToolStrip(saveButton, searchButton, toolStripLabelInsertTemplate, templateComboBox);
+			toolStrip = new ToolStrip();
+			toolStrip.Items.AddRange(new ToolStripItem[] { saveButton, searchButton, toolStripLabelInsertTemplate, templateComboBox });
 			Controls.Add(browser);
 			Controls.Add(toolStrip);
 		}

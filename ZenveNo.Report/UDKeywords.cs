@@ -18,6 +18,7 @@ namespace ZenveNo.Report
 		private ZenveNo.UI.Button newButton;
 		private ZenveNo.UI.Button saveButton;
 		private ZenveNo.UI.Button deleteButton;
+		private ZenveNo.UI.Button closeButton;
 		private Editor editor;
 
 		public UDKeywords()
@@ -80,7 +81,7 @@ namespace ZenveNo.Report
 				keyword.Editable = true;
 				keywords.Add(keyword);
 			}
-			keyword.Content = keyword.Editable ? EditorForm.HtmlToMHT(editor.DocumentText) : editor.BodyHtml;
+			keyword.Content = keyword.Editable ? EditorForm.HtmlToMHT(editor.BodyHtml) : editor.BodyHtml;
 			RefreshList();
 			keywordLB.SelectedItem = keyword;
 		}
@@ -107,6 +108,7 @@ namespace ZenveNo.Report
 			newButton = new ZenveNo.UI.Button();
 			saveButton = new ZenveNo.UI.Button();
 			deleteButton = new ZenveNo.UI.Button();
+			closeButton = new ZenveNo.UI.Button();
 			editor = new Editor();
 			keywordLB.Location = new System.Drawing.Point(12, 12);
 			keywordLB.Size = new System.Drawing.Size(180, 420);
@@ -125,6 +127,10 @@ namespace ZenveNo.Report
 			deleteButton.Size = new System.Drawing.Size(81, 28);
 			deleteButton.Text = "Delete";
 			deleteButton.Click += new EventHandler(OnDelete);
+			closeButton.Location = new System.Drawing.Point(683, 9);
+			closeButton.Size = new System.Drawing.Size(81, 28);
+			closeButton.Text = "Close";
+			closeButton.DialogResult = DialogResult.OK;
 			editor.Location = new System.Drawing.Point(204, 44);
 			editor.Size = new System.Drawing.Size(560, 388);
 			editor.CanSave = false;
@@ -135,7 +141,9 @@ namespace ZenveNo.Report
 			Controls.Add(newButton);
 			Controls.Add(saveButton);
 			Controls.Add(deleteButton);
+			Controls.Add(closeButton);
 			Controls.Add(editor);
+			CancelButton = closeButton;
 			ShowIcon = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
