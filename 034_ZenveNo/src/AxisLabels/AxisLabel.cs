@@ -19,19 +19,19 @@ namespace AxisLabels
             this.axis = axis;
             this.value = value;
         }
-        public Vector3 Position
+        public Vector3 Position()
         {
-            get { return position; }
+            return position;
         }
-        public virtual string Text
+        public virtual string Text()
         {
             // The value is multiplied by the axis units scale and formatted with the axis label
             // format.
-            get { return (value * axis.GetUnitsScale()).ToString(axis.LabelFormat); }
+            return (value * axis.GetUnitsScale()).ToString(axis.LabelFormat);
         }
-        public Rectangle Bounds
+        public Rectangle Bounds()
         {
-            get { return axis.MeasureUnitText(Text); }
+            return axis.MeasureUnitText(Text());
         }
         /// <summary>
         /// Places the label on a horizontal axis: X comes from the value and Y is the given row.

@@ -17,9 +17,9 @@ namespace CustomAxisLabels
 		{
 				this.text = text;
         }
-        public override string Text
+        public override string Text()
         {
-            get { return text; }
+            return text;
         }
     }
 }

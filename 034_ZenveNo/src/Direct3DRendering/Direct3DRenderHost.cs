@@ -11,7 +11,7 @@ namespace Direct3DRendering
 	using ZenveNo.MelleFen;
 	using ZenveNo.Logic.Tools;
 
-	internal class Direct3DRenderHost : IDisposable
+	internal partial class Direct3DRenderHost : IDisposable
 	{
         private Device device;
         private SwapChain swapChain;
@@ -386,7 +386,7 @@ namespace Direct3DRendering
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public FontCacheEntry GetFontItem(Font font)
+		public FontCacheEntry GetFontItem(System.Drawing.Font font)
 		{
             // One cache entry per FontKey. Fonts that produce equal keys share the entry.
             FontState.FontKey key = new FontState.FontKey(font);

@@ -63,19 +63,19 @@ namespace Charting.Callouts
 			get
 			{
 				// Vertex 0 is the fan's centre, shared by every triangle.
-				return base.mwRf4Juai5[0].Position;
+				return base.vertices[0].Position;
 			}
 			set
 			{
-				base.mwRf4Juai5[0].Position = value;
+				base.vertices[0].Position = value;
 			}
 		}
 
 		public void ApplyColor()
 		{
-			for (int i = 0; i < base.mwRf4Juai5.Length; i++)
+			for (int i = 0; i < base.vertices.Length; i++)
 			{
-				base.mwRf4Juai5[i].Color = this.fillColor.ToArgb();
+				base.vertices[i].Color = this.fillColor.ToArgb();
 			}
 		}
 
@@ -83,16 +83,16 @@ namespace Charting.Callouts
 		{
 			// Reallocates only when the length differs, so a caller holding a correctly sized
 			// array keeps reusing it.
-			if (points.Length != base.mwRf4Juai5.Length)
+			if (points.Length != base.vertices.Length)
 			{
-				points = new Vector3[base.mwRf4Juai5.Length];
+				points = new Vector3[base.vertices.Length];
 			}
 			int pointIndex = 0;
 			for (int section = 0; section < this.sections.Length; section++)
 			{
 				foreach (int vertexIndex in this.sections[section])
 				{
-					Microsoft.DirectX.Direct3D.CustomVertex.PositionColored vertex = base.mwRf4Juai5[vertexIndex];
+					Microsoft.DirectX.Direct3D.CustomVertex.PositionColored vertex = base.vertices[vertexIndex];
 					points[pointIndex++] = new Vector3(vertex.X, vertex.Y, 0f);
 				}
 			}
@@ -107,20 +107,20 @@ namespace Charting.Callouts
 			{
 				// Scale is the corner radius, so each arc becomes a quarter circle of that radius
 				// around its corner point.
-				base.mwRf4Juai5[vertexIndex].Position = this.unitPoints[vertexIndex] * this.scale + origin;
+				base.vertices[vertexIndex].Position = this.unitPoints[vertexIndex] * this.scale + origin;
 			}
 		}
 
 		public void CenterOnAverage()
 		{
-			base.mwRf4Juai5[0].Position = new Microsoft.DirectX.Vector3(0f, 0f, 0f);
-			foreach (Microsoft.DirectX.Direct3D.CustomVertex.PositionColored vertex in base.mwRf4Juai5)
+			base.vertices[0].Position = new Microsoft.DirectX.Vector3(0f, 0f, 0f);
+			foreach (Microsoft.DirectX.Direct3D.CustomVertex.PositionColored vertex in base.vertices)
 			{
-				base.mwRf4Juai5[0].Position += vertex.Position;
+				base.vertices[0].Position += vertex.Position;
 			}
 			// Divides by Length - 1 because the centre starts at zero and adds only itself, so
 			// only the outline vertices count.
-			base.mwRf4Juai5[0].Position *= 1f / (float)(base.mwRf4Juai5.Length - 1);
+			base.vertices[0].Position *= 1f / (float)(base.vertices.Length - 1);
 		}
 
 		public void FitToRectangle(Rectangle bounds)
@@ -138,7 +138,7 @@ namespace Charting.Callouts
 		public void ApplyShadow(BarPainter painter, float size)
 		{
 			int pointsPerSection = this.sections[1].Length;
-			painter.aJXjQJfned(base.mwRf4Juai5, 1, pointsPerSection * 3, size);
+			painter.FillShadow(base.vertices, 1, pointsPerSection * 3, size);
 		}
 
 		public void DrawFilled(DrawingStrategy renderer)
@@ -147,10 +147,10 @@ namespace Charting.Callouts
 			Monitor.Enter(monitor = this);
 			try
 			{
-				if (base.indices != null && base.mwRf4Juai5 != null)
+				if (base.indices != null && base.vertices != null)
 				{
 					base.UploadBuffers();
-					base.primitiveCount = base.mwRf4Juai5.Length;
+					base.primitiveCount = base.vertices.Length;
 					renderer.DrawVertexes(this);
 				}
 			}
@@ -177,7 +177,7 @@ namespace Charting.Callouts
 			// -pi/2; each of the four sections spans a further pi/2.
 			double startAngle = -1.5707963267948966;
 			double endAngle = startAngle + 1.5707963267948966;
-			base.mwRf4Juai5[vertexIndex++].Position = new Microsoft.DirectX.Vector3(0f, 0f, 0f);
+			base.vertices[vertexIndex++].Position = new Microsoft.DirectX.Vector3(0f, 0f, 0f);
 			base.indexCount = 0;
 			this.BuildSection(pointsPerSection, ref vertexIndex, ref indexPosition, section, startAngle, endAngle);
 			section++;

@@ -16,54 +16,43 @@ namespace Charting.Labels
 {
 	internal class ChartLabel : IDisposable
 	{
-		public LabelStyle Style
+		public LabelStyle Style()
 		{
-			get
-			{
-				return this.style;
-			}
-			set
-			{
-				this.style = value;
-			}
+			return this.style;
 		}
 
 		/// <summary>
 		/// Setting the text rebuilds with refreshed colours when a chart is attached, because the
 		/// box has to be resized to the new text.
 		/// </summary>
-		public string Text
+		public string Text()
 		{
-			get
+			return this.text;
+		}
+
+		public void Text(string value)
+		{
+			this.text = value;
+			if (this.Chart != null)
 			{
-				return this.text;
-			}
-			set
-			{
-				this.text = value;
-				if (this.Chart != null)
-				{
-					this.RenderLabel(true, this.Chart.GetActiveRenderer());
-				}
+				this.RenderLabel(true, this.Chart.GetActiveRenderer());
 			}
 		}
 
-		public Point Offset
+		public Point Offset()
 		{
-			get
+			return this.offset;
+		}
+
+		public void Position(Point value)
+		{
+			this.offset = value;
+			if (this.Chart == null)
 			{
-				return this.offset;
+				return;
 			}
-			set
-			{
-				this.offset = value;
-				if (this.Chart == null)
-				{
-					return;
-				}
-				// A new offset only moves the box, so colours are not refreshed.
-				this.RenderLabel(false, this.Chart.GetActiveRenderer());
-			}
+			// A new offset only moves the box, so colours are not refreshed.
+			this.RenderLabel(false, this.Chart.GetActiveRenderer());
 		}
 
 		protected internal ChartLabel(Chart chart, LabelStyle style)
@@ -71,10 +60,10 @@ namespace Charting.Labels
 			this.Chart = chart;
 			Direct3DRenderHost host = chart.GetDirect3DSupport();
 			this.style = (style ?? new LabelStyle(host));
-			this.callout = CalloutShape.CreateCallout(host.Device, 8);
+			this.callout = CalloutShape.CreateCallout(host.Device(), 8);
 			D3DLineWrapper line = host.GetScaledItem(1f);
-			this.border = new BorderRenderer(host.Device, line, this.callout);
-			this.shadowPainter = new BarPainter(host.Device);
+			this.border = new BorderRenderer(host.Device(), line, this.callout);
+			this.shadowPainter = new BarPainter(host.Device());
 			this.autoDisposeId = AutoDispose.Add(this);
 		}
 
@@ -83,25 +72,25 @@ namespace Charting.Labels
 			if (refreshColors)
 			{
 				this.callout.FillColor = this.style.FillColor;
-				this.border.Color = this.style.w89UtIOWol();
-				this.shadowPainter.BhXjkLhfrv = this.style.ShadowColor;
+				this.border.Color = this.style.GetWidgetBorderColor();
+				this.shadowPainter.Color = this.style.ShadowColor;
 				// Corner rounding becomes the arc radius, which is why Bounds grows by it on every
 				// side.
 				this.callout.Scale = (float)this.style.CornerRounding;
 			}
-			this.textBounds = renderer.MeasureString(this.style.FWOUDpcOHD(), this.text, this.style.HGUUrUkxB7());
+			this.textBounds = renderer.MeasureString(this.style.GetFontEntry(), this.text, this.style.GetTextAlignment());
 			// Measured at the origin and then moved, so the offset is applied just once.
 			this.textBounds.Offset(this.offset);
 			this.callout.FitToRectangle(this.textBounds);
 			if (this.style.ShadowColor != Color.Empty)
 			{
-				this.shadowPainter.BhXjkLhfrv = this.style.ShadowColor;
+				this.shadowPainter.Color = this.style.ShadowColor;
 				// The shadow reads the fitted vertices, so it must follow FitToRectangle.
 				this.callout.ApplyShadow(this.shadowPainter, this.style.ShadowSize);
 			}
-			if (this.style.w89UtIOWol() != Color.Empty)
+			if (this.style.GetWidgetBorderColor() != Color.Empty)
 			{
-				this.border.Color = this.style.w89UtIOWol();
+				this.border.Color = this.style.GetWidgetBorderColor();
 				this.border.UpdatePoints();
 			}
 			this.callout.FillColor = this.style.FillColor;
@@ -110,26 +99,26 @@ namespace Charting.Labels
 		internal void RenderContent(DrawingStrategy renderer)
 		{
 			// The style's flag forces a full rebuild once and is then cleared.
-			if (this.style.lPlUoT8d85())
+			if (this.style.IsChanged())
 			{
 				this.RenderLabel(true, renderer);
-				this.style.AgiUTT4re5(false);
+				this.style.SetChanged(false);
 			}
 			// Drawn in order of shadow, fill, border and text, so each layer covers the one before
 			// it.
 			if (this.style.ShadowColor != Color.Empty)
 			{
-				this.shadowPainter.YlJjyp8Qkd(renderer);
+				this.shadowPainter.Render(renderer);
 			}
 			if (this.style.FillColor != Color.Empty)
 			{
 				this.callout.DrawFilled(renderer);
 			}
-			if (this.style.w89UtIOWol() != Color.Empty)
+			if (this.style.GetWidgetBorderColor() != Color.Empty)
 			{
 				this.border.DrawBorder(renderer);
 			}
-			this.style.rv1ULV1uwt(renderer, this.text, this.textBounds);
+			this.style.DrawText(renderer, this.text, this.textBounds);
 		}
 
 		internal void RenderSprite(DrawingStrategy renderer)
@@ -147,7 +136,7 @@ namespace Charting.Labels
 				{
 					return default(Rectangle);
 				}
-				Rectangle result = this.Chart.GetActiveRenderer().MeasureString(this.style.FWOUDpcOHD(), this.text, this.style.HGUUrUkxB7());
+				Rectangle result = this.Chart.GetActiveRenderer().MeasureString(this.style.GetFontEntry(), this.text, this.style.GetTextAlignment());
 				result.Offset(this.offset);
 				// Example: text of 50x20 at (10,10) with a rounding of 4 gives (6,6,58,28), since
 				// the arcs reach past the text by the radius.
@@ -160,28 +149,22 @@ namespace Charting.Labels
 			}
 		}
 
-		internal int TextWidth
+		internal int TextWidth()
 		{
-			get
+			if (this.Chart == null)
 			{
-				if (this.Chart == null)
-				{
-					return 0;
-				}
-				return this.Chart.GetActiveRenderer().MeasureString(this.style.FWOUDpcOHD(), this.text, this.style.HGUUrUkxB7()).Width;
+				return 0;
 			}
+			return this.Chart.GetActiveRenderer().MeasureString(this.style.GetFontEntry(), this.text, this.style.GetTextAlignment()).Width;
 		}
 
-		internal int TextHeight
+		internal int TextHeight()
 		{
-			get
+			if (this.Chart == null)
 			{
-				if (this.Chart == null)
-				{
-					return 0;
-				}
-				return this.Chart.GetActiveRenderer().MeasureString(this.style.FWOUDpcOHD(), this.text, this.style.HGUUrUkxB7()).Height;
+				return 0;
 			}
+			return this.Chart.GetActiveRenderer().MeasureString(this.style.GetFontEntry(), this.text, this.style.GetTextAlignment()).Height;
 		}
 
 		public void Dispose()

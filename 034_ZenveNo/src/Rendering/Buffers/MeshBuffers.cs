@@ -104,7 +104,7 @@ namespace Rendering.Buffers
                 // available, which the GDI+ renderer can still draw.
                 if ((size != 0) && (this.device != null))
                 {
-                    this.vertexBuffer = new VertexBuffer(typeof(CustomVertex.PositionColored), size, this.device, PresentDefaults.DefaultUsage(), VertexFormats.Position | VertexFormats.Diffuse, PresentDefaults.DefaultPool());
+                    this.vertexBuffer = new VertexBuffer(typeof(CustomVertex.PositionColored), size, this.device, PresentDefaults.DefaultUsage, VertexFormats.Position | VertexFormats.Diffuse, PresentDefaults.DefaultPool);
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace Rendering.Buffers
                 // a short.
                 if ((size != 0) && (this.device != null))
                 {
-                    this.indexBuffer = new IndexBuffer(typeof(short), size, this.device, PresentDefaults.DefaultUsage(), PresentDefaults.DefaultPool());
+                    this.indexBuffer = new IndexBuffer(typeof(short), size, this.device, PresentDefaults.DefaultUsage, PresentDefaults.DefaultPool);
                 }
             }
         }
@@ -154,11 +154,11 @@ namespace Rendering.Buffers
                 // this without a device is harmless.
                 if (((this.vertices != null) && (this.vertexBuffer != null)) && !this.vertexBuffer.Disposed)
                 {
-                    this.vertexBuffer.SetData(this.vertices, 0, PresentDefaults.DefaultLockFlags());
+                    this.vertexBuffer.SetData(this.vertices, 0, PresentDefaults.DefaultLockFlags);
                 }
                 if (((this.indices != null) && (this.indexBuffer != null)) && !this.indexBuffer.Disposed)
                 {
-                    this.indexBuffer.SetData(this.indices, 0, PresentDefaults.DefaultLockFlags());
+                    this.indexBuffer.SetData(this.indices, 0, PresentDefaults.DefaultLockFlags);
                 }
             }
         }

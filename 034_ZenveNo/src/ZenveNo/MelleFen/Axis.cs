@@ -111,7 +111,7 @@ namespace ZenveNo.MelleFen
             chart = parent;
             this.isXAxis = isXAxis;
 
-            scaleMapper.Kind = AxisScaleType.ScaleKind.Linear;
+            scaleMapper.Kind = AxisScaleType.TransformType.Linear;
             // Placeholder mapping until UpdateScaleMapping supplies the real range and pixel
             // extent.
             scaleMapper.Calibrate(0, 1, 1, 0);
@@ -223,7 +223,7 @@ namespace ZenveNo.MelleFen
                     scaleMapper.Calibrate(0, 1, 1, 0);
                 }
                 logarithmic = value;
-                scaleMapper.Kind = logarithmic ? AxisScaleType.ScaleKind.Logarithmic : AxisScaleType.ScaleKind.Linear;
+                scaleMapper.Kind = logarithmic ? AxisScaleType.TransformType.Logarithmic : AxisScaleType.TransformType.Linear;
             }
         }
 

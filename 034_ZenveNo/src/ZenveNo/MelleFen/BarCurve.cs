@@ -47,7 +47,7 @@ namespace ZenveNo.MelleFen
 
                     if (textMarkerVisible)
                     {
-                        textMarker.SojnN8ST7t(false);
+                        textMarker.ChangeTextMarkerType(false);
                         parent.AddMarker(textMarker);
                     }
                     else
@@ -166,7 +166,7 @@ namespace ZenveNo.MelleFen
             textMarker = new CurveTextMarker(parent, false, false, ContentAlignment.TopCenter);
             textMarker.Tag = this;
             textMarker.Position = new XYPoint(40, -0.5);
-            textMarker.zh7nZe7xon(true);
+            textMarker.AspectAlign(true);
             textMarker.Text = "44:45:46";
             textMarker.ShadowSize = 3;
             AddDisposable(textMarker);
@@ -178,9 +178,9 @@ namespace ZenveNo.MelleFen
         #region internal methods
         internal override void UpdateUi(DrawingStrategy drawingStrategy)
         {
-            rectangleDrawer.BhXjkLhfrv = color;
+            rectangleDrawer.Color = color;
             // Data points are converted to screen positions, reusing pos_array where possible.
-            coordinateSystem.wisaz6kBek(dataList, ref pos_array);
+            coordinateSystem.Translate(dataList, ref pos_array);
             // With no points the painter keeps its previous geometry, and Render skips drawing.
             if (pos_array.Length == 0)
                 return;
@@ -193,10 +193,10 @@ namespace ZenveNo.MelleFen
             }
             float half_bar_width = this.barWidth / 2.0f;
             int j = 0;
-            int fixedYDraw = coordinateSystem.XAxis.stk9BEaqT();
+            int fixedYDraw = coordinateSystem.XAxis.GetAxisScreenPosition();
             if (dataList2 != null && dataList2.Count > 0)
             {
-                coordinateSystem.wisaz6kBek(dataList2, ref pos_array2);
+                coordinateSystem.Translate(dataList2, ref pos_array2);
                 // -1 selects the mode where the second list's screen Y values are used directly.
                 fixedYDraw = -1;
             }
@@ -228,7 +228,7 @@ namespace ZenveNo.MelleFen
                 j++;
             }
             
-            rectangleDrawer.ksDjBEQ6uf(vertices3D_1, vertices3D_2);
+            rectangleDrawer.FillData(vertices3D_1, vertices3D_2);
 
             // The text marker at the middle point
             if (TextMarkerVisible)
@@ -238,7 +238,7 @@ namespace ZenveNo.MelleFen
                 Point point;
                 point = coordinateSystem.ToScreen(dataList[pointIndex]);
 
-                textMarker.mYVn0C8NRp(point);
+                textMarker.FixedStartPos(point);
             }
             
         }
@@ -247,7 +247,7 @@ namespace ZenveNo.MelleFen
         {          
             // Stops drawing when the last update found no points.
             if (pos_array.Length > 0)
-                rectangleDrawer.YlJjyp8Qkd(drawingStrategy);
+                rectangleDrawer.Render(drawingStrategy);
         }
 
         internal override void UpdateParent(Chart parent)

@@ -47,7 +47,7 @@ namespace ZenveNo.MelleFen
 
         private float lineWidth;
         private LineStyle lineStyle;
-        private Rendering.Direct3D.LineHandle lineHandle;
+        private Rendering.Direct3D.D3DLineWrapper lineHandle;
 
         /// <summary>
         /// Gets or sets the line style.
@@ -247,7 +247,7 @@ namespace ZenveNo.MelleFen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal override void UpdateUi(Graphics2.SpriteCanvas drawingStrategy)
+        internal override void UpdateUi(Graphics2.DrawingStrategy drawingStrategy)
         {
             lock (this)
             {
@@ -265,7 +265,7 @@ namespace ZenveNo.MelleFen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal override void Render(Graphics2.SpriteCanvas drawingStrategy)
+        internal override void Render(Graphics2.DrawingStrategy drawingStrategy)
         {
             if(boxVertices.Count > 0)
             {
@@ -282,7 +282,7 @@ namespace ZenveNo.MelleFen
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal override void UpdateParent(Chart parent)
         {
-            Direct3DRendering.HandleFactory handleFactory = parent.GetDirect3DSupport();
+            Direct3DRendering.Direct3DRenderHost handleFactory = parent.GetDirect3DSupport();
             base.UpdateParent(parent);
             lock (this)
             {

@@ -638,11 +638,11 @@ namespace ZenveNo.MelleFen
             }
             catch (Microsoft.DirectX.Direct3D.OutOfVideoMemoryException)
             {
-                direct3DSupport.SetDeviceLost(true);
+                direct3DSupport.SetFailed(true);
             }
             catch (DirectXException)
             {
-                direct3DSupport.SetDeviceLost(true);
+                direct3DSupport.SetFailed(true);
             }
         }
 
@@ -744,7 +744,7 @@ namespace ZenveNo.MelleFen
                     // A single system whose X axis hides its unit text gets 5 px extra on an
                     // automatic right side. The left side is subtracted only when a custom left
                     // margin is set, because X already moved by the left space.
-                    if (xAxes.Count > 0 && xAxes[0].UnitTextPosition == Placement.Invisible)
+                    if (xAxes.Count > 0 && xAxes[0].UnitTextPosition == UnitTextPlacement.Invisible)
                     {
                         if (customMargin.Right == -1)
                             maxRightWidth += 5;
@@ -994,7 +994,7 @@ namespace ZenveNo.MelleFen
             }
             catch (Microsoft.DirectX.Direct3D.Direct3DXException)
             {
-                direct3DSupport.SetDeviceLost(true);
+                direct3DSupport.SetFailed(true);
             }
 
             // Only the throwaway renderer is disposed. The shared renderers stay owned by the
@@ -1032,11 +1032,11 @@ namespace ZenveNo.MelleFen
             }
             catch (Microsoft.DirectX.Direct3D.OutOfVideoMemoryException)
             {
-                direct3DSupport.SetDeviceLost(true);
+                direct3DSupport.SetFailed(true);
             }
             catch (DirectXException)
             {
-                direct3DSupport.SetDeviceLost(true);
+                direct3DSupport.SetFailed(true);
             }
         }
 
@@ -1229,7 +1229,7 @@ namespace ZenveNo.MelleFen
                     // Each X axis adds its label thickness plus 5 px spacing to the top or bottom
                     // space, starting from 5.
                     x.AllocateLabelSpace(ref axisTopSpace, ref axisBottomSpace, 5);
-                    if (x.UnitTextPosition == Placement.Invisible)
+                    if (x.UnitTextPosition == UnitTextPlacement.Invisible)
                     {
                         haveRightScale = true;
                     }
@@ -1956,7 +1956,7 @@ namespace ZenveNo.MelleFen
             }
             catch (Microsoft.DirectX.Direct3D.Direct3DXException)
             {
-                direct3DSupport.SetDeviceLost(true);
+                direct3DSupport.SetFailed(true);
             }
             uiChanged = true;
         }

@@ -134,8 +134,8 @@ namespace ZenveNo.MelleFen
         {
             // Each axis is positioned using the other, so both must exist before the rectangle is
             // set.
-            this.xAxis.SetPosition(this.yAxis, rectangle.Top, rectangle.Bottom);
-            this.yAxis.SetPosition(this.xAxis, rectangle.Left, rectangle.Right);
+            this.xAxis.UpdateScreenPosition(this.yAxis, rectangle.Top, rectangle.Bottom);
+            this.yAxis.UpdateScreenPosition(this.xAxis, rectangle.Left, rectangle.Right);
             this.xAxis.UpdateGridGeometry(rectangle);
             this.yAxis.UpdateGridGeometry(rectangle);
             lastPositionRect = rectangle;

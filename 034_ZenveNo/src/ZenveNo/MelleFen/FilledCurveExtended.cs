@@ -309,8 +309,8 @@ namespace ZenveNo.MelleFen
 				this.shadedTriangleColor.Color = Color.FromArgb(LineAlphaValue, color);
 
 				// update vertices
-				this.coordinateSystem.ToScreenCoordinates(upperLineData, ref this.UpperPolyline);
-				this.coordinateSystem.ToScreenCoordinates(lowerLineData, ref this.LowerPolyline);
+				this.coordinateSystem.Translate(upperLineData, ref this.UpperPolyline);
+				this.coordinateSystem.Translate(lowerLineData, ref this.LowerPolyline);
 				// make sure the upper polyline really is higher than the lower one, even
 				// when scaling flipped them
 				var middle = this.UpperPolyline.Length / 2;
@@ -319,8 +319,8 @@ namespace ZenveNo.MelleFen
 				// roles swapped, so every later step can assume UpperPolyline is the larger-Y
 				// bound.
 				if (this.UpperPolyline[middle].Y < this.LowerPolyline[middle].Y) {
-					this.coordinateSystem.ToScreenCoordinates(lowerLineData, ref this.UpperPolyline);
-					this.coordinateSystem.ToScreenCoordinates(upperLineData, ref this.LowerPolyline);
+					this.coordinateSystem.Translate(lowerLineData, ref this.UpperPolyline);
+					this.coordinateSystem.Translate(upperLineData, ref this.LowerPolyline);
 				}
 			}
 			// A single point forms no segment, so no bars can be built from it.

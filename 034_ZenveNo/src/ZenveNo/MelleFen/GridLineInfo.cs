@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using ZenveNo.AtomSuite;
 
 namespace ZenveNo.MelleFen
 {

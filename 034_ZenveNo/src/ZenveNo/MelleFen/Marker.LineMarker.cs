@@ -92,7 +92,7 @@ namespace ZenveNo.MelleFen
 					// For a vertical marker the higher side is the area right of the line, from
 					// its top end to the bottom-right corner; the lower side runs from that same
 					// top end to the bottom-left corner.
-					int x=coordinateSystem.XAxis.GetGraphCoor().GetGraphCoor(position.X);
+					int x=coordinateSystem.XAxis.GetScaleMapper().ToPixel(position.X);
 					lines[0].X=x; lines[0].Y=coordRect.Top;
 					lines[1].X=x; lines[1].Y=coordRect.Bottom;
 
@@ -109,7 +109,7 @@ namespace ZenveNo.MelleFen
 					// For a horizontal marker the higher side spans from the top-left corner down
 					// to the line at the right edge, and the lower side from the line down to the
 					// bottom-right corner.
-					int y=coordinateSystem.YAxis.GetGraphCoor().GetGraphCoor(position.Y);
+					int y=coordinateSystem.YAxis.GetScaleMapper().ToPixel(position.Y);
 					lines[0].X=coordRect.Left; lines[0].Y=y;
 					lines[1].X=coordRect.Right; lines[1].Y=y;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using DxParticle;
+using sjqaA0gR98nDo4JZ3y;
 using Microsoft.DirectX;
 using Geometry;
 using Direct3DRendering;
@@ -100,7 +100,7 @@ namespace ZenveNo.MelleFen
             lock (this)
             {
                 // The data is projected to screen space under the lock shared with rendering.
-                coordinateSystem.GetScreenPosition(dataList, 0, ref pos);
+                coordinateSystem.ToVector3Points(dataList, 0, ref pos);
             }
 
             graphPoint = null;
@@ -149,7 +149,7 @@ namespace ZenveNo.MelleFen
             {
                 lock (this)
                 {
-                    coordinateSystem.GetScreenPosition(dataList, 0, ref lines);
+                    coordinateSystem.ToVector3Points(dataList, 0, ref lines);
                 }
             }
 

@@ -1,0 +1,11 @@
+namespace AxisScaleType
+{
+    /// <summary>
+    /// How an axis maps data values to pixels: linearly or by their logarithm.
+    /// </summary>
+    public enum TransformType
+    {
+        Linear,
+        Logarithmic
+    }
+}
