@@ -1082,14 +1082,14 @@ namespace ZenveNo.MelleFen
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Placement GetEffectivePlacement()
         {
-            // OutOfOrderEnum serves as "not set": the side setting wins, then the axis placement,
+            // Floating serves as "not set" here: the side setting wins, then the axis placement,
             // then the default for the orientation.
-            if (textPlacementSide != Placement.OutOfOrderEnum)
+            if (textPlacementSide != Placement.Floating)
             {
                 return textPlacementSide;
             }
 
-            if (axisPlacement != Placement.OutOfOrderEnum)
+            if (axisPlacement != Placement.Floating)
             {
                 return axisPlacement;
             }
@@ -1118,7 +1118,7 @@ namespace ZenveNo.MelleFen
         internal void AllocateLabelSpace(ref int x, ref int y, int padding)
         {
             // DETERMINATION OF PLACEMENT
-            Placement textPlacment = textPlacement == Placement.OutOfOrderEnum ? axisPlacement : textPlacement;
+            Placement textPlacment = textPlacement == Placement.Floating ? axisPlacement : textPlacement;
 
             // The stagger must be known first, because its extra height is reserved along with the
             // labels.

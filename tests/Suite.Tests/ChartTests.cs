@@ -1,0 +1,109 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.MelleFen;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// Part 034's 2D chart: axis-to-pixel mapping (linear and logarithmic) after a layout on its
+    /// GDI+ path, and that a chart made under the Managed DirectX stand-in (no Direct3D device)
+    /// falls back to GDI+ and draws its curve.
+    /// </summary>
+    public class ChartTests
+    {
+        private static LineCurve NewCurve(Chart chart, double xMin, double xMax, bool logarithmic)
+        {
+            LineCurve curve = chart.NewCurve<LineCurve>();
+            curve.CoordinateSystem = chart.NewCoordinateSystem();
+            curve.CoordinateSystem.XAxis.Logarithmic = logarithmic;
+            curve.CoordinateSystem.XAxis.Min = xMin;
+            curve.CoordinateSystem.XAxis.Max = xMax;
+            curve.CoordinateSystem.YAxis.Min = 0;
+            curve.CoordinateSystem.YAxis.Max = 100;
+            chart.AddCurve(curve);
+            return curve;
+        }
+
+        private static void Layout(Chart chart)
+        {
+            using (Bitmap page = new Bitmap(400, 300))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                chart.RenderForPrint(g, new Rectangle(0, 0, 400, 300));
+            }
+        }
+
+        [Fact]
+        public void LinearAxisMapsValuesProportionallyIntoTheCoordinateRectangle()
+        {
+            using (Chart chart = new Chart())
+            {
+                LineCurve curve = NewCurve(chart, 0, 100, false);
+                Layout(chart);
+                CoordinateSystem cs = curve.CoordinateSystem;
+                Rectangle r = cs.LastCoordRect;
+
+                Assert.True(r.Width > 100 && r.Height > 100);
+                Assert.InRange(cs.ToScreen(new XYPoint(0, 0)).X - r.Left, -1, 1);
+                Assert.InRange(cs.ToScreen(new XYPoint(25, 0)).X - (r.Left + r.Width / 4), -1, 1);
+                Assert.InRange(cs.ToScreen(new XYPoint(100, 0)).X - r.Right, -1, 1);
+                // Y grows upwards: the axis minimum is at the bottom, the maximum at the top.
+                Assert.InRange(cs.ToScreen(new XYPoint(0, 0)).Y - r.Bottom, -1, 1);
+                Assert.InRange(cs.ToScreen(new XYPoint(0, 100)).Y - r.Top, -1, 1);
+                XYPoint back = cs.FromScreen(cs.ToScreen(new XYPoint(50, 50)));
+                Assert.InRange(back.X, 49, 51);
+            }
+        }
+
+        [Fact]
+        public void LogarithmicAxisPutsEachDecadeAtTheSameWidth()
+        {
+            using (Chart chart = new Chart())
+            {
+                LineCurve curve = NewCurve(chart, 100, 10000, true);
+                Layout(chart);
+                CoordinateSystem cs = curve.CoordinateSystem;
+                Rectangle r = cs.LastCoordRect;
+
+                Assert.InRange(cs.ToScreen(new XYPoint(100, 0)).X - r.Left, -1, 1);
+                Assert.InRange(cs.ToScreen(new XYPoint(1000, 0)).X - (r.Left + r.Width / 2), -1, 1);
+                Assert.InRange(cs.ToScreen(new XYPoint(10000, 0)).X - r.Right, -1, 1);
+            }
+        }
+
+        [Fact]
+        public void ChartWithoutDirect3DFallsBackToGdiAndDrawsItsCurve()
+        {
+            using (Chart chart = new Chart())
+            {
+                // The stand-in Direct3D device can't be made, so the chart chose GDI+ at once.
+                Assert.True(chart.ForceGdiDrawing);
+
+                chart.Size = new Size(400, 300);
+                chart.TitleText = "";
+                LineCurve curve = NewCurve(chart, 0, 100, false);
+                curve.Color = Color.Red;
+                curve.LineWidth = 3;
+                curve.DataList.Add(new XYPoint(0, 50));
+                curve.DataList.Add(new XYPoint(100, 50));
+
+                using (Bitmap bitmap = new Bitmap(400, 300))
+                {
+                    chart.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+
+                    Assert.True(chart.ForceGdiDrawing);
+                    Point mid = curve.CoordinateSystem.ToScreen(new XYPoint(50, 50));
+                    Color pixel = bitmap.GetPixel(mid.X, mid.Y);
+                    Assert.True(pixel.R > 200 && pixel.G < 100 && pixel.B < 100, "curve pixel " + pixel);
+                    // Away from the curve the chart's white background was painted.
+                    Point above = curve.CoordinateSystem.ToScreen(new XYPoint(50, 80));
+                    Color background = bitmap.GetPixel(above.X + 3, above.Y);
+                    Assert.True(background.R > 200 && background.G > 200, "background " + background);
+                }
+            }
+        }
+    }
+}
