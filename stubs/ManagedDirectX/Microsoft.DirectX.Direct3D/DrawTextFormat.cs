@@ -5,9 +5,6 @@ namespace Microsoft.DirectX.Direct3D
     [System.Flags]
     public enum DrawTextFormat
     {
-        None = 0,
-        Top = 0,
-        Left = 0,
         Center = 1,
         Right = 2,
         VerticalCenter = 4,

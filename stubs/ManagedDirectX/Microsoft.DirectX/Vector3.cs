@@ -24,15 +24,5 @@ namespace Microsoft.DirectX
         {
             return new Vector3(left.X * right, left.Y * right, left.Z * right);
         }
-
-        public static Vector3 operator *(float left, Vector3 right)
-        {
-            return right * left;
-        }
-
-        public override string ToString()
-        {
-            return "X: " + X + " Y: " + Y + " Z: " + Z;
-        }
     }
 }
