@@ -125,6 +125,21 @@ namespace ZenveNo.UI
         }
 
         /// <summary>
+        /// Draws text into bounds with the flags and trimming of format, placed as align says.
+        /// </summary>
+        public static void DrawText(Graphics g, Rectangle bounds, string text, Font font, ContentAlignment align, Color color, StringFormat format)
+        {
+            using (StringFormat placed = GetStringFormat(align))
+            using (StringFormat used = (StringFormat)format.Clone())
+            using (Brush brush = new SolidBrush(color))
+            {
+                used.Alignment = placed.Alignment;
+                used.LineAlignment = placed.LineAlignment;
+                g.DrawString(text, font, brush, bounds, used);
+            }
+        }
+
+        /// <summary>
         /// Draws image at its own size inside bounds, placed as align says.
         /// </summary>
         public static void DrawImage(Graphics g, RectangleF bounds, Image image, ContentAlignment align)

@@ -17,6 +17,8 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
     using System.Windows.Forms;
     using System.Drawing.Text;
     using System.Xml.Serialization;
+    using Label = System.Windows.Forms.Label;
+    using ListView = ZenveNo.UI.ListView;
 
     /// <summary>
     /// Shows the selected fields of the current client as label/value rows and images, laid out in
@@ -265,7 +267,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
             {
                 if (p.IsChecked)
                 {
-                    if (p.Type == PropertyType.Text)
+                    if (p.Type == PropertyType.String)
                     {
                         StringField control;
 

@@ -7,6 +7,8 @@ using ZenveNo.UI;
 using ZenveNo.PrintWizard.GeneralPrintElements.Data;
 using ZenveNo.PrintWizard.GeneralPrintElements.Properties;
 using ZenveNo.PrintWizard.GeneralPrintElements.UI;
+using Label = System.Windows.Forms.Label;
+using ListView = ZenveNo.UI.ListView;
 
 namespace ZenveNo.PrintWizard.GeneralPrintElements
 {
@@ -150,7 +152,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
               // details open the editor.
               if (m_clinic != null)
               {
-                Common.UI.MessageBox.Show(
+                ZenveNo.UI.MessageBox.Show(
                   Resources.textNoClinicEditing,
                   Resources.textInformation,
                   MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -190,7 +192,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
       // Create rectangle for drawing.
       Rectangle bounds = Rectangle.Truncate(control.PrintBounds);
       // Rotate if required
-      Common.UI.Shapes.Rotate(content, ref bounds, ElementSettings.Rotation);
+      ZenveNo.UI.Shapes.Rotate(content, ref bounds, ElementSettings.Rotation);
 
       // Only resizes when the size differs, which avoids a relayout of the container on every
       // print pass.
@@ -325,7 +327,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
           labelLocation.Offset(s.Location);
           labelLocation.Offset(g1.Location);
 
-          Common.UI.Shapes.DrawText(g, new Rectangle(labelLocation, label.Size), label.Text,
+          ZenveNo.UI.Shapes.DrawText(g, new Rectangle(labelLocation, label.Size), label.Text,
             new Font(TextFont, FontStyle.Bold), label.TextAlign,
             label.ForeColor, stringFormat);
 
@@ -335,7 +337,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
           valueLocation.Offset(s.Location);
           valueLocation.Offset(g1.Location);
 
-          Common.UI.Shapes.DrawText(g, new Rectangle(valueLocation, field.Size), field.Text,
+          ZenveNo.UI.Shapes.DrawText(g, new Rectangle(valueLocation, field.Size), field.Text,
             TextFont, field.TextAlign, field.ForeColor, stringFormat);
 
 
@@ -389,16 +391,16 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
       {
         // The font is stored as a string in the settings and turned back into a Font here; with
         // none stored the normal UI font is used.
-        f.TextFont = Common.UI.Logic.Serializer.ToFont(ElementSettings.Font);
+        f.TextFont = ZenveNo.UI.Logic.Serializer.ToFont(ElementSettings.Font);
       }
       else
       {
-        f.TextFont = Common.UI.Fonts.Normal;
+        f.TextFont = ZenveNo.UI.Fonts.Normal;
       }
 
       if (f.ShowDialog(this) == DialogResult.OK)
       {
-        ElementSettings.Font = Common.UI.Logic.Serializer.ToString(f.TextFont);
+        ElementSettings.Font = ZenveNo.UI.Logic.Serializer.ToString(f.TextFont);
         this.TextFont = f.TextFont;
 
         ElementSettings.RoundedCorners = f.RoundedCorners;
@@ -425,7 +427,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
 
 
       // Only checked properties become controls, in the order GetProperties returns.
-      foreach (Property field in ( clinic.GetProperties(m_clinic ?? Data.Clinic.Load()) )  )
+      foreach (Property field in ( clinic.GetProperties((object)m_clinic ?? Data.Clinic.Load()) )  )
       {
         if (field.IsChecked)
         {

@@ -280,10 +280,10 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
 
         private static string GetModuleName(ModuleId mod)
         {
-            // The resource holds module names separated by "~!"; with fewer than 10 entries every
+            // The resource holds module names separated by "~!"; with fewer than 11 entries every
             // module gets an empty name.
             var modules = Resources.ModuleList.Split(new[] {"~!"}, StringSplitOptions.None);
-            if (modules.Length < 10)
+            if (modules.Length < 11)
             {
                 return "";
             }
@@ -309,7 +309,6 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
                 case ModuleId.NC:
                     return modules[6];
                 case ModuleId.VO:
-                    // Index 10 needs at least 11 entries, while the guard above only ensures 10.
                     return modules[10];
                 default:
                     return "";

@@ -270,9 +270,9 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
 
         private static string GetModuleName(ModuleId mod)
         {
-            // Fewer than 10 "~!"-separated entries gives empty names for all modules.
+            // Fewer than 11 "~!"-separated entries gives empty names for all modules.
             var modules = Resources.ModuleList.Split(new[] {"~!"}, StringSplitOptions.None);
-            if (modules.Length < 10)
+            if (modules.Length < 11)
             {
                 return "";
             }

@@ -8,8 +8,8 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.Data
     using System.Linq;
     using System.Xml.Serialization;
     using DatabaseInterface;
-    using UI;
-    using UI.Logic;
+    using ZenveNo.UI;
+    using ZenveNo.UI.Logic;
     using Properties;
 
     /// <summary>
@@ -220,7 +220,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.Data
                     property = new Property(
                         field,
                         description,
-                        UI.Properties.Resources.Save_24x24,
+                        ZenveNo.UI.Properties.Resources.Save_24x24,
                         PropertyType.Image);
                 }
 

@@ -103,9 +103,9 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.UI
       // A neutral culture is never passed to ToString; the thread's current culture formats the
       // text instead.
       if ( !cultureInfo.IsNeutralCulture )
-        textBoxOutput.Text = DateTime.Now.ToString( GetFormat( dateTimeFormat ), cultureInfo );
+        textBoxOutput.Text = System.DateTime.Now.ToString( GetFormat( dateTimeFormat ), cultureInfo );
       else
-        textBoxOutput.Text = DateTime.Now.ToString( GetFormat( dateTimeFormat ) );
+        textBoxOutput.Text = System.DateTime.Now.ToString( GetFormat( dateTimeFormat ) );
     }
 
     public Font TextFont

@@ -11,7 +11,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.UI
     /// Dialog for choosing a test module. The OK button is the AcceptButton and closes with
     /// DialogResult.OK, after which the caller reads GetModules.
     /// </summary>
-    public class ModuleSelectorName : Common.UI.GradientForm
+    public class ModuleSelectorName : ZenveNo.UI.GradientForm
     {
         private IContainer components;
         private ZenveNo.UI.GroupBox groupModules;

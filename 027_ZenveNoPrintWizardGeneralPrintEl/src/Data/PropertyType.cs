@@ -1,0 +1,11 @@
+namespace ZenveNo.PrintWizard.GeneralPrintElements.Data
+{
+    /// <summary>
+    /// What a client or clinic field holds.
+    /// </summary>
+    public enum PropertyType
+    {
+        String,
+        Image
+    }
+}
