@@ -1,0 +1,17 @@
+namespace ZenveNo.PrintWizard
+{
+    using System.Drawing;
+
+    /// <summary>
+    /// The area a page element is printed into.
+    /// </summary>
+    public class ElementBounds : IControl
+    {
+        public ElementBounds(RectangleF bounds)
+        {
+            PrintBounds = bounds;
+        }
+
+        public RectangleF PrintBounds { get; private set; }
+    }
+}
