@@ -8,7 +8,7 @@ namespace CalrodorHardwareControl
     using App.Sound;
     using AudiometerDriver;
     using CalibrationStorage;
-    using Control;
+    using MeasurementControls;
     using Docking;
     using LedControl;
     using Licensing;

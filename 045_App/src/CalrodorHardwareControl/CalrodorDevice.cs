@@ -15,7 +15,7 @@ namespace CalrodorHardwareControl
     using wYtwjhmi2tCZnKXWN4T;
     using WH2KDimhHpEPTBdypnS;
     using QShUdI9eFtmYxB46Jer;
-    using Control;
+    using MeasurementControls;
     using DnVQlcK9it9XLkOsZL;
     using ZenveNo.StandardCommunication;
     using ZenveNo.StandardCommunication.Tools;

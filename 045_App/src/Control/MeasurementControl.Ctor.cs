@@ -1,6 +1,6 @@
 using CalrodorHardwareControl;
 
-namespace Control
+namespace MeasurementControls
 {
         internal partial class MeasurementControl
         {

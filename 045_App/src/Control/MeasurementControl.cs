@@ -18,7 +18,7 @@ using SweepOctave;
 using TripleFrequency;
 
 
-namespace Control
+namespace MeasurementControls
 {
         /// <summary>
         /// Hardware entry point: builds measurement objects for the device, sends battery

@@ -17,6 +17,7 @@ using WH2KDimhHpEPTBdypnS;
 namespace HitRemMeasurement
 {
 	using CommandCode;
+	using SignalType = ZenveNo.HardwareControl.Hardware.SignalType;
 
 	internal abstract partial class MeasurementBase : HardwareConnection, ZenveNo.HardwareControl.HitRem.IMeasurement
 	{
