@@ -86,7 +86,7 @@ namespace CircleSymbols
         {
             _mEmptyPoint = new Point(-100, -100);
             Position = _mEmptyPoint;
-            SetBorderColor(PointXmlHelper.PointXml.IsUnsetColor(IASymbol.DefaultColor) ? Color.Black : IASymbol.DefaultColor);
+            SetBorderColor(GraphicsConversion.GeometryConverter.IsTransparent(IASymbol.DefaultColor) ? Color.Black : IASymbol.DefaultColor);
             SetFillColor(Color.Transparent);
             BorderWidth = IASymbol.DefaultScale;
             Width = 80;
@@ -98,7 +98,7 @@ namespace CircleSymbols
             _mEmptyPoint = new Point(-100, -100);
             Position = _mEmptyPoint;
             ObjectLayer = layer;
-            SetBorderColor(PointXmlHelper.PointXml.IsUnsetColor(IASymbol.DefaultColor) ? Color.Black : IASymbol.DefaultColor);
+            SetBorderColor(GraphicsConversion.GeometryConverter.IsTransparent(IASymbol.DefaultColor) ? Color.Black : IASymbol.DefaultColor);
             SetFillColor(Color.Transparent);
             BorderWidth = IASymbol.DefaultScale;
             Width = 80;
@@ -300,14 +300,14 @@ namespace CircleSymbols
         }
 
         /// <summary>
-        /// "E" is the type code for this object.
+        /// "SVGCircle" is the type code for this object; IASymbol tags and reads it by this name.
         /// </summary>
         public string SVGType()
         {
-            return "E";
+            return "SVGCircle";
         }
 
-        public ISVGObject ParseXml(XmlNode node)
+        public ISVGObject LoadFromXmlNode(XmlNode node)
         {
             if (node != null && node.Attributes != null)
             {
@@ -324,7 +324,7 @@ namespace CircleSymbols
                 // When there are several child nodes, the last one decides the position.
                 for (int i = 0; i < pointNodes.Count; i++)
                 {
-                    Position = PointXmlHelper.PointXml.ParseCenterPoint(pointNodes[i]);
+                    Position = GraphicsConversion.GeometryConverter.ReadPointAttributes(pointNodes[i]);
                 }
             }
             return this;
@@ -332,7 +332,7 @@ namespace CircleSymbols
 
         public void ToXML(XmlElement root)
         {
-            XmlElement element = XmlHelper.AddElement(root, "SVGEllipse");
+            XmlElement element = XmlHelper.AddElement(root, "SVGCircle");
 
             element.SetAttribute("width", Width.ToString());
             element.SetAttribute("borderwidth", BorderWidth.ToString());
@@ -341,7 +341,7 @@ namespace CircleSymbols
             element.SetAttribute("linecolor", GetBorderColor().ToArgb().ToString());
             element.SetAttribute("areacolor", GetFillColor().ToArgb().ToString());
 
-            PointXmlHelper.PointXml.AddCenterPoint(element, Position);
+            GraphicsConversion.GeometryConverter.AppendPointElement(element, Position);
         }
 
         /// <summary>

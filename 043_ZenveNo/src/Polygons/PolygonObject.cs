@@ -118,7 +118,7 @@ namespace Polygons
             BorderWidth = IASymbol.DefaultScale;
             // An unset editor default colour falls back to black, so a new polygon always gets a
             // usable border colour.
-            if (PointXmlHelper.Converter.IsUnsetColor(IASymbol.DefaultColor))
+            if (GraphicsConversion.GeometryConverter.IsTransparent(IASymbol.DefaultColor))
             {
                 SetBorderColor(Color.Black);
             }
@@ -133,7 +133,7 @@ namespace Polygons
         {
             points = new List<Point>();
             BorderWidth = IASymbol.DefaultScale;
-            if (PointXmlHelper.Converter.IsUnsetColor(IASymbol.DefaultColor))
+            if (GraphicsConversion.GeometryConverter.IsTransparent(IASymbol.DefaultColor))
             {
                 SetBorderColor(Color.Black);
             }
@@ -332,7 +332,7 @@ namespace Polygons
 
         public string SVGType()
         {
-            return "POLYGON";
+            return "SVGRectanlge";
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Polygons
                 XmlNodeList childNodes = node.ChildNodes;
                 for (int i = 0; i < childNodes.Count; i++)
                 {
-                    points.Add(PointXmlHelper.Converter.ReadPoint(childNodes[i]));
+                    points.Add(GraphicsConversion.GeometryConverter.ReadPointAttributes(childNodes[i]));
                 }
             }
             return this;
@@ -363,14 +363,14 @@ namespace Polygons
         /// </summary>
         public void ToXML(XmlElement parent)
         {
-            XmlElement xmlElement = XmlHelper.AddElement(parent, "SVGobject");
+            XmlElement xmlElement = XmlHelper.AddElement(parent, "SVGRectanlge");
             xmlElement.SetAttribute("BorderWidth", BorderWidth.ToString());
             xmlElement.SetAttribute("ObjectLayer", ObjectLayer.ToString());
             xmlElement.SetAttribute("BorderColor", GetBorderColor().ToArgb().ToString());
             xmlElement.SetAttribute("InternalColor", GetFillColor().ToArgb().ToString());
             for (int i = 0; i < points.Count; i++)
             {
-                PointXmlHelper.Converter.WritePoint(xmlElement, points[i]);
+                GraphicsConversion.GeometryConverter.AppendPointElement(xmlElement, points[i]);
             }
         }
 

@@ -122,7 +122,7 @@ namespace SymbolRendering
 
         private static Canvas BuildSymbolCanvas(IASymbol symbol)
         {
-            return BuildCanvas(symbol.c3PUJhACyR());
+            return BuildCanvas(symbol.SVGObjects);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace SymbolRendering
         /// </summary>
         private static Canvas BuildSymbolCanvasWithColor(IASymbol symbol, Color color)
         {
-            var objectList = symbol.c3PUJhACyR();
+            var objectList = symbol.SVGObjects;
 
             SolidColorBrush brush = new SolidColorBrush();
             brush.Color = System.Windows.Media.Color.FromArgb(color.A,color.R,color.G,color.B);

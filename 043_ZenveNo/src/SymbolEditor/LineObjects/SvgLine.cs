@@ -19,7 +19,7 @@ namespace SymbolEditor.LineObjects
         public int BorderWidth { get; set; }
 
         private Color borderColor;
-        public void SetColor(Color val)
+        public void SetLineColor(Color val)
         {
             this.borderColor = val;
         }
@@ -54,13 +54,13 @@ namespace SymbolEditor.LineObjects
         //Constructors
         public SvgLine()
         {
-            // White is swapped for black so a new line never starts invisible on a white canvas.
-            this.SetColor(PointXmlHelper.Methods.IsWhite(IASymbol.defaultBorderColor) ? Color.Black : IASymbol.defaultBorderColor);
+            // An unset (transparent) default is swapped for black so a new line never starts invisible.
+            this.SetLineColor(GraphicsConversion.GeometryConverter.IsTransparent(IASymbol.DefaultColor) ? Color.Black : IASymbol.DefaultColor);
             this.BorderWidth = IASymbol.DefaultScale;
         }
         public SvgLine(int selectedLayer)
         {
-            this.SetColor(PointXmlHelper.Methods.IsWhite(IASymbol.defaultBorderColor) ? Color.Black : IASymbol.defaultBorderColor);
+            this.SetLineColor(GraphicsConversion.GeometryConverter.IsTransparent(IASymbol.DefaultColor) ? Color.Black : IASymbol.DefaultColor);
             this.BorderWidth = IASymbol.DefaultScale;
             this.ObjectLayer = selectedLayer;
         }
@@ -70,7 +70,7 @@ namespace SymbolEditor.LineObjects
             // point count as byte, then X,Y pairs as Int16.
             BorderWidth = br.ReadInt16();
             ObjectLayer = br.ReadByte();
-            SetColor(Color.FromArgb(br.ReadInt32()));
+            SetLineColor(Color.FromArgb(br.ReadInt32()));
             Int32 pCount = br.ReadByte();
             for (int i = 0; i < pCount; i++)
                 Points.Add(new Point(br.ReadInt16(), br.ReadInt16()));
@@ -210,7 +210,7 @@ namespace SymbolEditor.LineObjects
         {
             return IASymbol.SVGType_Line;
         }
-        public ISVGObject LoadFromXml(XmlNode node)
+        public ISVGObject LoadFromXmlNode(XmlNode node)
         {
             // A missing node or attribute set leaves the line unchanged instead of failing.
             if (node == null || node.Attributes == null)
@@ -218,13 +218,13 @@ namespace SymbolEditor.LineObjects
             XmlAttributeCollection xmlAnsAttCol = node.Attributes;
             BorderWidth = Convert.ToInt32(xmlAnsAttCol[IASymbol.SVGParameter_PenSize].Value);
             ObjectLayer = Convert.ToInt32(xmlAnsAttCol[IASymbol.SVGParameter_Layer].Value);
-            SetColor(Color.FromArgb(Convert.ToInt32(xmlAnsAttCol[IASymbol.SVGParameter_PenColor].Value)));
+            SetLineColor(Color.FromArgb(Convert.ToInt32(xmlAnsAttCol[IASymbol.SVGParameter_PenColor].Value)));
             XmlNodeList chlCnodes = node.ChildNodes;
             for (int j = 0; j < chlCnodes.Count; j++)
             {
                 // Every child node is read as a point, and points are appended to any already
                 // held, so loading into a non-empty line adds to it rather than replacing.
-                Points.Add(PointXmlHelper.Methods.ReadPoint(chlCnodes[j]));
+                Points.Add(GraphicsConversion.GeometryConverter.ReadPointAttributes(chlCnodes[j]));
             }
             return this;
         }
@@ -238,7 +238,7 @@ namespace SymbolEditor.LineObjects
 
             foreach (Point p in Points)
             {
-                PointXmlHelper.Methods.WritePoint(curElement, p);
+                GraphicsConversion.GeometryConverter.AppendPointElement(curElement, p);
             }
         }
 
@@ -252,7 +252,7 @@ namespace SymbolEditor.LineObjects
             {
                 newClone.Points.Add(new Point(p.X, p.Y));
             }
-            newClone.SetColor(this.GetLineColor());
+            newClone.SetLineColor(this.GetLineColor());
             newClone.BorderWidth = this.BorderWidth;
             newClone.ObjectLayer = this.ObjectLayer;
             return newClone;

@@ -11,7 +11,7 @@ using ZenveNo.XmlTools;
 using CircleSymbols;
 using SymbolEditor.LineObjects;
 using Polygons;
-using Exporting;
+using SymbolRendering;
 
 namespace ZenveNo.SymbolEditor.Data
 {
@@ -51,6 +51,26 @@ namespace ZenveNo.SymbolEditor.Data
         private Color _lineColor;
         private ParaLineType _lineType;
         private ParaLineThicknes _lineThicknes;
+
+        /// <summary>
+        /// Raised by a shape when it has changed and the canvas must be drawn again.
+        /// </summary>
+        public delegate void SVGEvent();
+
+        /// <summary>
+        /// Names of the XML element and attributes a line is stored under.
+        /// </summary>
+        internal const string SVGType_Line = "SVGLine";
+        internal const string SVGParameter_Line = SVGType_Line;
+        internal const string SVGParameter_PenSize = "PenSize";
+        internal const string SVGParameter_PenColor = "PenColor";
+        internal const string SVGParameter_Layer = "Layer";
+
+        /// <summary>
+        /// Border colour of the next new shape; the editor sets it to the last colour chosen.
+        /// Transparent means no colour has been chosen yet, and the shapes then start black.
+        /// </summary>
+        internal static Color DefaultColor = Color.Transparent;
 
         #region Class properties
         internal string Name
@@ -235,12 +255,12 @@ namespace ZenveNo.SymbolEditor.Data
                 {
                     case "SVGCircle":
                         CircleObject circle = new CircleObject();
-                        circle.ParseXml(nodes[i1]);
+                        circle.LoadFromXmlNode(nodes[i1]);
                         _svgObjects.Add(circle);
                         break;
                     case "SVGLine":
                         SvgLine line = new SvgLine();
-                        line.LoadFromXml(nodes[i1]);
+                        line.LoadFromXmlNode(nodes[i1]);
                         _svgObjects.Add(line);
                         break;
                     case "SVGRectanlge":
@@ -260,23 +280,23 @@ namespace ZenveNo.SymbolEditor.Data
         /// </summary>
         public Image GetImage(int sizeValue)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyImage(sizeValue);
-            return SymbolExporter.RenderImage(sizeValue, this);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
+            return SymbolExporter.RenderSymbolImage(sizeValue, this);
         }
         public Image GetImage(int sizeValue, Color overrideColor)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyImage(sizeValue);
-            return SymbolExporter.RenderImageWithColor(sizeValue, this, overrideColor);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
+            return SymbolExporter.RenderSymbolImageWithColor(sizeValue, this, overrideColor);
         }
         public Image GetImage(int sizeValue, int dpi)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyImage(sizeValue);
-            return SymbolExporter.RenderImageWithDpi(sizeValue, this, dpi);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
+            return SymbolExporter.RenderSymbolImageWithDpi(sizeValue, this, dpi);
         }
         public Image GetImage(int sizeValue, Color overrideColor, int dpi)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyImage(sizeValue);
-            return SymbolExporter.RenderImageWithColorAndDpi(sizeValue, this, overrideColor, dpi);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
+            return SymbolExporter.RenderSymbolImageWithColorAndDpi(sizeValue, this, overrideColor, dpi);
         }
 
         /// <summary>
@@ -285,7 +305,7 @@ namespace ZenveNo.SymbolEditor.Data
         /// </summary>
         public Bitmap GetDeviceBitmap(int size)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyBitmap(size);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorBitmap(size);
             Bitmap b = new Bitmap(size, size);
             using (Graphics g = Graphics.FromImage(b))
             {
@@ -305,23 +325,23 @@ namespace ZenveNo.SymbolEditor.Data
         /// </summary>
         public Bitmap GetBitmap(int size)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyBitmap(size);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorBitmap(size);
             // Rendering goes through GetImage, then the result is copied into a Bitmap.
             return size == 0 ? new Bitmap(1, 1) : GetBitmap(GetImage(size));
         }
         public Bitmap GetBitmap(int size, Color overrideColor)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyBitmap(size);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorBitmap(size);
             return size == 0 ? new Bitmap(1, 1) : GetBitmap(GetImage(size, overrideColor));
         }
         public Bitmap GetBitmap(int size, int dpi)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyBitmap(size);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorBitmap(size);
             return size == 0 ? new Bitmap(1, 1) : GetBitmap(GetImage(size, dpi));
         }
         public Bitmap GetBitmap(int size, Color overrideColor, int dpi)
         {
-            if (!_svgObjects.Any()) return SymbolExporter.GetEmptyBitmap(size);
+            if (!_svgObjects.Any()) return SymbolExporter.CreateErrorBitmap(size);
             return size == 0 ? new Bitmap(1, 1) : GetBitmap(GetImage(size, overrideColor, dpi));
         }
 
@@ -338,7 +358,7 @@ namespace ZenveNo.SymbolEditor.Data
                     case ParaLineType.None:
                         return LineTypes.None;
                     case ParaLineType.Singel:
-                        return LineTypes.Normal;
+                        return LineTypes.Solid;
                     case ParaLineType.SmallDash:
                         return LineTypes.Dotted;
                     case ParaLineType.BigDash:
@@ -370,6 +390,42 @@ namespace ZenveNo.SymbolEditor.Data
             }
         }
         #endregion Public methods
+
+        #region Parameters
+        internal void SetParameter(ParaType value) { Type = value; }
+        internal void SetParameter(ParaWeber value) { Weber = value; }
+        internal void SetParameter(ParaTrans value) { Trans = value; }
+        internal void SetParameter(ParaLevel value) { Level = value; }
+        internal void SetParameter(ParaSide value) { Side = value; }
+        internal void SetParameter(ParaMasked value) { Masked = value; }
+        internal void SetParameter(ParaHeard value) { Heard = value; }
+        internal void SetParameter(ParaAided value) { Aided = value; }
+        internal void SetParameter(ParaLineType value) { SymbolLineType = value; }
+        internal void SetParameter(ParaLineThicknes value) { LineThicknes = value; }
+
+        internal ParaType GetParameter() { return Type; }
+        internal ParaWeber GetParaWeber() { return Weber; }
+        internal ParaTrans GetParaTrans() { return Trans; }
+        internal ParaLevel GetParaLevel() { return Level; }
+        internal ParaSide GetParaSide() { return Side; }
+        internal ParaMasked GetParaMasked() { return Masked; }
+        internal ParaHeard GetParaHeard() { return Heard; }
+        internal ParaAided GetParaAided() { return Aided; }
+        internal ParaLineType GetParaLineType() { return SymbolLineType; }
+        internal ParaLineThicknes GetParaLineThicknes() { return LineThicknes; }
+
+        /// <summary>
+        /// The shapes of the symbol: the editor takes the live list and hands it back.
+        /// </summary>
+        internal List<ISVGObject> GetImage()
+        {
+            return _svgObjects;
+        }
+        internal void SetImage(List<ISVGObject> svgObjects)
+        {
+            _svgObjects = svgObjects;
+        }
+        #endregion Parameters
 
         #region Save Methods
         internal void Save(Stream e)

@@ -165,7 +165,7 @@ namespace ZenveNo.SymbolEditor.Data
             binaryWriter.Write(symbols.Count);
             foreach (KeyValuePair<string, IASymbol> current in symbols)
             {
-                current.Value.e5cURddLGY(fileStream);
+                current.Value.Save(fileStream);
             }
             binaryWriter.Close();
             fileStream.Close();
@@ -180,7 +180,7 @@ namespace ZenveNo.SymbolEditor.Data
             binaryWriter.Write(symbols.Count);
             foreach (KeyValuePair<string, IASymbol> current in symbols)
             {
-                current.Value.e5cURddLGY(stream);
+                current.Value.Save(stream);
             }
             // Rewinds so the caller reads from the count onward. The writer is left unclosed so
             // that closing it does not also close the returned stream.

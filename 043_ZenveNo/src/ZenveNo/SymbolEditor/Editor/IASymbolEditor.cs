@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZenveNo.SymbolEditor.Data;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
 using System.IO;
 
 namespace ZenveNo.SymbolEditor.Editor
