@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using ZenveNo.SymbolEditor.Editor;
 
@@ -8,18 +7,19 @@ namespace ZenveNo.SymbolEditor
     /// Window around the symbol editor for one symbol list. It closes when the editor raises
     /// Notify, that is after the list has been saved or reset.
     /// </summary>
-    public class SymbolEditorForm : Form
+    public class SymbolEditorForm : ZenveNo.UI.GradientForm
     {
         private readonly IASymbolEditor symbolEditor;
 
         public SymbolEditorForm(string symbolListName)
         {
             symbolEditor = new IASymbolEditor(symbolListName);
-            symbolEditor.Dock = DockStyle.Fill;
             symbolEditor.Notify += Close;
             Text = symbolListName;
+            BackColor = ZenveNo.UI.Colors.GreenDark;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(symbolEditor.Width, symbolEditor.Height);
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Controls.Add(symbolEditor);
         }
     }

@@ -782,8 +782,8 @@ namespace ZenveNo.SymbolEditor.Editor
                 // The list is fetched again from the manager by name for the export, rather than
                 // taken from the editor field.
                 SymbolList csymbolList = SymbolManager.Instance.GetSymbolList(symbolList.Name);
-                // The XML file is written into a Symbol_Vector subfolder that this method never
-                // creates, so Save depends on that folder already existing or on Save creating it.
+                // The XML file is written into a Symbol_Vector subfolder, created here first.
+                Directory.CreateDirectory(path + @"\Symbol_Vector");
                 SymbolManager.Instance.ConvertImagesToVector(csymbolList).Save(path + @"\Symbol_Vector\" + symbolList.Name + ".xml");
 
                 // The loop bounds are the enum counts, counted from 0: 4 transducers, 7 levels, 3
@@ -831,8 +831,10 @@ namespace ZenveNo.SymbolEditor.Editor
                                         if (csymbolList.symbols.ContainsKey(key))
                                         {
                                             // Exported at size 50, larger than the size-15
-                                            // previews. Each image is saved but not disposed.
-                                            Image img = csymbolList.symbols[key].GetImage(50);
+                                            // previews, drawn with GDI+ (GetDeviceBitmap), as
+                                            // WPF does not run under Mono. Each image is saved
+                                            // but not disposed.
+                                            Image img = csymbolList.symbols[key].GetDeviceBitmap(50);
 
                                             // The file name is Masked_Aided_Heard.png, for example
                                             // Unmasked_NotAided_NotHeard.png. The folder path
