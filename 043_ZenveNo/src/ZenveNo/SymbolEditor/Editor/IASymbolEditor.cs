@@ -839,8 +839,11 @@ namespace ZenveNo.SymbolEditor.Editor
                                             // The file name is Masked_Aided_Heard.png, for example
                                             // Unmasked_NotAided_NotHeard.png. The folder path
                                             // supplies transducer, level and side, so together
-                                            // they name the full key.
-                                            img.Save(pathoPSide + @"\" + ((ParaMasked)PMasked).ToString() + @"_" + ((ParaAided)PAided).ToString() + @"_" + ((ParaHeard)PHeard).ToString() + ".png");
+                                            // they name the full key. The file is written
+                                            // through a FileStream, so the path is opened as the
+                                            // other files are (GDI+ under Mono takes it verbatim).
+                                            using (FileStream png = new FileStream(pathoPSide + @"\" + ((ParaMasked)PMasked).ToString() + @"_" + ((ParaAided)PAided).ToString() + @"_" + ((ParaHeard)PHeard).ToString() + ".png", FileMode.Create))
+                                                img.Save(png, System.Drawing.Imaging.ImageFormat.Png);
                                         }
                                     }
                                 }
