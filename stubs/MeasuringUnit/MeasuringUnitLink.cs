@@ -4,7 +4,8 @@
 // stored data block, the docking state, and measurements, whose results are computed from what
 // was sent (the level the reference asked for comes back as the measured level). Every command is
 // kept, so a test can read back what reached the unit. Events come from a worker thread after the
-// command that started them has returned, as from a real unit.
+// command that started them has returned, as from a real unit. The firmware updater (part 023)
+// reaches the unit's flash (UnitFlash): its version reads and firmware uploads.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -162,7 +163,9 @@ namespace MeasuringUnit
         public void SendCommand(ushort command, ref Parameters parameters)
         {
             Record(command, parameters, null);
-            Answer(command, ref parameters);
+            // The firmware updater's commands reach the unit's flash.
+            if (!UnitFlash.Answer(command, ref parameters, HardwareVersion, (code, data) => Raise(code, new Parameters(), data)))
+                Answer(command, ref parameters);
         }
 
         /// <summary>
@@ -182,6 +185,8 @@ namespace MeasuringUnit
             Record(command, parameters, data);
             if (command == DataChunkCommand && incomingBlock != null)
                 incomingBlock.Write(data, 0, read);
+            else if (command == DataChunkCommand)
+                UnitFlash.Append(data);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -7,18 +8,40 @@ using Xunit;
 using ZALNERO.Landetor.FirmwareUpdateAffinityEquinox;
 using ZenveNo.CodeDownloader;
 using ZenveNo.CodeDownloader.Common;
+using ZenveNo.CodeDownloader.Landetor;
 
 namespace Suite.Tests
 {
     /// <summary>
-    /// Part 023, the firmware updater: its Intel-HEX reader, the version of the firmware shipped
-    /// with it and the version-format rule.
+    /// Part 023, the firmware updater: an update of the unit (the measuring unit's stand-in, named
+    /// by the tests' .config as the USB link's unit), its Intel-HEX reader, the version of the
+    /// firmware shipped with it and the version-format rule.
     /// </summary>
     public class FirmwareUpdateTests
     {
         private static Stream Text(string text)
         {
             return new MemoryStream(Encoding.ASCII.GetBytes(text));
+        }
+
+        [Fact]
+        public void UpdateSendsTheEmbeddedFirmwareAndTheUnitThenReportsItsVersions()
+        {
+            IHardware unit = AffinityHardware.FindDevices().Single();
+            Assert.True(unit.Detected);
+            // Hardware 1.0, MCU build 5, DSP firmware 10 before the update.
+            Assert.Equal(new Version(1, 0, 5, 10), unit.HardwareFirmwareVersion);
+
+            unit.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, null);
+            unit.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, null);
+            unit.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, null);
+            Assert.True(unit.FileFirmwareVersion > unit.HardwareFirmwareVersion);
+            unit.Send();
+
+            IHardware updated = AffinityHardware.FindDevices().Single();
+            Assert.Equal(new Version(1, 0, 45, 12), updated.HardwareFirmwareVersion);
+            Assert.Equal(new Version(1, 0, 45), updated.McuUpgrade.HardwareFirmwareVersion);
+            Assert.Equal(12, updated.DspUpgrade[0].HardwareFirmwareVersion.Minor);
         }
 
         [Fact]
