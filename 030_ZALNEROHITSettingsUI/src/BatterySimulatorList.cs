@@ -33,7 +33,7 @@ public class BatterySimulatorList : ZenveNo.UI.ComboBox
     // calls.
     this.Items.Clear();
     this.mTypes.Clear();
-    GeneralSettings settings = GeneralSettings.Instance;
+    ZALNERO.HIT.SettingsData.GeneralSettings settings = ZALNERO.HIT.SettingsData.GeneralSettings.Instance;
     foreach (BatterySimulatorType battery in settings.StandardBatteries)
     {
       this.Items.Add(battery.Text);

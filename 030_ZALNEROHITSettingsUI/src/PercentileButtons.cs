@@ -2,6 +2,7 @@ using ZALNERO.Plugins.Parameters.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ZALNERO.HIT.HITCommon;
 using ZALNERO.Plugins.Parameters.Utilities;
 
 namespace ZALNERO.HIT.SettingsUI

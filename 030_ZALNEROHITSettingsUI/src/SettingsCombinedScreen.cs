@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZALNERO.HIT.HITCommon;
 
 namespace ZALNERO.HIT.SettingsUI
 {
+    using Common = ZenveNo;
     /// <summary>
     /// Represents settings screen for combined mode
     /// </summary>

@@ -17,6 +17,7 @@ namespace ZALNERO.HIT.SettingsUI
     using CheckBox = ZenveNo.UI.CheckBox;
     using Button = ZenveNo.UI.Button;
     using MessageBox = ZenveNo.UI.MessageBox;
+    using Resource = ZALNERO.HIT.SettingsUI.Properties.Resource;
 
     public class SettingsIntermodulationDistortionDialog : UserControl
     {

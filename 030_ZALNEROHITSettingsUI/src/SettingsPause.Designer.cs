@@ -5,6 +5,7 @@ using ZALNERO.HIT.HITCommon.Properties;
 
 namespace ZALNERO.HIT.SettingsUI
 {
+    using Common = ZenveNo;
 	/// <summary>
 	/// Summary description for SettingsPause.
 	/// </summary>

@@ -528,7 +528,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowMinimum = -10000000;
             this.comboBoxStartFrequencyIndex.Minimum = 16;
             this.comboBoxStartFrequencyIndex.Name = "comboBoxStartFrequencyIndex";
-            this.comboBoxStartFrequencyIndex.Step = ZALNERO.HIT.HITCommon.OctaveFrequencyList.OctaveStep.FractionOfOctave1;
+            this.comboBoxStartFrequencyIndex.Step = ZALNERO.HIT.HITCommon.OctaveFrequencyList.OctaveStep.Octave1;
             this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowSmallStep = 100;
             this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowIndexMinimum = 16;
             this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowLargeStep = 10000;

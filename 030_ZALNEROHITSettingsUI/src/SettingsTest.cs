@@ -108,7 +108,7 @@ namespace ZALNERO.HIT.SettingsUI
             showAdvancedSettings = true;
             // The panels built below read this value, so it must be set before ShowSettingsDialog
             // runs.
-            showAdvancedSettings = GeneralSettings.Instance.GetShowAdvancedSettings();
+            showAdvancedSettings = SettingsData.GeneralSettings.Instance.GetShowAdvancedSettings();
             SetupForm();
             FillTestTypes();
             testSetups = testSetup;
@@ -157,7 +157,7 @@ namespace ZALNERO.HIT.SettingsUI
             settingsControls = new List<UserControl>();
             showAdvancedSettings = true;
             selectedControl = null;
-            showAdvancedSettings = GeneralSettings.Instance.GetShowAdvancedSettings();
+            showAdvancedSettings = SettingsData.GeneralSettings.Instance.GetShowAdvancedSettings();
             SetupForm();
             FillTestTypes();
             testSetups = testSetup;

@@ -11,6 +11,7 @@ using ZenveNo.UI;
 
 namespace ZALNERO.HIT.SettingsUI
 {
+    using Common = ZenveNo;
     /// <summary>
     /// Settings panel for one gain test. It shows the reference frequencies, input level, stimulus,
     /// battery simulator and the colour for each ear. Edits stay in the controls until Save copies
@@ -234,14 +235,14 @@ namespace ZALNERO.HIT.SettingsUI
             int i2khzIndex = 0;
             // Only Frequency[0] positions the scroll bar. For HFA/SPA the other two frequencies
             // are derived again from that index.
-            if (mTestSetupTestGain.ReferenceFrequencies.RefType == ReferenceFrequencyType.REF_F)
+            if (mTestSetupTestGain.ReferenceFrequencies.RefType == ReferenceFrequencyType.RefF)
 
             {
                 radioButtonRefF.Checked = true;
                 i2khzIndex = OctaveFrequencyList.GetIndexForFrequency(mTestSetupTestGain.ReferenceFrequencies.Frequency[0]);
             }
-            else if (mTestSetupTestGain.ReferenceFrequencies.RefType == ReferenceFrequencyType.HFA ||
-                mTestSetupTestGain.ReferenceFrequencies.RefType == ReferenceFrequencyType.SPA)
+            else if (mTestSetupTestGain.ReferenceFrequencies.RefType == ReferenceFrequencyType.HfaSpa ||
+                mTestSetupTestGain.ReferenceFrequencies.RefType == ReferenceFrequencyType.SpaOnly)
             {
                 radioButtonHfaSpa.Checked = true;
                 i2khzIndex = OctaveFrequencyList.GetIndexForFrequency(mTestSetupTestGain.ReferenceFrequencies.Frequency[0]);
@@ -315,12 +316,12 @@ namespace ZALNERO.HIT.SettingsUI
                 int frequency = OctaveFrequencyList.GetFrequency(frequencyIndex);
 
                 // the next freq is one half octave higher
-                iMainFrequency = OctaveFrequencyList.GetNextFrequency(frequency, OctaveFrequencyList.OctaveStep.STEP_8);
-                int ref2 = OctaveFrequencyList.GetNextFrequency(iMainFrequency, OctaveFrequencyList.OctaveStep.STEP_8);
+                iMainFrequency = OctaveFrequencyList.GetNextFrequency(frequency, OctaveFrequencyList.OctaveStep.OneThird);
+                int ref2 = OctaveFrequencyList.GetNextFrequency(iMainFrequency, OctaveFrequencyList.OctaveStep.OneThird);
 
-                iMainFrequency = OctaveFrequencyList.GetNextFrequency(ref2, OctaveFrequencyList.OctaveStep.STEP_8);
+                iMainFrequency = OctaveFrequencyList.GetNextFrequency(ref2, OctaveFrequencyList.OctaveStep.OneThird);
 
-                int ref3 = OctaveFrequencyList.GetNextFrequency(iMainFrequency, OctaveFrequencyList.OctaveStep.STEP_8);
+                int ref3 = OctaveFrequencyList.GetNextFrequency(iMainFrequency, OctaveFrequencyList.OctaveStep.OneThird);
 
                 // Index 96 is labelled HFA and every other index SPA. GetData uses the same rule
                 // to pick the stored RefType.
@@ -351,7 +352,7 @@ namespace ZALNERO.HIT.SettingsUI
                 scrollBarRefFrequency.Value = 96;
                 scrollBarRefFrequency.Minimum = 96;
                 scrollBarRefFrequency.Maximum = 128;
-                scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.STEP_8;
+                scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.OneThird;
 
                 scrollBarRefFrequency.SmallChange = 8;
                 scrollBarRefFrequency.LargeChange = 8;
@@ -429,7 +430,7 @@ namespace ZALNERO.HIT.SettingsUI
             // A single reference stores exactly one frequency.
             if (radioButtonRefF.Checked)
             {
-                refFrequency.RefType = ReferenceFrequencyType.REF_F;
+                refFrequency.RefType = ReferenceFrequencyType.RefF;
                 refFrequency.Frequency.Add(OctaveFrequencyList.GetFrequency(scrollBarRefFrequency.Value));
                 mTestSetupTestGain.ReferenceFrequencies = refFrequency;
                 return;
@@ -438,11 +439,11 @@ namespace ZALNERO.HIT.SettingsUI
             // This is the same index rule as the label: 96 means HFA, anything else means SPA.
             if (scrollBarRefFrequency.Value== 96)
             {
-                refFrequency.RefType = ReferenceFrequencyType.HFA;
+                refFrequency.RefType = ReferenceFrequencyType.HfaSpa;
             }
             else
             {
-                refFrequency.RefType = ReferenceFrequencyType.SPA;
+                refFrequency.RefType = ReferenceFrequencyType.SpaOnly;
             }
 
 	        // test frequencies
@@ -506,7 +507,7 @@ namespace ZALNERO.HIT.SettingsUI
                 // reaches up to 32 index steps above the start.
                 scrollBarRefFrequency.Minimum = 72;
                 scrollBarRefFrequency.Maximum = 136;
-                scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.STEP_8;
+                scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.OneThird;
 
                 scrollBarRefFrequency.SmallChange = 8;
                 scrollBarRefFrequency.LargeChange = 8;

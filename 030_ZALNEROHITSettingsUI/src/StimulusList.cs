@@ -10,6 +10,7 @@ using ZALNERO.HIT.MainLogic;
 using ZALNERO.HIT.SettingsData;
 
 namespace ZALNERO.HIT.SettingsUI {
+    using Common = ZenveNo;
     /// <summary>
     /// Drop-down of stimuli valid for the current test type, followed by custom .wav files when
     /// those are allowed. Initialize must be called before the list is populated, because the
@@ -231,7 +232,7 @@ namespace ZALNERO.HIT.SettingsUI {
        if(testRunningState == TestRunningState.TestWaiting) {
          // In TestWaiting the list is enabled only when the manualTestSelection flag is set.
          // Otherwise the Enabled state is left as it was, and every other state disables the list.
-         if( (mainLogic.GeneralSettings.IconState & IconState.manualTestSelection ) > 0 )
+         if( (mainLogic.GeneralSettings.IconState & IconItems.manualTestSelection ) > 0 )
            Enabled = true;
        }
        else

@@ -79,7 +79,7 @@ namespace EquivalentInputNoiseCurves
 
             AddFrequencyLines();
 
-            if ( ( ( ZALNERO.HIT.TestData.EquivalentInputNoiseTest )t ).DisplayType == EquivalentInputNoiseDisplay.Smoothed )
+            if ( ( ( ZALNERO.HIT.TestData.EquivalentInputNoiseTest )t ).DisplayType == EquivalentInputNoiseDisplay.Curve )
             {
                 showSmoothed = true;
             }
@@ -169,7 +169,7 @@ namespace EquivalentInputNoiseCurves
                                 curve.DataList.Clear();
                                 // Third-octave steps from 100 Hz to 10 kHz, all with the same Y
                                 // value, which gives a horizontal line.
-                                for ( int i = 100; i <= 10000; i = OctaveFrequencyList.GetNextFrequency( i, OctaveFrequencyList.OctaveStep.Third_Octave ) )
+                                for ( int i = 100; i <= 10000; i = OctaveFrequencyList.GetNextFrequency( i, OctaveFrequencyList.OctaveStep.OneThird ) )
                                 {
                                     curve.DataList.Add( new XYPoint( ( double )i, ( ( EquivalentInputNoiseTest )testData ).EQUNoiseInput ) );
                                 }

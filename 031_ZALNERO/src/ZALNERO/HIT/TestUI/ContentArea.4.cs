@@ -6,6 +6,7 @@ using ZALNERO.HIT.MainLogic;
 using ZALNERO.HIT.SettingsData;
 using ZALNERO.HIT.TestData;
 using ZALNERO.HIT.TestUI.Properties;
+using Resource = ZALNERO.HIT.HITCommon.Properties.Resource;
 
 namespace ZALNERO.HIT.TestUI
 {

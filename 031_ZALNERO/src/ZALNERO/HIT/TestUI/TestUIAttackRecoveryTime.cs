@@ -37,16 +37,14 @@ namespace ZALNERO.HIT.TestUI {
 
         #region Init
 
-        [Obfuscation(Feature = "renaming", Exclude = true)]
-        public TestUIAttackRecoveryTime (TestData testdata, CoordinateSystem coord, HITChart graph, int printOrder) :
+        public TestUIAttackRecoveryTime (TestData.TestData testdata, CoordinateSystem coord, HITChart graph, int printOrder) :
             this(testdata, coord, graph) {
             ((LineCurve) curve).CurveTextMarker.Text = printOrder.ToString();
             // printOrder replaces the CurveHandleString label that the other constructor may have
             // set. UpdateCurve then redraws with this label.
             UpdateCurve();
         }
-        [Obfuscation(Feature = "renaming", Exclude = true)]
-        public TestUIAttackRecoveryTime (TestData testdata, CoordinateSystem coord, HITChart graph) : base (testdata, null) {
+        public TestUIAttackRecoveryTime (TestData.TestData testdata, CoordinateSystem coord, HITChart graph) : base (testdata, null) {
             data = new List<XYPoint>();
             gaindata = new List<XYPoint> ();
             referencedata = new List<XYPoint>();

@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using ZALNERO.HIT.HITCommon;
+using ZALNERO.HIT.SettingsData;
+using ZALNERO.HIT.TestData;
+using ZenveNo.GeneralHardware;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using IMeasurement = ZenveNo.GeneralHardware.IMeasurement;
+
+namespace ZALNERO.HIT.MainLogic
+{
+    /// <summary>
+    /// Runs one test of the protocol: each start creates a new curve for the ear, lets the unit
+    /// measure it and tells the screens about the curve (created, updated, measurement ended). The
+    /// curves of the test are kept in its TestDataSet. The subclasses are the kinds of test.
+    /// </summary>
+    public class TestLogic
+    {
+        private readonly MainLogic mainLogic;
+
+        private IMeasurement measurement;
+
+        private int temporaryInputLevel = -1;
+
+        public TestLogic(MainLogic mainLogic, TestSetup testSetup)
+        {
+            this.mainLogic = mainLogic;
+            TestSetup = testSetup;
+            TestDataSet = new TestDataSet(testSetup.TestType);
+            SingleFrequencyInput = new List<XYPoint>();
+            SingleFrequencyOutput = new List<XYPoint>();
+        }
+
+        public event TestCreatedDelegate TestCreatedEvent;
+
+        public event UpdateTestCurveDelegate UpdateTestCurveEvent;
+
+        public event TestDeletedDelegate TestDeletedEvent;
+
+        public event TestsDeletedDelegate TestsDeletedEvent;
+
+        public event FreezeCurveDelegate FreezeCurveEvent;
+
+        public event MeasurementEndedDelagate MeasurementEndedEvent;
+
+        public event SingleFrequencyDelegate SingleFrequencyEvent;
+
+        public event UpdateSingleFrequencyCurve UpdateSingleFrequencyCurveEvent;
+
+        public event ShowInstuctionDelegate ShowInstuctionEvent;
+
+        public event TestRunningStateChangedDelagate TestRunningStateChangedEvent;
+
+        public TestSetup TestSetup { get; private set; }
+
+        public TestDataSet TestDataSet { get; private set; }
+
+        public TestRunningState TestRunningState { get; private set; }
+
+        public bool SingleFrequencyMode { get; set; }
+
+        /// <summary>
+        /// Set when the last measurement stopped because its curve left the limits.
+        /// </summary>
+        public bool OutOfLimitStop { get; protected set; }
+
+        /// <summary>
+        /// A test measures on a coupler unless its setup names none.
+        /// </summary>
+        public CouplerType UsingCoupler
+        {
+            get { return TestSetup.Coupler; }
+        }
+
+        public int Frequency { get; set; }
+
+        public int SingleFrequencyFrequencyLevel { get; set; }
+
+        public double SingleFrequencyIntputLevel { get; protected set; }
+
+        public double SingleFrequencyOutputLevel { get; protected set; }
+
+        public List<XYPoint> SingleFrequencyInput { get; private set; }
+
+        public List<XYPoint> SingleFrequencyOutput { get; private set; }
+
+        public int TemporaryInputLevel
+        {
+            get { return temporaryInputLevel; }
+        }
+
+        /// <summary>
+        /// A level picked on the chart's input-level slider replaces the setup's level for the next
+        /// measurements of a manual protocol.
+        /// </summary>
+        public void SetTemporaryInputLevel(int inputLevel)
+        {
+            temporaryInputLevel = inputLevel;
+        }
+
+        public int CurrentInputLevelToMeasure()
+        {
+            if (temporaryInputLevel >= 0)
+            {
+                return temporaryInputLevel;
+            }
+            TestSetupCommon common = TestSetup as TestSetupCommon;
+            if (common != null && common.InputLevel.Count > 0)
+            {
+                return (int)common.InputLevel[0];
+            }
+            return 60;
+        }
+
+        public bool FreezingAllowed()
+        {
+            return TestSetup.Continuous && TestRunningState != TestRunningState.NotRunning;
+        }
+
+        public bool SingleFrequencyMeasurementAllowed()
+        {
+            return TestSetup is TestSetupCommon;
+        }
+
+        /// <summary>
+        /// Starts a measurement of a new curve for the ear. Without a connected unit the test ends
+        /// at once without a curve.
+        /// </summary>
+        public virtual void Start(EarSide earSide)
+        {
+            OutOfLimitStop = false;
+            IGeneralHardware hardware = mainLogic.Hardware;
+            measurement = hardware != null && hardware.Connected ? hardware.GetInterface<IMeasurement>() : null;
+            if (measurement == null)
+            {
+                OnMeasurementEnded(false);
+                return;
+            }
+            TestData.TestData testData = CreateTestData(earSide);
+            testData.InputLevel = CurrentInputLevelToMeasure();
+            testData.CurveHandleString = (TestDataSet.Tests.Count + 1).ToString(CultureInfo.InvariantCulture);
+            TestDataSet.Add(testData);
+            SetRunningState(TestRunningState.TestRunning);
+            RaiseTestCreated(testData);
+            measurement.EndMeasurement = OnEndMeasurement;
+            measurement.Start();
+        }
+
+        /// <summary>
+        /// The limit editor measures a curve to draw the limits around.
+        /// </summary>
+        public void StartForCurveLimits(EarSide earSide)
+        {
+            Start(earSide);
+        }
+
+        public void StopMeasurement()
+        {
+            if (measurement != null && measurement.Running)
+            {
+                measurement.Stop();
+            }
+            else if (TestRunningState != TestRunningState.NotRunning)
+            {
+                OnMeasurementEnded(false);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the current curve of a continuous measurement and goes on with a new one.
+        /// </summary>
+        public void FreezeCurve()
+        {
+            TestData.TestData current = TestDataSet.CurrentTest;
+            if (current == null)
+            {
+                return;
+            }
+            current.TestIsFinished = true;
+            FreezeCurveDelegate handler = FreezeCurveEvent;
+            if (handler != null)
+            {
+                handler(current);
+            }
+        }
+
+        /// <summary>
+        /// Adds the new points of the running curve and redraws it.
+        /// </summary>
+        public void AddMeasurementData(IEnumerable<XYPoint> points)
+        {
+            TestData.TestData current = TestDataSet.CurrentTest;
+            if (current == null)
+            {
+                return;
+            }
+            current.MeasurementData.AddRange(points);
+            UpdateTestCurveDelegate handler = UpdateTestCurveEvent;
+            if (handler != null)
+            {
+                handler(current);
+            }
+        }
+
+        public void DeleteTestData(TestData.TestData testData)
+        {
+            TestDataSet.Remove(testData);
+            TestDeletedDelegate handler = TestDeletedEvent;
+            if (handler != null)
+            {
+                handler(testData);
+            }
+        }
+
+        public void DeleteAllTestData()
+        {
+            TestDataSet.Clear();
+            TestsDeletedDelegate handler = TestsDeletedEvent;
+            if (handler != null)
+            {
+                handler();
+            }
+        }
+
+        /// <summary>
+        /// The caption/value pairs of the test for the information panel and the printout.
+        /// </summary>
+        public void GetTestInformation(HITPrintTable table, List<string> values, List<string> captions)
+        {
+            captions.Add(ZALNERO.HIT.HITCommon.Properties.Resource.textTest);
+            values.Add(TestSetup.TestName);
+            captions.Add(ZALNERO.HIT.HITCommon.Properties.Resource.textInputLevel);
+            values.Add(CurrentInputLevelToMeasure().ToString(CultureInfo.CurrentCulture));
+        }
+
+        public string GetSingleFrequencyCurveText()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{0} Hz: {1:0.0} dB", SingleFrequencyFrequencyLevel, SingleFrequencyOutputLevel - SingleFrequencyIntputLevel);
+        }
+
+        /// <summary>
+        /// Asks the screen to show an instruction before the test goes on; false when the user
+        /// cancels (no screen listening counts as going on).
+        /// </summary>
+        protected bool ShowInstruction(string text, EarSide earSide)
+        {
+            ShowInstuctionDelegate handler = ShowInstuctionEvent;
+            return handler == null || handler(text, TestSetup.TestType, earSide);
+        }
+
+        protected virtual TestData.TestData CreateTestData(EarSide earSide)
+        {
+            return new TestData.TestData(TestSetup, earSide);
+        }
+
+        private void OnEndMeasurement(int result)
+        {
+            TestData.TestData current = TestDataSet.CurrentTest;
+            if (current != null)
+            {
+                current.TestIsFinished = true;
+                UpdateTestCurveDelegate handler = UpdateTestCurveEvent;
+                if (handler != null)
+                {
+                    handler(current);
+                }
+            }
+            OnMeasurementEnded(result == 0);
+        }
+
+        private void OnMeasurementEnded(bool testOk)
+        {
+            SetRunningState(TestRunningState.NotRunning);
+            MeasurementEndedDelagate handler = MeasurementEndedEvent;
+            if (handler != null)
+            {
+                handler(testOk);
+            }
+        }
+
+        private void RaiseTestCreated(TestData.TestData testData)
+        {
+            TestCreatedDelegate handler = TestCreatedEvent;
+            if (handler != null)
+            {
+                handler(TestSetup.TestType, testData);
+            }
+        }
+
+        private void SetRunningState(TestRunningState state)
+        {
+            TestRunningState = state;
+            TestRunningStateChangedDelagate handler = TestRunningStateChangedEvent;
+            if (handler != null)
+            {
+                handler(state);
+            }
+        }
+
+        protected void RaiseSingleFrequency(bool started, bool lineCurve)
+        {
+            SingleFrequencyDelegate handler = SingleFrequencyEvent;
+            if (handler != null)
+            {
+                handler(started, lineCurve, SingleFrequencyOutput);
+            }
+            UpdateSingleFrequencyCurve update = UpdateSingleFrequencyCurveEvent;
+            if (update != null)
+            {
+                update();
+            }
+        }
+    }
+}
