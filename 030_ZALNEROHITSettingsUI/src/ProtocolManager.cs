@@ -125,7 +125,7 @@ namespace ZALNERO.HIT.SettingsUI
                 protocolManagerProtocolSetupList.Add((ProtocolSetup)ps.Clone());
             }
             // With a limit curve supplied, the test editor is opened with the overload that takes
-            // no list items.
+            // no list items and is handed the curve when it is shown.
             validLimit = true;
             limits = limitCurve;
             firstTimeEntry = true;
@@ -735,7 +735,8 @@ namespace ZALNERO.HIT.SettingsUI
             }
             else
             {
-                currentProtocol = protocolTypes[comboBoxProtocolType.SelectedIndex];
+                // Item 0 of the drop-down is "All", so the list index is one less.
+                currentProtocol = protocolTypes[comboBoxProtocolType.SelectedIndex - 1];
                 // Clearing the name makes the refresh below show an empty test list.
                 protocolName = "";
             }
@@ -1206,7 +1207,7 @@ namespace ZALNERO.HIT.SettingsUI
                                 if (System.IO.File.Exists(mainLogic.GeneralSettings.SoundFileFolder + "\\" + newFile) == false)
                                 {
                                     System.IO.File.Move(sPath+newFile, mainLogic.GeneralSettings.SoundFileFolder + "\\" + newFile);
-                                    ts.SoundFileName = sPath + mainLogic.GeneralSettings.SoundFileFolder + "\\" + newFile;
+                                    ts.SoundFileName = mainLogic.GeneralSettings.SoundFileFolder + "\\" + newFile;
                                 }
                                 else
                                 {
@@ -1652,7 +1653,10 @@ namespace ZALNERO.HIT.SettingsUI
                 else
                     sTestSTock = new SettingsTest(fullListOfAllActivatedProtocolTests.Items, usesetup, tsettup);
                 sTestSTock.SettingsChangedEvent += this.ChangesHaveBeenDetectedMakeDoable;
-                sTestSTock.ShowDialog();
+                if (validLimit == true)
+                    sTestSTock.ShowDialog(limits);
+                else
+                    sTestSTock.ShowDialog();
                 sTestSTock.SettingsChangedEvent -= this.ChangesHaveBeenDetectedMakeDoable;
                 // Setting DialogResult on a modal form closes it. Changes are saved without a
                 // prompt first.

@@ -1,0 +1,7 @@
+namespace ZALNERO.HIT.TestUI
+{
+    /// <summary>
+    /// The chart area switched its coordinate system.
+    /// </summary>
+    public delegate void CoordinateSystemChangedDelegate();
+}
