@@ -1,4 +1,4 @@
-using ZenveNo.HardwareControl.Audiometer;
+using ZenveNo.GeneralHardware.Audiometer.Calibration;
 using System;
 
 namespace ZenveNo.FilterTools {
