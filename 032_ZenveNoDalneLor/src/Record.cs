@@ -66,7 +66,7 @@ namespace ZenveNo.DalneLor {
         /// </summary>
         private void RunAsyncCompletedHandler(object _, RunAsyncCompletedEventArgs e) {
             this.molm.RunAsyncCompleted -= RunAsyncCompletedHandler;
-            if (e.MolmResult == MolmResult.Success) {
+            if (e.MolmResult == MolmResult.SuccessfulExit) {
                 try {
                     // The module's output is stored as a new database entry; a missing output file
                     // is ignored, and the completed event is still raised.
