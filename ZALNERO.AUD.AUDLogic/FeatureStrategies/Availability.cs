@@ -1,0 +1,30 @@
+using ZALNERO.AUD.AUDCommon.Enums;
+using ZenveNo.GeneralHardware;
+using ZenveNo.GeneralHardware.Auxiliary;
+
+namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
+{
+    /// <summary>
+    /// The features of the unit: its keypad where the unit serves one, the rest as the unit
+    /// reports them by name.
+    /// </summary>
+    public class Availability : IAvailability
+    {
+        private readonly MainLogic mainLogic;
+
+        public Availability(MainLogic mainLogic)
+        {
+            this.mainLogic = mainLogic;
+        }
+
+        public bool FeatureSupported(FeatureType featureType)
+        {
+            IGeneralHardware hardware = mainLogic.InternalHardware;
+            if (hardware == null)
+                return false;
+            if (featureType == FeatureType.AudKeyboard)
+                return hardware.GetInterface<IAudiometerKeyboard>() != null;
+            return hardware.GetFeatureSupported(featureType.ToString());
+        }
+    }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using ZALNERO.AUD.AUDLogic.FeatureStrategies;
+using ZALNERO.AUD.AUDLogic.TestLogic;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.GeneralHardware;
+using ZenveNo.ModuleControlInterface;
+using ZenveNo.PrintWizard;
+
+namespace ZALNERO.AUD.AUDLogic
+{
+    /// <summary>
+    /// The AUD module's logic, as the suite's start creates it (part 001 ModuleCreator): the
+    /// protocols, the sessions, one test logic a test type and the test in use, on the unit the
+    /// suite hands over in Initialize.
+    /// </summary>
+    public class MainLogic : IModule
+    {
+        private readonly Dictionary<TestType, TestLogicBase> testLogics = new Dictionary<TestType, TestLogicBase>();
+        private IGeneralHardware hardware;
+        private TestLogicBase currentTestLogic;
+        private bool activated;
+
+        public MainLogic()
+        {
+            ProtocolManager = new ProtocolManager(null);
+            SessionManager = new SessionManager(this);
+            FeatureAvailability = new Availability(this);
+        }
+
+        /// <summary>
+        /// Joins the suite: its settings folder holds the protocols, its database the sessions.
+        /// The test logics start anew.
+        /// </summary>
+        public void Initialize(ISuiteLogic suiteLogic, IGeneralHardware hardware)
+        {
+            Suite = suiteLogic;
+            ProtocolManager = new ProtocolManager(suiteLogic == null ? null : suiteLogic.SuiteSettingsPath);
+            SessionManager = new SessionManager(this);
+            testLogics.Clear();
+            currentTestLogic = null;
+            if (EventHasBeenReset != null)
+                EventHasBeenReset();
+            Hardware = hardware;
+        }
+
+        public ISuiteLogic Suite { get; private set; }
+
+        public ProtocolManager ProtocolManager { get; private set; }
+
+        public SessionManager SessionManager { get; private set; }
+
+        public IAvailability FeatureAvailability { get; private set; }
+
+        /// <summary>
+        /// The unit the tests play on; null without one.
+        /// </summary>
+        public IGeneralHardware Hardware
+        {
+            get { return hardware; }
+            set
+            {
+                hardware = value;
+                if (HardwareChanged != null)
+                    HardwareChanged(value);
+            }
+        }
+
+        public IGeneralHardware InternalHardware
+        {
+            get { return hardware; }
+        }
+
+        /// <summary>
+        /// True while the module is the one the suite shows.
+        /// </summary>
+        public bool Activated
+        {
+            get { return activated; }
+            set
+            {
+                if (activated == value)
+                    return;
+                activated = value;
+                if (ActivatedChanged != null)
+                    ActivatedChanged(value);
+            }
+        }
+
+        public TestLogicBase CurrentTestLogic
+        {
+            get { return currentTestLogic ?? (currentTestLogic = GetTestLogic(TestType.Tone)); }
+        }
+
+        public event Action<TestType> CurrentTestLogicChanged;
+        public event Action EventHasBeenReset;
+        public event Action<IGeneralHardware> HardwareChanged;
+        public event Action<bool> ActivatedChanged;
+        public event Action TransferRequested;
+        public event Action ExportAllRequested;
+        public event Action TemporarySetupRequested;
+
+        /// <summary>
+        /// The logic of the test type, made at its first use.
+        /// </summary>
+        public TestLogicBase GetTestLogic(TestType testType)
+        {
+            TestLogicBase logic;
+            if (!testLogics.TryGetValue(testType, out logic))
+            {
+                logic = CreateTestLogic(testType);
+                testLogics.Add(testType, logic);
+            }
+            return logic;
+        }
+
+        public void SetCurrentTestLogic(TestType testType)
+        {
+            TestLogicBase logic = GetTestLogic(testType);
+            if (logic == currentTestLogic)
+                return;
+            if (currentTestLogic != null)
+            {
+                currentTestLogic.ToneSwitchChannel1 = false;
+                currentTestLogic.ToneSwitchChannel2 = false;
+            }
+            currentTestLogic = logic;
+            if (CurrentTestLogicChanged != null)
+                CurrentTestLogicChanged(testType);
+        }
+
+        public void RequestPrint(PrintMode printMode, string printTemplateId)
+        {
+            if (Suite != null)
+                Suite.Print(printMode, printTemplateId);
+        }
+
+        public void Transfer()
+        {
+            if (TransferRequested != null)
+                TransferRequested();
+        }
+
+        public void ExportAll()
+        {
+            if (ExportAllRequested != null)
+                ExportAllRequested();
+        }
+
+        public void OpenTemporarySetup()
+        {
+            if (TemporarySetupRequested != null)
+                TemporarySetupRequested();
+        }
+
+        private TestLogicBase CreateTestLogic(TestType testType)
+        {
+            switch (testType)
+            {
+                case TestType.Tone:
+                    return new ToneLogic(this);
+                case TestType.ToneDecay:
+                    return new ToneDecayLogic(this);
+                case TestType.Speech:
+                    return new SpeechLogic(this);
+                case TestType.Weber:
+                    return new WeberLogic(this);
+                case TestType.MLD:
+                    return new MLDLogic(this);
+                case TestType.SISI:
+                    return new SISILogic(this);
+                case TestType.HLS:
+                    return new HLSLogic(this);
+                case TestType.MHA:
+                    return new MasterHearingAidLogic(this);
+                case TestType.Knaster:
+                    return new KnasterLogic(this);
+                case TestType.QuickSIN:
+                    return new QuickSinLogic(this);
+                default:
+                    return new TestLogicBase(this, testType);
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using ZenveNo.AudiogramSuiteAndModuleInterface;
+
+namespace ZALNERO.AUD.SettingsData
+{
+    /// <summary>
+    /// The masking-level-difference test's setup: its four test frequencies.
+    /// </summary>
+    public class MLDSetup : TestSetup
+    {
+        public MLDSetup()
+            : base(TestType.MLD)
+        {
+            TestFrequency1 = 250;
+            TestFrequency2 = 500;
+            TestFrequency3 = 1000;
+            TestFrequency4 = 2000;
+        }
+
+        public int TestFrequency1 { get; set; }
+
+        public int TestFrequency2 { get; set; }
+
+        public int TestFrequency3 { get; set; }
+
+        public int TestFrequency4 { get; set; }
+    }
+}
