@@ -1,0 +1,8 @@
+using System;
+
+namespace ZenveNo.GeneralHardware
+{
+  public class HardwareNotConnectedException : Exception
+  {
+  }
+}

@@ -1,0 +1,4 @@
+namespace ZenveNo.GeneralHardware
+{
+  public delegate void ReloadedDelegate();
+}
