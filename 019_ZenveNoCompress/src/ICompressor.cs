@@ -7,7 +7,9 @@ namespace ZenveNo.Compress
     /// </summary>
     public enum CompressionMethod
     {
-        ppmd = 1
+        ppmd = 1,
+        Deflate = 2,
+        GZip = 3
     };
 
     public interface ICompressor
