@@ -9,7 +9,7 @@ namespace ChirpPlayback
 	/// Plays a stereo 16-bit recording in a loop and holds per-channel RMS, peak scale and
 	/// spectrum; index 0 is PcLeft and 1 is PcRight.
 	/// </summary>
-	internal class RecordedSoundProvider : CalibrationSource
+	internal partial class RecordedSoundProvider : CalibrationSource
 	{
 		private CircularStream soundStream;
 

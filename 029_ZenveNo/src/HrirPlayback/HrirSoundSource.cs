@@ -11,9 +11,10 @@ using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.HardwareControl.Hardware;
 
-using HitRemStreams;
+using SegmentStreams;
 using Measurement;
 using R7ppVNj6Bg83duXGYa;
+using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
 
 namespace HrirPlayback
 {
@@ -21,7 +22,7 @@ namespace HrirPlayback
 	/// <summary>
 	/// Reads WAV file sound files
 	/// </summary>
-	class HrirSoundSource : CalibrationSource
+	partial class HrirSoundSource : CalibrationSource
 	{
 		#region Chunk structs
 

@@ -31,7 +31,7 @@ namespace Audiometer.Device {
 
         private static readonly XmlDocument standardDocument;
 
-        private static readonly zTHreyy83DkhARlyFa localSettings;
+        private static readonly LocalSettings localSettings;
 
         private readonly CalibrationConditions calibrationConditions;
 
@@ -68,7 +68,7 @@ namespace Audiometer.Device {
         [MethodImpl(MethodImplOptions.NoInlining)]
         static AudiometerDevice() {
             compressor = CompressorFactory.GetCompressor(CompressionMethod.Deflate);
-            localSettings = zTHreyy83DkhARlyFa.Instance;
+            localSettings = LocalSettings.Instance;
             standardDocument = AudiometerStandard.LoadAudiometerStandard();
             TenNoiseFiles.LoadTenNoise();
         }

@@ -8,6 +8,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
+using ZenveNo.HitRemCore;
+using R7ppVNj6Bg83duXGYa;
+using IMeasurement = ZenveNo.HardwareControl.HitRem.IMeasurement;
 namespace App.Measurement.Fft
 {
 	/// <summary>

@@ -1,0 +1,53 @@
+using System;
+using System.Xml;
+using ZenveNo.GeneralHardware;
+using ZenveNo.XmlTools;
+
+namespace yAgo6kHVDQnEPRWeMg
+{
+    /// <summary>
+    /// Calibration node of the calibration's dates and contact. The last calibration date is set
+    /// when the calibration is saved to the unit; the others are edited by the user.
+    /// </summary>
+    internal class l1OSXbrUVcxfMcpixU : ICalibrationNode, ICalibrationInformation
+    {
+        public string XPath
+        {
+            get { return "Information"; }
+        }
+
+        public ImportExportOption Options
+        {
+            get { return ImportExportOption.ImportCalibration; }
+        }
+
+        public DateTime LastCalibrationDate { get; set; }
+
+        public DateTime NextCalibrationDate { get; set; }
+
+        public string CalibrationContact { get; set; }
+
+        public void Export(XmlElement node, ImportExportOption options)
+        {
+            node.AutoGetElement("LastCalibrationDate").InnerText = XmlConvert.ToString(LastCalibrationDate, XmlDateTimeSerializationMode.RoundtripKind);
+            node.AutoGetElement("NextCalibrationDate").InnerText = XmlConvert.ToString(NextCalibrationDate, XmlDateTimeSerializationMode.RoundtripKind);
+            node.AutoGetElement("CalibrationContact").InnerText = CalibrationContact ?? "";
+        }
+
+        /// <summary>
+        /// An element the node lacks leaves its value as it is.
+        /// </summary>
+        public void Import(XmlElement node, ImportExportOption option)
+        {
+            LastCalibrationDate = ReadDate(node, "LastCalibrationDate", LastCalibrationDate);
+            NextCalibrationDate = ReadDate(node, "NextCalibrationDate", NextCalibrationDate);
+            CalibrationContact = node.ReadValue("CalibrationContact", CalibrationContact);
+        }
+
+        private static DateTime ReadDate(XmlElement node, string name, DateTime defaultValue)
+        {
+            string text = node.ReadValue(name, "");
+            return text.Length == 0 ? defaultValue : XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+        }
+    }
+}
