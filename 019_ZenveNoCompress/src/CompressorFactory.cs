@@ -73,12 +73,6 @@ namespace ZenveNo.Compress
                 case CompressionMethod.ppmd:
                     compressor = new Ppmd.PpmdCompressor();
                     break;
-                case CompressionMethod.Deflate:
-                    compressor = new Deflate.DeflateCompressor();
-                    break;
-                case CompressionMethod.GZip:
-                    compressor = new Deflate.GZipCompressor();
-                    break;
                 default:
                     throw new System.ArgumentException("Unknown compression type.");
             }

@@ -7,9 +7,7 @@ namespace ZenveNo.Compress
     /// </summary>
     public enum CompressionMethod
     {
-        ppmd = 1,
-        Deflate = 2,
-        GZip = 3
+        ppmd = 1
     };
 
     public interface ICompressor
