@@ -13,10 +13,12 @@ using CalrodorHardwareControl;
 using Inputs;
 using SignalControls;
 using WH2KDimhHpEPTBdypnS;
-using F5SeITPQ0es8aMojmJ;
 
 namespace HitRemMeasurement
 {
+	using CommandCode;
+	using SignalType = ZenveNo.HardwareControl.Hardware.SignalType;
+
 	internal abstract partial class MeasurementBase : HardwareConnection, ZenveNo.HardwareControl.HitRem.IMeasurement
 	{
 		/// <summary>

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZenveNo.SymbolEditor.Data;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
 using System.IO;
 
 namespace ZenveNo.SymbolEditor.Editor
@@ -781,8 +782,8 @@ namespace ZenveNo.SymbolEditor.Editor
                 // The list is fetched again from the manager by name for the export, rather than
                 // taken from the editor field.
                 SymbolList csymbolList = SymbolManager.Instance.GetSymbolList(symbolList.Name);
-                // The XML file is written into a Symbol_Vector subfolder that this method never
-                // creates, so Save depends on that folder already existing or on Save creating it.
+                // The XML file is written into a Symbol_Vector subfolder, created here first.
+                Directory.CreateDirectory(path + @"\Symbol_Vector");
                 SymbolManager.Instance.ConvertImagesToVector(csymbolList).Save(path + @"\Symbol_Vector\" + symbolList.Name + ".xml");
 
                 // The loop bounds are the enum counts, counted from 0: 4 transducers, 7 levels, 3
@@ -830,14 +831,19 @@ namespace ZenveNo.SymbolEditor.Editor
                                         if (csymbolList.symbols.ContainsKey(key))
                                         {
                                             // Exported at size 50, larger than the size-15
-                                            // previews. Each image is saved but not disposed.
-                                            Image img = csymbolList.symbols[key].GetImage(50);
+                                            // previews, drawn with GDI+ (GetDeviceBitmap), as
+                                            // WPF does not run under Mono. Each image is saved
+                                            // but not disposed.
+                                            Image img = csymbolList.symbols[key].GetDeviceBitmap(50);
 
                                             // The file name is Masked_Aided_Heard.png, for example
                                             // Unmasked_NotAided_NotHeard.png. The folder path
                                             // supplies transducer, level and side, so together
-                                            // they name the full key.
-                                            img.Save(pathoPSide + @"\" + ((ParaMasked)PMasked).ToString() + @"_" + ((ParaAided)PAided).ToString() + @"_" + ((ParaHeard)PHeard).ToString() + ".png");
+                                            // they name the full key. The file is written
+                                            // through a FileStream, so the path is opened as the
+                                            // other files are (GDI+ under Mono takes it verbatim).
+                                            using (FileStream png = new FileStream(pathoPSide + @"\" + ((ParaMasked)PMasked).ToString() + @"_" + ((ParaAided)PAided).ToString() + @"_" + ((ParaHeard)PHeard).ToString() + ".png", FileMode.Create))
+                                                img.Save(png, System.Drawing.Imaging.ImageFormat.Png);
                                         }
                                     }
                                 }
