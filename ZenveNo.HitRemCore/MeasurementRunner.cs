@@ -175,7 +175,7 @@ namespace ZenveNo.HitRemCore
 		}
 
 		/// <summary>
-		/// The unit's output of the same name; NONE and names the unit lacks give None.
+		/// The unit's output of the same name; NONE and names the unit lacks give Off.
 		/// </summary>
 		public static HwOutputTransducer GetOutputChannel(OutputTransducer output)
 		{
@@ -184,7 +184,7 @@ namespace ZenveNo.HitRemCore
 			{
 				return (HwOutputTransducer)Enum.Parse(typeof(HwOutputTransducer), name);
 			}
-			return HwOutputTransducer.None;
+			return HwOutputTransducer.Off;
 		}
 
 		/// <summary>

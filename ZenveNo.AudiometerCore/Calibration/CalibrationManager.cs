@@ -55,14 +55,16 @@ namespace ZenveNo.AudiometerCore.Calibration
                 new RDp487WJlB1BsUjR7s(conditions),
                 hitRemCalibration
             };
+            hardware.ConnectionEstablished += OnConnectionEstablished;
         }
 
         /// <summary>
-        /// Called when the unit has connected: its calibration is read.
+        /// Called when the link to a unit opens: the calibration of an earlier unit is dropped
+        /// until this unit's is read (once its control has connected).
         /// </summary>
         public void h1y2C8dVQ()
         {
-            Reload();
+            Load(XmlHelper.CreateDocument(RootName));
         }
 
         public CalibrationBase IR0gMFQdO()
@@ -99,7 +101,16 @@ namespace ZenveNo.AudiometerCore.Calibration
 
         public void Reload()
         {
-            XmlDocument document = Unpack(Storage[0]);
+            Load(Unpack(Storage[0]));
+        }
+
+        private void OnConnectionEstablished(IHardwareControl control)
+        {
+            Reload();
+        }
+
+        private void Load(XmlDocument document)
+        {
             foreach (ICalibrationNode node in nodes)
             {
                 XmlElement element = document.DocumentElement.AutoGetElement(node.XPath);

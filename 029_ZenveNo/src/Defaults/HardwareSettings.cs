@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.HardwareControl.Hardware;
+using OutputTransducer = ZenveNo.GeneralHardware.HitRem.OutputTransducer;
 
 namespace Defaults
 {

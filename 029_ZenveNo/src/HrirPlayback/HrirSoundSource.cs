@@ -767,7 +767,7 @@ namespace HrirPlayback
 				else
 				{
 					// ドキュメント情報の形
-					doc = XmlHelper.CreateDocument(HitRem.FileType.HitRemSummary, XmlNamespaces.HitRemSummary, "SoundFileCache");
+					doc = XmlHelper.CreateDocument(FileType.HitRemSummary.ToString(), XmlNamespaces.HitRemSummary, "SoundFileCache");
 				}
 
 				// The file is recreated only after the document has been loaded from it, because

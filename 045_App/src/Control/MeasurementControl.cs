@@ -20,6 +20,9 @@ using TripleFrequency;
 
 namespace MeasurementControls
 {
+    // Part 029's namespace RmsMeasurement would hide the class of that name otherwise.
+    using RmsMeasurement = Rms.RmsMeasurement;
+
         /// <summary>
         /// Hardware entry point: builds measurement objects for the device, sends battery
         /// calibration and PPU parameters, and maps microphone inputs.

@@ -4,6 +4,7 @@ using ZenveNo.GeneralHardware.HardwareCalibration				;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Filters;
 using ZenveNo.GeneralHardware.HitRem		;
+using ZenveNo.Logic.HitRemCore;
 
 namespace ZenveNo.HitRemCore
 {

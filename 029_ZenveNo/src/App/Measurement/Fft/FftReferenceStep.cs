@@ -11,6 +11,7 @@ using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
 using ZenveNo.HitRemCore;
 using R7ppVNj6Bg83duXGYa;
 using IMeasurement = ZenveNo.HardwareControl.HitRem.IMeasurement;
+using OutputTransducer = ZenveNo.GeneralHardware.HitRem.OutputTransducer;
 namespace App.Measurement.Fft
 {
 	/// <summary>
