@@ -156,6 +156,25 @@ namespace ZALNERO.AUD.AUDCommon
             return outputChannel;
         }
 
+        /// <summary>
+        /// The input plays recorded material.
+        /// </summary>
+        public static bool IsWave(this InputChannel inputChannel)
+        {
+            switch (inputChannel)
+            {
+                case InputChannel.WavFile:
+                case InputChannel.Wave1:
+                case InputChannel.Wave2:
+                case InputChannel.Wave3:
+                case InputChannel.Wave4:
+                case InputChannel.Wave5:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
         public static bool IsBone(this OutputChannel outputChannel)
         {
             switch (outputChannel)

@@ -31,6 +31,14 @@ namespace ZenveNo.AudiogramSuiteAndModuleInterface
         HearingAid,
         Screening,
         Tinnitus,
-        Manual
+        Manual,
+        FreeFieldFunction,
+        FreeFieldSiren,
+        FreeFieldQuick,
+        FreeFieldDisturbingSound,
+        FreeFieldAided,
+        FreeFieldAidedPure,
+        FreeFieldSpeechTrackingAided,
+        ConventionalFreeFieldSpeech
     }
 }

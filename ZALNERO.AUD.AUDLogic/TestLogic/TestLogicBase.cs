@@ -271,7 +271,7 @@ namespace ZALNERO.AUD.AUDLogic.TestLogic
             Set(ref virtualChannel2InFull2Channel, enabled, Channel2RunningFull2Channel);
         }
 
-        public virtual IEnumerable<OutputChannel> AvailebelOutputs(Channel channel)
+        public virtual IEnumerable<OutputChannel> AvailebelOutputs(Channel channel = Channel.Channel1)
         {
             return outputs;
         }

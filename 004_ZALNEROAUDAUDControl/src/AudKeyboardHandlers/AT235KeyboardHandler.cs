@@ -136,7 +136,7 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
 
             // Settings and command control are refreshed together so a protocol change and a test
             // change both rebind the keys.
-            this.settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSetup;
+            this.settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings;
             this.commandControl = CommandControlFactory.CreateCommandControl(testType, mainLogic);
         }
 

@@ -93,24 +93,24 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
         /// fixed keys. Ace3 and Unknown set settings to null, which disables key up handling.
         /// Unlisted types throw before commandControl is replaced.
         /// </summary>
-        private void MainLogicCurrentTestLogicChanged(Common.AudiogramSuiteAndModuleInterface.TestType testType)
+        private void MainLogicCurrentTestLogicChanged(ZenveNo.AudiogramSuiteAndModuleInterface.TestType testType)
         {
             hardcodedKeys = new Dictionary<Key, CommandIds>();
 
             switch (testType)
             {
-                case Common.AudiogramSuiteAndModuleInterface.TestType.Unknown:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Unknown:
                     settings = null;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.ToneAudiometry:
-                    settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSetup;
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Tone:
+                    settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings;
                     hardcodedKeys = new Dictionary<Key, CommandIds>
                                                                           {
                                                                               { Key.F1, CommandIds.Tone250 },
                                                                               { Key.F2, CommandIds.Tone500 }
                                                                           };
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.SpeechAudiometry:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Speech:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.SpeechSettings.AudiometerKeyboardSettings;
                     hardcodedKeys = new Dictionary<Key, CommandIds>
                                                                           {
@@ -118,7 +118,7 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                                                                               { Key.F2, CommandIds.Speech3 }
                                                                           };
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.MLD:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.MLD:
                     hardcodedKeys = new Dictionary<Key, CommandIds>
                                                                           {
                                                                               { Key.F1, CommandIds.Tone250 },
@@ -126,7 +126,7 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                                                                           };
                     settings = mainLogic.ProtocolManager.CurrentProtocol.MLDSettings.AudiometerKeyboardSettings;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.TestWeber:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Weber:
                     hardcodedKeys = new Dictionary<Key, CommandIds>
                                                                           {
                                                                               { Key.F1, CommandIds.Tone250 },
@@ -134,7 +134,7 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                                                                           };
                     settings = mainLogic.ProtocolManager.CurrentProtocol.WeberSettings.AudiometerKeyboardSettings;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.SISIAudiometry:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.SISI:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.SISISettings.AudiometerKeyboardSettings;
                     hardcodedKeys = new Dictionary<Key, CommandIds>
                                                                           {
@@ -142,25 +142,25 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                                                                               { Key.F2, CommandIds.Tone500 }
                                                                           };
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.HalfListSpeech:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.HalfListSpeech:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.HLSSettings.AudiometerKeyboardSettings;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.MannAssessment:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.MannAssessment:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.MHASettings.AudiometerKeyboardSettings;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.HINT:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.HINT:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.KnasterSettings.AudiometerKeyboardSettings;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.QuickSIN:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.QuickSIN:
                     // QuickSIN settings are read through a cast to SpeechSetup, which throws
                     // InvalidCastException if the object has another type.
                     settings = ((SpeechSetup)mainLogic.ProtocolManager.CurrentProtocol.QuickSinSettings).AudiometerKeyboardSettings;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.Ace3:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Ace3:
                     settings = null;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.AudCheckUp:
-                    settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSetup;
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.AudCheckUp:
+                    settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings;
                     hardcodedKeys = new Dictionary<Key, CommandIds>
                                                                           {
                                                                               { Key.F1, CommandIds.Tone250 },

@@ -84,15 +84,15 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
         /// commandControl is not replaced. With Unknown, settings is null and every key up is left
         /// unhandled.
         /// </summary>
-        private void MainLogicCurrentTestLogicChanged(Common.AudiogramSuiteAndModuleInterface.TestType testType)
+        private void MainLogicCurrentTestLogicChanged(ZenveNo.AudiogramSuiteAndModuleInterface.TestType testType)
         {
             switch (testType)
             {
-                case Common.AudiogramSuiteAndModuleInterface.TestType.Unknown:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Unknown:
                     settings = null;
                     break;
-                case Common.AudiogramSuiteAndModuleInterface.TestType.ToneAudiometry:
-                    settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSetup;
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Tone:
+                    settings = mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("testType");

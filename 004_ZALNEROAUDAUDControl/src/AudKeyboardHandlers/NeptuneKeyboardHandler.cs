@@ -9,8 +9,8 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
     using AUDCommon.Enums;
     using AUDControl.CommandControls;
     using AUDLogic;
-    using Common.AudiogramSuiteAndModuleInterface;
-    using Common.GeneralHardware.Auxiliary;
+    using ZenveNo.AudiogramSuiteAndModuleInterface;
+    using ZenveNo.GeneralHardware.Auxiliary;
     using SettingsData;
     using SettingsData.KeyboardHandling;
 
@@ -620,7 +620,7 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
             // The keyboard setup and command control are refreshed together on every test or
             // protocol change. After a switch, key events go to the new test's control and the new
             // protocol's assignments.
-            this.settings = this.mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSetup;
+            this.settings = this.mainLogic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings;
             // This creates a new command control for each change, so any state kept in the old one
             // is dropped.
             this.commandControl = CommandControlFactory.CreateCommandControl(testType, this.mainLogic);

@@ -24,7 +24,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             // The loop clears diodes 1 to SingleDiodeCount - 1. Diode 0 is not written here, and
             // index 0 is also the start value of every tracked index below.
             for (var i = 1; i < ledControl.SingleDiodeCount; i++)
-                ledControl.SetSingleColoredDiode(i, LedState.Off, 0);
+                ledControl.SetSingleColoredDiode(i, LedState.LedOff, 0);
         }
 
         #region static members
@@ -594,19 +594,19 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                 case StandardIndicatorState.Half:
                     {
                         r = 10;
-                        color = LedState.On;
+                        color = LedState.LedOn;
                         break;
                     }
                 case StandardIndicatorState.Full:
                     {
                         r = 100;
-                        color = LedState.On;
+                        color = LedState.LedOn;
                         break;
                     }
                 case StandardIndicatorState.Flashing:
                     {
                         r = 100;
-                        color = LedState.Flashing;
+                        color = LedState.LedFlash;
                         break;
                     }
             }

@@ -25,7 +25,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             // All front-panel LEDs from 1 to 23 start dark; LED 24 (Sync) is not reset here.
             for (var i = 1; i < 24; i++)
             {
-                ledControl.SetSingleColoredDiode(i, LedState.Off,0);
+                ledControl.SetSingleColoredDiode(i, LedState.LedOff,0);
             }
         }
 
@@ -217,20 +217,20 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
         {
             // Any state not listed, including Off, gives an unlit LED at brightness 0.
             int brightness = 0;
-            var ledState = LedState.Off;
+            var ledState = LedState.LedOff;
             switch (indicatorState)
             {
                 case StandardIndicatorState.Half:
                     brightness = 10;
-                    ledState = LedState.FixedOn;
+                    ledState = LedState.LedOn;
                     break;
                 case StandardIndicatorState.Full:
                     brightness = 100;
-                    ledState = LedState.FixedOn;
+                    ledState = LedState.LedOn;
                     break;
                 case StandardIndicatorState.Flashing:
                     brightness = 100;
-                    ledState = LedState.Blinking;
+                    ledState = LedState.LedFlash;
                     break;
             }
             // A dropped remote connection makes the call throw; the LED update is skipped rather

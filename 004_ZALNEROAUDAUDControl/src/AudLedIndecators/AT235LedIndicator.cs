@@ -22,7 +22,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             this.ledControl = ledControl;
             if (ledControl == null) return;
             for (var i = 1; i < ledControl.SingleDiodeCount; i++)
-                ledControl.SetSingleColoredDiode(i, LedState.Off, 0);
+                ledControl.SetSingleColoredDiode(i, LedState.LedOff, 0);
         }
 
         #region static members
@@ -428,19 +428,19 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                 case StandardIndicatorState.Half:
                     {
                         r = 10;
-                        color = LedState.On;
+                        color = LedState.LedOn;
                         break;
                     }
                 case StandardIndicatorState.Full:
                     {
                         r = 100;
-                        color = LedState.On;
+                        color = LedState.LedOn;
                         break;
                     }
                 case StandardIndicatorState.Flashing:
                     {
                         r = 100;
-                        color = LedState.Flashing;
+                        color = LedState.LedFlash;
                         break;
                     }
             }

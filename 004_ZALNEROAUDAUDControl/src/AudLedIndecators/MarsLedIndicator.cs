@@ -90,7 +90,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             // dark; any other value throws.
             switch ((PulseType)state)
             {
-                case PulseType.Continues:
+                case PulseType.Continuous:
                     SetSingleLed((int)MarsLedIndex.Single, StandardIndicatorState.Off);
                     SetSingleLed((int)MarsLedIndex.Multi, StandardIndicatorState.Full);
                     break;
@@ -251,24 +251,24 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
 
         /// <summary>
         /// Translates the three-level indicator state into the driver's state and intensity: Half
-        /// gives 50, Full gives 100, and Off gives 0 with LedState.Off.
+        /// gives 50, Full gives 100, and Off gives 0 with LedState.LedOff.
         /// </summary>
         private void SetSingleLed(int ledId, StandardIndicatorState indicatorState)
         {
             int intense = 0;
-            var state = LedState.Off;
+            var state = LedState.LedOff;
 
             switch (indicatorState)
             {
                 case StandardIndicatorState.Half:
                     intense = 50;
-                    // Both lit levels use LedState.Blinker; the two differ only by intensity.
-                    state = LedState.Blinker;
+                    // Both lit levels use LedState.LedFlash; the two differ only by intensity.
+                    state = LedState.LedFlash;
 
                     break;
                 case StandardIndicatorState.Full:
                     intense = 100;
-                    state = LedState.Blinker;
+                    state = LedState.LedFlash;
 
                     break;
                 case StandardIndicatorState.Off:

@@ -72,7 +72,7 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                     var commandId = CommandIds.Unknown;
                     switch (testLogic.PulseType)
                     {
-                        case PulseType.Constant: commandId = CommandIds.PulsePresentationTypeContinuous; break;
+                        case PulseType.Continuous: commandId = CommandIds.PulsePresentationTypeContinuous; break;
                         case PulseType.Pulse_2_Hz: commandId = CommandIds.PulsePresentationTypePulse2; break;
                         case PulseType.Pulse_0_7_Hz: commandId = CommandIds.PulsePresentationTypePulse0; break;
                     }
@@ -740,7 +740,7 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                     return true;
 
                 case CommandIds.IpdTabSwitch:
-                    mainLogic.SetCurrentTestLogic(TestType.PureTone);
+                    mainLogic.SetCurrentTestLogic(TestType.Tone);
                     return true;
 
                 case CommandIds.HearingAidTabSwitch:
@@ -768,7 +768,7 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                     return true;
 
                 case CommandIds.PulsePresentationTypeContinuous:
-                    testLogic.PulseType = PulseType.Constant;
+                    testLogic.PulseType = PulseType.Continuous;
                     return true;
 
                 case CommandIds.RegularIntensityStep:

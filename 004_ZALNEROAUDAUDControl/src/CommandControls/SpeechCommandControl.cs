@@ -38,7 +38,7 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                 case CommandIds.Store:
                     switch (speechLogic.SpeechMeasurementType)
                     {
-                        case SpeechMeasurementTypes.Threshold:
+                        case SpeechMeasurementTypes.SpeechRecognitionThreshold:
                             // In threshold mode, Store forwards the command's next iterator, built
                             // from the id that matches the current sub-mode. A sub-mode not listed
                             // here does nothing, but still returns true.
@@ -107,13 +107,13 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                     speechLogic.Store(true, ThresholdStatus.Threshold);
                     return true;
                 case CommandIds.StoreNotHeard2:
-                    speechLogic.Store(true, ThresholdStatus.NotHeard);
+                    speechLogic.Store(true, ThresholdStatus.NoResponse);
                     return true;
                 case CommandIds.StoreNotHeard1:
                     speechLogic.Store2(ThresholdStatus.Threshold, true);
                     return true;
                 case CommandIds.DoNotHearNotHeard1:
-                    speechLogic.Store2(ThresholdStatus.NotHeard, true);
+                    speechLogic.Store2(ThresholdStatus.NoResponse, true);
                     return true;
                 case CommandIds.ExtendedRange:
                     speechLogic.ExtendedRange = !speechLogic.ExtendedRange;
@@ -145,15 +145,15 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                 // Each mode command sets both the measurement type and the sub-mode, so the
                 // sub-mode never carries over from a previous test.
                 case CommandIds.TestMode:
-                    speechLogic.SpeechMeasurementType = SpeechMeasurementTypes.Threshold;
+                    speechLogic.SpeechMeasurementType = SpeechMeasurementTypes.SpeechRecognitionThreshold;
                     speechLogic.SubMeasurementType = SubMeasurementTypes.QuickMode;
                     return true;
                 case CommandIds.TransducerMode:
-                    speechLogic.SpeechMeasurementType = SpeechMeasurementTypes.Threshold;
+                    speechLogic.SpeechMeasurementType = SpeechMeasurementTypes.SpeechRecognitionThreshold;
                     speechLogic.SubMeasurementType = SubMeasurementTypes.NormalMode;
                     return true;
                 case CommandIds.StimuliMode:
-                    speechLogic.SpeechMeasurementType = SpeechMeasurementTypes.Threshold;
+                    speechLogic.SpeechMeasurementType = SpeechMeasurementTypes.SpeechRecognitionThreshold;
                     speechLogic.SubMeasurementType = SubMeasurementTypes.ContinuousMode;
                     return true;
                 case CommandIds.WRSMode:

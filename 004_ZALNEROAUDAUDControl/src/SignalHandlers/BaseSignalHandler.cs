@@ -234,15 +234,15 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
                 // hud is not null-checked here. This handler is only subscribed inside Activate's
                 // HUD branch.
                 hud.PatientResponse = (patientResponse & PatientResponse.Right) == PatientResponse.Right
-                                          ? ZenveNo.GeneralHardware.Audiometer.PatientResponse.Pressed
-                                          : ZenveNo.GeneralHardware.Audiometer.PatientResponse.Released;
+                                          ? ZenveNo.GeneralHardware.Audiometer.PatientResponse.RightPress
+                                          : ZenveNo.GeneralHardware.Audiometer.PatientResponse.RightRelease;
             }
 
             if ((this.patientResponse & PatientResponse.Left) != (patientResponse & PatientResponse.Left))
             {
                 hud.PatientResponse = (patientResponse & PatientResponse.Left) == PatientResponse.Left
-                                          ? ZenveNo.GeneralHardware.Audiometer.PatientResponse.LeftPressed
-                                          : ZenveNo.GeneralHardware.Audiometer.PatientResponse.LeftReleased;
+                                          ? ZenveNo.GeneralHardware.Audiometer.PatientResponse.LeftPress
+                                          : ZenveNo.GeneralHardware.Audiometer.PatientResponse.LeftRelease;
             }
             // Stored after both comparisons, so the next call compares against this one.
             this.patientResponse = patientResponse;

@@ -35,13 +35,13 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
                     return new WeberSignalHandler((WeberLogic)mainLogic.GetTestLogic(testType), mainLogic.InternalHardware);
                 case TestType.TwoChMcl:
                     return new MhaSignalHandler((MasterHearingAidLogic)mainLogic.GetTestLogic(testType), mainLogic.InternalHardware);
-                case TestType.Hls:
+                case TestType.HLS:
                     return new HlsSignalHandler((HLSLogic)mainLogic.GetTestLogic(testType), mainLogic.InternalHardware);
-                case TestType.QuickSin:
+                case TestType.QuickSIN:
                     return new QuickSinSignalHandler((QuickSinLogic)mainLogic.GetTestLogic(testType), mainLogic.InternalHardware);
-                case TestType.Sisi:
+                case TestType.SISI:
                     return new SisiSignalHandler((SISILogic)mainLogic.GetTestLogic(testType), mainLogic.InternalHardware);
-                case TestType.Mld:
+                case TestType.MLD:
                     return new MldSignalHandler((MLDLogic )mainLogic.GetTestLogic(testType), mainLogic.InternalHardware);
                 default :
                     // The default branch passes the test logic through uncast, so any test type

@@ -1,6 +1,7 @@
 using System;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
+using ZALNERO.AUD.AUDControl.AudLedIndecators;
 using ZALNERO.AUD.AUDLogic.TestLogic;
 using ZALNERO.AUD.AUDLogic.CommonLogic;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
@@ -47,7 +48,7 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             if (hud != null)
             {
                 // The style is set before base.Activate, so the base class sees the speech layout.
-                hud.Style = HudStyle.Style2;
+                hud.Style = HudStyle.Speech;
             }
             base.Activate();
             // With no connection or no LED indicator, none of the events are attached, and button
@@ -181,13 +182,13 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
                     // the same case.
                     default:
                         return;
-                    case IntensitySteps.Step1:
+                    case IntensitySteps.SmallStep:
                         menuButtons.SetMenuButtonContent(0, "step1", true);
                         return;
                     case IntensitySteps.Step2:
                         menuButtons.SetMenuButtonContent(0, "step2", true);
                         return;
-                    case IntensitySteps.Step5:
+                    case IntensitySteps.RegularStep:
                         menuButtons.SetMenuButtonContent(0, "step5", true);
                         return;
                 }

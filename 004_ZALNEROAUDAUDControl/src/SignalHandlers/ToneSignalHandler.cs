@@ -1,6 +1,7 @@
 using System;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
+using ZALNERO.AUD.AUDControl.AudLedIndecators;
 using ZALNERO.AUD.AUDLogic.CommonLogic;
 using ZALNERO.AUD.AUDLogic.JumpStrategyBase;
 using ZALNERO.AUD.AUDLogic.TestLogic;
@@ -47,7 +48,7 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             if (hud != null)
             {
                 // The style is set before base.Activate, so the base class sees the tone layout.
-                hud.Style = HudStyle.Style1;
+                hud.Style = HudStyle.Tone;
             }
             base.Activate();
             if (!hardware.Connected || audLedIndicator == null)
@@ -159,7 +160,7 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             {
                 switch (intensityStep)
                 {
-                    case IntensitySteps.Step1:
+                    case IntensitySteps.SmallStep:
                         menuButtons.SetMenuButtonContent(0, "step1", true);
                         break;
 
@@ -167,7 +168,7 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
                         menuButtons.SetMenuButtonContent(0, "step2", true);
                         break;
 
-                    case IntensitySteps.Step5:
+                    case IntensitySteps.RegularStep:
                         menuButtons.SetMenuButtonContent(0, "step5", true);
                         break;
                     default:
