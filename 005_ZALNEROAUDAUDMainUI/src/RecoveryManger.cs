@@ -204,12 +204,6 @@ namespace ZALNERO.AUD.AUDMainUI
                     !this.checkBoxTone.Checked && !this.checkBoxWeber.Checked && 
                     !this.checkBoxReport.Checked)
                 {
-                    // This direct call runs whatever the button caption is.
-                    // RaiseDeleteRecoveryData below applies its own caption check.
-                    if (this.DeleteRecoveryData != null)
-                    {
-                        this.DeleteRecoveryData();
-                    }
                     this.RaiseDeleteRecoveryData();
 
                 }
