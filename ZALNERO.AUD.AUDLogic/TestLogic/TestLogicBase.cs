@@ -8,7 +8,6 @@ using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.GeneralHardware;
 using ZenveNo.HardwareControl.Audiometer;
 using ZenveNo.HardwareControl.Hardware;
-using SignalType = ZenveNo.HardwareControl.Hardware.SignalType;
 
 namespace ZALNERO.AUD.AUDLogic.TestLogic
 {
@@ -43,7 +42,7 @@ namespace ZALNERO.AUD.AUDLogic.TestLogic
         private int intensityChannel1;
         private int intensityChannel2;
         private PresentationState presentationStateChannel1 = PresentationState.Cw;
-        private PresentationState presentationStateChannel2 = PresentationState.Cw;
+        private PresentationState presentationStateChannel2 = PresentationState.None;
         private PulseType pulseType = PulseType.Continuous;
         private IntensitySteps intensityStep = IntensitySteps.RegularStep;
         private bool extendedRange;
@@ -354,7 +353,6 @@ namespace ZALNERO.AUD.AUDLogic.TestLogic
             bool on = index == 0 ? toneSwitchChannel1 : toneSwitchChannel2;
             if (on)
             {
-                output.Signal.SignalType = (index == 0 ? inputChannel1 : inputChannel2) == InputChannel.NarrowBandNoise ? SignalType.NarrowBand : SignalType.Tone;
                 output.Signal.Frequency = (int)frequency;
                 output.AttenuatorLevel = index == 0 ? intensityChannel1 : intensityChannel2;
             }

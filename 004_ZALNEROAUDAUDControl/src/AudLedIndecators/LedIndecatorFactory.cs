@@ -5,7 +5,8 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
 {
     /// <summary>
     /// Picks the light map of the unit's model; the unit's own lights are driven through its
-    /// ILedControl.
+    /// ILedControl. The Landetor models have no light map of their own (null: the signal
+    /// handlers then drive no lights).
     /// </summary>
     public static class LedIndecatorFactory
     {
@@ -24,6 +25,12 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                     return new AT235LedIndicator(ledControl);
                 case HardwareId.MarsRev1:
                     return new MarsLedIndicator(ledControl);
+                case HardwareId.LandetorC:
+                case HardwareId.LandetorCS:
+                case HardwareId.LandetorCs3:
+                case HardwareId.Landetor:
+                case HardwareId.LandetorMobile:
+                    return null;
                 default:
                     return new AC40LedIndicator(ledControl);
             }

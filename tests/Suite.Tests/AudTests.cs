@@ -1,0 +1,395 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using MeasuringUnit;
+using SessionStore;
+using Xunit;
+using ZALNERO.AUD.AUDControl;
+using ZALNERO.AUD.AUDData;
+using ZALNERO.AUD.AUDLogic;
+using ZALNERO.AUD.AUDLogic.TestLogic;
+using ZALNERO.AUD.AUDMainUI;
+using ZALNERO.AUD.SettingsData;
+using ZALNERO.AUD.SettingsData.KeyboardHandling;
+using ZALNERO.Landetor.Common.HardwareControl;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.DatabaseInterface;
+using ZenveNo.DatabaseInterface.Session.QueryObjects;
+using ZenveNo.GeneralHardware;
+using ZenveNo.GeneralHardware.Auxiliary;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.HardwareControl;
+using ZenveNo.ModuleControlInterface;
+using ZenveNo.PrintWizard;
+using Code = CommandCode.CommandCode;
+using CommandIds = ZALNERO.AUD.AUDCommon.Enums.CommandIds;
+using OutputChannel = ZALNERO.AUD.AUDCommon.Enums.OutputChannel;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// The AUD module: thresholds stored with the masking rule, keys of the unit's keypad reaching
+    /// the test logic through part 004, protocols and sessions kept and read back, and the
+    /// recovery dialog of part 005.
+    /// </summary>
+    public class AudTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "AudTests" + Guid.NewGuid().ToString("N"));
+
+        public AudTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Directory.Delete(folder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// A suite with a settings folder of its own and the store given.
+        /// </summary>
+        private class TestSuiteLogic : ISuiteLogic
+        {
+            public TestSuiteLogic(string folder, IDatabase database)
+            {
+                SuiteSettingsPath = folder + Path.DirectorySeparatorChar;
+                Database = database;
+            }
+
+            public string SuiteSettingsPath { get; private set; }
+
+            public Icon SuiteIcon
+            {
+                get { return null; }
+            }
+
+            public IDatabase Database { get; private set; }
+
+            public event EventHandler SessionsChanged;
+
+            public IModule GetModuleLogic(ModuleId moduleId)
+            {
+                return null;
+            }
+
+            public T GetInterface<T>()
+            {
+                return default(T);
+            }
+
+            public void SaveAndExit()
+            {
+            }
+
+            public void Print(PrintMode printMode, string printTemplateId)
+            {
+            }
+
+            public string ChoosePrintTemplate(string templateId)
+            {
+                return templateId;
+            }
+        }
+
+        /// <summary>
+        /// The keypad of a keypad model of the unit: the test presses its keys.
+        /// </summary>
+        private class TestKeypad : IAudiometerKeyboard
+        {
+            public event KeyChangeEvent KeyDown;
+
+            public event KeyChangeEvent KeyUp;
+
+            public bool IsDialesLose { get; set; }
+
+            public void Calibrate()
+            {
+            }
+
+            public void Press(Key key)
+            {
+                KeyDown(key);
+                KeyUp(key);
+            }
+        }
+
+        /// <summary>
+        /// The unit as the AUD module sees it: the measuring unit's stand-in through part 045's
+        /// control, with a keypad model's id and keypad.
+        /// </summary>
+        private class KeypadUnit : IGeneralHardware
+        {
+            private readonly IHardwareControl control;
+
+            public KeypadUnit(IHardwareControl control)
+            {
+                this.control = control;
+                Keypad = new TestKeypad();
+            }
+
+            public TestKeypad Keypad { get; private set; }
+
+            public bool Connected
+            {
+                get { return true; }
+            }
+
+            public ConnectionType ConnectionType
+            {
+                get { return ConnectionType.Usb; }
+            }
+
+            public string ProductName
+            {
+                get { return "unit"; }
+            }
+
+            public bool Connect(long serial)
+            {
+                return true;
+            }
+
+            public void Disconnect()
+            {
+            }
+
+            public T GetInterface<T>()
+            {
+                if (typeof(T) == typeof(HardwareId))
+                    return (T)(object)HardwareId.LandetorC;
+                if (typeof(T) == typeof(IAudiometerKeyboard))
+                    return (T)(object)Keypad;
+                return control.GetControlInterface<T>();
+            }
+
+            public bool GetFeatureSupported(string feature)
+            {
+                return false;
+            }
+
+            public event ConnectionLostDelegate ConnectionLost;
+        }
+
+        private static KeypadUnit ConnectUnit(MeasuringUnitLink unit)
+        {
+            IHardwareControl control = LandetorControlCreator.CreateLandetorControl(unit, 0);
+            control.ConnectionEstablished += c => { };
+            Assert.True(unit.Connect(unit.FindDevices()[0]));
+            control.Connect();
+            return new KeypadUnit(control);
+        }
+
+        private static ToneLogic Tone(MainLogic logic)
+        {
+            return (ToneLogic)logic.GetTestLogic(TestType.Tone);
+        }
+
+        private static void Present(ToneLogic tone, OutputChannel output, int frequency, int intensity)
+        {
+            tone.OutputChannel1 = output;
+            tone.Frequency = frequency;
+            tone.IntensityChannel1 = intensity;
+        }
+
+        [Fact]
+        public void ToneThresholdsAreStoredUnmaskedAndMaskedOnThePoint()
+        {
+            var logic = new MainLogic();
+            ToneLogic tone = Tone(logic);
+            Present(tone, OutputChannel.Left, 1000, 40);
+            tone.Store(false);
+            tone.OutputChannel2 = OutputChannel.Right;
+            tone.IntensityChannel2 = 50;
+            tone.ToneSwitchChannel2 = true;
+            tone.IntensityChannel1 = 55;
+            tone.Store(true);
+
+            ToneData curve = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.Single();
+            TonePoint point = curve.Curve.Single();
+            Assert.Equal(EarSide.Left, curve.Earside);
+            Assert.Equal(ConductionTypes.AirConduction, curve.Conduction);
+            Assert.Equal(40, point.UnmaskedIntensity);
+            Assert.True(point.HasMaskedThreshold);
+            Assert.Equal(55, point.MaskedThersholdIntensity);
+            Assert.Equal(50, point.MaskedThresholdIntensityMasked);
+            Assert.Equal(1500, tone.Frequency);
+
+            logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.RemoveThreshold(EarSide.Left, 1000, 55, ConductionTypes.AirConduction);
+            Assert.False(point.HasMaskedThreshold);
+            Assert.True(point.HasUnmaskedThreshold);
+        }
+
+        [Fact]
+        public void MaskingIsNeededWhenTheToneLessTheInterauralAttenuationReachesTheOtherEar()
+        {
+            var logic = new MainLogic();
+            ToneLogic tone = Tone(logic);
+            Present(tone, OutputChannel.Right, 1000, 10);
+            tone.Store(false);
+
+            Present(tone, OutputChannel.Left, 1000, 45);
+            Assert.False(tone.MaskingNeeded);
+            tone.IntensityChannel1 = 50;
+            Assert.True(tone.MaskingNeeded);
+            tone.OutputChannel1 = OutputChannel.InsertLeft;
+            Assert.False(tone.MaskingNeeded);
+            tone.OutputChannel1 = OutputChannel.BoneLeft;
+            tone.IntensityChannel1 = 10;
+            Assert.True(tone.MaskingNeeded);
+        }
+
+        [Fact]
+        public void AutoMaskingMasksTheOtherEarAndSwitchesOffAtTheMaskedStore()
+        {
+            var logic = new MainLogic();
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            protocol.ToneSettings.AutoMasking = true;
+            protocol.ToneSettings.SwitchOffMaskingAtStore = true;
+            ToneLogic tone = Tone(logic);
+            Present(tone, OutputChannel.Right, 1000, 10);
+            tone.Store(true);
+            Assert.Equal(1500, tone.Frequency);
+            tone.Frequency = 1000;
+
+            Present(tone, OutputChannel.Left, 1000, 60);
+            tone.Store(true);
+
+            Assert.True(tone.IsSoundChannel2On);
+            Assert.Equal(OutputChannel.Right, tone.OutputChannel2);
+            Assert.Equal(20, tone.IntensityChannel2);
+            Assert.Equal(1000, tone.Frequency);
+
+            tone.IntensityChannel1 = 70;
+            tone.Store(true);
+            TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Left, ConductionTypes.AirConduction, 1000);
+            Assert.Equal(70, point.MaskedThersholdIntensity);
+            Assert.Equal(20, point.MaskedThresholdIntensityMasked);
+            Assert.False(tone.IsSoundChannel2On);
+            Assert.Equal(1500, tone.Frequency);
+        }
+
+        [Fact]
+        public void KeysOfTheUnitsKeypadReachTheToneLogicThroughTheProtocolsCommands()
+        {
+            KeypadUnit unit = ConnectUnit(new MeasuringUnitLink());
+            var logic = new MainLogic();
+            logic.Initialize(null, unit);
+            logic.Activated = true;
+            new AudDeviceController(logic);
+            ToneLogic tone = Tone(logic);
+            int start = tone.IntensityChannel1;
+
+            unit.Keypad.Press(Key.Ch1LevelUp);
+            Assert.Equal(start + 5, tone.IntensityChannel1);
+
+            unit.Keypad.Press(Key.StepSize);
+            unit.Keypad.Press(Key.Ch1LevelDown);
+            Assert.Equal(start + 4, tone.IntensityChannel1);
+
+            unit.Keypad.Press(Key.Channel1Output);
+            Assert.Equal(OutputChannel.Right, tone.OutputChannel1);
+
+            unit.Keypad.Press(Key.StoreData);
+            TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Right, ConductionTypes.AirConduction, 1000);
+            Assert.Equal(start + 4, point.UnmaskedIntensity);
+            Assert.Equal(1500, tone.Frequency);
+        }
+
+        [Fact]
+        public void ThePresentedToneReachesTheUnit()
+        {
+            var link = new MeasuringUnitLink();
+            KeypadUnit unit = ConnectUnit(link);
+            var logic = new MainLogic();
+            logic.Initialize(null, unit);
+            ToneLogic tone = Tone(logic);
+            tone.IntensityChannel1 = 45;
+
+            tone.ToneSwitchChannel1 = true;
+
+            Assert.Equal(new short[] { 1, 1 }, link.LastCommand((ushort)Code.SetToneSwitch).Values16(2));
+            Assert.Equal(4500, link.LastCommand((ushort)Code.SetOutputLevels).Values16(3)[2]);
+        }
+
+        [Fact]
+        public void ProtocolsAreSavedInTheSettingsFolderAndLoadedBack()
+        {
+            var manager = new ProtocolManager(folder);
+            Protocol protocol = manager.CurrentProtocol.Clone();
+            protocol.ProtocolName = "Children";
+            protocol.ToneSettings.Frequencies = new[] { 500, 1000, 2000, 4000 };
+            protocol.ToneSettings.AutoMasking = true;
+            protocol.ToneSettings.AudiometerKeyboardSettings.AddCommand(Key.F1, new Command(CommandIds.Store, new[] { CommandIds.NormalMode, CommandIds.QuickMode }));
+            manager.InsertProtocolSetup(protocol);
+
+            var reread = new ProtocolManager(folder);
+
+            Assert.Equal(2, reread.Protocols.Count());
+            Protocol loaded = reread.Protocols.Single(n => n.Guid == protocol.Guid);
+            Assert.Equal("Children", loaded.ProtocolName);
+            Assert.Equal(new[] { 500, 1000, 2000, 4000 }, loaded.ToneSettings.Frequencies);
+            Assert.True(loaded.ToneSettings.AutoMasking);
+            Command command = loaded.ToneSettings.AudiometerKeyboardSettings.GetCommands(Key.F1).Single();
+            Assert.Equal(CommandIds.QuickMode, command.GetNextIterator(CommandIds.NormalMode));
+            Assert.Equal(CommandIds.IncreaseIntensityChannel1, loaded.ToneSettings.AudiometerKeyboardSettings.GetCommands(Key.Ch1LevelUp).Single().Id);
+        }
+
+        [Fact]
+        public void SessionsAreSavedToTheStoreAndReadBack()
+        {
+            var db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            StoredClient client = db.NewClient("Ada", "Lovelace");
+            db.CurrentClient = client;
+            var logic = new MainLogic();
+            logic.Initialize(new TestSuiteLogic(folder, db), null);
+            ToneLogic tone = Tone(logic);
+            Present(tone, OutputChannel.BoneRight, 2000, 25);
+            tone.Store(false);
+            logic.SessionManager.CurrentSession.TestDataSet.WeberDataSet.StoreThreshold(500, 30, ThresholdStatus.WeberLeft);
+            logic.SessionManager.CurrentSession.Report = "report";
+
+            ISession saved = logic.SessionManager.SaveCurrentSession();
+            db.SaveSession(saved);
+
+            var reopened = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            ISession stored = reopened.GetInterface<ISessionQuery>().GetSessions(reopened.GetClients().Single()).Single();
+            Session session = logic.SessionManager.LoadSession(stored);
+            Assert.Equal(ModuleId.AUD, stored.Module);
+            Assert.Equal("Standard", session.Protocol.ProtocolName);
+            TonePoint point = session.TestDataSet.ToneDataSet.GetThreshold(EarSide.Right, ConductionTypes.BoneConduction, 2000);
+            Assert.Equal(25, point.UnmaskedIntensity);
+            Assert.Equal(ThresholdStatus.WeberLeft, session.TestDataSet.WeberDataSet.Single().Curve.Single().Status);
+            Assert.Equal("report", session.Report);
+        }
+
+        [Fact]
+        public void RecoveryDialogAsksOnceToDeleteTheBackupWhenNothingIsTicked()
+        {
+            var backup = new Session();
+            backup.TestDataSet.ToneDataSet.StoreThreshold(EarSide.Left, ConductionTypes.AirConduction, THCondidtion.Unaided, SubMeasurementTypes.NormalMode,
+                1000, 30, ThresholdStatus.Threshold, false, 0);
+            var current = new Session();
+            int deletes = 0;
+            using (var dialog = new RecoveryManger(current, backup, "Ada Lovelace\u0010Ada Lovelace"))
+            {
+                dialog.DeleteRecoveryData += () => deletes++;
+                dialog.Show();
+                dialog.SetCheckMarks(false);
+
+                typeof(RecoveryManger).GetMethod("Ok_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(1, deletes);
+            Assert.Empty(current.TestDataSet.ToneDataSet);
+        }
+    }
+}
