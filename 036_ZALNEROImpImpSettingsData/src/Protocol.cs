@@ -93,6 +93,16 @@ namespace ZALNERO.Imp.ImpSettingsData
     public static readonly string RootName = "Protocol";
 
     /// <summary>
+    /// Root element of a protocol file, which holds the protocols (and, in the user's file, the other settings)
+    /// </summary>
+    public static readonly string RootNameMain = "ImpSettings";
+
+    /// <summary>
+    /// Element of the user's file holding the sort list, the last protocol and the protocol lists
+    /// </summary>
+    public static readonly string RootNameOtherSettings = "OtherSettings";
+
+    /// <summary>
     /// Создание пустого протокола
     /// </summary>
     public Protocol()

@@ -61,7 +61,7 @@ namespace ZALNERO.Imp.ImpSettingsData
       // Создаем один стандартный протокол на случай, если данные считать не получилось
       m_protocolDefault = new Protocol();
       m_protocolDefault.Name = "Default";
-      var test = m_protocolDefault.AddTest(TestType.TestShiftTime);
+      var test = m_protocolDefault.AddTest(TestType.Tympanometry);
       test.TestName = "Default";
 
       m_protocolBackend = m_protocolDefault;
@@ -382,21 +382,21 @@ namespace ZALNERO.Imp.ImpSettingsData
           // Each test type is cast to its own settings class, so a test whose type and class do
           // not match throws InvalidCastException. Only non-empty media paths are added to the
           // archive.
-          case TestType.TestETF1:
+          case TestType.ETF1:
             if (((ETF1Settings)test).PauseSettingsInstruction1.MediaPath != "")
               zipFileNames.Add(((ETF1Settings)test).PauseSettingsInstruction1.MediaPath);
             if (((ETF1Settings)test).PauseSettingsInstruction2.MediaPath != "")
               zipFileNames.Add(((ETF1Settings)test).PauseSettingsInstruction2.MediaPath);
             break;
-          case TestType.TestBeforePhone:
+          case TestType.ETF2:
             if (((ETF2Settings)test).PauseSettings.MediaPath != "")
               zipFileNames.Add(((ETF2Settings)test).PauseSettings.MediaPath);
             break;
-          case TestType.TestAfterPhone:
+          case TestType.ETF3:
             if (((ETF3Settings)test).PauseSettings.MediaPath != "")
               zipFileNames.Add(((ETF3Settings)test).PauseSettings.MediaPath);
             break;
-          case TestType.TestPause:
+          case TestType.Pause:
             if (((PauseSettings)test).MediaPath != "")
               zipFileNames.Add(((PauseSettings)test).MediaPath);
             break;
@@ -506,7 +506,7 @@ namespace ZALNERO.Imp.ImpSettingsData
     public void UpdataHiddenProtocolList(RegionCode regionCode)
     {
       // An unknown region leaves the visibility of every protocol unchanged.
-      if (regionCode == RegionCode.UnKnown)
+      if (regionCode == RegionCode.NotSpecified)
         return;
 
       if (m_userSettingsXMLfile == null)

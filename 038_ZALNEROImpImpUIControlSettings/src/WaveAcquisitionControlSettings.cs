@@ -25,8 +25,9 @@ namespace ZALNERO.Imp.ImpUIControlSettings
 			if (element.Name != "WaveAcquisitionModule")
 				throw new Exception("WaveAcquisitionControlSettings: wrong 'name' attribute in configuration file.");
 
-			// Read straight from the element, not from a Display child; each value must be "true",
+			// Read from the Settings/Display child SaveToXML writes; each value must be "true",
 			// "false", "1" or "0".
+			element = XmlHelper.SelectSingleNode(element, "Settings/Display");
 			showLeft     =  XmlConvert.ToBoolean(XmlHelper.SelectSingleNode(element, "showLeft").InnerText);
 			showRight    =  XmlConvert.ToBoolean(XmlHelper.SelectSingleNode(element, "showRight").InnerText);
 			showSelectedEar    =  XmlConvert.ToBoolean(XmlHelper.SelectSingleNode(element, "showSelectedEar").InnerText);

@@ -10,6 +10,11 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
     /// </summary>
     public class PauseSettings : TestSettings
     {
+        /// <summary>
+        /// Name of the property change that tells the unsaved state changed.
+        /// </summary>
+        public const string HasUnsavedSettingsChanged = "HasUnsavedSettings";
+
         public PauseSettings()
             : base()
         {

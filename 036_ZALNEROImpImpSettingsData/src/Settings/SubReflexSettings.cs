@@ -24,7 +24,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         {
             stopLevel = int.MinValue;
             autoRun = true;
-            output = Output.Ipsi;
+            output = Output.Ipsilateral;
             stimulus = Stimulus.FM250;
             startLevel = 60;
             // Defaults: ipsi FM250 from 60 to 100, auto run on.
@@ -110,7 +110,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             // contra maximum.
             int val = 70;
 
-            if (output == Output.Ipsi)
+            if (output == Output.Ipsilateral)
             {
                 val = StimulusDictionary.GetMaxIpsiLevel(stimulus);
             }

@@ -48,7 +48,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
         public static string GetOutputTextAsSmallFormat(Output ps)
         {
             // Every value other than Ipsi, including Unknown, gets the contra short text.
-            if (ps == Output.Ipsi)
+            if (ps == Output.Ipsilateral)
             {
                 return Properties.Resources.IpsiSmallFormat;
             }
@@ -113,7 +113,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
             // languages and releases so older files still read back.
             switch (enumValue)
             {
-                case Output.Ipsi:
+                case Output.Ipsilateral:
                     return "Ipsi";
                 case Output.Contra:
                     return "Contra";
@@ -135,7 +135,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
             switch (enumString)
             {
                 case "Ipsi":
-                    return Output.Ipsi;
+                    return Output.Ipsilateral;
                 case "Contra":
                     return Output.Contra;
                 default:
@@ -151,7 +151,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
         private static void Init()
         {
             s_IsInitialized = true;
-            s_enumTextDictionary.Add(Output.Ipsi, Properties.Resources.Ipsi);
+            s_enumTextDictionary.Add(Output.Ipsilateral, Properties.Resources.Ipsi);
             s_enumTextDictionary.Add(Output.Contra, Properties.Resources.Contra);
         }
         #endregion Init

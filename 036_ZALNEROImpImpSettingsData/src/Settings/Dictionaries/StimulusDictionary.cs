@@ -641,7 +641,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
         {
             int result = 0;
 
-            if (outpu == Output.IPSI)
+            if (outpu == Output.Ipsilateral)
             {
                 result = GetMaxIpsiLevel(stim);
             }
@@ -707,7 +707,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
             if (_initialized == false)
                 Initialize();
 
-            if (output == Output.IPSI)
+            if (output == Output.Ipsilateral)
             {
                 // A tone left out of the ipsi list is rejected even if SetHWIpsiMaximumLevel has
                 // stored a maximum for it.

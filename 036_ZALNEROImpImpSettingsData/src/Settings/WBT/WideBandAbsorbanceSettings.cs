@@ -34,7 +34,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
             // SettingsJustChanged.
             _settingsJustChanged = true;
 
-            Testtype = TestType.WIDEBAND_ABSORBANCE;
+            Testtype = TestType.WBA;
 
             _runTestAtPeakPressure = false;
             _showNormDataFor_10_To_90_Percent_Range = true;
@@ -47,7 +47,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
             _stopFrequency = 8000;
             _saveAbsorbanceCurve = false;
             _saveDirectory = "";
-            _ageCategory = AgeCategory.ADULT;
+            _ageCategory = AgeCategory.Adults;
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
 
             // Both checks must pass: the root element name must equal this object's ToString() and
             // the stored test type must be wideband absorbance. Otherwise loading stops here.
-            if (rootElement.Name != ToString() || Testtype != TestType.WIDEBAND_ABSORBANCE)
+            if (rootElement.Name != ToString() || Testtype != TestType.WBA)
             {
                 throw new Exception("Invalid test file");
             }
@@ -119,7 +119,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
             // A missing SaveDirectory element loads as "out\\", while a new instance starts with
             // an empty string.
             _saveDirectory = XmlHelper.ReadValue<string>(testTypeElement, "SaveDirectory", "out\\");
-            _ageCategory = XmlHelper.ReadValue<AgeCategory>(testTypeElement, "AgeCategory", AgeCategory.ADULT);
+            _ageCategory = XmlHelper.ReadValue<AgeCategory>(testTypeElement, "AgeCategory", AgeCategory.Adults);
 
             XmlElement predictorListNode = XmlHelper.SelectSingleNode(testTypeElement, "PredictorViewItemList");
             XmlNodeList nodeList = XmlHelper.SelectNodes(predictorListNode, "PredictorViewItem");
@@ -129,7 +129,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
             foreach (XmlElement node in nodeList)
             {
                 WBAPredictorViewItem item = new WBAPredictorViewItem();
-                item.Age = XmlHelper.ReadValue<AgeCategory>(node, "Age", AgeCategory.NONE);
+                item.Age = XmlHelper.ReadValue<AgeCategory>(node, "Age", AgeCategory.NotApplicable);
                 item.Condition = XmlHelper.ReadValue<WBCondition>(node, "Condition", WBCondition.NONE);
                 item.Show = XmlHelper.ReadValue<bool>(node, "Show", false);
                 item.Print = XmlHelper.ReadValue<bool>(node, "Print", false);

@@ -44,7 +44,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
         /// </summary>
         public WideBandReflexSettings()
         {
-            Testtype = TestType._WBReflex;
+            Testtype = TestType.WBR;
             wbreflexAdvancedSettings = new WBReflexAdvancedSettings();
             levelIncrease = 5;
             stopCriteria = StopCriteria.TypeASkipAndAdd;
@@ -74,7 +74,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
                 Constants.ExtractSparseValue(19474)).Name);
             // Both checks happen after Testtype has already been overwritten from the file, so a
             // rejected element still leaves Testtype changed on this instance.
-            if (rootElement.Name != Constants.ExtractSparseValue(19550) || Testtype != TestType._WBReflex)
+            if (rootElement.Name != Constants.ExtractSparseValue(19550) || Testtype != TestType.WBR)
             {
                 throw new Exception(Constants.ExtractSparseValue(19562));
             }

@@ -28,7 +28,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
 
             show_third_tymp = true;
 
-            frequency_first_tymp = WBTSingleTympFrequency._0_226;
+            frequency_first_tymp = WBTSingleTympFrequency._226;
 
             frequency_second_tymp = WBTSingleTympFrequency._1000;
 
@@ -88,7 +88,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
             
             zoomValue = 1.0;
 
-            _AgeCategory = AgeCategory.ADULT; 
+            _AgeCategory = AgeCategory.Adults; 
             
             gradient = Gradient.blue_cloud;
 
@@ -166,7 +166,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
 
             _WbtDefaultView = XmlHelper.ReadValue<WBTDefaultView>(testTypeElement,"_wbtDefaultView",WBTDefaultView.Combined);
 
-            _AgeCategory = XmlHelper.ReadValue<AgeCategory>(testTypeElement,"_ageCategory", AgeCategory.ADULT);
+            _AgeCategory = XmlHelper.ReadValue<AgeCategory>(testTypeElement,"_ageCategory", AgeCategory.Adults);
 
 			gradient = XmlHelper.ReadValue<Gradient>(testTypeElement, "_gradient", Gradient.blue_cloud);
 
@@ -178,7 +178,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
 
             show_third_tymp = XmlHelper.ReadValue<bool>(testTypeElement,"show_third_tymp", true);
 
-            frequency_first_tymp = XmlHelper.ReadValue<WBTSingleTympFrequency>(testTypeElement,"_frequency_first_tymp",WBTSingleTympFrequency._0_226);
+            frequency_first_tymp = XmlHelper.ReadValue<WBTSingleTympFrequency>(testTypeElement,"_frequency_first_tymp",WBTSingleTympFrequency._226);
 
             frequency_second_tymp = XmlHelper.ReadValue<WBTSingleTympFrequency>(testTypeElement,"_frequency_second_tymp",WBTSingleTympFrequency._1000);
 

@@ -1,0 +1,13 @@
+namespace ZALNERO.Imp.ImpSettingsData.Settings
+{
+    /// <summary>
+    /// Element names of the stage settings (pause, instructions) in the protocol XML; Get()
+    /// gives the name.
+    /// </summary>
+    public enum ISSettingsLans
+    {
+        eTypeSpecificSettings,
+        eTestComment,
+        eTestMediaPath
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZALNERO.Imp.ImpCommon.Enums
+{
+    /// <summary>
+    /// State of one reflex matrix cell.
+    /// </summary>
+    public enum ReflexLabalMode
+    {
+        NotFound,
+        Ok,
+        Problem
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZALNERO.Imp.ImpModuleControlInterface
+{
+    /// <summary>
+    /// Kinds of text an instruction stage shows.
+    /// </summary>
+    public enum InstructionType
+    {
+        Custom
+    }
+}
