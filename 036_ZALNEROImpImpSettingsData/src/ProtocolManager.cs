@@ -119,7 +119,7 @@ namespace ZALNERO.Imp.ImpSettingsData
 
       XmlHelper.SelectSingleNode(m_userSettingsXMLfile.DocumentElement, ProtocolList.SettingNode)
         .InnerText = m_protocolBackend.Name;
-      m_userSettingsXMLfile.Save(m_suite.SuiteSettingsPath + DataBase.SettingsFileName);
+      m_userSettingsXMLfile.Save(m_suite.SuiteSettingsPath + DataBase.ProtocolsDir + DataBase.SettingsFileName);
     }
 
 
@@ -209,12 +209,12 @@ namespace ZALNERO.Imp.ImpSettingsData
         //'user.settings.xml'  not found --> create it
 
         m_userSettingsXMLfile = XmlHelper.CreateDocument(Protocol.RootNameMain, Protocol.RootName, ProtocolList.ListName);
-        // A new user file gets empty sort, setting and protocol list nodes, because later steps
-        // select these nodes and use the results without a null check.
+        // A new user file gets empty sort, setting and protocol list nodes (at the paths the
+        // later steps select them by), because they use the results without a null check.
         var xmlOtherNode = XmlHelper.AddElement(m_userSettingsXMLfile.DocumentElement, Protocol.RootNameOtherSettings);
-        XmlHelper.AddElement(xmlOtherNode, ProtocolList.SortNode);
-        XmlHelper.AddElement(xmlOtherNode, ProtocolList.SettingNode);
-        XmlHelper.AddElement(xmlOtherNode, ProtocolList.ProcotolsNode);
+        XmlHelper.AutoGetElement(m_userSettingsXMLfile.DocumentElement, ProtocolList.SortNode);
+        XmlHelper.AutoGetElement(m_userSettingsXMLfile.DocumentElement, ProtocolList.SettingNode);
+        XmlHelper.AutoGetElement(m_userSettingsXMLfile.DocumentElement, ProtocolList.ProcotolsNode);
       }
 
       // 2) загружаем заводские настройки
@@ -312,7 +312,7 @@ namespace ZALNERO.Imp.ImpSettingsData
         {
           protocol.SaveToXML(m_userSettingsXMLfile.DocumentElement);
         }
-        m_userSettingsXMLfile.Save(m_suite.SuiteSettingsPath + DataBase.SettingsFileName);
+        m_userSettingsXMLfile.Save(m_suite.SuiteSettingsPath + DataBase.ProtocolsDir + DataBase.SettingsFileName);
       }
     }
 
@@ -421,8 +421,10 @@ namespace ZALNERO.Imp.ImpSettingsData
       var openedDocument = XmlHelper.Load(path);
 
       
+        // The protocol is read from the file's Protocol element (which ExportProtocol writes with
+        // the protocol and its print report inside).
         // The imported protocol is not saved to disk; Save must be called to persist it.
-        var protocol = new Protocol(openedDocument.DocumentElement);
+        var protocol = new Protocol(XmlHelper.SelectSingleNode(openedDocument.DocumentElement, Protocol.RootName + "/" + Protocol.RootName));
         Add(protocol);
         return protocol;
       
@@ -460,9 +462,9 @@ namespace ZALNERO.Imp.ImpSettingsData
     {
       tempXmlDoc.Load(path);
       var manyProtocols = XmlHelper.SelectNodes(tempXmlDoc.DocumentElement, ProtocolList.Protocol);
-      var hiddenProtocolNodes = XmlHelper.SelectNodes(m_userSettingsXMLfile.DocumentElement, ProtocolList.Protocol);
-      // A GUID listed in the user file's protocol list marks that protocol hidden on load. The
-      // user file is loaded first, so the factory pass sees the user list as well.
+      var hiddenProtocolNodes = XmlHelper.SelectNodes(m_userSettingsXMLfile.DocumentElement, ProtocolList.HiddenSettingNode + "/" + ProtocolList.HiddenSettingChild);
+      // A GUID listed in the user file's hidden protocol list marks that protocol hidden on load.
+      // The user file is loaded first, so the factory pass sees the user list as well.
       var hiddenProtocolGuidList = hiddenProtocolNodes.Cast<XmlElement>().Select(hiddenProtocolNodee => new Guid(hiddenProtocolNodee.InnerText)).ToList();
       foreach (XmlElement xmlProt in manyProtocols)
       {

@@ -369,8 +369,8 @@ namespace ZALNERO.Titan.Suite.Impedance.ImpTestUIPrint.ReflexTable
                     // there is an item in that cell. we should be able to detect a value.
                     if (testData != null)
                     {
-                        // if the testdata has data, set the appropriate data in it.
-                        row[data] = testData.HasData(this.EarSide) ? ReflexLabalMode.Ok : ReflexLabalMode.Problem;
+                        // if the testdata has data for this ear, set the appropriate data in it.
+                        row[data] = testData.HasData(earside) ? ReflexLabalMode.Ok : ReflexLabalMode.Problem;
                     }
                     else
                     {

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml;
+using Xunit;
+using ZALNERO.Imp.ImpCommon.Enums;
+using ZALNERO.Imp.ImpSettingsData;
+using ZALNERO.Imp.ImpTestData;
+using ZALNERO.Imp.ImpUIControlSettings;
+using ZALNERO.Titan.Suite.Impedance.ImpTestUIPrint.ReflexTable;
+using ZenveNo.DatabaseInterface;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.ModuleControlInterface;
+using ZenveNo.PrintWizard;
+using ZenveNo.XmlTools;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// The impedance parts: protocol files (036), the printed reflex table (037), view options (038).
+    /// </summary>
+    public class ImpedanceTests : IDisposable
+    {
+        private readonly string settingsPath;
+
+        public ImpedanceTests()
+        {
+            settingsPath = Path.Combine(Path.GetTempPath(), "imp-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            string protocolsDir = Path.Combine(settingsPath, "Protocols");
+            Directory.CreateDirectory(protocolsDir);
+            // The shipped factory protocol file and the schemas, as an installed suite has them.
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Protocols")))
+            {
+                File.Copy(file, Path.Combine(protocolsDir, Path.GetFileName(file)));
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(settingsPath, true);
+        }
+
+        [Fact]
+        public void UserAndFactoryProtocolsAreMerged()
+        {
+            var first = new ProtocolManager(new Suite(settingsPath));
+            first.Add(new Protocol { Name = "Mine" });
+            first.Save();
+
+            var manager = new ProtocolManager(new Suite(settingsPath));
+
+            Assert.False(manager.HasFaildToLoadXMLFile, manager.ErrorMessageOnStart);
+            Protocol factory = manager.Single(p => p.Name == "Tympanometry");
+            Protocol mine = manager.Single(p => p.Name == "Mine");
+            Assert.True(factory.IsFactoryProtocol);
+            Assert.Equal(TestType.Tympanometry, factory.TestsList.Single().Testtype);
+            Assert.False(mine.IsFactoryProtocol);
+            Assert.True(mine.IsVisible);
+        }
+
+        [Fact]
+        public void LastProtocolIsSavedToTheUserFileItIsLoadedFrom()
+        {
+            var manager = new ProtocolManager(new Suite(settingsPath));
+            manager.UpdatePcControlledMode(true);
+
+            manager.CurrentProtocol = manager.Procotocols.First();
+
+            Assert.True(File.Exists(Path.Combine(settingsPath, "Protocols", "user.settings.xml")));
+            Assert.False(File.Exists(Path.Combine(settingsPath, "user.settings.xml")));
+        }
+
+        [Fact]
+        public void ExportedProtocolIsImportedAgain()
+        {
+            var manager = new ProtocolManager(new Suite(settingsPath));
+            var protocol = new Protocol { Name = "Exported", Marked = RegionCode.UK };
+            string zipFile = Path.Combine(settingsPath, "export.impzip");
+
+            manager.ExportProtocol(zipFile, protocol, "");
+
+            Assert.False(File.Exists(Path.Combine(settingsPath, "export_protocol.xml")));
+            string extracted = Path.Combine(settingsPath, "extracted");
+            ZipFile.ExtractToDirectory(zipFile, extracted);
+            Protocol imported = manager.ImportProtocol(Path.Combine(extracted, "export_protocol.xml"));
+            Assert.Equal("Exported", imported.Name);
+            Assert.Equal(protocol.Guid, imported.Guid);
+            Assert.Equal(RegionCode.UK, imported.Marked);
+            Assert.Contains(imported, manager);
+        }
+
+        [Fact]
+        public void ReflexTablePrintsIntoABitmap()
+        {
+            var table = new PrintReflexTableControl { EarSide = EarSide.Left };
+            table.SetTableData(ReflexData());
+
+            using (var page = new Bitmap(600, 300))
+            {
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    table.Print(graphics, new ElementBounds(new RectangleF(10, 10, 580, 280)), false);
+                }
+
+                Assert.Equal(2, table.ReflexTableRows.Count);
+                Assert.Contains(Enumerable.Range(0, 600).SelectMany(x => Enumerable.Range(0, 300).Select(y => page.GetPixel(x, y))), pixel => pixel.R < 128);
+            }
+        }
+
+        [Fact]
+        public void ReflexTableChecksEachEarsOwnResults()
+        {
+            var table = new PrintReflexTableControl { EarSide = EarSide.Both };
+
+            table.SetTableData(ReflexData());
+
+            // Left: a result at 80 dB; right: none at any level.
+            Assert.Equal(new[] { "Left", "Left", "90 DbHL" }, table.TableRowData[0].Where((cell, i) => i != 2).ToArray());
+            Assert.Equal(new[] { "Right", "Right", "DidNotTest" }, table.TableRowData[2].Where((cell, i) => i != 2).ToArray());
+        }
+
+        [Fact]
+        public void ViewOptionsAreSavedAndLoaded()
+        {
+            XmlDocument document = XmlHelper.CreateDocument("Test");
+            XmlElement stored = XmlHelper.AddElement(document.DocumentElement, "TestViewSettings");
+            new TympControlSettings { showY = false, showG = true, earSide = EarSide.Right }.SaveToXML(stored);
+            var settings = new TestViewSettings();
+
+            settings.LoadFromXml(stored);
+            XmlElement saved = settings.SaveToXml(document.DocumentElement);
+
+            Assert.False(settings.UseDefaultView);
+            XmlElement display = XmlHelper.SelectSingleNode(saved, "TympUIControl/Settings/Display");
+            Assert.Equal("false", display["showY"].InnerText);
+            Assert.Equal("true", display["showG"].InnerText);
+            Assert.Equal("Right", display["earSide"].InnerText);
+        }
+
+        [Fact]
+        public void WidebandViewOptionsAreReadWhereTheyAreWritten()
+        {
+            XmlDocument document = XmlHelper.CreateDocument("Views");
+            var saved = new WBRFrequencyControlSettings { Name = "WBRFrequencyModule", showLeft = true, showRight = true, showSelectedEar = false };
+            XmlElement element = saved.SaveToXML(document.DocumentElement);
+            var loaded = new WBRFrequencyControlSettings();
+
+            loaded.LoadFromXML(element);
+
+            Assert.True(loaded.showLeft);
+            Assert.True(loaded.showRight);
+            Assert.False(loaded.showSelectedEar);
+        }
+
+        /// <summary>
+        /// One ipsilateral 1 kHz row at 80 and 90 dB and one contralateral row: the left ear has a
+        /// result at 80 dB in the first row, the right ear none.
+        /// </summary>
+        private static ReflexTestData ReflexData()
+        {
+            var matrix = new ReflexMatrixData(
+                new[] { Output.Ipsilateral, Output.Contra },
+                new[] { Stimulus._1_kHz, Stimulus._1_kHz },
+                new[] { 80, 90 });
+            matrix.SetTestData(0, 0, new ReflexCellData(EarSide.Left));
+            var data = new ReflexTestData { ProbeToneFrequency = 226, Pressure = -20 };
+            data.SetReflexMatrixData(EarSide.Left, matrix);
+            data.SetReflexMatrixData(EarSide.Right, matrix);
+            return data;
+        }
+
+        private sealed class Suite : ISuiteLogic
+        {
+            public Suite(string settingsPath)
+            {
+                SuiteSettingsPath = settingsPath;
+            }
+
+            public string SuiteSettingsPath { get; private set; }
+
+            public Icon SuiteIcon
+            {
+                get { return null; }
+            }
+
+            public IDatabase Database
+            {
+                get { return null; }
+            }
+
+            public event EventHandler SessionsChanged = delegate { };
+
+            public IModule GetModuleLogic(ModuleId moduleId)
+            {
+                return null;
+            }
+
+            public T GetInterface<T>()
+            {
+                return default(T);
+            }
+
+            public void SaveAndExit()
+            {
+            }
+
+            public void Print(PrintMode printMode, string printTemplateId)
+            {
+            }
+
+            public string ChoosePrintTemplate(string templateId)
+            {
+                return null;
+            }
+        }
+    }
+}
