@@ -99,6 +99,29 @@ namespace Suite.Tests
             AssertSameSymbol(list.GetSymbol(key), read);
         }
 
+        // The list's own file: Save writes it under the list's folder and name, and a new list of
+        // that name and folder loads the same symbols back from it (the editor's save, restart).
+        [Fact]
+        public void SymbolListSavedToItsFileLoadsBack()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+            list.Name = "SymbolEditorTests_" + Guid.NewGuid().ToString("N");
+            try
+            {
+                list.Save();
+                SymbolList read = new SymbolList(list.Name, Path.GetTempPath());
+                read.Load();
+
+                Assert.Single(read.symbols);
+                AssertSameSymbol(list.GetSymbol(key), read.GetSymbol(key));
+            }
+            finally
+            {
+                File.Delete(Path.GetTempPath() + list.Name);
+            }
+        }
+
         // An absent key is not an error: a blank symbol is made for it and kept in the list.
         [Fact]
         public void GetSymbolOfAnAbsentKeyKeepsABlankSymbol()
@@ -111,8 +134,9 @@ namespace Suite.Tests
             Assert.Empty(Shapes(symbol));
         }
 
-        // The export draws each symbol with GDI+ at size 50 and saves it as a PNG file: the shapes
-        // are scaled from the 600 grid, a symbol without shapes gives the missing-symbol image.
+        // The export draws each symbol at size 50 (GetImage: WPF, here GDI+ as WPF cannot be
+        // loaded) and saves it as a PNG file: the shapes are scaled from the 600 grid, a symbol
+        // without shapes gives the missing-symbol image.
         [Fact]
         public void ExportImageIsAPngOfTheSymbolAtSize50()
         {
@@ -124,8 +148,8 @@ namespace Suite.Tests
             {
                 string drawn = Path.Combine(folder, "drawn.png");
                 string blank = Path.Combine(folder, "blank.png");
-                list.GetSymbol(key).GetDeviceBitmap(50).Save(drawn);
-                list.GetSymbol("00000000").GetDeviceBitmap(50).Save(blank);
+                list.GetSymbol(key).GetImage(50).Save(drawn);
+                list.GetSymbol("00000000").GetImage(50).Save(blank);
 
                 foreach (string file in new[] { drawn, blank })
                 {

@@ -281,22 +281,22 @@ namespace ZenveNo.SymbolEditor.Data
         public Image GetImage(int sizeValue)
         {
             if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
-            return SymbolExporter.RenderSymbolImage(sizeValue, this);
+            return Render(() => SymbolExporter.RenderSymbolImage(sizeValue, this), sizeValue);
         }
         public Image GetImage(int sizeValue, Color overrideColor)
         {
             if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
-            return SymbolExporter.RenderSymbolImageWithColor(sizeValue, this, overrideColor);
+            return Render(() => SymbolExporter.RenderSymbolImageWithColor(sizeValue, this, overrideColor), sizeValue);
         }
         public Image GetImage(int sizeValue, int dpi)
         {
             if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
-            return SymbolExporter.RenderSymbolImageWithDpi(sizeValue, this, dpi);
+            return Render(() => SymbolExporter.RenderSymbolImageWithDpi(sizeValue, this, dpi), sizeValue);
         }
         public Image GetImage(int sizeValue, Color overrideColor, int dpi)
         {
             if (!_svgObjects.Any()) return SymbolExporter.CreateErrorImage(sizeValue);
-            return SymbolExporter.RenderSymbolImageWithColorAndDpi(sizeValue, this, overrideColor, dpi);
+            return Render(() => SymbolExporter.RenderSymbolImageWithColorAndDpi(sizeValue, this, overrideColor, dpi), sizeValue);
         }
 
         /// <summary>
@@ -486,6 +486,18 @@ namespace ZenveNo.SymbolEditor.Data
         #endregion Save Methods
 
         #region Private methods
+        /// <summary>
+        /// The exporter draws through WPF. Where its assemblies cannot be loaded (Mono has no
+        /// PresentationFramework), the exporter method fails as it is compiled on its first call,
+        /// and the symbol is drawn with GDI+ as GetDeviceBitmap does, without colour override or dpi.
+        /// </summary>
+        private Image Render(Func<Image> wpfRender, int size)
+        {
+            try { return wpfRender(); }
+            catch (TypeLoadException) { return GetDeviceBitmap(size); }
+            catch (FileNotFoundException) { return GetDeviceBitmap(size); }
+        }
+
         /// <summary>
         /// new Bitmap(image, size) takes the default screen resolution. The source image's DPI is
         /// copied back so that the dpi overloads keep their setting.

@@ -831,10 +831,8 @@ namespace ZenveNo.SymbolEditor.Editor
                                         if (csymbolList.symbols.ContainsKey(key))
                                         {
                                             // Exported at size 50, larger than the size-15
-                                            // previews, drawn with GDI+ (GetDeviceBitmap), as
-                                            // WPF does not run under Mono. Each image is saved
-                                            // but not disposed.
-                                            Image img = csymbolList.symbols[key].GetDeviceBitmap(50);
+                                            // previews. Each image is saved but not disposed.
+                                            Image img = csymbolList.symbols[key].GetImage(50);
 
                                             // The file name is Masked_Aided_Heard.png, for example
                                             // Unmasked_NotAided_NotHeard.png. The folder path
