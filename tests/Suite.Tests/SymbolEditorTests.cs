@@ -122,6 +122,21 @@ namespace Suite.Tests
             }
         }
 
+        // The editor's preview of a symbol with shapes, at size 15 (GetBitmap: WPF, here GDI+ as WPF
+        // cannot be loaded).
+        [Fact]
+        public void PreviewOfASymbolWithShapesIsDrawnAtSize15()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+
+            using (Bitmap preview = list.GetSymbol(key).GetBitmap(15))
+            {
+                Assert.Equal(new Size(15, 15), preview.Size);
+                Assert.NotEqual(0, preview.GetPixel(7, 7).A);
+            }
+        }
+
         // An absent key is not an error: a blank symbol is made for it and kept in the list.
         [Fact]
         public void GetSymbolOfAnAbsentKeyKeepsABlankSymbol()

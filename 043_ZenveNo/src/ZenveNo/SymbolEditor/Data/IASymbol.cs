@@ -489,13 +489,17 @@ namespace ZenveNo.SymbolEditor.Data
         /// <summary>
         /// The exporter draws through WPF. Where its assemblies cannot be loaded (Mono has no
         /// PresentationFramework), the exporter method fails as it is compiled on its first call,
-        /// and the symbol is drawn with GDI+ as GetDeviceBitmap does, without colour override or dpi.
+        /// and the symbol is drawn with GDI+ as GetDeviceBitmap does, without colour override or dpi,
+        /// at the exporter's 96 dpi (libgdiplus leaves a new bitmap at 0, which GetBitmap rejects).
         /// </summary>
         private Image Render(Func<Image> wpfRender, int size)
         {
             try { return wpfRender(); }
-            catch (TypeLoadException) { return GetDeviceBitmap(size); }
-            catch (FileNotFoundException) { return GetDeviceBitmap(size); }
+            catch (TypeLoadException) { }
+            catch (FileNotFoundException) { }
+            Bitmap b = GetDeviceBitmap(size);
+            b.SetResolution(96, 96);
+            return b;
         }
 
         /// <summary>
