@@ -50,12 +50,12 @@ namespace IaXml1Mapping
             switch (conduction)
             {
                 case IaXml1ConductionEnum.AC:
-                    return ConductionTypes.AC;
+                    return ConductionTypes.AirConduction;
                 case IaXml1ConductionEnum.BC:
-                    return ConductionTypes.BC;
+                    return ConductionTypes.BoneConduction;
                 case IaXml1ConductionEnum.FF:
                 case IaXml1ConductionEnum.FF_BINARUAL:
-                    return ConductionTypes.FF;
+                    return ConductionTypes.FreeField;
                 default:
                     throw new Exception("Unsupported conduction " + conduction.ToString() + " for transducer " + transducer.ToString() + ".");
             }
@@ -107,7 +107,7 @@ namespace IaXml1Mapping
 
         /// <summary>
         /// Both not-measurable and no-response become NoResponse; every other status counts as
-        /// Normal.
+        /// Threshold.
         /// </summary>
         internal static ThresholdStatus GetThresholdStatus(PointStatusEnum status)
         {
@@ -117,7 +117,7 @@ namespace IaXml1Mapping
                 case PointStatusEnum.ps_NoResponse:
                     return ThresholdStatus.NoResponse;
                 default:
-                    return ThresholdStatus.Normal;
+                    return ThresholdStatus.Threshold;
             }
         }
 
@@ -166,7 +166,7 @@ namespace IaXml1Mapping
                 case IaXml1TypeEnum.UCL:
                     return SpeechMeasurementTypes.SDS1;
                 case IaXml1TypeEnum.SRT:
-                    return SpeechMeasurementTypes.SRT;
+                    return SpeechMeasurementTypes.SpeechRecognitionThreshold;
                 case IaXml1TypeEnum.SDS:
                     switch (history)
                     {

@@ -94,11 +94,11 @@ namespace XmlElementConversion
             {
                 // The first two element kinds read the same attribute and pass it through the same
                 // ConverterBase table, keeping the raw value when it has no entry.
-                res = ConvertOrKeep(event_proxy.GetAttribute(Strings.aVFNNOwZfD(39060)), ConverterBase.SIry2N25sj);
+                res = ConvertOrKeep(event_proxy.GetAttribute(Strings.aVFNNOwZfD(39060)), ConverterBase.ResultCodeMap);
             }
             else if (proxyName == Strings.aVFNNOwZfD(39022))
             {
-                res = ConvertOrKeep(event_proxy.GetAttribute(Strings.aVFNNOwZfD(39072)), ConverterBase.SIry2N25sj);
+                res = ConvertOrKeep(event_proxy.GetAttribute(Strings.aVFNNOwZfD(39072)), ConverterBase.ResultCodeMap);
                 // For this kind an empty result is replaced by a fixed default, so only this kind
                 // never returns an empty string.
                 if (res == "") res = Strings.aVFNNOwZfD(39084);

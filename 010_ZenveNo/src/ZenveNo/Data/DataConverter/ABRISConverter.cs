@@ -107,7 +107,7 @@ namespace ZenveNo.Data.DataConverter
 				XmlElement rightTensMeas = XmlHelper.AddElement(acStimuli, StringTable.StringTable.GetString(786));
 				// GetEarCondition uses the same more-than-one-point rule, so inside this block its
 				// short-series branch is never taken.
-				XmlHelper.AddAttribute(rightTensMeas, StringTable.StringTable.GetString(806), GetEarCondition(EarSide.RIGHT));
+				XmlHelper.AddAttribute(rightTensMeas, StringTable.StringTable.GetString(806), GetEarCondition(EarSide.Right));
 				foreach (XYPoint point in rightEar)
 				{
 					XmlElement mess = XmlHelper.AddElement(rightTensMeas, StringTable.StringTable.GetString(822));
@@ -147,7 +147,7 @@ namespace ZenveNo.Data.DataConverter
 
 				
 				XmlElement leftTensMeas = XmlHelper.AddElement(bcStimuli, StringTable.StringTable.GetString(1288));
-				XmlHelper.AddAttribute(leftTensMeas, StringTable.StringTable.GetString(1308), GetEarCondition(EarSide.LEFT));
+				XmlHelper.AddAttribute(leftTensMeas, StringTable.StringTable.GetString(1308), GetEarCondition(EarSide.Left));
 				foreach (XYPoint point in leftEar)
 				{
 					XmlElement mess = XmlHelper.AddElement(leftTensMeas, StringTable.StringTable.GetString(1324));
@@ -198,7 +198,7 @@ namespace ZenveNo.Data.DataConverter
 				// The same attribute decides both the target list and which flag is touched: a
 				// left block sets only hasAC, a right block only hasBC. An unrecognised side sets
 				// neither and stores no points.
-				if(ear==EarSide.LEFT)
+				if(ear==EarSide.Left)
 				{
 					hasAC = true;
 					if (man.GetAttribute(StringTable.StringTable.GetString(1520)) == StringTable.StringTable.GetString(1536))
@@ -206,7 +206,7 @@ namespace ZenveNo.Data.DataConverter
 						hasAC = false;
 					}
 				}
-				else if(ear == EarSide.RIGHT)
+				else if(ear == EarSide.Right)
 				{
 					hasBC = true;
 					if (man.GetAttribute(StringTable.StringTable.GetString(1544)) == StringTable.StringTable.GetString(1560))
@@ -226,11 +226,11 @@ namespace ZenveNo.Data.DataConverter
 				softwareName = manChild[0].InnerText;
 				string helpStrg = manChild[1].InnerText;
 
-				if (ear == EarSide.LEFT)
+				if (ear == EarSide.Left)
 				{
 					ParsePoints(helpStrg, leftEar);
 				}
-				if (ear == EarSide.RIGHT)
+				if (ear == EarSide.Right)
 				{
 					ParsePoints(helpStrg, rightEar);
 				}
@@ -242,7 +242,7 @@ namespace ZenveNo.Data.DataConverter
 				}
 
 				ear = ParseEarSide(boneMan.GetAttribute(StringTable.StringTable.GetString(1612)));
-				if (ear == EarSide.LEFT)
+				if (ear == EarSide.Left)
 				{
 					hasAC = true;
 					if (boneMan.GetAttribute(StringTable.StringTable.GetString(1622)) == StringTable.StringTable.GetString(1638))
@@ -250,7 +250,7 @@ namespace ZenveNo.Data.DataConverter
 						hasAC = false;
 					}
 				}
-				else if (ear == EarSide.RIGHT)
+				else if (ear == EarSide.Right)
 				{
 					hasBC = true;
 					if (boneMan.GetAttribute(StringTable.StringTable.GetString(1646)) == StringTable.StringTable.GetString(1662))
@@ -267,11 +267,11 @@ namespace ZenveNo.Data.DataConverter
 
 				// If both blocks name the same side, points are appended to one list and X
 				// restarts at 0, so that list holds duplicate X values.
-				if (ear == EarSide.LEFT)
+				if (ear == EarSide.Left)
 				{
 					ParsePoints(helpStrg, leftEar);
 				}
-				if (ear == EarSide.RIGHT)
+				if (ear == EarSide.Right)
 				{
 					ParsePoints(helpStrg, rightEar);
 				}
@@ -362,7 +362,7 @@ namespace ZenveNo.Data.DataConverter
 		{
 			// The short-series check comes first, so the flag only matters when the series would
 			// actually be written.
-			if (side == EarSide.RIGHT)
+			if (side == EarSide.Right)
 			{
 				if (rightEar.Count <= 1)
 				{
@@ -374,7 +374,7 @@ namespace ZenveNo.Data.DataConverter
 				}
 				return StringTable.StringTable.GetString(3104);
 			}
-			if (side == EarSide.LEFT)
+			if (side == EarSide.Left)
 			{
 				if (leftEar.Count <= 1)
 				{
@@ -413,13 +413,13 @@ namespace ZenveNo.Data.DataConverter
 				ear == StringTable.StringTable.GetString(3264) ||
 				ear == StringTable.StringTable.GetString(3278))
 			{
-				return EarSide.RIGHT;
+				return EarSide.Right;
 			}
 			if (ear == StringTable.StringTable.GetString(3284) ||
 				ear == StringTable.StringTable.GetString(3296) ||
 				ear == StringTable.StringTable.GetString(3308))
 			{
-				return EarSide.LEFT;
+				return EarSide.Left;
 			}
 			// -1 marks an unrecognised side. Callers only compare against LEFT and RIGHT, so such
 			// input is silently skipped.

@@ -240,7 +240,7 @@ namespace ZenveNo.Data.DataConverter
 
         /// <summary>
         /// Each Weber test is split by the side the tone was heard on, giving up to three WeberData
-        /// entries: right, left and undefined for centre. A side whose list is empty adds no entry,
+        /// entries: right, left and unknown for centre. A side whose list is empty adds no entry,
         /// and points with any other side value are dropped.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] private void CopyWeberAudiograms(ref IaXml1.SessionData sessionData, ref IaXml2.SessionData dataConvSessionData)
@@ -293,7 +293,7 @@ namespace ZenveNo.Data.DataConverter
                     dataConvSessionData.TestDataSet.WeberDataList.Add(wd);
                 }
                 wd = new IaXml2.WeberData(true);
-                wd.Earside =ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Undefined;
+                wd.Earside =ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Unknown;
                 foreach (IaXml1.WeberPoint wp in unknownData)
                 {
                     wd.AddThreshold(new ZenveNo.Data.DataConverter.IaXml2.WeberPoint(wp.Frequency, wp.Intensity, 

@@ -270,6 +270,12 @@ namespace ZenveNo.Logic.HitRemCore
             {
                 i = i + (step - i % step);
             }
+            // Input above the last entry maps to the last band (the last index, 200, is a
+            // multiple of every step).
+            if (i >= FrequencyArray.Length)
+            {
+                return i - step;
+            }
 
             // Index 0 has no lower neighbour to compare with, so input at or below the first entry
             // maps to it.
@@ -314,6 +320,10 @@ namespace ZenveNo.Logic.HitRemCore
             if (i % step != 0)
             {
                 i = i + (step - i % step);
+            }
+            if (i >= FrequencyArray.Length)
+            {
+                return FrequencyArray[i - step];
             }
 
             if (i == 0)

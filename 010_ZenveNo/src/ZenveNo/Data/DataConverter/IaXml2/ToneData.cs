@@ -355,7 +355,9 @@ namespace ZenveNo.Data.DataConverter.IaXml2
             //save curve
             foreach (TonePoint tp in curve)
             {
-                XmlElement pointElement = XmlHelper.AddElement(element,@"Curve/Point");
+                // One Curve element holding every Point, the path LoadData reads (XmlHelper.AddElement
+                // takes a single element name).
+                XmlElement pointElement = XmlHelper.AddElement(XmlHelper.AutoGetElement(element,@"Curve"),@"Point");
 
                 XmlHelper.AddElement(pointElement,@"Frequency",tp.Frequency.ToString(enUS));
                 XmlHelper.AddElement(pointElement,@"IntMT",tp.IntensityMT.ToString(enUS));
