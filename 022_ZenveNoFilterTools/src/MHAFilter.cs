@@ -1,4 +1,5 @@
 using ZenveNo.HardwareControl.Audiometer;
+using ZenveNo.GeneralHardware.Audiometer.Calibration;
 using System;
 
 namespace ZenveNo.FilterTools {
