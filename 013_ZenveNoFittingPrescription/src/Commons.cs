@@ -68,7 +68,9 @@ namespace ZenveNo.FittingPrescription
         Undefined = -1,
         Degrees_0 = 1,
         Degrees_45 = 2,
-        Degrees_90 = 3
+        Degrees_90 = 3,
+        _30 = 4,
+        _60 = 5
     }
 
     public enum ReferencePosition
@@ -156,7 +158,16 @@ namespace ZenveNo.FittingPrescription
         ABR_nHL = 9,
         ABR_eHL = 10,
         ABR_eHL_IA = 11,
-        ABR_nHL_EARMOLD = 12
+        ABR_nHL_EARMOLD = 12,
+        IHP = 13,
+        ER5_Insert = 14,
+        ER3_Insert = 15,
+        TDH39 = 16,
+        ER2_Insert = 17,
+        CR161 = 18,
+        DD45Headphone = 19,
+        HDA200 = 20,
+        CR64 = 21
     }
 
     public enum HearingAidNumbers
@@ -185,7 +196,12 @@ namespace ZenveNo.FittingPrescription
         Closed,
         V_4mm,
         V_6mm,
-        V_8mm
+        V_8mm,
+        Pediatric,
+        TypeA,
+        TypeC,
+        TypeD,
+        TypeE
     }
 
     public enum VerificationSignal
@@ -193,7 +209,9 @@ namespace ZenveNo.FittingPrescription
         Speech = 0,
         Pure_tone = 1,
         Speech_noise = 2,
-        Chirps = 3
+        Chirps = 3,
+        ISTS = 4,
+        Pink_Noise = 5
     }
 
     public enum HearingAidStyle
@@ -202,7 +220,7 @@ namespace ZenveNo.FittingPrescription
         BTE = 0,
         InTheCanal = 1,
         InTheEar = 2,
-        BODY = 3,
+        BodyWorn = 3,
         CIC_DEEP = 4,
         CIC_SHALLOW = 5,
         CIC = 6,
@@ -215,7 +233,10 @@ namespace ZenveNo.FittingPrescription
         RITE_MicroRITE = 13,
         Power = 14,
         Superpower = 15,
-        FFC = 16
+        FFC = 16,
+        Coil = 17,
+        CroS = 18,
+        Monaural = 19
     }
 
     public enum AcousticTransformProcedures
@@ -240,7 +261,11 @@ namespace ZenveNo.FittingPrescription
         Tone = 4,
         Speech = 5,
         Real = 6,
-        CompressionOn = 7
+        CompressionOn = 7,
+        Average_RECD = 8,
+        Deep_RECD = 9,
+        Shallow_RECD = 10,
+        Supplied_RECD = 11
     }
 
     public enum FittingPrescritionTestType
@@ -252,7 +277,13 @@ namespace ZenveNo.FittingPrescription
         COUPLER_SPL = 4,
         COUPLER_GAIN = 5,
         SPLOG = 6,
-        REIG_SSL_65 = 7
+        REIG_SSL_65 = 7,
+        PureTone = 8,
+        Unamplified = 9,
+        Simulated = 10,
+        Real = 11,
+        SPL90 = 12,
+        Hennings = 13
     }
 
     public enum HearingAidExperience
@@ -854,17 +885,23 @@ namespace ZenveNo.FittingPrescription
     public enum EnvironmentTypeDSL_mi_o
     {
         Silent = 0,
-        Noise = 1
+        Noise = 1,
+        Manual = 2
     }
 
     public enum DataUnits
     {
         None,
-        HL,
+        dbHL,
         RESPL,
         SF,
         nHL,
-        eHL
+        eHL,
+        dBSPL,
+        dBvHL,
+        dBvSPL,
+        Gain,
+        RMSvoltage
     }
     /// <summary>
     /// The nHL/eHL correction and estimated HL lists start as null and are excluded from Equals and
@@ -873,7 +910,7 @@ namespace ZenveNo.FittingPrescription
     public class Settings_DSL_MIO : FittingPrescriptionCommonSettings
     {
         CircuitTypeDSL_mi_o circuitType = CircuitTypeDSL_mi_o.WDRC;
-        DataUnits thresholdValueUnits = DataUnits.HL;
+        DataUnits thresholdValueUnits = DataUnits.dbHL;
         private EnvironmentTypeDSL_mi_o environmentType;
         private IList<ThressholdPoint> nHLeHL = null;
         private IList<ThressholdPoint> eHLValues = null;

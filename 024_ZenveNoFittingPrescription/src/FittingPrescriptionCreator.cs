@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZenveNo.FittingPrescription.NALNL2;
 
 
 namespace ZenveNo.FittingPrescription
@@ -25,7 +24,7 @@ namespace ZenveNo.FittingPrescription
         public static IFittingPrescription GetFittingPrescriptionInterface(FittingPrescriptionType type, string applicationPath)
         {
 
-            if (type == FittingPrescriptionType.F1)
+            if (type == FittingPrescriptionType.DSL_mi_o)
             {
                 IFittingPrescription ifp = new FittingPrescriptionDSL.FittingPrescriptionDSL();
                 // The DSL engine is the only one given the install path here.

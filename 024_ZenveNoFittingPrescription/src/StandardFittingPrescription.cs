@@ -150,12 +150,13 @@ namespace ZenveNo.FittingPrescription
         }
 
         /// <summary>
-        /// Passing UndefInt as the rule would index out of range; callers must supply a valid row.
+        /// A rule of UndefInt (NAL-RP with the 2000 Hz threshold outside -20 to 120 dB) gives
+        /// UndefInt, like a frequency without a column, so the formula skips that frequency.
         /// </summary>
         private int GetCorrection(int rule, double Frequency)
         {
             int freqIndex = GetFrequencyIndex(Frequency);
-            if (freqIndex != UndefInt)
+            if (freqIndex != UndefInt && rule != UndefInt)
                 return m_CorrectionValues[rule, freqIndex];
             return UndefInt;
         }
@@ -445,15 +446,15 @@ namespace ZenveNo.FittingPrescription
 
             // Each formula returns null when no frequency produced a target, and any other
             // prescription type also yields null.
-            if (type == FittingPrescriptionType.PoGoI)
+            if (type == FittingPrescriptionType.Pogo1)
                 return CalculatePogo1(ac);
-            if (type == FittingPrescriptionType.PoGoII)
+            if (type == FittingPrescriptionType.Pogo2)
                 return CalculatePogo2(ac);
             if (type == FittingPrescriptionType.Berger)
                 return CalculateBerger(ac, bc);
             if (type == FittingPrescriptionType.Half_Gain)
                 return CalculateHalfGain(ac, bc);
-            if (type == FittingPrescriptionType.T_382_ITE)
+            if (type == FittingPrescriptionType.Third_Gain)
                 return CalculateThirdGain(ac, bc);
             if (type == FittingPrescriptionType.NAL_R)
                 return CalculateNAL_R(ac);

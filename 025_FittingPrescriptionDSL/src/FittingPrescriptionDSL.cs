@@ -6,6 +6,7 @@
 
  namespace FittingPrescriptionDSL
  {
+     using Transducers = ZenveNo.FittingPrescription.Transducers;
      public unsafe partial class FittingPrescriptionDSL : IFittingPrescription,IDisposable
      {
          bool settingschanged;
@@ -169,7 +170,7 @@
              {
                  result = DSL.Hearing_Aid_Style.CROS;
              }
-             else if(t == HearingAidStyle.InCanal)
+             else if(t == HearingAidStyle.InTheCanal)
              {
                  result = DSL.Hearing_Aid_Style.InCanal;
              }
@@ -207,7 +208,7 @@
          DSL.Binaural_Type GetDSLHearingAidNumber(HearingAidNumbers number)
          {
              DSL.Binaural_Type result;
-             if (number == HearingAidNumbers.Single)
+             if (number == HearingAidNumbers.Monaural)
              {
                  result = DSL.Binaural_Type.Single;
              }
@@ -364,7 +365,7 @@
          DSL.Acoustic_Transform_Procedures GetDSLAcousticTransformREUG(AzimuthAngle headorientation)
          {
              DSL.Acoustic_Transform_Procedures result;
-             if (headorientation == AzimuthAngle._0)
+             if (headorientation == AzimuthAngle.Degrees_0)
              {
                  result = DSL.Acoustic_Transform_Procedures.Standard;
              }
