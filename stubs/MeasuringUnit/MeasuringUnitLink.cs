@@ -136,7 +136,8 @@ namespace MeasuringUnit
 
         public bool Connect(long deviceSerial)
         {
-            connected = deviceSerial == serial || deviceSerial == -1;
+            // 0 and -1 take any unit (the unit's top level reads 0 so).
+            connected = deviceSerial == serial || deviceSerial == -1 || deviceSerial == 0;
             return connected;
         }
 

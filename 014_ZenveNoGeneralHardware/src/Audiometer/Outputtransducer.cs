@@ -81,6 +81,10 @@ namespace ZenveNo.GeneralHardware.Audiometer
     Loudspeaker_8,
     Loudspeaker_9,
     Loudspeaker_10,
-    Noise
+    Noise,
+    /// <summary> Headphone, both sides (the calibration program's output). </summary>
+    Hphone,
+    /// <summary> External phone (the calibration program's output). </summary>
+    Extph
   }
 }

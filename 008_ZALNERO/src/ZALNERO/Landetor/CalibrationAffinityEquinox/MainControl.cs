@@ -12,6 +12,10 @@ using MessageBox = ZenveNo.UI.MessageBox;
 
 namespace ZALNERO.Landetor.CalibrationAffinityEquinox
 {
+    // Common.UI.CalibrationUi is the old name of ZenveNo.UI.CalibrationUi; the alias stands
+    // inside the namespace so that it is found before ZALNERO.Landetor.Common.
+    using Common = ZenveNo;
+
     public class MainControl : UserControlBase, ICalibrationControl
     {
         private MainForm mainForm;
@@ -142,21 +146,23 @@ namespace ZALNERO.Landetor.CalibrationAffinityEquinox
         {
             if (this.DesignMode) return;
 
+            // SwitchHardware knows the start-up unit (MedicalInterface), the local unit
+            // (AffinityLocal) and the simulated one (LocalSimulated); the buttons pass those.
             if (this.rbAutoDetect.Checked)
             {
-                this.mainForm.SwitchHardware(CalibrationModes.HardwareSource.AutoDetect);
+                this.mainForm.SwitchHardware(CalibrationModes.HardwareSource.MedicalInterface);
                 return;
             }
 
             if (this.rbEthernet.Checked)
             {
-                this.mainForm.SwitchHardware(CalibrationModes.HardwareSource.Ethernet);
+                this.mainForm.SwitchHardware(CalibrationModes.HardwareSource.LocalSimulated);
                 return;
             }
 
             if (this.rbRS232.Checked)
             {
-                this.mainForm.SwitchHardware(CalibrationModes.HardwareSource.Rs232);
+                this.mainForm.SwitchHardware(CalibrationModes.HardwareSource.AffinityLocal);
             }
         }
 

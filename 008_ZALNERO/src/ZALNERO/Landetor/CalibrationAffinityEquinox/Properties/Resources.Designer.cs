@@ -52,5 +52,27 @@ namespace ZALNERO.Landetor.CalibrationAffinityEquinox.Properties
 				resourceCulture = value;
 			}
 		}
+
+		/// <summary>
+		///   Looks up a localized string similar to ToStringTabTitle.
+		/// </summary>
+		internal static string ToStringTabTitle
+		{
+			get
+			{
+				return ResourceManager.GetString("ToStringTabTitle", resourceCulture);
+			}
+		}
+
+		/// <summary>
+		///   Looks up a localized string similar to xml.
+		/// </summary>
+		internal static string FileDefaultExtension
+		{
+			get
+			{
+				return ResourceManager.GetString("FileDefaultExtension", resourceCulture);
+			}
+		}
 	}
 }
