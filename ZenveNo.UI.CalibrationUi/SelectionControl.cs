@@ -12,7 +12,7 @@ namespace ZenveNo.UI.CalibrationUi
 
         public SelectionControl()
         {
-            Padding = new Padding(6, 20, 6, 6);
+            Padding = new Padding(6, 3, 6, 3);
             Dock = DockStyle.Top;
         }
 
@@ -23,13 +23,12 @@ namespace ZenveNo.UI.CalibrationUi
                     Text = calibrationControl.ToString(),
                     Tag = calibrationControl,
                     Height = ButtonHeight,
-                    Dock = DockStyle.Top,
-                    ForeColor = System.Drawing.Color.White
+                    Dock = DockStyle.Top
                 };
             Controls.Add(radioButton);
-            // Docked to the top, the last added comes first; bringing it to the back keeps the
-            // order of adding.
-            radioButton.SendToBack();
+            // Docked to the top, the control at the back goes first; bringing each new one to
+            // the front keeps the order of adding.
+            radioButton.BringToFront();
             return radioButton;
         }
 
@@ -38,7 +37,7 @@ namespace ZenveNo.UI.CalibrationUi
         /// </summary>
         public void AllControlsAdded()
         {
-            Height = Padding.Vertical + Controls.Count * ButtonHeight;
+            Height = Height - DisplayRectangle.Height + Controls.Count * ButtonHeight;
         }
     }
 }

@@ -23,9 +23,15 @@ namespace yAgo6kHVDQnEPRWeMg
 
         public DateTime LastCalibrationDate { get; set; }
 
-        public DateTime NextCalibrationDate { get; set; }
+        /// <summary>
+        /// Today until a calibration says otherwise, so a date picker can show it.
+        /// </summary>
+        public DateTime NextCalibrationDate { get; set; } = DateTime.Today;
 
-        public string CalibrationContact { get; set; }
+        /// <summary>
+        /// Empty, not null, until a calibration names one, as a text box shows it.
+        /// </summary>
+        public string CalibrationContact { get; set; } = "";
 
         public void Export(XmlElement node, ImportExportOption options)
         {

@@ -60,6 +60,9 @@ namespace CalrodorHardwareControl
             ledController = new LedController(connection);
             hitRemMonitor = new HitRemMonitor(connection, inputControl, outputControl);
             dockedControl = new DockingControl(connection);
+            // The logger manager (ILoggerManager) wraps the link; its command definitions come
+            // from the part's resources.
+            loggerManager = new ZenveNo.StandardCommunication.Tools.LoggerManager(new System.Resources.ResourceManager("ZALNERO.Landetor.Common.HardwareControl.Properties.Resources", typeof(CalrodorDevice).Assembly), this);
             if (simulated)
             {
                 waveFileControl = new SoundPlayer();
