@@ -39,7 +39,7 @@ namespace ZenveNo.UI.CalibrationUi
             grid.Columns.Add("name", "name");
             grid.Columns.Add("value", "value");
             grid.Columns[0].ReadOnly = true;
-            grid.Columns[0].FillWeight = 300;
+            grid.Columns[0].FillWeight = 200;
             grid.CellValueChanged += GridCellValueChanged;
             Controls.Add(grid);
         }

@@ -24,8 +24,8 @@ namespace ZenveNo.UI.CalibrationUi
 
             calibrationCheckBox = new CheckBox { Name = "calibrationCheckBox", Text = ImportExportOption.ImportCalibration.ToString(), Checked = true, Location = new System.Drawing.Point(20, 15), Width = 260 };
             prerecordedCheckBox = new CheckBox { Name = "prerecordedCheckBox", Text = ImportExportOption.ImportPrerecorded.ToString(), Checked = true, Location = new System.Drawing.Point(20, 45), Width = 260 };
-            Button okButton = new Button { Name = "okButton", Text = "okButton", DialogResult = DialogResult.OK, Location = new System.Drawing.Point(110, 90), Width = 80 };
-            Button cancelButton = new Button { Name = "cancelButton", Text = "cancelButton", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(200, 90), Width = 80 };
+            Button okButton = new Button { Name = "okButton", Text = "okButton", DialogResult = DialogResult.OK, Location = new System.Drawing.Point(100, 90), Width = 85 };
+            Button cancelButton = new Button { Name = "cancelButton", Text = "cancelButton", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(195, 90), Width = 85 };
 
             Controls.Add(calibrationCheckBox);
             Controls.Add(prerecordedCheckBox);

@@ -33,8 +33,8 @@ namespace ZenveNo.UI.CalibrationUi
             newPasswordTextBox = new TextBox { Name = "newPasswordTextBox", UseSystemPasswordChar = true, Location = new System.Drawing.Point(20, 82), Width = 260 };
             Label confirmPasswordLabel = new Label { Name = "confirmPasswordLabel", Text = "confirmPasswordLabel", Location = new System.Drawing.Point(20, 110), Width = 260 };
             confirmPasswordTextBox = new TextBox { Name = "confirmPasswordTextBox", UseSystemPasswordChar = true, Location = new System.Drawing.Point(20, 132), Width = 260 };
-            Button okButton = new Button { Name = "okButton", Text = "okButton", Location = new System.Drawing.Point(110, 170), Width = 80 };
-            Button cancelButton = new Button { Name = "cancelButton", Text = "cancelButton", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(200, 170), Width = 80 };
+            Button okButton = new Button { Name = "okButton", Text = "okButton", Location = new System.Drawing.Point(100, 170), Width = 85 };
+            Button cancelButton = new Button { Name = "cancelButton", Text = "cancelButton", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(195, 170), Width = 85 };
             okButton.Click += OkButtonClick;
 
             Controls.Add(oldPasswordLabel);

@@ -26,8 +26,8 @@ namespace ZenveNo.UI.CalibrationUi
 
             Label passwordLabel = new Label { Name = "passwordLabel", Text = "passwordLabel", Location = new System.Drawing.Point(20, 15), Width = 260 };
             passwordTextBox = new TextBox { Name = "passwordTextBox", UseSystemPasswordChar = true, Location = new System.Drawing.Point(20, 40), Width = 260 };
-            Button okButton = new Button { Name = "okButton", Text = "okButton", Location = new System.Drawing.Point(110, 75), Width = 80 };
-            Button cancelButton = new Button { Name = "cancelButton", Text = "cancelButton", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(200, 75), Width = 80 };
+            Button okButton = new Button { Name = "okButton", Text = "okButton", Location = new System.Drawing.Point(100, 75), Width = 85 };
+            Button cancelButton = new Button { Name = "cancelButton", Text = "cancelButton", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(195, 75), Width = 85 };
             okButton.Click += OkButtonClick;
 
             Controls.Add(passwordLabel);
