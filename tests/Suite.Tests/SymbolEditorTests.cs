@@ -99,6 +99,44 @@ namespace Suite.Tests
             AssertSameSymbol(list.GetSymbol(key), read);
         }
 
+        // The list's own file: Save writes it under the list's folder and name, and a new list of
+        // that name and folder loads the same symbols back from it (the editor's save, restart).
+        [Fact]
+        public void SymbolListSavedToItsFileLoadsBack()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+            list.Name = "SymbolEditorTests_" + Guid.NewGuid().ToString("N");
+            try
+            {
+                list.Save();
+                SymbolList read = new SymbolList(list.Name, Path.GetTempPath());
+                read.Load();
+
+                Assert.Single(read.symbols);
+                AssertSameSymbol(list.GetSymbol(key), read.GetSymbol(key));
+            }
+            finally
+            {
+                File.Delete(Path.GetTempPath() + list.Name);
+            }
+        }
+
+        // The editor's preview of a symbol with shapes, at size 15 (GetBitmap: WPF, here GDI+ as WPF
+        // cannot be loaded).
+        [Fact]
+        public void PreviewOfASymbolWithShapesIsDrawnAtSize15()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+
+            using (Bitmap preview = list.GetSymbol(key).GetBitmap(15))
+            {
+                Assert.Equal(new Size(15, 15), preview.Size);
+                Assert.NotEqual(0, preview.GetPixel(7, 7).A);
+            }
+        }
+
         // An absent key is not an error: a blank symbol is made for it and kept in the list.
         [Fact]
         public void GetSymbolOfAnAbsentKeyKeepsABlankSymbol()
@@ -111,8 +149,9 @@ namespace Suite.Tests
             Assert.Empty(Shapes(symbol));
         }
 
-        // The export draws each symbol with GDI+ at size 50 and saves it as a PNG file: the shapes
-        // are scaled from the 600 grid, a symbol without shapes gives the missing-symbol image.
+        // The export draws each symbol at size 50 (GetImage: WPF, here GDI+ as WPF cannot be
+        // loaded) and saves it as a PNG file: the shapes are scaled from the 600 grid, a symbol
+        // without shapes gives the missing-symbol image.
         [Fact]
         public void ExportImageIsAPngOfTheSymbolAtSize50()
         {
@@ -124,8 +163,8 @@ namespace Suite.Tests
             {
                 string drawn = Path.Combine(folder, "drawn.png");
                 string blank = Path.Combine(folder, "blank.png");
-                list.GetSymbol(key).GetDeviceBitmap(50).Save(drawn);
-                list.GetSymbol("00000000").GetDeviceBitmap(50).Save(blank);
+                list.GetSymbol(key).GetImage(50).Save(drawn);
+                list.GetSymbol("00000000").GetImage(50).Save(blank);
 
                 foreach (string file in new[] { drawn, blank })
                 {
