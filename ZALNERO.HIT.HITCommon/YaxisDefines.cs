@@ -67,6 +67,19 @@ namespace ZALNERO.HIT.HITCommon
         }
 
         /// <summary>
+        /// The bound shifted up by one grid interval (a tenth) of the window from min to max.
+        /// </summary>
+        public static double GetNextValue(double value, double max, double min)
+        {
+            return value + (max - min) / 10d;
+        }
+
+        public static double GetPreviousValue(double value, double max, double min)
+        {
+            return value - (max - min) / 10d;
+        }
+
+        /// <summary>
         /// The label positions of the window from one bound to the other (either order), every
         /// 10 dB, or every 10 % for distortion.
         /// </summary>

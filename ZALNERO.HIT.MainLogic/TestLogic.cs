@@ -66,11 +66,11 @@ namespace ZALNERO.HIT.MainLogic
         public bool OutOfLimitStop { get; protected set; }
 
         /// <summary>
-        /// A test measures on a coupler unless its setup names none.
+        /// A test measures on a coupler unless its setup names an ear simulator (occluded or open fit).
         /// </summary>
-        public CouplerType UsingCoupler
+        public bool UsingCoupler
         {
-            get { return TestSetup.Coupler; }
+            get { return TestSetup.Coupler != CouplerType.Occluded && TestSetup.Coupler != CouplerType.OpenFit; }
         }
 
         public int Frequency { get; set; }
@@ -97,6 +97,14 @@ namespace ZALNERO.HIT.MainLogic
         public void SetTemporaryInputLevel(int inputLevel)
         {
             temporaryInputLevel = inputLevel;
+        }
+
+        /// <summary>
+        /// The up/down buttons step the level one dB from the level measured now.
+        /// </summary>
+        public void SetTemporaryInputLevel(bool increase)
+        {
+            SetTemporaryInputLevel(CurrentInputLevelToMeasure() + (increase ? 1 : -1));
         }
 
         public int CurrentInputLevelToMeasure()

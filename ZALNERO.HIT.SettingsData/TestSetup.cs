@@ -30,6 +30,7 @@ namespace ZALNERO.HIT.SettingsData
             AllowCombinedScreenMode = false;
             MinimumChartIntensity = (int)YaxisDefines.DefaultMinValue(testType);
             MaximumChartIntensity = (int)YaxisDefines.DefaultMaxValue(testType);
+            SingleFrequencyStartLevel = 60;
         }
 
         public HITTestTypes TestType { get; set; }
@@ -88,6 +89,13 @@ namespace ZALNERO.HIT.SettingsData
         public int MinimumChartIntensity { get; set; }
 
         public int MaximumChartIntensity { get; set; }
+
+        public bool ShowAsResponseCurve { get; set; }
+
+        /// <summary>
+        /// The input level (dB) a single-frequency measurement of the test starts at.
+        /// </summary>
+        public int SingleFrequencyStartLevel { get; set; }
 
         public virtual object Clone()
         {

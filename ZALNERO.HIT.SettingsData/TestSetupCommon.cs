@@ -24,8 +24,6 @@ namespace ZALNERO.HIT.SettingsData
 
         public ReferenceFrequency ReferenceFrequencies { get; set; }
 
-        public bool ShowAsResponseCurve { get; set; }
-
         public bool DisplayToleranceLimits { get; set; }
 
         public Dictionary<int, double> LowerLimits { get; set; }

@@ -227,23 +227,23 @@ namespace ZALNERO.HIT.MainUI
             {
                 if (((MouseEventArgs)e).Button == MouseButtons.Right)
                 {
-                    SetEarSide(EarSide.EarIndependent);
+                    SetEarSide(EarSide.Both);
                 }
-                else if (mainLogic.CurrentEarSide == EarSide.RightEar)
+                else if (mainLogic.CurrentEarSide == EarSide.Right)
                 {
-                    SetEarSide(EarSide.LeftEar);
+                    SetEarSide(EarSide.Left);
                 }
-                else if (mainLogic.CurrentEarSide == EarSide.LeftEar)
+                else if (mainLogic.CurrentEarSide == EarSide.Left)
                 {
-                    SetEarSide(EarSide.RightEar);
+                    SetEarSide(EarSide.Right);
                 }
-                else if (mainLogic.CurrentEarSide == EarSide.EarIndependent)
+                else if (mainLogic.CurrentEarSide == EarSide.Both)
                 {
-                    SetEarSide(EarSide.RightEar);
+                    SetEarSide(EarSide.Right);
                 }
                 else
                 {
-                    SetEarSide(EarSide.None);
+                    SetEarSide(EarSide.Unknown);
                 }
             }
         }
@@ -617,17 +617,17 @@ namespace ZALNERO.HIT.MainUI
 
         private void OnSelectEarSideOneClick(object sender, EventArgs e)
         {
-            SetEarSide(EarSide.RightEar);
+            SetEarSide(EarSide.Right);
         }
 
         private void OnSelectEarSideZeroClick(object sender, EventArgs e)
         {
-            SetEarSide(EarSide.LeftEar);
+            SetEarSide(EarSide.Left);
         }
 
         private void OnSelectEarSideTwoClick(object sender, EventArgs e)
         {
-            SetEarSide(EarSide.EarIndependent);
+            SetEarSide(EarSide.Both);
         }
 
         private void OnAltCancelClick(object sender, EventArgs e)

@@ -226,7 +226,7 @@ namespace ZALNERO.HIT.MainUI
       // The question is asked only when a real session is selected and already holds data;
       // otherwise switching loses nothing and goes straight through.
       if (m_MainLogic.SessionLogic.SelectedSession.IsActualSession &&
-          m_MainLogic.SessionLogic.HasData(EarSide.Invalid))
+          m_MainLogic.SessionLogic.HasData(EarSide.Unknown))
       {
         DialogResult result = DialogResult.Yes;
 

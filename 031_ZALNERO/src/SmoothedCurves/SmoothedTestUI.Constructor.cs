@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-using ZenveNo.Settings;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.MelleFen;
 using ZALNERO.HIT.TestUI;

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using ZenveNo.Settings;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.MelleFen;
 using ZALNERO.HIT.TestUI;

@@ -152,6 +152,12 @@ namespace ZenveNo.MelleFen
             base.DoDispose();
             dataList = null;
         }
+        // The HIT curve views hold their line curves as Curve; these reach the line curve's members.
+        public CurveTextMarker CurveTextMarker { get { return ((LineCurve)this).CurveTextMarker; } }
+        public float LineWidth { get { return ((LineCurve)this).LineWidth; } set { ((LineCurve)this).LineWidth = value; } }
+        public LineStyle LineStyle { get { return ((LineCurve)this).LineStyle; } set { ((LineCurve)this).LineStyle = value; } }
+        public bool TextMarkerVisible { get { return ((LineCurve)this).TextMarkerVisible; } set { ((LineCurve)this).TextMarkerVisible = value; } }
+
         #region internal functions
 
         internal Curve(Chart parent, CurveType curveType)

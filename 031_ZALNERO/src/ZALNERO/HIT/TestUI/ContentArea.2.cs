@@ -251,7 +251,7 @@ namespace ZALNERO.HIT.TestUI
 							// Intermodulation limits are read through the same FrequencyLimit
 							// type, with PercentTHD as Y, but are placed on their own coordinate
 							// system.
-							pointMarker.CoordinateSystem = A2dlPudeQ0;
+							pointMarker.CoordinateSystem = additionalCoordinates;
 							pointMarker.Position = new XYPoint(Convert.ToDouble(limit.Frequency), limit.PercentTHD);
 							pointMarker.PointSize = 8;
 							pointMarker.PointType = PointType.Triangle;

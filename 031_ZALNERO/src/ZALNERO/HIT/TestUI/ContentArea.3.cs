@@ -48,7 +48,7 @@ namespace ZALNERO.HIT.TestUI
                     (curve1 as BarCurve).BarWidth = 3;
                     (curve3 as BarCurve).BarWidth = 3;
 
-                    if (mainLogic.CurrentEarSide == EarSide.EarSideLeft)
+                    if (mainLogic.CurrentEarSide == EarSide.Left)
                     {
                         curve2.Color = Color.FromArgb(mainLogic.SessionLogic.CurrentTestLogic.TestSetup.ColorLeft);
                     }
@@ -547,12 +547,12 @@ namespace ZALNERO.HIT.TestUI
                 a.Min = dMax;
                 a.AddMultipleLabels(1, YaxisDefines.GetRange(HITTestTypes.UserUsageMeasurement, a.Max, a.Min));
 
-                // A2dlPudeQ0 is swapped and relabelled in the same way as the other coordinate
+                // additionalCoordinates is swapped and relabelled in the same way as the other coordinate
                 // systems.
-                dMax = A2dlPudeQ0.YAxis.Max;
-                dMin = A2dlPudeQ0.YAxis.Min;
+                dMax = additionalCoordinates.YAxis.Max;
+                dMin = additionalCoordinates.YAxis.Min;
 
-                a = A2dlPudeQ0.YAxis;
+                a = additionalCoordinates.YAxis;
                 a.Max = dMin;
                 a.Min = dMax;
                 a.AddMultipleLabels(1, YaxisDefines.GetRange(HITTestTypes.FrequencySpectrumLog10Y, a.Max, a.Min));
@@ -626,10 +626,10 @@ namespace ZALNERO.HIT.TestUI
                 a.Min = dMax;
                 a.AddMultipleLabels(1, YaxisDefines.GetRange(HITTestTypes.UserUsageMeasurement, a.Min, a.Max));
 
-                dMax = A2dlPudeQ0.YAxis.Max;
-                dMin = A2dlPudeQ0.YAxis.Min;
+                dMax = additionalCoordinates.YAxis.Max;
+                dMin = additionalCoordinates.YAxis.Min;
 
-                a = A2dlPudeQ0.YAxis;
+                a = additionalCoordinates.YAxis;
                 a.Max = dMin;
                 a.Min = dMax;
                 a.AddMultipleLabels(1, YaxisDefines.GetRange(HITTestTypes.FrequencySpectrumLog10Y, a.Min, a.Max));

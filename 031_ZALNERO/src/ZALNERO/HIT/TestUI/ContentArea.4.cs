@@ -104,7 +104,7 @@ namespace ZALNERO.HIT.TestUI
 
             axisY = dataCoordinates.YAxis;
             axisY.LabelFormat = Resources.Labels_35_95;
-            axisY.SetUnits(ItElivj5yS, 1);
+            axisY.SetUnits(dbGainLabel, 1);
             axisY.Min = YaxisDefines.DefaultMinValue(HITTestTypes.distortion);
             axisY.Max = YaxisDefines.DefaultMaxValue(HITTestTypes.distortion);
             axisY.Logarithmic = false;
@@ -147,14 +147,14 @@ namespace ZALNERO.HIT.TestUI
             #endregion
 
             #region IMD Axis
-            if (A2dlPudeQ0 == null)
-                A2dlPudeQ0 = chart.NewCoordinateSystem();
-            A2dlPudeQ0.LockAxesAspectRatio(1, 5);
-            A2dlPudeQ0.XAxis = mainCoordinates.XAxis;
-            A2dlPudeQ0.XAxis.UnitTextPosition = UnitTextPlacement.None;
-            A2dlPudeQ0.YAxis.UnitTextPosition = UnitTextPlacement.None;
+            if (additionalCoordinates == null)
+                additionalCoordinates = chart.NewCoordinateSystem();
+            additionalCoordinates.LockAxesAspectRatio(1, 5);
+            additionalCoordinates.XAxis = mainCoordinates.XAxis;
+            additionalCoordinates.XAxis.UnitTextPosition = UnitTextPlacement.None;
+            additionalCoordinates.YAxis.UnitTextPosition = UnitTextPlacement.None;
 
-            axisY = A2dlPudeQ0.YAxis;
+            axisY = additionalCoordinates.YAxis;
             axisY.ClearGridLines();
             axisY.ClearLabels();
             axisY.LabelFormat = Resources.Labels_44_89;
@@ -350,7 +350,7 @@ namespace ZALNERO.HIT.TestUI
             axisY.ClearGridLines();
             axisY.ClearLabels();
             axisY.LabelFormat = Resources.Labels_98_105;
-            axisY.SetUnits(ItElivj5yS, 1);
+            axisY.SetUnits(dbGainLabel, 1);
             axisY.Min = YaxisDefines.DefaultMinValue(HITTestTypes.distortion);
             axisY.Max = YaxisDefines.DefaultMaxValue(HITTestTypes.distortion);
             axisY.Logarithmic = false;
@@ -420,7 +420,7 @@ namespace ZALNERO.HIT.TestUI
             mainCoordinates.YAxis.SetUnits(string.Empty, 1);
             dataCoordinates.YAxis.SetUnits(string.Empty, 1);
             thdCoordinates.YAxis.SetUnits(string.Empty, 1);
-            A2dlPudeQ0.YAxis.SetUnits(string.Empty, 1);
+            additionalCoordinates.YAxis.SetUnits(string.Empty, 1);
             inOutCoordinates.YAxis.SetUnits(string.Empty, 1);
             currentCoordinates.YAxis.SetUnits(string.Empty, 1);
             recoveryCoordinates.YAxis.SetUnits(string.Empty, 1);
@@ -440,13 +440,13 @@ namespace ZALNERO.HIT.TestUI
                 mainCoordinates.YAxis.SetUnits(dbSplLabel, 1);
 
             if (newGroup == dataCoordinates || newGroup == extraType512Coordinates)
-                dataCoordinates.YAxis.SetUnits(ItElivj5yS, 1);
+                dataCoordinates.YAxis.SetUnits(dbGainLabel, 1);
 
             if (newGroup == thdCoordinates)
                 thdCoordinates.YAxis.SetUnits(Resource.textPercentTHD, 1);
 
-            if (newGroup == A2dlPudeQ0)
-                A2dlPudeQ0.YAxis.SetUnits(Resource.textPercentIMD, 1);
+            if (newGroup == additionalCoordinates)
+                additionalCoordinates.YAxis.SetUnits(Resource.textPercentIMD, 1);
 
             if (newGroup == inOutCoordinates)
             {
@@ -490,7 +490,7 @@ namespace ZALNERO.HIT.TestUI
                     UpdateYAxisUnits(inOutCoordinates);
                     break;
                 case HITTestTypes.distortionIMD:
-                    UpdateYAxisUnits(A2dlPudeQ0);
+                    UpdateYAxisUnits(additionalCoordinates);
                     break;
                 case HITTestTypes.distortionTC:
                     UpdateYAxisUnits(dataCoordinates);

@@ -52,7 +52,7 @@ using ZALNERO.HIT.TestData;
 
     // The cursor is placed again after the band points change, so it follows the new axis range.
     if (cursorVisible)
-        UpdateCursorPosition(cursorPosition);
+        UpdateCursorPosition(mouseOverPoint);
 }
 
  /// <summary>
@@ -213,11 +213,11 @@ using ZALNERO.HIT.TestData;
                 // The extra information is shown only for sessions that are not the actual one.
                 if (mainLogic.SessionLogic.SelectedSession.IsActualSession)
                 {
-                    testInformations.ShowInformation(false);
+                    testInformations.SetInputReadOnly(false);
                 }
                 else
                 {
-                    testInformations.ShowInformation(true);
+                    testInformations.SetInputReadOnly(true);
                 }
             }
         }
@@ -249,11 +249,11 @@ using ZALNERO.HIT.TestData;
         ShowCurveInformation(captions, values);
         if (mainLogic.SessionLogic.SelectedSession.IsActualSession)
         {
-            testInformations.ShowInformation(false);
+            testInformations.SetInputReadOnly(false);
         }
         else
         {
-            testInformations.ShowInformation(true);
+            testInformations.SetInputReadOnly(true);
         }
     }
     curveView = selectedUi;
@@ -360,8 +360,8 @@ using ZALNERO.HIT.TestData;
 
     if (testLogic.TestSetup.TestType == HITTestTypes.InputOutput)
     {
-        frequencySlider.Value = OctaveFrequencyList.GetIndexForFrequency(((TestSetupInputOutput)testLogic.TestSetup).StimulusFrequency);
-        frequencyLabel.Text = OctaveFrequencyList.GetFrequency(frequencySlider.Value).ToString() + FontResources.StringTable.GetText(386);
+        voiceslider.Value = OctaveFrequencyList.GetIndexForFrequency(((TestSetupInputOutput)testLogic.TestSetup).StimulusFrequency);
+        frequencyLabel.Text = OctaveFrequencyList.GetFrequency(voiceslider.Value).ToString() + FontResources.StringTable.GetText(386);
     }
 
     DetachTestUIs();
@@ -430,7 +430,7 @@ using ZALNERO.HIT.TestData;
             break;
         case HITTestTypes.Telecoil:
         case HITTestTypes.TelecoilSplits:
-            testUi = new fryqeyPoXq9lYQG7LH.AlternateTestUI(e, GetCoordinateSystem(e.Settings.TestType), chart);
+            testUi = new fryqeyPoXq9lYQG7LH.HarmonicDistortionTestUI(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
         case HITTestTypes.Intermodulation:
             testUi = new IntermodulationTestUI.IntermodulationCurveView(e, GetCoordinateSystem(e.Settings.TestType), chart);

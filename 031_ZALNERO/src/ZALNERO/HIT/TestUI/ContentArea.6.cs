@@ -50,7 +50,7 @@ namespace ZALNERO.HIT.TestUI
 			mainCoordinates.UnlockAxesAspectRatio();
 			dataCoordinates.UnlockAxesAspectRatio();
 			thdCoordinates.UnlockAxesAspectRatio();
-			A2dlPudeQ0.UnlockAxesAspectRatio();
+			additionalCoordinates.UnlockAxesAspectRatio();
 			inOutCoordinates.UnlockAxesAspectRatio();
 			currentCoordinates.UnlockAxesAspectRatio();
 			recoveryCoordinates.UnlockAxesAspectRatio();
@@ -102,7 +102,7 @@ namespace ZALNERO.HIT.TestUI
 					inOutCoordinates.LockAxesAspectRatio(1000, 1000);
 					break;				
 				case HITTestTypes.NoiseRecoveryTest:
-					A2dlPudeQ0.LockAxesAspectRatio(1, 5);
+					additionalCoordinates.LockAxesAspectRatio(1, 5);
 					break;				
 				case HITTestTypes.SpectrumTest:
 					dataCoordinates.LockAxesAspectRatio(1, 50);
@@ -165,7 +165,7 @@ namespace ZALNERO.HIT.TestUI
 				case HITTestTypes.NoiseTest:
 					return inOutCoordinates;
 				case HITTestTypes.NoiseRecoveryTest:
-					return A2dlPudeQ0;
+					return additionalCoordinates;
 				case HITTestTypes.SpectrumTest:
 				case HITTestTypes.FrequencySweep:
 					return dataCoordinates;
@@ -323,7 +323,7 @@ namespace ZALNERO.HIT.TestUI
 			{
 				comment = testLogic.TestDataSet.CurrentTest.CurveComment;
 			}
-			testInformations.SetInformation(Labels, Values, comment);
+			testInformations.PopulateDetails(Labels, Values, comment);
 			testInformations.Update();
 		}
 
@@ -381,7 +381,7 @@ namespace ZALNERO.HIT.TestUI
 			{
 				show += x.ToString() + "\t" + Res.textHz + "\t\n" + coordinate.Y.ToString("0.0#") + "\t" + Res.textPercentTHD;
 			}
-			else if (cs == A2dlPudeQ0)
+			else if (cs == additionalCoordinates)
 			{
 				show += x.ToString() + "\t" + Res.textHz + "\t\n" + coordinate.Y.ToString("0.0#") + "\t" + Res.textPercentIMD;
 			}
@@ -462,7 +462,7 @@ namespace ZALNERO.HIT.TestUI
                     // again.
                     testInformations.Dock = DockStyle.Fill;
                     layoutPanel.Controls.Add(testInformations, 1, 0);
-                    testInformations.SaveComment += SetCurveComment;
+                    testInformations.TextSubmitted += SetCurveComment;
                 }
             }
         }
@@ -644,7 +644,7 @@ namespace ZALNERO.HIT.TestUI
                 testInformations.CurveUpdatesInterface = this;
             }
 
-            if (Visible == true && testInformations != null && keelyPQou4 == true)
+            if (Visible == true && testInformations != null && UpdateTestinformations == true)
             {
                 // The panel is removed and added again so it returns to column 1 after being
                 // hosted elsewhere.

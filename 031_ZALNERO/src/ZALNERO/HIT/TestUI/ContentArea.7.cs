@@ -310,7 +310,7 @@ namespace ZALNERO.HIT.TestUI
 			if ( testLogic.TestSetup.TestType == HITTestTypes.InputOutput )
 			{
 				frequencyLabel.Text = OctaveFrequencyList.GetFrequency ( e.NewValue ).ToString () + " Hz";
-				( ( TestSetupInputOutput ) testLogic.TestSetup ).StimulusFrequency = OctaveFrequencyList.GetFrequency ( frequencySlider.Value );
+				( ( TestSetupInputOutput ) testLogic.TestSetup ).StimulusFrequency = OctaveFrequencyList.GetFrequency ( voiceslider.Value );
 			}
 		}
 
@@ -322,8 +322,8 @@ namespace ZALNERO.HIT.TestUI
 		{
 			if ( testLogic.TestSetup.TestType == HITTestTypes.InputOutput )
 			{
-				frequencySlider.Value = OctaveFrequencyList.GetIndexForFrequency ( ( ( TestSetupInputOutput ) testLogic.TestSetup ).StimulusFrequency );
-				frequencyLabel.Text = OctaveFrequencyList.GetFrequency ( frequencySlider.Value ).ToString () + " Hz";
+				voiceslider.Value = OctaveFrequencyList.GetIndexForFrequency ( ( ( TestSetupInputOutput ) testLogic.TestSetup ).StimulusFrequency );
+				frequencyLabel.Text = OctaveFrequencyList.GetFrequency ( voiceslider.Value ).ToString () + " Hz";
 			}
 		}
 
@@ -412,8 +412,8 @@ namespace ZALNERO.HIT.TestUI
 				// re-synced from the stimulus frequency in the setup.
 				if ( e.KeyValue == 39 || e.KeyValue == 37 || e.KeyValue == 38 || e.KeyValue == 40 )
 				{
-					frequencySlider.Value = OctaveFrequencyList.GetIndexForFrequency ( ( ( TestSetupInputOutput ) testLogic.TestSetup ).StimulusFrequency );
-					frequencyLabel.Text = OctaveFrequencyList.GetFrequency ( frequencySlider.Value ).ToString () + " Hz";
+					voiceslider.Value = OctaveFrequencyList.GetIndexForFrequency ( ( ( TestSetupInputOutput ) testLogic.TestSetup ).StimulusFrequency );
+					frequencyLabel.Text = OctaveFrequencyList.GetFrequency ( voiceslider.Value ).ToString () + " Hz";
 				}
 			}
 		}

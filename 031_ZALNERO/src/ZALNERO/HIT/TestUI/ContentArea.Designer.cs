@@ -12,7 +12,7 @@ namespace ZALNERO.HIT.TestUI
             this.chart = new ZALNERO.HIT.TestUI.HITChart(this);
             this.lowerPanel = new ZenveNo.UI.Panel();
             this.frequencyLabel = new ZenveNo.UI.Label();
-            this.Vasl7BNrLb = new ZenveNo.UI.Slider();
+            this.voiceslider = new ZenveNo.UI.Slider();
             this.toolTip = new ZenveNo.UI.ToolTip();
             this.layoutPanel.SuspendLayout();
             this.chartPanel.SuspendLayout();
@@ -61,7 +61,7 @@ namespace ZALNERO.HIT.TestUI
             // 
             this.lowerPanel.BackColor = System.Drawing.Color.White;
             this.lowerPanel.Controls.Add(this.frequencyLabel);
-            this.lowerPanel.Controls.Add(this.Vasl7BNrLb);
+            this.lowerPanel.Controls.Add(this.voiceslider);
             resources.ApplyResources(this.lowerPanel, "m_controlsShadow");
             this.lowerPanel.DropShadow = true;
             this.lowerPanel.Name = "m_controlsShadow";
@@ -77,19 +77,19 @@ namespace ZALNERO.HIT.TestUI
             // 
             // m_slider
             // 
-            resources.ApplyResources(this.Vasl7BNrLb, "m_slider");
-            this.Vasl7BNrLb.BackColor = System.Drawing.Color.Transparent;
-            this.Vasl7BNrLb.ForeColor = System.Drawing.Color.White;
-            this.Vasl7BNrLb.Maximum = 176;
-            this.Vasl7BNrLb.MaximumSize = new System.Drawing.Size(160, 18);
-            this.Vasl7BNrLb.Minimum = 16;
-            this.Vasl7BNrLb.MinimumSize = new System.Drawing.Size(160, 18);
-            this.Vasl7BNrLb.Name = "m_slider";
-            this.Vasl7BNrLb.PaintType = ZenveNo.UI.Slider.PaintTypes.NoGradient;
-            this.Vasl7BNrLb.TabStop = true;
-            this.Vasl7BNrLb.Value = 16;
-            this.Vasl7BNrLb.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnFrequencyPreviewKeyDown);
-            this.Vasl7BNrLb.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnFrequencyScroll);
+            resources.ApplyResources(this.voiceslider, "m_slider");
+            this.voiceslider.BackColor = System.Drawing.Color.Transparent;
+            this.voiceslider.ForeColor = System.Drawing.Color.White;
+            this.voiceslider.Maximum = 176;
+            this.voiceslider.MaximumSize = new System.Drawing.Size(160, 18);
+            this.voiceslider.Minimum = 16;
+            this.voiceslider.MinimumSize = new System.Drawing.Size(160, 18);
+            this.voiceslider.Name = "m_slider";
+            this.voiceslider.PaintType = ZenveNo.UI.Slider.PaintTypes.NoGradient;
+            this.voiceslider.TabStop = true;
+            this.voiceslider.Value = 16;
+            this.voiceslider.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnFrequencyPreviewKeyDown);
+            this.voiceslider.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnFrequencyScroll);
             // 
             // m_toolTip
             // 

@@ -55,7 +55,7 @@ namespace ZALNERO.HIT.TestUI
         LineCurve horizontalCurve;
         TextMarker textMarker;
 
-        Point mouseDownLocation;
+        Point mouseOverPoint;
         int barUpdateCounter;
         bool hasCombinedResponse;
         bool isMeasuring;

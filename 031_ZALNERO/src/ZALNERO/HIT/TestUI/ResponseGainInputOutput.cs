@@ -1349,9 +1349,9 @@ namespace ZALNERO.HIT.TestUI
 					// Comments can be edited only in the actual session; older sessions are
 					// read-only.
 					if (this.mainLogic.SessionLogic.SelectedSession.IsActualSession)
-						this.testInformations.SetCommentReadOnly(false);
+						this.testInformations.SetInputReadOnly(false);
 					else
-						this.testInformations.SetCommentReadOnly(true);
+						this.testInformations.SetInputReadOnly(true);
 				}
 			}
 		}
@@ -1379,9 +1379,9 @@ namespace ZALNERO.HIT.TestUI
 				testUI.TestData.GetCurveInformation(labels, values);
 				this.ShowCurveInformation(labels, values);
 				if (this.mainLogic.SessionLogic.SelectedSession.IsActualSession)
-					this.testInformations.SetCommentReadOnly(false);
+					this.testInformations.SetInputReadOnly(false);
 				else
-					this.testInformations.SetCommentReadOnly(true);
+					this.testInformations.SetInputReadOnly(true);
 			}
 			this.selectedTestUI = testUI;
 		}
@@ -1437,9 +1437,9 @@ namespace ZALNERO.HIT.TestUI
 				this.selectedTestUI.TestData.GetCurveInformation(labels, values);
 				this.ShowCurveInformation(labels, values);
 				if (this.mainLogic.SessionLogic.SelectedSession.IsActualSession)
-					this.testInformations.SetCommentReadOnly(false);
+					this.testInformations.SetInputReadOnly(false);
 				else
-					this.testInformations.SetCommentReadOnly(true);
+					this.testInformations.SetInputReadOnly(true);
 			}
 			// The cursor is rebuilt so it picks up the newly highlighted curve's coordinate
 			// system.
@@ -2884,7 +2884,7 @@ namespace ZALNERO.HIT.TestUI
 				if (value != null)
 				{
 					this.testInformations.Dock = DockStyle.Fill;
-					this.testInformations.CurveCommentChanged += new CurveCommentChangedDelegate(this.OnCurveCommentChanged);
+					this.testInformations.TextSubmitted += new delEditFinished(this.OnCurveCommentChanged);
 				}
 			}
 		}
@@ -2919,7 +2919,7 @@ namespace ZALNERO.HIT.TestUI
 			{
 				text = this.activeLogic.TestDataSet.CurrentTest.CurveComment;
 			}
-			testInformations.SetCurveInformation(Labels, Values, text);
+			testInformations.PopulateDetails(Labels, Values, text);
 			testInformations.Update();
 		}
 		public bool ModuleVisible

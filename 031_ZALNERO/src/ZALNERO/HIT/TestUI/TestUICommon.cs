@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-using ZenveNo.Settings;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.MelleFen;
 

@@ -1,5 +1,0 @@
-// Callers import this namespace ("using ZenveNo.Settings;") but use none of its types; the declaration
-// lets those using directives resolve.
-namespace ZenveNo.Settings
-{
-}
