@@ -6,7 +6,7 @@ namespace ZALNERO.HIT.HITCommon
     /// </summary>
     public class BatterySimulatorType
     {
-        public BatterySimulatorType(string text, double impedance, double voltage, BatterySimulatorTypes type)
+        public BatterySimulatorType(BatterySimulatorTypes type, string text, double voltage, double impedance)
         {
             Text = text;
             Impedance = impedance;

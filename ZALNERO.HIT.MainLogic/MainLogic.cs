@@ -259,15 +259,16 @@ namespace ZALNERO.HIT.MainLogic
         }
 
         /// <summary>
-        /// Stores the protocol (added to the list when new).
+        /// Stores the protocol (replacing the one with its Guid); true once written.
         /// </summary>
-        public void SaveSettings(ProtocolSetup protocol)
+        public bool SaveSettings(ProtocolSetup protocol)
         {
             if (!Protocols.Contains(protocol) && GetProtocolByGuid(protocol.Guid) != null)
             {
                 Protocols[Protocols.FindIndex(p => p.Guid == protocol.Guid)] = protocol;
             }
             SaveProtocols();
+            return true;
         }
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace ZALNERO.HIT.SettingsData
             SoundFileFolder = Path.Combine(Utilities.SettingsFolderPath(), "Sounds");
             IconState = IconItems.All;
             StandardBatteries = new List<BatterySimulatorType>();
-            StandardBatteries.Add(new BatterySimulatorType("Zinc-air 1.4 V", 6.6d, 1.4d, BatterySimulatorTypes.Reflection));
-            StandardBatteries.Add(new BatterySimulatorType("Silver 1.5 V", 5d, 1.5d, BatterySimulatorTypes.Reflection));
+            StandardBatteries.Add(new BatterySimulatorType(BatterySimulatorTypes.Reflection, "Zinc-air 1.4 V", 1.4d, 6.6d));
+            StandardBatteries.Add(new BatterySimulatorType(BatterySimulatorTypes.Reflection, "Silver 1.5 V", 1.5d, 5d));
             CustomBatteries = new List<BatterySimulatorType>();
         }
 
@@ -147,10 +147,10 @@ namespace ZALNERO.HIT.SettingsData
             }
             foreach (XmlElement element in doc.DocumentElement.SelectNodes("CustomBattery"))
             {
-                CustomBatteries.Add(new BatterySimulatorType(element.GetAttribute("Text"),
-                    double.Parse(element.GetAttribute("Impedance"), CultureInfo.InvariantCulture),
+                CustomBatteries.Add(new BatterySimulatorType(BatterySimulatorTypes.USER,
+                    element.GetAttribute("Text"),
                     double.Parse(element.GetAttribute("Voltage"), CultureInfo.InvariantCulture),
-                    BatterySimulatorTypes.USER));
+                    double.Parse(element.GetAttribute("Impedance"), CultureInfo.InvariantCulture)));
             }
         }
 

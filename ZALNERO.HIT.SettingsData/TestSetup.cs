@@ -223,10 +223,10 @@ namespace ZALNERO.HIT.SettingsData
                 {
                     return null;
                 }
-                return new BatterySimulatorType(element.GetAttribute("Text"),
-                    double.Parse(element.GetAttribute("Impedance"), CultureInfo.InvariantCulture),
+                return new BatterySimulatorType((BatterySimulatorTypes)Enum.Parse(typeof(BatterySimulatorTypes), element.GetAttribute("Type")),
+                    element.GetAttribute("Text"),
                     double.Parse(element.GetAttribute("Voltage"), CultureInfo.InvariantCulture),
-                    (BatterySimulatorTypes)Enum.Parse(typeof(BatterySimulatorTypes), element.GetAttribute("Type")));
+                    double.Parse(element.GetAttribute("Impedance"), CultureInfo.InvariantCulture));
             }
             if (type == typeof(FrequencyLimit))
             {

@@ -42,7 +42,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.InitializeComponent();
 
             // Get the general settings.
-            this.generalSettingsStorage = MainLogic.MainLogic.Instance.GeneralSettings;
+            this.generalSettingsStorage = MainLogic.Instance.GeneralSettings;
 
             // Present the values stored in the settings.
             this.SetupValues();

@@ -915,7 +915,7 @@ namespace ZALNERO.HIT.SettingsUI
                 this.mShowHighLimitLine,
                 this.mNegativeFrequencyOffset,
                 this.mPositiveFrequencyOffset,
-                this.mPositiveFrequencyOffset,
+                this.mStepFrequencyOffset,
                 this.mTestSetupEquivalentInputNoise.TestType);
 
             if (limitsGraph.ShowDialog() == DialogResult.OK)

@@ -98,7 +98,7 @@ namespace ZALNERO.HIT.SettingsUI
 				DialogResult res = DialogResult.Yes;
 				if (askUser)
 				{
-					res = Common.UI.MessageBox.Show(Properties.Resource.textSaveChanges, 
+					res = ZenveNo.UI.MessageBox.Show(Properties.Resource.textSaveChanges, 
 						Properties.Resource.textCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				}
 				if(res == DialogResult.Yes)
@@ -107,7 +107,7 @@ namespace ZALNERO.HIT.SettingsUI
 					// so the caller stays on this panel with focus on the name.
 					if (textBoxTestName.Text.Length <= 0)
 					{
-						Common.UI.MessageBox.Show(ResourceMessageBoxText.textTestNameIsEmpty, 
+						ZenveNo.UI.MessageBox.Show(ResourceMessageBoxText.textTestNameIsEmpty, 
 							Properties.Resource.textCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						textBoxTestName.Focus();
 						return false;

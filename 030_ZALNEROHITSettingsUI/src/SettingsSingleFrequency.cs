@@ -522,21 +522,21 @@ namespace ZALNERO.HIT.SettingsUI
             this.comboBoxStartFrequencyIndex.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.comboBoxStartFrequencyIndex, "comboBoxStartFrequencyIndex");
             this.comboBoxStartFrequencyIndex.ForeColor = System.Drawing.Color.White;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowFormat = null;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowMaximum = 10000000;
+            this.comboBoxStartFrequencyIndex.Label = null;
+            this.comboBoxStartFrequencyIndex.MaxAllowedValue = 10000000;
             this.comboBoxStartFrequencyIndex.Maximum = 176;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowMinimum = -10000000;
+            this.comboBoxStartFrequencyIndex.MinAllowedValue = -10000000;
             this.comboBoxStartFrequencyIndex.Minimum = 16;
             this.comboBoxStartFrequencyIndex.Name = "comboBoxStartFrequencyIndex";
-            this.comboBoxStartFrequencyIndex.Step = ZALNERO.HIT.HITCommon.OctaveFrequencyList.OctaveStep.Octave1;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowSmallStep = 100;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowIndexMinimum = 16;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowLargeStep = 10000;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowIndexMaximum = 176;
+            this.comboBoxStartFrequencyIndex.OctaveStep = ZALNERO.HIT.HITCommon.OctaveFrequencyList.OctaveStep.Octave1;
+            this.comboBoxStartFrequencyIndex.StartFrequency = 100;
+            this.comboBoxStartFrequencyIndex.StartIndex = 16;
+            this.comboBoxStartFrequencyIndex.StopFrequency = 10000;
+            this.comboBoxStartFrequencyIndex.StopIndex = 176;
             this.comboBoxStartFrequencyIndex.TabStop = true;
-            this.comboBoxStartFrequencyIndex.legasyOctaveListValueShowValueEnable = false;
+            this.comboBoxStartFrequencyIndex.TextVisible = false;
             this.comboBoxStartFrequencyIndex.Value = 96;
-            this.comboBoxStartFrequencyIndex.FrequencyScroll += new System.Windows.Forms.ScrollEventHandler(this.trackBarStartFrequency_Scroll);
+            this.comboBoxStartFrequencyIndex.PositionChanged += new System.Windows.Forms.ScrollEventHandler(this.trackBarStartFrequency_Scroll);
             // 
             // comboBoxBatterySimulation
             // 

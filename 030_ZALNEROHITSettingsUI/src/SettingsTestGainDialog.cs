@@ -203,7 +203,7 @@ namespace ZALNERO.HIT.SettingsUI
             scrollBarRefFrequency.Enabled = true;
             scrollBarRefFrequency.Minimum = 112;
             scrollBarRefFrequency.Maximum = 128;
-            scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.STEP_16;
+            scrollBarRefFrequency.OctaveStep = OctaveFrequencyList.OctaveStep.STEP_16;
             scrollBarRefFrequency.SmallChange = 16;
             scrollBarRefFrequency.LargeChange = 16;
         }
@@ -352,7 +352,7 @@ namespace ZALNERO.HIT.SettingsUI
                 scrollBarRefFrequency.Value = 96;
                 scrollBarRefFrequency.Minimum = 96;
                 scrollBarRefFrequency.Maximum = 128;
-                scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.OneThird;
+                scrollBarRefFrequency.OctaveStep = OctaveFrequencyList.OctaveStep.OneThird;
 
                 scrollBarRefFrequency.SmallChange = 8;
                 scrollBarRefFrequency.LargeChange = 8;
@@ -507,7 +507,7 @@ namespace ZALNERO.HIT.SettingsUI
                 // reaches up to 32 index steps above the start.
                 scrollBarRefFrequency.Minimum = 72;
                 scrollBarRefFrequency.Maximum = 136;
-                scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.OneThird;
+                scrollBarRefFrequency.OctaveStep = OctaveFrequencyList.OctaveStep.OneThird;
 
                 scrollBarRefFrequency.SmallChange = 8;
                 scrollBarRefFrequency.LargeChange = 8;
@@ -678,20 +678,20 @@ namespace ZALNERO.HIT.SettingsUI
             this.scrollBarRefFrequency.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.scrollBarRefFrequency, LocalizedStrings.StringLookup.GetString(44218));
             this.scrollBarRefFrequency.ForeColor = System.Drawing.Color.White;
-            this.scrollBarRefFrequency.UnitText = null;
+            this.scrollBarRefFrequency.Label = null;
             this.scrollBarRefFrequency.LargeChange = 1;
-            this.scrollBarRefFrequency.UpperLimit = 10000000;
+            this.scrollBarRefFrequency.MaxAllowedValue = 10000000;
             this.scrollBarRefFrequency.Maximum = 176;
-            this.scrollBarRefFrequency.LowerLimit = -10000000;
+            this.scrollBarRefFrequency.MinAllowedValue = -10000000;
             this.scrollBarRefFrequency.Minimum = 16;
             this.scrollBarRefFrequency.Name = LocalizedStrings.StringLookup.GetString(44276);
-            this.scrollBarRefFrequency.LargeStep = OctaveFrequencyList.OctaveStep.STEP_1;
-            this.scrollBarRefFrequency.MinimumFrequency = 100;
-            this.scrollBarRefFrequency.MinimumIndex = 16;
-            this.scrollBarRefFrequency.MaximumFrequency = 10000;
-            this.scrollBarRefFrequency.MaximumIndex = 176;
+            this.scrollBarRefFrequency.OctaveStep = OctaveFrequencyList.OctaveStep.STEP_1;
+            this.scrollBarRefFrequency.StartFrequency = 100;
+            this.scrollBarRefFrequency.StartIndex = 16;
+            this.scrollBarRefFrequency.StopFrequency = 10000;
+            this.scrollBarRefFrequency.StopIndex = 176;
             this.scrollBarRefFrequency.TabStop = true;
-            this.scrollBarRefFrequency.ShowTicks = false;
+            this.scrollBarRefFrequency.TextVisible = false;
             this.scrollBarRefFrequency.Value = 16;
             this.scrollBarRefFrequency.ValueChanged += new System.EventHandler(this.scrollBarREFCentralFrequency_ValueChanged);
             // 

@@ -7,6 +7,16 @@ namespace ZALNERO.HIT.HITCommon.Properties
     /// </summary>
     public static class Resource
     {
+        private static readonly System.Resources.ResourceManager resourceManager = new System.Resources.ResourceManager("ZALNERO.HIT.HITCommon.Properties.Resource", typeof(Resource).Assembly);
+
+        /// <summary>
+        /// The resources the enum display texts are looked up in (none present: the names show).
+        /// </summary>
+        public static System.Resources.ResourceManager ResourceManager
+        {
+            get { return resourceManager; }
+        }
+
         public static string generalFontFamily
         {
             get { return "generalFontFamily"; }

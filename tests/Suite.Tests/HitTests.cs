@@ -97,7 +97,7 @@ namespace Suite.Tests
             response.UpperLimits.Add(1000, 120d);
             TestSetupHarmonicDistortion distortion = new TestSetupHarmonicDistortion(HITTestTypes.HarmonicDistortion, ProtocolType.ANSI2003);
             distortion.FrequencyLimits.Add(new FrequencyLimit { Frequency = 500, Level = 70d, PercentTHD = 3d });
-            distortion.BatterySimulator[0] = new BatterySimulatorType("Zinc-air", 6.6d, 1.4d, BatterySimulatorTypes.USER);
+            distortion.BatterySimulator[0] = new BatterySimulatorType(BatterySimulatorTypes.USER, "Zinc-air", 1.4d, 6.6d);
             protocol.Tests.Add(response);
             protocol.Tests.Add(distortion);
             return protocol;

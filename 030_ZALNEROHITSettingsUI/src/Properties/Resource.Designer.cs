@@ -1056,6 +1056,15 @@ namespace ZALNERO.HIT.SettingsUI.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to All files|*.*.
+        /// </summary>
+        internal static string textProtocolAllFilesfilter {
+            get {
+                return ResourceManager.GetString("textProtocolAllFilesfilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to ANSI 1993.
         /// </summary>
         internal static string textProtocolAnsi1993 {
