@@ -130,6 +130,12 @@ namespace ZALNERO.HIT.HITCommon
         SweepAttackRecovery = 7104,
         TinnitusMatchFrequencies = 7168,
         TinnitusMatchMixTones = 7232,
-        TinnitusLoudness = 7296
+        TinnitusLoudness = 7296,
+        SSI = 7360,
+        UCL = 7424,
+        StartDisorderSession = 7488,
+        ManualMeasurement = 7552,
+        ThreeStepMeasurement = 7616,
+        ExtraNormType = 7680
     }
 }

@@ -374,6 +374,57 @@ namespace ZALNERO.HIT.MainLogic
         }
 
         /// <summary>
+        /// Writes the session (protocol and curves) into a session of the store: its settings
+        /// stream holds the session's XML.
+        /// </summary>
+        public void WriteSession(ZenveNo.DatabaseInterface.ISession target, SessionData session)
+        {
+            if (session == SessionLogic.SelectedSession)
+            {
+                SessionLogic.CollectTestData();
+            }
+            target.Settings.SetLength(0);
+            SessionFile.ToXml(session).Save(target.Settings);
+            target.Settings.Position = 0;
+        }
+
+        /// <summary>
+        /// The HIT session a session of the store holds.
+        /// </summary>
+        public SessionData ReadSession(ZenveNo.DatabaseInterface.ISession source)
+        {
+            source.Load();
+            source.Settings.Position = 0;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(source.Settings);
+            return SessionFile.FromXml(doc);
+        }
+
+        /// <summary>
+        /// The curves of a recovered session come back into the actual session.
+        /// </summary>
+        public void RestoreSession(ZenveNo.DatabaseInterface.ISession backup)
+        {
+            SessionData restored = ReadSession(backup);
+            SessionData actual = SessionLogic.Sessions.Find(s => s.IsActualSession);
+            if (actual == null)
+            {
+                return;
+            }
+            actual.TestDataSets.Clear();
+            actual.TestDataSets.AddRange(restored.TestDataSets);
+            foreach (TestDataSet set in actual.TestDataSets)
+            {
+                foreach (TestData.TestData testData in set.Tests)
+                {
+                    testData.ReadOnly = false;
+                }
+            }
+            SessionLogic.SelectSession(actual);
+        }
+
+        /// <summary>
         /// The backup of the actual session kept while it has unsaved curves.
         /// </summary>
         public string BackUpFilePath

@@ -16,6 +16,11 @@ namespace ZALNERO.HIT.MainLogic
     {
         public static void Write(string path, SessionData session)
         {
+            ToXml(session).Save(path);
+        }
+
+        public static XmlDocument ToXml(SessionData session)
+        {
             XmlDocument doc = new XmlDocument();
             XmlElement root = doc.CreateElement("HitSession");
             root.SetAttribute("Id", session.SessionId.ToString(CultureInfo.InvariantCulture));
@@ -46,7 +51,7 @@ namespace ZALNERO.HIT.MainLogic
                 }
                 root.AppendChild(setElement);
             }
-            doc.Save(path);
+            return doc;
         }
 
         /// <summary>
@@ -57,6 +62,11 @@ namespace ZALNERO.HIT.MainLogic
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);
+            return FromXml(doc);
+        }
+
+        public static SessionData FromXml(XmlDocument doc)
+        {
             XmlElement root = doc.DocumentElement;
             ProtocolSetup protocol = new ProtocolSetup();
             protocol.LoadSettings((XmlElement)root.SelectSingleNode("Protocol"), false);

@@ -52,6 +52,8 @@ namespace ZALNERO.HIT.MainLogic
 
         public event TestRunningStateChangedDelagate TestRunningStateChangedEvent;
 
+        public event ShowWarningDelegate ShowWarningEvent;
+
         public TestSetup TestSetup { get; private set; }
 
         public TestDataSet TestDataSet { get; private set; }
@@ -149,7 +151,7 @@ namespace ZALNERO.HIT.MainLogic
             testData.InputLevel = CurrentInputLevelToMeasure();
             testData.CurveHandleString = (TestDataSet.Tests.Count + 1).ToString(CultureInfo.InvariantCulture);
             TestDataSet.Add(testData);
-            SetRunningState(TestRunningState.TestRunning);
+            SetRunningState(TestRunningState.Started);
             RaiseTestCreated(testData);
             measurement.EndMeasurement = OnEndMeasurement;
             measurement.Start();

@@ -43,7 +43,7 @@ namespace ZALNERO.HIT.MainUI
                 // text and the lock menu stays enabled.
                 if (!mainLogic.SessionLogic.CurrentTestLogic.SingleFrequencyMode && !mainLogic.SessionLogic.PropePlacementStarted)
                 {
-                    if (activeTestLogic.TestSetup.TestType == TestType.StartDisorderSession)
+                    if (activeTestLogic.TestSetup.TestType == HITTestTypes.StartDisorderSession)
                         startButton.Text = ResourceStrings.textContinue;
                     else
                         startButton.Text = ResourceStrings.textStop;
@@ -58,7 +58,7 @@ namespace ZALNERO.HIT.MainUI
                 earSideButton.Enabled = false;
                 combinedScreenButton.Enabled = false;
 
-                if (activeTestLogic.TestSetup.TestType == TestType.ManualMeasurement)
+                if (activeTestLogic.TestSetup.TestType == HITTestTypes.ManualMeasurement)
                 {
                     singleFrequencyButton.Enabled = false;
                 }
@@ -137,8 +137,8 @@ namespace ZALNERO.HIT.MainUI
                     singleFrequencyCheckBox.Checked = false;
                     if (IsSafeToControl(documentButton))
                         documentButton.Enabled = true;
-                    if (IsSafeToControl(toneSliderStimulus))
-                        toneSliderStimulus.Enabled = true;
+                    if (IsSafeToControl(stimulusList))
+                        stimulusList.Enabled = true;
                     if (IsSafeToControl(frequencyCheckBox))
                     {
                         frequencyCheckBox.Enabled = true;
@@ -160,7 +160,7 @@ namespace ZALNERO.HIT.MainUI
                     toolsMenuItem.Enabled = true;
                 }
                 startButton.Text = ResourceStrings.textStart;
-                if (activeTestLogic != null && (activeTestLogic.TestSetup.TestType == TestType.ManualMeasurement))
+                if (activeTestLogic != null && (activeTestLogic.TestSetup.TestType == HITTestTypes.ManualMeasurement))
                     singleFrequencyButton.Enabled = false;
                 if (IsSafeToControl(earSideButton))
                     earSideButton.Enabled = true;
@@ -269,7 +269,7 @@ namespace ZALNERO.HIT.MainUI
             InitializeTestList();
             if (mainLogic != null && mainLogic.SessionLogic != null && mainLogic.SessionLogic.CurrentTestLogic != null)
             {
-                if (responseGainPanel != null && mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType == TestType.ThreeStepMeasurement)
+                if (responseGainPanel != null && mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType == HITTestTypes.ThreeStepMeasurement)
                 {
                     responseGainPanel.Focus();
                     return;
@@ -331,7 +331,7 @@ namespace ZALNERO.HIT.MainUI
             { return; }
             // A three-step measurement bypasses the auto-run queue and is started directly after
             // OnRunOneTest(true).
-            if (mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType == TestType.ThreeStepMeasurement)
+            if (mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType == HITTestTypes.ThreeStepMeasurement)
             {
                 OnRunOneTest(true);
                 mainLogic.SessionLogic.Start(mainLogic.CurrentEarSide);
@@ -379,7 +379,7 @@ namespace ZALNERO.HIT.MainUI
 
                 // In endless loop mode a pause test is skipped, and the index wraps again if the
                 // skip passes the end.
-                if (previousTestLogic.TestSetup.TestType == TestType.ExtraNormType && mainLogic.SessionLogic.EndlessLoop)
+                if (previousTestLogic.TestSetup.TestType == HITTestTypes.ExtraNormType && mainLogic.SessionLogic.EndlessLoop)
                 {
                     retryCount++;
                     if (retryCount == mainLogic.SessionLogic.TestLogics.Count)
@@ -397,7 +397,7 @@ namespace ZALNERO.HIT.MainUI
                     // The index is advanced before the test starts. OnMeasurementEnded therefore
                     // finds the test that just ran at retryCount - 1.
                     retryCount++;
-                    if (previousTestLogic.TestSetup.TestType == TestType.ExtraNormType)
+                    if (previousTestLogic.TestSetup.TestType == HITTestTypes.ExtraNormType)
                     {
                         // A pause test measures nothing. After its modal dialog closes, a worker
                         // thread reports a measurement end so the queue moves on.
@@ -573,7 +573,7 @@ namespace ZALNERO.HIT.MainUI
             if (singleFrequencyCheckBox.Checked)
             {
                 documentButton.Enabled = false;
-                toneSliderStimulus.Enabled = false;
+                stimulusList.Enabled = false;
                 frequencyCheckBox.Enabled = false;
                 levelLabelCheckBox.Enabled = false;
             }
@@ -581,8 +581,8 @@ namespace ZALNERO.HIT.MainUI
             {
                 if (IsSafeToControl(documentButton))
                     documentButton.Enabled = true;
-                if (IsSafeToControl(toneSliderStimulus))
-                    toneSliderStimulus.Enabled = true;
+                if (IsSafeToControl(stimulusList))
+                    stimulusList.Enabled = true;
                 if (IsSafeToControl(frequencyCheckBox))
                 {
                     frequencyCheckBox.Enabled = true;

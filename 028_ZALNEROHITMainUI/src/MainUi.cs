@@ -295,7 +295,7 @@ namespace ZALNERO.HIT.MainUI
             }
             else
             {
-                this.printButton.Image = Common.UI.Properties.Resources.Print_24x24;
+                this.printButton.Image = ZenveNo.UI.Properties.Resources.Print_24x24;
             }            
         }
 
@@ -731,7 +731,7 @@ namespace ZALNERO.HIT.MainUI
 
             // Button is disabled during SSI test
             if (mainLogic.SessionLogic.CurrentTestLogic != null
-                && mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType == ZALNERO.HIT.HITCommon.TestType.SSI)
+                && mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType == ZALNERO.HIT.HITCommon.HITTestTypes.SSI)
             {
                 // An SSI test always disables the button at this point. Because of the else-if,
                 // the auto-run rule is checked only for tests other than SSI.
@@ -739,7 +739,7 @@ namespace ZALNERO.HIT.MainUI
             }
             // Button is disabled for tests other than UCL unless auto-run is active
             else if (mainLogic.SessionLogic.CurrentTestLogic != null
-                && mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType != TestType.UCL
+                && mainLogic.SessionLogic.CurrentTestLogic.TestSetup.TestType != HITTestTypes.UCL
                 && testList.AutoRun == false)
             {
                 // Only a UCL test may be started without auto-run. With no current test logic,

@@ -261,5 +261,50 @@ namespace ZALNERO.HIT.HITCommon.Properties
         {
             get { return "textTestSingleFrequency"; }
         }
+
+        public static string textSetInputToMicrophone
+        {
+            get { return "textSetInputToMicrophone"; }
+        }
+
+        public static string textSetInputToCoil
+        {
+            get { return "textSetInputToCoil"; }
+        }
+
+        public static string textSetFullOnGain
+        {
+            get { return "textSetFullOnGain"; }
+        }
+
+        public static string textWarning
+        {
+            get { return "textWarning"; }
+        }
+
+        public static string textTooMuchNoise
+        {
+            get { return "textTooMuchNoise"; }
+        }
+
+        public static string textIgnore
+        {
+            get { return "textIgnore"; }
+        }
+
+        public static string textStop
+        {
+            get { return "textStop"; }
+        }
+
+        public static string textCurveOutOfLimit
+        {
+            get { return "textCurveOutOfLimit"; }
+        }
+
+        public static string textOk
+        {
+            get { return "textOk"; }
+        }
     }
 }

@@ -204,5 +204,27 @@ namespace Suite.Tests
             Assert.False(logic.SessionLogic.HasData(EarSide.Left));
             Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.GetTestRunningState());
         }
+
+        [Fact]
+        public void BackedUpSessionComesBackIntoTheActualSession()
+        {
+            MainLogic logic = NewLogic();
+            logic.CurrentProtocol = NewProtocol("Backup");
+            logic.SessionLogic.InitializeSessions();
+            TestData curve = new TestData(logic.CurrentProtocol.Tests[0], EarSide.Right);
+            curve.MeasurementData.Add(new XYPoint(2000, 101d));
+            logic.SessionLogic.TestLogics[0].TestDataSet.Add(curve);
+            var backup = new SessionStore.StoredSession(ModuleId.HIT, DateTime.Now, null);
+
+            logic.WriteSession(backup, logic.SessionLogic.SelectedSession);
+            logic.SessionLogic.InitializeSessions();
+            Assert.False(logic.SessionLogic.HasData(EarSide.Right));
+            logic.RestoreSession(backup);
+
+            Assert.True(logic.SessionLogic.SelectedSession.IsActualSession);
+            TestData read = logic.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
+            Assert.Equal(101d, read.MeasurementData[0].Y);
+            Assert.False(read.ReadOnly);
+        }
     }
 }

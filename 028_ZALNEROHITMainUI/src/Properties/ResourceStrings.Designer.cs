@@ -138,6 +138,15 @@ namespace ZALNERO.HIT.MainUI.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to HIT.
+        /// </summary>
+        internal static string textHitStatus {
+            get {
+                return ResourceManager.GetString("textHitStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Transfer curve to limits.
         /// </summary>
         internal static string textTransferCurveToLimits {
