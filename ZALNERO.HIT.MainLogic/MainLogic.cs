@@ -259,15 +259,16 @@ namespace ZALNERO.HIT.MainLogic
         }
 
         /// <summary>
-        /// Stores the protocol (added to the list when new).
+        /// Stores the protocol (replacing the one with its Guid); true once written.
         /// </summary>
-        public void SaveSettings(ProtocolSetup protocol)
+        public bool SaveSettings(ProtocolSetup protocol)
         {
             if (!Protocols.Contains(protocol) && GetProtocolByGuid(protocol.Guid) != null)
             {
                 Protocols[Protocols.FindIndex(p => p.Guid == protocol.Guid)] = protocol;
             }
             SaveProtocols();
+            return true;
         }
 
         /// <summary>
@@ -370,6 +371,57 @@ namespace ZALNERO.HIT.MainLogic
             }
             sessions.Sort((a, b) => b.SessionDate.CompareTo(a.SessionDate));
             return sessions;
+        }
+
+        /// <summary>
+        /// Writes the session (protocol and curves) into a session of the store: its settings
+        /// stream holds the session's XML.
+        /// </summary>
+        public void WriteSession(ZenveNo.DatabaseInterface.ISession target, SessionData session)
+        {
+            if (session == SessionLogic.SelectedSession)
+            {
+                SessionLogic.CollectTestData();
+            }
+            target.Settings.SetLength(0);
+            SessionFile.ToXml(session).Save(target.Settings);
+            target.Settings.Position = 0;
+        }
+
+        /// <summary>
+        /// The HIT session a session of the store holds.
+        /// </summary>
+        public SessionData ReadSession(ZenveNo.DatabaseInterface.ISession source)
+        {
+            source.Load();
+            source.Settings.Position = 0;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(source.Settings);
+            return SessionFile.FromXml(doc);
+        }
+
+        /// <summary>
+        /// The curves of a recovered session come back into the actual session.
+        /// </summary>
+        public void RestoreSession(ZenveNo.DatabaseInterface.ISession backup)
+        {
+            SessionData restored = ReadSession(backup);
+            SessionData actual = SessionLogic.Sessions.Find(s => s.IsActualSession);
+            if (actual == null)
+            {
+                return;
+            }
+            actual.TestDataSets.Clear();
+            actual.TestDataSets.AddRange(restored.TestDataSets);
+            foreach (TestDataSet set in actual.TestDataSets)
+            {
+                foreach (TestData.TestData testData in set.Tests)
+                {
+                    testData.ReadOnly = false;
+                }
+            }
+            SessionLogic.SelectSession(actual);
         }
 
         /// <summary>
