@@ -13,14 +13,15 @@ using System.Xml.Serialization;
 using ZenveNo.PelviLio;
 using Microsoft.Win32;
 using Options;
-using Utility;
 using System.Windows.Controls.DataVisualization.Charting;
 
 
 namespace Options
 {
 	/// <summary>
-	/// Members must be distinct powers of two so combined values stay distinguishable.
+	/// The Redo members are the stages Chart3D.ApplyRefresh runs; they must be distinct powers of
+	/// two so combined values stay distinguishable. The other members are what axes and curves
+	/// report, each standing for the stage its change needs.
 	/// </summary>
 	[Flags]
 	internal enum AxisChangeKind
@@ -28,6 +29,27 @@ namespace Options
 		/// <summary>
 		/// Zero means no change and is the value of an unset field.
 		/// </summary>
-		None = 0
+		None = 0,
+		RedoData = 1,
+		RedoGridlines = 2,
+		RedoScaling = 4,
+		RedoView = 8,
+		/// <summary>
+		/// A curve's data or grid indexes changed: its geometry is built again.
+		/// </summary>
+		Data = RedoData,
+		DataChanged = RedoData,
+		Patch = RedoData,
+		/// <summary>
+		/// An axis range, scale kind, labels or grid changed: geometry, frame and labels are drawn again.
+		/// </summary>
+		Scale = RedoGridlines,
+		Labels = RedoGridlines,
+		/// <summary>
+		/// A curve was shown or hidden: only its positions are set again.
+		/// </summary>
+		Visibility = RedoView,
+		VisibilityChanged = RedoView,
+		Update = RedoView
 	}
 }

@@ -6,6 +6,7 @@ using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ScaleTransforms;
+using Options;
 
 namespace ZenveNo.PelviLio
 {
@@ -364,7 +365,7 @@ namespace ZenveNo.PelviLio
 				} 
 				var aln = b > 0.0 ? HorizontalAlignment.Left : HorizontalAlignment.Right; 
 			   foreach (var item in labels.Values) {
-					item.Qek3KZl2hI(aln); 
+					item.SetAlignment(aln); 
 					AlignLabel(item.TextBlock, AxisDirection.ZAxis); 
 				} 
 			} 
@@ -403,7 +404,7 @@ namespace ZenveNo.PelviLio
 
 			} 
 			var align = b > 0.0 ? HorizontalAlignment.Left : HorizontalAlignment.Right; 
-			unitLabel.Qek3KZl2hI(align); 
+			unitLabel.SetAlignment(align); 
 		} 
 		
 		static void AlignLabel(object tb, AxisDirection face) {
@@ -540,10 +541,10 @@ namespace ZenveNo.PelviLio
 		} 
 		
 		void UpdateScale() {
-			GetAxisScale().xUuHY2ZD6(logarithmic ? ScaleKind.Logarithmic : ScaleKind.Linear); 
+			GetAxisScale().SetKind(logarithmic ? ScaleKind.Logarithmic : ScaleKind.Linear); 
 			// The scaler maps [minimum, maximum] onto a span of axisLength that starts at
 			// -axisLength/2. Example: length 1 maps to [-0.5, 0.5].
-			GetAxisScale().S65WimkGg(minimum, maximum, axisLength, -axisLength / 2.0); 
+			GetAxisScale().SetRange(minimum, maximum, axisLength, -axisLength / 2.0); 
 			RaiseChanged(AxisChangeKind.Scale); 
 		} 
 		

@@ -16,6 +16,7 @@ using PointVectorConversions;
 using Timer = System.Timers.Timer;
 using System.Timers;
 using Point = System.Windows.Point;
+using Options;
 
 namespace ZenveNo.PelviLio
 {

@@ -11,7 +11,6 @@ using System.Windows.Media.Animation;
 using System.Xml.Serialization;
 using ZenveNo.PelviLio;
 using Microsoft.Win32;
-using Utility;
 using System.Windows.Controls.DataVisualization.Charting;
 
 

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Media.Media3D;
 
 using System.Windows.Controls;
+using Options;
 
 
 
@@ -34,13 +35,13 @@ namespace ZenveNo.PelviLio
 
     #region Methods
 
-    internal abstract ModelVisual3D GetVisualModel();
+    internal abstract ModelVisual3D GetVisual();
 
-    internal abstract void InitializeAxes(Axis xAxis, Axis yAxis, Axis zAxis);
+    internal abstract void BuildGeometry(Axis xAxis, Axis yAxis, Axis zAxis);
 
     internal abstract void AttachToChart(Chart3D chart);
 
-    internal abstract void Render();
+    internal abstract void UpdatePositions();
 
     #endregion Methods
   }

@@ -4,10 +4,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using JOCVSkMbXmXR6hGiDp;
+using Options;
 using PointVectorConversions;
 using ScaleTransforms;
-using WFtJyPRTYqUcRA0ZRk;
 
 namespace ZenveNo.PelviLio
 {
@@ -326,7 +325,7 @@ namespace ZenveNo.PelviLio
         {
         }
 
-        internal override void Refresh()
+        internal override void UpdatePositions()
         {
         }
 
@@ -346,7 +345,7 @@ namespace ZenveNo.PelviLio
             {
                 for (var i = 0; i < lineSize; i++)
                 {
-                    SurfaceCurve.AddTriangle(result, false, new[] { index, index + 3, index + 1, index + 4, index + 2, index + 5 });
+                    SurfaceCurve.CreateRectangle(result, false, new[] { index, index + 3, index + 1, index + 4, index + 2, index + 5 });
                     index += 3;
                 }
 

@@ -3,6 +3,7 @@ using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using ZenveNo.PelviLio.Tools3D;
 using System.Linq;
+using Options;
 
 namespace ZenveNo.PelviLio
 {
@@ -98,19 +99,19 @@ namespace ZenveNo.PelviLio
             }
         }
 
-        internal override System.Windows.Media.Media3D.ModelVisual3D CreateVisual() => line;
+        internal override System.Windows.Media.Media3D.ModelVisual3D GetVisual() => line;
 
-        internal override void UpdateRenderPoints(Axis xAxis, Axis yAxis, Axis zAxis)
+        internal override void BuildGeometry(Axis xAxis, Axis yAxis, Axis zAxis)
         {
             renderPoints = new Point3DCollection(ScaleTransforms.AxisScaler
                 .ScalePoints(xAxis.GetAxisScale(), yAxis.GetAxisScale(), zAxis.GetAxisScale(), slicePoints));
         }
 
-        internal override void OnAttachedToChart(Chart3D chart)
+        internal override void AttachToChart(Chart3D chart)
         {
         }
 
-        internal override void ApplyPoints()
+        internal override void UpdatePositions()
         {
             // When hidden, the line's point collection is emptied rather than replaced.
             if (visible) line.Points = renderPoints;
