@@ -35,11 +35,13 @@ namespace Options
 		RedoScaling = 4,
 		RedoView = 8,
 		/// <summary>
-		/// A curve's data or grid indexes changed: its geometry is built again.
+		/// A curve's data or grid indexes changed: its geometry is built again. So too when a
+		/// surface line is shown or hidden, as hiding empties the point list it shares.
 		/// </summary>
 		Data = RedoData,
 		DataChanged = RedoData,
 		Patch = RedoData,
+		VisibilityChanged = RedoData,
 		/// <summary>
 		/// An axis range, scale kind, labels or grid changed: geometry, frame and labels are drawn again.
 		/// </summary>
@@ -49,7 +51,6 @@ namespace Options
 		/// A curve was shown or hidden: only its positions are set again.
 		/// </summary>
 		Visibility = RedoView,
-		VisibilityChanged = RedoView,
 		Update = RedoView
 	}
 }
