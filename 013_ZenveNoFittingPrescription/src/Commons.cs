@@ -68,7 +68,11 @@ namespace ZenveNo.FittingPrescription
         Undefined = -1,
         Degrees_0 = 1,
         Degrees_45 = 2,
-        Degrees_90 = 3
+        Degrees_90 = 3,
+        // Head orientations of the REM fitting-prescription dialog (040).
+        WithPinna360 = 6,
+        WithoutPinna360 = 7,
+        Reverse360With = 8
     }
 
     public enum ReferencePosition
@@ -156,7 +160,9 @@ namespace ZenveNo.FittingPrescription
         ABR_nHL = 9,
         ABR_eHL = 10,
         ABR_eHL_IA = 11,
-        ABR_nHL_EARMOLD = 12
+        ABR_nHL_EARMOLD = 12,
+        // Free field from behind, offered by the REM transducer list (040).
+        LS180 = 22
     }
 
     public enum HearingAidNumbers
@@ -986,7 +992,24 @@ namespace ZenveNo.FittingPrescription
         [Description("Custom")]
         Custom = 9,
         [Description("NAL-NL2")]
-        NAL_NL2 = 10
+        NAL_NL2 = 10,
+        // Members the REM settings screens (040/041) offer besides the ones above.
+        NAL_NL2_Revised = 11,
+        DSLv5_adult = 12,
+        DSLv5_peds = 13,
+        DSLv5_peds_childMale = 14,
+        DSLv5_peds_childFemale = 15,
+        Analogue = 16,
+        RITI = 17,
+        RIC = 18,
+        ITC = 19,
+        CIC = 20,
+        ACD_UHL = 21,
+        ACDAAC_UHL = 22,
+        DDODL = 23,
+        HEARING_CURSOR = 24,
+        PROBE_TUBE_RESPONSE = 25,
+        QUICK_FORWARD_PLAN = 26
     }
 
     public enum TubingNAL_NL1

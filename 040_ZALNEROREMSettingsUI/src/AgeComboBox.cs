@@ -7,6 +7,7 @@ using REMCommon.Properties;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Common = ZenveNo;
 	/// <summary>
 	/// Keys of m_indexToAgeMap are list rows counted as if the "select age" row were shown.
 	/// m_offset is 0 when it is shown and 1 when hidden, so row = key - m_offset. When hidden, key
@@ -136,39 +137,39 @@ namespace ZALNERO.REM.SettingsUI
 
 			Items.Clear();
 
-			m_indexToAgeMap.Add(0, Age.PreSelection);
-			m_indexToAgeMap.Add(1, Age.ChildKaar1);
-			m_indexToAgeMap.Add(2, Age.ChildKaar2);
-			m_indexToAgeMap.Add(3, Age.ChildKaar3);
-			m_indexToAgeMap.Add(4, Age.ChildKaar4);
-			m_indexToAgeMap.Add(5, Age.ChildKaar5);
-			m_indexToAgeMap.Add(6, Age.ChildKaar6);
-			m_indexToAgeMap.Add(7, Age.ChildKaar7);
-			m_indexToAgeMap.Add(8, Age.ChildKaar8);
-			m_indexToAgeMap.Add(9, Age.ChildKaar9);
-			m_indexToAgeMap.Add(10, Age.ChildKaar10);
-			m_indexToAgeMap.Add(11, Age.ChildKaar11);
-			m_indexToAgeMap.Add(12, Age.ChildKaar12);
-			m_indexToAgeMap.Add(13, Age.ChildKaar15);
-			m_indexToAgeMap.Add(14, Age.ChildKaar18);
-			m_indexToAgeMap.Add(15, Age.ChildKaar21);
-			m_indexToAgeMap.Add(16, Age.ChildKaar24);
-			m_indexToAgeMap.Add(17, Age.ChildKaar36);
-			m_indexToAgeMap.Add(18, Age.ChildKaar48);
-			m_indexToAgeMap.Add(19, Age.ChildKaar60);
-			m_indexToAgeMap.Add(20, Age.ChildKaar72);
-			m_indexToAgeMap.Add(21, Age.ChildKaar84);
-			m_indexToAgeMap.Add(22, Age.ChildKaar96);
-			m_indexToAgeMap.Add(23, Age.ChildKaar108);
-			m_indexToAgeMap.Add(24, Age.ChildKaar120);
-			m_indexToAgeMap.Add(25, Age.ChildKaar132);
-			m_indexToAgeMap.Add(26, Age.ChildKaar144);
-			m_indexToAgeMap.Add(27, Age.ChildKaar156);
-			m_indexToAgeMap.Add(28, Age.ChildKaar168);
-			m_indexToAgeMap.Add(29, Age.ChildKaar180);
-			m_indexToAgeMap.Add(30, Age.ChildKaar192);
-			m_indexToAgeMap.Add(31, Age.ChildKaar204);
-			m_indexToAgeMap.Add(32, Age.ChildKaar216);
+			m_indexToAgeMap.Add(0, Age.None);
+			m_indexToAgeMap.Add(1, Age.Month_1);
+			m_indexToAgeMap.Add(2, Age.Months_2);
+			m_indexToAgeMap.Add(3, Age.Months_3);
+			m_indexToAgeMap.Add(4, Age.Months_4);
+			m_indexToAgeMap.Add(5, Age.Months_5);
+			m_indexToAgeMap.Add(6, Age.Months_6);
+			m_indexToAgeMap.Add(7, Age.Months_7);
+			m_indexToAgeMap.Add(8, Age.Months_8);
+			m_indexToAgeMap.Add(9, Age.Months_9);
+			m_indexToAgeMap.Add(10, Age.Months_10);
+			m_indexToAgeMap.Add(11, Age.Months_11);
+			m_indexToAgeMap.Add(12, Age.Months_12);
+			m_indexToAgeMap.Add(13, Age.Months_13_15);
+			m_indexToAgeMap.Add(14, Age.Months_16_18);
+			m_indexToAgeMap.Add(15, Age.Months_19_21);
+			m_indexToAgeMap.Add(16, Age.Months_22_24);
+			m_indexToAgeMap.Add(17, Age.Years_3);
+			m_indexToAgeMap.Add(18, Age.Years_4);
+			m_indexToAgeMap.Add(19, Age.Years_5);
+			m_indexToAgeMap.Add(20, Age.Years_6);
+			m_indexToAgeMap.Add(21, Age.Years_7);
+			m_indexToAgeMap.Add(22, Age.Years_8);
+			m_indexToAgeMap.Add(23, Age.Years_9);
+			m_indexToAgeMap.Add(24, Age.Years_10);
+			m_indexToAgeMap.Add(25, Age.Years_11);
+			m_indexToAgeMap.Add(26, Age.Years_12);
+			m_indexToAgeMap.Add(27, Age.Years_13);
+			m_indexToAgeMap.Add(28, Age.Years_14);
+			m_indexToAgeMap.Add(29, Age.Years_15);
+			m_indexToAgeMap.Add(30, Age.Years_16);
+			m_indexToAgeMap.Add(31, Age.Years_17);
+			m_indexToAgeMap.Add(32, Age.Years_18);
 			m_indexToAgeMap.Add(33, Age.Adult);
 
 			// ResetComboBox sets SelectedIndex to 0, which runs OnSelectedIndexChanged and resets
@@ -241,83 +242,83 @@ namespace ZALNERO.REM.SettingsUI
 			}
 			if (months >= 13 && months <= 15)
 			{
-				return Age.ChildKaar15;
+				return Age.Months_13_15;
 			}
 			if (months >= 16 && months <= 18)
 			{
-				return Age.ChildKaar18;
+				return Age.Months_16_18;
 			}
 			if (months >= 19 && months <= 21)
 			{
-				return Age.ChildKaar21;
+				return Age.Months_19_21;
 			}
 			if (months >= 22 && months <= 24)
 			{
-				return Age.ChildKaar24;
+				return Age.Months_22_24;
 			}
 			if (months >= 25 && months <= 36)
 			{
-				return Age.ChildKaar36;
+				return Age.Years_3;
 			}
 			if (months >= 37 && months <= 48)
 			{
-				return Age.ChildKaar48;
+				return Age.Years_4;
 			}
 			if (months >= 49 && months <= 60)
 			{
-				return Age.ChildKaar60;
+				return Age.Years_5;
 			}
 			if (months >= 61 && months <= 72)
 			{
-				return Age.ChildKaar72;
+				return Age.Years_6;
 			}
 			if (months >= 73 && months <= 84)
 			{
-				return Age.ChildKaar84;
+				return Age.Years_7;
 			}
 			if (months >= 85 && months <= 96)
 			{
-				return Age.ChildKaar96;
+				return Age.Years_8;
 			}
 			if (months >= 97 && months <= 108)
 			{
-				return Age.ChildKaar108;
+				return Age.Years_9;
 			}
 			if (months >= 108 && months <= 120)
 			{
-				return Age.ChildKaar120;
+				return Age.Years_10;
 			}
 			if (months >= 121 && months <= 132)
 			{
-				return Age.ChildKaar132;
+				return Age.Years_11;
 			}
 			if (months >= 133 && months <= 144)
 			{
-				return Age.ChildKaar144;
+				return Age.Years_12;
 			}
 			if (months >= 145 && months <= 156)
 			{
-				return Age.ChildKaar156;
+				return Age.Years_13;
 			}
 			if (months >= 157 && months <= 168)
 			{
-				return Age.ChildKaar168;
+				return Age.Years_14;
 			}
 			if (months >= 169 && months <= 180)
 			{
-				return Age.ChildKaar180;
+				return Age.Years_15;
 			}
 			if (months >= 181 && months <= 192)
 			{
-				return Age.ChildKaar192;
+				return Age.Years_16;
 			}
 			if (months >= 193 && months <= 204)
 			{
-				return Age.ChildKaar204;
+				return Age.Years_17;
 			}
 			if (months >= 205 && months <= 216)
 			{
-				return Age.ChildKaar216;
+				return Age.Years_18;
 			}
 			return Age.Adult;
 		}
@@ -330,14 +331,14 @@ namespace ZALNERO.REM.SettingsUI
 		/// </summary>
 		public static Age CalculateAge(DateTime birthDate)
 		{
-			var age = Age.PreSelection;
+			var age = Age.None;
 			var today = DateTime.Today;
 			var yearDifference = today.Year - birthDate.Year;
 
 			if (yearDifference == 0)
 			{
 				if (today.Month - birthDate.Month == 0)
-                    {age = Age.ChildKaar1;}
+                    {age = Age.Month_1;}
 				else
                 { age = MapMonthToKaarInterval(today.Month - birthDate.Month); }
 			}

@@ -16,6 +16,7 @@ using REMCommon.Properties;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Transducers = ZenveNo.FittingPrescription.Transducers;
     /// <summary>
     /// Modal dialog for choosing a fitting prescription and its parameters. DSLmio, NAL_NL1 and
     /// NAL_NL2 get the large layout with a settings panel. All other prescriptions get the small
@@ -75,7 +76,7 @@ namespace ZALNERO.REM.SettingsUI
                         return FittingPrescription.AzimuthAngle.WithoutPinna360;
                     }
                 }
-                else if (_targetSettingsCommon.FittingPrescriptionType == FittingPrescription.FittingPrescriptionType.DSLmio)
+                else if (_targetSettingsCommon.FittingPrescriptionType == FittingPrescription.FittingPrescriptionType.DSL_mi_o)
                 {
                     if (radioButtonWithPinna.Checked)
                     {
@@ -92,7 +93,7 @@ namespace ZALNERO.REM.SettingsUI
                 }
                 else
                 {
-                    return FittingPrescription.AzimuthAngle.Uknnown;
+                    return FittingPrescription.AzimuthAngle.Undefined;
                 }
             }
         }
@@ -151,7 +152,7 @@ namespace ZALNERO.REM.SettingsUI
             // drops the two items the designer put in.
             comboBoxPrescription.Items.Clear();
             comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.Analogue));
-            comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.DSLmio));
+            comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.DSL_mi_o));
             comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.RITI));
             comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.NAL_NL1));       
             comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.NAL_NL2));            
@@ -177,11 +178,11 @@ namespace ZALNERO.REM.SettingsUI
             // TargetSettingsNAL_NL2.
             comboBoxCompressionSpeed.SelectedIndex = 1;
 
-            if (_targetSettingsCommon.FittingPrescriptionType == FittingPrescription.FittingPrescriptionType.DSLmio)
+            if (_targetSettingsCommon.FittingPrescriptionType == FittingPrescription.FittingPrescriptionType.DSL_mi_o)
             {
-                comboBoxTransducer.PopulateList(FittingPrescription.FittingPrescriptionType.DSLmio);
-                comboBoxHearingAidStyle.PopulateList(FittingPrescription.FittingPrescriptionType.DSLmio);
-                comboBoxVent.PopulateList(FittingPrescription.FittingPrescriptionType.DSLmio);
+                comboBoxTransducer.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
+                comboBoxHearingAidStyle.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
+                comboBoxVent.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
             }
             else if (_targetSettingsCommon.FittingPrescriptionType == FittingPrescription.FittingPrescriptionType.NAL_NL1 )
             {
@@ -215,7 +216,7 @@ namespace ZALNERO.REM.SettingsUI
                     comboBoxPrescription.SelectedIndex = 0;
                     SetLayoutSmall();
                     break;
-                case FittingPrescription.FittingPrescriptionType.DSLmio:
+                case FittingPrescription.FittingPrescriptionType.DSL_mi_o:
                     comboBoxPrescription.SelectedIndex = 1;
                     SetLayoutLarge(m);
                     SetDLSMiO();
@@ -297,7 +298,7 @@ namespace ZALNERO.REM.SettingsUI
             tableLayoutPanelSettings.Controls.Remove(groupBoxCompressionSpeed);
             tableLayoutPanelSettings.Controls.Remove(groupBoxLanguage);
 
-            if (e == FittingPrescription.FittingPrescriptionType.DSLmio)
+            if (e == FittingPrescription.FittingPrescriptionType.DSL_mi_o)
             {
                 // DSLmio shows only the environment choice in row 3.
                 tableLayoutPanelSettings.Controls.Add(groupBoxEnvironment, 0, 3);
@@ -326,9 +327,9 @@ namespace ZALNERO.REM.SettingsUI
         {
             // The lists are filled before the saved values are selected, so the saved items exist
             // in them.
-            comboBoxTransducer.PopulateList(FittingPrescription.FittingPrescriptionType.DSLmio);
-            comboBoxHearingAidStyle.PopulateList(FittingPrescription.FittingPrescriptionType.DSLmio);
-            comboBoxVent.PopulateList(FittingPrescription.FittingPrescriptionType.DSLmio);
+            comboBoxTransducer.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
+            comboBoxHearingAidStyle.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
+            comboBoxVent.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
 
             // Exact type match, so a subclass of TargetSettingsDSLmio does not restore its values
             // here. Otherwise the designer defaults stay: restaurant, linear, two aids, and
@@ -354,7 +355,7 @@ namespace ZALNERO.REM.SettingsUI
                 comboBoxHearingAidStyle.SelectedItem = dslMIO.HearingAidType;
                 comboBoxVent.SelectedItem = dslMIO.VentSize;
 
-                if (dslMIO.HearingAidNumber == FittingPrescription.HearingAidNumbers.HearingAidOne)
+                if (dslMIO.HearingAidNumber == FittingPrescription.HearingAidNumbers.Monaural)
                 {
                     radioButtonOneHearingAid.Checked = true;
                 }
@@ -362,7 +363,7 @@ namespace ZALNERO.REM.SettingsUI
                 {
                     radioButtonTwoHearingAids.Checked = true;
                 }
-                if (dslMIO.CircuitType == FittingPrescription.CircuitTypeDSL_mi_o.curl)
+                if (dslMIO.CircuitType == FittingPrescription.CircuitTypeDSL_mi_o.WDRC)
                 {
                     radioButtonCurvilinear.Checked = true;
                 }
@@ -370,7 +371,7 @@ namespace ZALNERO.REM.SettingsUI
                 {
                     radioButtonLinear.Checked = true;
                 }
-                if (dslMIO.EnvironmentType == FittingPrescription.EnvironmentTypeDSL_mi_o.restaurant)
+                if (dslMIO.EnvironmentType == FittingPrescription.EnvironmentTypeDSL_mi_o.Noise)
                 {
                     radioButtonRestaurant.Checked = true;
                 }
@@ -431,7 +432,7 @@ namespace ZALNERO.REM.SettingsUI
                 textBoxCompressionThreshold.Text = nal1.WideBandCompressionThresshold.ToString();
                 checkBoxUseBCValues.Checked = nal1.UseBCValues;
 
-                if (nal1.HearingAidNumber == FittingPrescription.HearingAidNumbers.HearingAidOne)
+                if (nal1.HearingAidNumber == FittingPrescription.HearingAidNumbers.Monaural)
                 {
                     radioButtonOneHearingAid.Checked = true;
                 }
@@ -439,11 +440,11 @@ namespace ZALNERO.REM.SettingsUI
                 {
                     radioButtonTwoHearingAids.Checked = true;
                 }
-                if (nal1.Limit == FittingPrescription.LimitNAL_NL1.Wideband)
+                if (nal1.Limit == FittingPrescription.LimitNAL_NL1.WideBand)
                 {
                     radioButtonWideband.Checked = true;
                 }
-                else if (nal1.Limit == FittingPrescription.LimitNAL_NL1.WidebandLimited)
+                else if (nal1.Limit == FittingPrescription.LimitNAL_NL1.MultiChannel)
                 {
                     radioButtonWidebandLimited.Checked = true;
                 }
@@ -499,7 +500,7 @@ namespace ZALNERO.REM.SettingsUI
 
                 // NoTube has no entry in the list, so the default index 0 is kept for it.
                 // GetTubing2Field yields NoTube again whenever the style isn't BTE.
-                if (nal2.Tubing != TubingNAL_NL2.NoTube)
+                if (nal2.Tubing != TubingNAL_NL2.NONE)
                     comboBoxTubing.SelectedIndex = (int)nal2.Tubing;
 
                 // The cast assumes Language values match the item order of comboBoxLanguage.
@@ -513,7 +514,7 @@ namespace ZALNERO.REM.SettingsUI
                 // comboBoxCompressionSpeed.
                 comboBoxCompressionSpeed.SelectedIndex = (int)nal2.CompressionSpeed;
 
-                if (nal2.HearingAidNumber == FittingPrescription.HearingAidNumbers.HearingAidOne)
+                if (nal2.HearingAidNumber == FittingPrescription.HearingAidNumbers.Monaural)
                 {
                     radioButtonOneHearingAid.Checked = true;
                 }
@@ -521,11 +522,11 @@ namespace ZALNERO.REM.SettingsUI
                 {
                     radioButtonTwoHearingAids.Checked = true;
                 }
-                if (nal2.Limit == FittingPrescription.LimitNAL_NL2.Wideband)
+                if (nal2.Limit == FittingPrescription.LimitNAL_NL2.WideBand)
                 {
                     radioButtonWideband.Checked = true;
                 }
-                else if (nal2.Limit == FittingPrescription.LimitNAL_NL2.WidebandLimited)
+                else if (nal2.Limit == FittingPrescription.LimitNAL_NL2.MultiChannel)
                 {
                     radioButtonWidebandLimited.Checked = true;
                 }
@@ -558,11 +559,11 @@ namespace ZALNERO.REM.SettingsUI
         {
             if (radioButtonOneHearingAid.Checked == true)
             {
-                return FittingPrescription.HearingAidNumbers.HearingAidOne;
+                return FittingPrescription.HearingAidNumbers.Monaural;
             }
             else
             {
-                return FittingPrescription.HearingAidNumbers.HearingAidTwo;
+                return FittingPrescription.HearingAidNumbers.Binaural;
             }
         }
 
@@ -580,7 +581,7 @@ namespace ZALNERO.REM.SettingsUI
         {
            // Only a BTE aid takes the tubing choice. Any other style stores NoTube whatever the
            // tubing list shows.
-           return comboBoxHearingAidStyle.SelectedItem != FittingPrescription.HearingAidStyle.BTE ? TubingNAL_NL2.NoTube : (TubingNAL_NL2)ParseEnum(typeof(TubingNAL_NL2), comboBoxTubing.SelectedIndex);
+           return comboBoxHearingAidStyle.SelectedItem != FittingPrescription.HearingAidStyle.BTE ? TubingNAL_NL2.NONE : (TubingNAL_NL2)ParseEnum(typeof(TubingNAL_NL2), comboBoxTubing.SelectedIndex);
         }
 
         private Language GetLanguageField()
@@ -597,15 +598,15 @@ namespace ZALNERO.REM.SettingsUI
         {
             if (radioButtonUnlimited.Checked)
             {
-                return FittingPrescription.LimitNAL_NL1.Unlimited;
+                return FittingPrescription.LimitNAL_NL1.Off;
             }
             else if (radioButtonWidebandLimited.Checked)
             {
-                return FittingPrescription.LimitNAL_NL1.WidebandLimited;
+                return FittingPrescription.LimitNAL_NL1.MultiChannel;
             }
             else
             {
-                return FittingPrescription.LimitNAL_NL1.Wideband;
+                return FittingPrescription.LimitNAL_NL1.WideBand;
             }
         }
 
@@ -613,15 +614,15 @@ namespace ZALNERO.REM.SettingsUI
         {
             if (radioButtonUnlimited.Checked)
             {
-                return FittingPrescription.LimitNAL_NL2.Unlimited;
+                return FittingPrescription.LimitNAL_NL2.Off;
             }
             else if (radioButtonWidebandLimited.Checked)
             {
-                return FittingPrescription.LimitNAL_NL2.WidebandLimited;
+                return FittingPrescription.LimitNAL_NL2.MultiChannel;
             }
             else
             {
-                return FittingPrescription.LimitNAL_NL2.Wideband;
+                return FittingPrescription.LimitNAL_NL2.WideBand;
             }
         }
 
@@ -659,7 +660,7 @@ namespace ZALNERO.REM.SettingsUI
                 case 0:
                     return FittingPrescription.FittingPrescriptionType.Analogue;
                 case 1:
-                    return FittingPrescription.FittingPrescriptionType.DSLmio;
+                    return FittingPrescription.FittingPrescriptionType.DSL_mi_o;
                 case 2:
                     return FittingPrescription.FittingPrescriptionType.RITI;
                 case 3:
@@ -722,11 +723,11 @@ namespace ZALNERO.REM.SettingsUI
             {
                 if (radioButtonCurvilinear.Checked)
                 {
-                    return FittingPrescription.CircuitTypeDSL_mi_o.curl;
+                    return FittingPrescription.CircuitTypeDSL_mi_o.WDRC;
                 }
                 else
                 {
-                    return FittingPrescription.CircuitTypeDSL_mi_o.linear;
+                    return FittingPrescription.CircuitTypeDSL_mi_o.Linear;
                 }
             }
 
@@ -734,11 +735,11 @@ namespace ZALNERO.REM.SettingsUI
             {
                 if (radioButtonOneHearingAid.Checked)
                 {
-                    return FittingPrescription.HearingAidNumbers.HearingAidOne;
+                    return FittingPrescription.HearingAidNumbers.Monaural;
                 }
                 else
                 {
-                    return FittingPrescription.HearingAidNumbers.HearingAidTwo;
+                    return FittingPrescription.HearingAidNumbers.Binaural;
                 }
             }
 
@@ -746,11 +747,11 @@ namespace ZALNERO.REM.SettingsUI
             {
                 if (radioButtonRestaurant.Checked)
                 {
-                    return FittingPrescription.EnvironmentTypeDSL_mi_o.restaurant;
+                    return FittingPrescription.EnvironmentTypeDSL_mi_o.Noise;
                 }
                 else
                 {
-                    return FittingPrescription.EnvironmentTypeDSL_mi_o.quietRoom;
+                    return FittingPrescription.EnvironmentTypeDSL_mi_o.Silent;
                 }
             }
         #endregion
@@ -763,9 +764,9 @@ namespace ZALNERO.REM.SettingsUI
             {
                 // Chooses by displayed text, so the descriptions from GetDescriptionFromEnum must
                 // be distinct for these branches to tell prescriptions apart.
-                if (comboBoxPrescription.Text == REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.DSLmio))
+                if (comboBoxPrescription.Text == REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.DSL_mi_o))
                 {
-                    SetLayoutLarge(FittingPrescription.FittingPrescriptionType.DSLmio);
+                    SetLayoutLarge(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
                     SetDLSMiO();
                 }
                 else if (comboBoxPrescription.Text == REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.NAL_NL1))
@@ -812,11 +813,11 @@ namespace ZALNERO.REM.SettingsUI
             {
                 // A new settings object is built each time rather than editing the one passed in.
                 // Any field not collected below for the chosen type is not carried over.
-                if (comboBoxPrescription.Text == REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.DSLmio))
+                if (comboBoxPrescription.Text == REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.DSL_mi_o))
                 {
                     TargetSettingsDSLmio targetSettingsDSLmio = new TargetSettingsDSLmio();
 
-                    targetSettingsDSLmio.FittingPrescriptionType = FittingPrescription.FittingPrescriptionType.DSLmio;
+                    targetSettingsDSLmio.FittingPrescriptionType = FittingPrescription.FittingPrescriptionType.DSL_mi_o;
                     targetSettingsDSLmio.ReserveGain = GetReserveGainField();
                     targetSettingsDSLmio.ClientType = _clientType;
 
@@ -1260,7 +1261,7 @@ namespace ZALNERO.REM.SettingsUI
             resources.ApplyResources(this.comboBoxTransducer, "comboBoxTransducer");
             this.comboBoxTransducer.FormattingEnabled = true;
             this.comboBoxTransducer.Name = "comboBoxTransducer";
-            this.comboBoxTransducer.SelectedItem = ZenveNo.FittingPrescription.Transducers.Unknown;
+            this.comboBoxTransducer.SelectedItem = ZenveNo.FittingPrescription.Transducers.Undef;
             this.comboBoxTransducer.SelectionChangeCommitted += new System.EventHandler(this.comboBoxTransducer_SelectionChangeCommitted);
             // 
             // groupBoxTubing
@@ -1360,7 +1361,7 @@ namespace ZALNERO.REM.SettingsUI
             resources.ApplyResources(this.comboBoxHearingAidStyle, "comboBoxHearingAidStyle");
             this.comboBoxHearingAidStyle.FormattingEnabled = true;
             this.comboBoxHearingAidStyle.Name = "comboBoxHearingAidStyle";
-            this.comboBoxHearingAidStyle.SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.Unknown;
+            this.comboBoxHearingAidStyle.SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.Undef;
             this.comboBoxHearingAidStyle.SelectedIndexChanged += new System.EventHandler(this.comboBoxHearingAidStyle_SelectedIndexChanged);
             // 
             // groupBoxHeadOrientation
@@ -1418,7 +1419,7 @@ namespace ZALNERO.REM.SettingsUI
             resources.ApplyResources(this.comboBoxVent, "comboBoxVent");
             this.comboBoxVent.FormattingEnabled = true;
             this.comboBoxVent.Name = "comboBoxVent";
-            this.comboBoxVent.SelectedItem = ZenveNo.FittingPrescription.VentTypes.Unknown;
+            this.comboBoxVent.SelectedItem = ZenveNo.FittingPrescription.VentTypes.Undef;
             // 
             // groupBoxHearingAidNumber
             // 

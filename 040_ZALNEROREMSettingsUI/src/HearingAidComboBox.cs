@@ -26,21 +26,21 @@ namespace ZALNERO.REM.SettingsUI
          switch (fittingPrescriptionType)
          {
             case ZenveNo.FittingPrescription.FittingPrescriptionType.DDODL:
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RICBTE);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITC);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITE);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.Body);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CICDEEP);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CICSHALLOW);
-               SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RICBTE;
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW);
+               SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
                break;
 
             case ZenveNo.FittingPrescription.FittingPrescriptionType.ACD_UHL:
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RICBTE);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITC);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITE);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.PocketComputer);
-               SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RICBTE;
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+               SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
                break;
          }
       }
@@ -66,32 +66,32 @@ namespace ZALNERO.REM.SettingsUI
          {
             // The order of these calls sets the order of the entries. SelectedItem is set only
             // after adding, because the setter can only find styles already in the list.
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RICBTE);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITC);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITE);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.Body);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CICDEEP);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CICSHALLOW);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW);
 
-            SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RICBTE;
+            SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
          else if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.ACD_UHL)
          {
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RICBTE);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITC);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITE);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.PocketComputer);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
 
-            SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RICBTE;
+            SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
          else if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.ACDAAC_UHL)
          {
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RICBTE);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITC);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.ITE);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.PocketComputer);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
 
-            SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RICBTE;
+            SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
       }
 
@@ -131,31 +131,31 @@ namespace ZALNERO.REM.SettingsUI
       {
          // A style of -1, the getter's "no selection" value, matches here first and gets the Body
          // label.
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.Body || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BODY || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textBody;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.RICBTE || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textBTE;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CICDEEP || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textCIC_DEEP;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CICSHALLOW || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textCIC_SHALLOW;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.ITC || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textITC;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.ITE || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.InTheEar || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textITE;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.PocketComputer || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BODY || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textCIC;
          }

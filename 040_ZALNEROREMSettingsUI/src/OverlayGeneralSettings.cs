@@ -13,6 +13,7 @@ using TextBox = ZenveNo.UI.TextBox;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using NumericUpDown = System.Windows.Forms.NumericUpDown;
     /// <summary>
     /// Dialog for overlay markers with two modes. Edit mode builds editable rows that write
     /// straight back to each Overlay. Selection mode builds read-only rows with a checkbox and

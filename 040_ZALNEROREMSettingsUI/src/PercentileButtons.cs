@@ -7,6 +7,7 @@ using ZenveNo.UI;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Common = ZenveNo;
     public class PercentileButtons : UserControl
     {
         private int[] m_PercentilesList;

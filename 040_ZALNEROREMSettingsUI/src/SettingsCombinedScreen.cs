@@ -8,6 +8,7 @@ using ListBox = ZenveNo.UI.ListBox;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Common = ZenveNo;
     public partial class SettingsCombinedScreen : ZenveNo.UI.GradientForm
     {
         //Variables to keep track of Settings change event. (Fires only if changed by the user).

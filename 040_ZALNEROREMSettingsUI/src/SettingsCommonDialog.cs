@@ -14,8 +14,13 @@ using MessageBox = ZenveNo.UI.MessageBox;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Common = ZenveNo;
     public partial class SettingsCommonDialog : UserControl
     {
+        // This version of the panel has no separate results and display panels; the combined
+        // test's panel hides these, which changes nothing shown.
+        internal readonly System.Windows.Forms.Panel panelResults = new System.Windows.Forms.Panel();
+        internal readonly System.Windows.Forms.Panel panelDisplay = new System.Windows.Forms.Panel();
         // Variables
         private static readonly Dictionary<string, RecordingMethod> RecordingMethodDictionary = new Dictionary<string, RecordingMethod>();
         /// <summary>
@@ -29,7 +34,7 @@ namespace ZALNERO.REM.SettingsUI
         private int savedResolution = -1;
         private readonly bool isReadonly;
         private readonly bool showFitting = true;
-        private static readonly GeneralSettings GeneralSettings;
+        private static readonly SettingsData.GeneralSettings GeneralSettings;
         private readonly bool showAdvancedSettings;
         
         #region Events
@@ -56,7 +61,7 @@ namespace ZALNERO.REM.SettingsUI
             RecordingMethodDictionary.Add(Properties.Resource.textOctave12, RecordingMethod.TwelfthOctave);
             RecordingMethodDictionary.Add(Properties.Resource.textOctave24, RecordingMethod.TwentyFourthOctave);
 
-            GeneralSettings = GeneralSettings.Instance;
+            GeneralSettings = SettingsData.GeneralSettings.Instance;
         }
 
         public SettingsCommonDialog()
@@ -1289,7 +1294,7 @@ namespace ZALNERO.REM.SettingsUI
             percentiles.Add(99);
             // Buttons are cleared without raising events before the preset percentiles are
             // applied. One change notification is sent at the end.
-            percentileButtons.DeselectAllButtonsWithoutEvent();
+            percentileButtons.UncheckAllPercentilesDueToFOS();
             percentileButtons.Percentiles = percentiles;
             //Set variability smoothing to zero
             scrollBarSmoothingLevel.Value = 0;

@@ -1,4 +1,5 @@
 namespace ZALNERO.REM.SettingsUI {
+    using Common = ZenveNo;
     using REMCommon;
     using ZenveNo.UI;
     using System;
@@ -11,6 +12,10 @@ namespace ZALNERO.REM.SettingsUI {
     /// </summary>
     public class SettingsInputOutputDialog : UserControl
     {
+        // This version of the panel has no separate results and display panels; the combined
+        // test's panel hides these, which changes nothing shown.
+        internal readonly System.Windows.Forms.Panel panelResult = new System.Windows.Forms.Panel();
+        internal readonly System.Windows.Forms.Panel panelDisplay = new System.Windows.Forms.Panel();
         internal ZenveNo.UI.Label labelTestName; //Caption Test Name
 
         /// <summary>
@@ -28,7 +33,7 @@ advancedSettingsVisible =showAdvancedSettings ;
 isTemporary =temp ;
 
 // Check type
-if (testSetupInputOutput .GetType ()!=typeof (IA .REM .SettingsData .TestSetupInputOutput ))
+if (testSetupInputOutput .GetType ()!=typeof (ZALNERO .REM .SettingsData .TestSetupInputOutput ))
 {
 Common.UI .MessageBox .Show (N6FEDBhN9UO7tiOVmR .KxEivblf3GWuFCs6ql .Gi3sofE2FU (36250 ));
 }
@@ -586,7 +591,7 @@ labelStimulus =new global::ZenveNo.UI.Label ();
 textBoxTestName =new global::ZenveNo.UI.TextBox ();
 labelTestName =new global::ZenveNo.UI.Label ();
 panelStimulus =new global::ZenveNo.UI.Panel ();
-stimulusList =new global::IA.REM.SettingsUI.StimulusList ();
+stimulusList =new global::ZALNERO.REM.SettingsUI.StimulusList ();
 menuGroupBoxAdvanced =new global::ZenveNo.UI.MenuGroupBox ();
 groupBoxColors .SuspendLayout ();
 groupBoxSettings .SuspendLayout ();
@@ -603,7 +608,7 @@ groupBoxColors .Controls .Add (buttonColorLeft );
 resources .ApplyResources (groupBoxColors ,N6FEDBhN9UO7tiOVmR .KxEivblf3GWuFCs6ql .Gi3sofE2FU (36348 ));
 groupBoxColors .MinimumSize =new global::System.Drawing .Size (0 ,0 );
 groupBoxColors .Name =N6FEDBhN9UO7tiOVmR .KxEivblf3GWuFCs6ql .Gi3sofE2FU (36370 );
-groupBoxColors .PaintType =global::ZenveNo.UI.GroupBox .PaintTypes .Station ;
+groupBoxColors .PaintType =global::ZenveNo.UI.GroupBox .PaintTypes .Normal ;
 groupBoxColors .TabStop =false ;
 // 
 // buttonColorRight
@@ -650,7 +655,7 @@ resources .ApplyResources (groupBoxSettings ,N6FEDBhN9UO7tiOVmR .KxEivblf3GWuFCs
 groupBoxSettings .ForeColor =global::System.Drawing .Color .White ;
 groupBoxSettings .MinimumSize =new global::System.Drawing .Size (0 ,0 );
 groupBoxSettings .Name =N6FEDBhN9UO7tiOVmR .KxEivblf3GWuFCs6ql .Gi3sofE2FU (36554 );
-groupBoxSettings .PaintType =global::ZenveNo.UI.GroupBox .PaintTypes .Station ;
+groupBoxSettings .PaintType =global::ZenveNo.UI.GroupBox .PaintTypes .Normal ;
 groupBoxSettings .TabStop =false ;
 // 
 // labelSmoothing
@@ -875,7 +880,7 @@ stimulusList .SelectionChangeCommitted +=stimulusList_SelectionChangeCommitted ;
 // menuGroupBoxAdvanced
 // 
 menuGroupBoxAdvanced .CaptionFormatFlag =global::ZenveNo.UI.MenuGroupBox .FormatFlag .None ;
-menuGroupBoxAdvanced .CaptionStyle =global::ZenveNo.UI.MenuGroupBox .CaptionStyleEnum .State ;
+menuGroupBoxAdvanced .CaptionStyle =global::ZenveNo.UI.MenuGroupBox .CaptionStyleEnum .Normal ;
 menuGroupBoxAdvanced .CaptionTextAlign =global::System.Windows.Forms.HorizontalAlignment .Left ;
 menuGroupBoxAdvanced .Controls .Add (groupBoxSettings );
 menuGroupBoxAdvanced .Controls .Add (groupBoxColors );
@@ -945,7 +950,7 @@ private IContainer components;
 /// declines to save. Save checks it to decide whether to write.
 /// </summary>
 bool dataChanged = false;
-IA .REM .SettingsData .TestSetupInputOutput testSetup;
+ZALNERO .REM .SettingsData .TestSetupInputOutput testSetup;
 
 /// <summary>
 /// When set, the test name cannot be edited.

@@ -212,7 +212,7 @@ namespace ZALNERO.REM.SettingsUI
             if ((this.mTestSetup.StimulusType == StimulusType.ramp) ||
                 (this.mTestSetup.StimulusType == StimulusType.chirp))
             {
-                this.mTestSetup.RecordingMethod = GeneralSettings.Instance.MaximumSweepResolution;
+                this.mTestSetup.RecordingMethod = SettingsData.GeneralSettings.Instance.MaximumSweepResolution;
             }
             else
             {

@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ZenveNo.UI;
-using ZALNERO.REM.GeneralSuiteAndModuleInterface;
 using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.SettingsUI.Properties;
 using REMCommon.Properties;
-using REMMainLogic;
-using ZALNERO.ZenveNo.Parameters;
 
 
 namespace ZALNERO.REM.SettingsUI

@@ -184,7 +184,7 @@ namespace ZALNERO.REM.SettingsUI
         stimulusList.SelectedStimulus = testSetup.StimulusType;
         // A custom stimulus is found by its file name. Built-in stimuli rely on SelectedStimulus
         // alone.
-        if (testSetup.StimulusType == REMCommon.StimulusType.Custom && testSetup.SoundFileName != null)
+        if (testSetup.StimulusType == REMCommon.StimulusType.CustomSound && testSetup.SoundFileName != null)
         {
           stimulusList.SelectedIndex = stimulusList.FindString(testSetup.SoundFileName);
         }
@@ -677,7 +677,7 @@ namespace ZALNERO.REM.SettingsUI
       resources.ApplyResources(this.stimulusList, "tdItS9ltgm");
       this.stimulusList.FormattingEnabled = true;
       this.stimulusList.Name = "tdItS9ltgm";
-      this.stimulusList.SelectedStimulus = REMCommon.StimulusType.Custom;
+      this.stimulusList.SelectedStimulus = REMCommon.StimulusType.CustomSound;
       this.stimulusList.SelectionChangeCommitted += new System.EventHandler(this.stimulusList_SelectionChangeCommitted);
       // 
       // labelStimulus

@@ -231,7 +231,7 @@ namespace ZALNERO.REM.SettingsUI
 				}
 				else
 				{
-					SettingsCommonDialog.CommonDialogInit(this.recordingMethodCombobox, (int)value - 1);
+					SettingsCommonDialog.ShowRecordingScanningList(this.recordingMethodCombobox, (int)value - 1);
 				}
 				OnControlValueChanged();
 			}
@@ -329,7 +329,7 @@ namespace ZALNERO.REM.SettingsUI
 				if (tempWithoutRemark_)
 					testNameTextBox.ReadOnly = true;
 				stimulusCombobox.SelectedStimulus = testSetupREIG_.StimulusType;
-				if (testSetupREIG_.StimulusType == REMCommon.StimulusType.Custom && testSetupREIG_.SoundFileName != null)
+				if (testSetupREIG_.StimulusType == REMCommon.StimulusType.CustomSound && testSetupREIG_.SoundFileName != null)
 					this.stimulusCombobox.SelectedIndex = this.stimulusCombobox.FindString(testSetupREIG_.SoundFileName);
 
 				// This needs at least one stored input level. The first level seeds the level
@@ -388,7 +388,7 @@ namespace ZALNERO.REM.SettingsUI
 				{
 					// For non-TFT stimuli the combo index is the RecordingMethod value minus 1.
 					// Saving adds the 1 back.
-					SettingsCommonDialog.CommonDialogInit(this.recordingMethodCombobox, (int)testSetupREIG_.RecordingMethod - 1);
+					SettingsCommonDialog.ShowRecordingScanningList(this.recordingMethodCombobox, (int)testSetupREIG_.RecordingMethod - 1);
 				}
 				showInstructionsCheckBox.Checked = this.testSetupREIG_.ShowInstructions;
 
@@ -811,7 +811,7 @@ namespace ZALNERO.REM.SettingsUI
 			if (REMCommon.REMUtility.RecordingType(stimulusCombobox.SelectedStimulus) == REMCommon.RecordingType.Sweep)
 			{
 				// Initialize Recording method combobox
-				SettingsCommonDialog.CommonDialogInit(recordingMethodCombobox, previousSmallestAllowedStimulusLevelIndex);
+				SettingsCommonDialog.ShowRecordingScanningList(recordingMethodCombobox, previousSmallestAllowedStimulusLevelIndex);
 				displayTypeLabel.Text = REMCommon.Properties.Resource.textResolution;
 			}
 			else
@@ -1384,7 +1384,7 @@ namespace ZALNERO.REM.SettingsUI
             resources.ApplyResources(this.stimulusCombobox, "stimulusCombobox");
             this.stimulusCombobox.FormattingEnabled = true;
             this.stimulusCombobox.Name = "stimulusCombobox";
-            this.stimulusCombobox.SelectedStimulus = REMCommon.StimulusType.Custom;
+            this.stimulusCombobox.SelectedStimulus = REMCommon.StimulusType.CustomSound;
             this.stimulusCombobox.SelectionChangeCommitted += new System.EventHandler(this.OnControlValueChanged_Click);
             // 
             // displayedControlsLabel

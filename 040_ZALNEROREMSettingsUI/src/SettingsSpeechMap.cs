@@ -8,9 +8,7 @@ using System.Globalization;
 using System.Linq;
 
 using ZenveNo.UI;
-using ZenveNo.Util;
 using ZALNERO.REM.MainLogic;
-using ZALNERO.REM.CommonInterface;
 using ZALNERO.REM.MainLogic.FeatureAvailability;
 using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.SettingsUI.Properties;
@@ -266,7 +264,7 @@ namespace ZALNERO.REM.SettingsUI
             // throws if nothing is selected in the combo box.
             get 
             { 
-                m_testSetup.RecordingMethod = SettingsCommonDialog.GetRecordingMethodFromString((m_comboBoxRecordingMethod).SelectedItem.ToString());
+                m_testSetup.RecordingMethod = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
                 return m_testSetup.RecordingMethod; 
             }
         }
@@ -301,7 +299,7 @@ namespace ZALNERO.REM.SettingsUI
         {
             if (REMUtility.RecordingType(m_testSetup.StimulusType) == RecordingType.Linear)
             {
-                SettingsCommonDialog.InitializeComboboxAllowedMeasurementMethods(m_comboBoxRecordingMethod, -1);
+                SettingsCommonDialog.ShowRecordingScanningList(m_comboBoxRecordingMethod, -1);
                 m_labelRecordingMethod.Text = REMCommon.Properties.Resource.textResolution;
             }
             else
@@ -317,7 +315,7 @@ namespace ZALNERO.REM.SettingsUI
                 m_labelRecordingMethod.Text = Properties.Resource.textWeighted;
             }
 
-            m_comboBoxRecordingMethod.SelectedItem = SettingsCommonDialog.GetStringFromRecordingMethod(m_testSetup.RecordingMethod);
+            m_comboBoxRecordingMethod.SelectedItem = SettingsCommonDialog.GetRecordingMethodString(m_testSetup.RecordingMethod);
         }
 
         /// <summary>
@@ -356,12 +354,12 @@ namespace ZALNERO.REM.SettingsUI
                 }
 
                 m_stimuluslist.SelectedStimulus = m_testSetup.StimulusType;
-                if (m_testSetup.StimulusType == StimulusType.File && m_testSetup.SoundFileName != null)
+                if (m_testSetup.StimulusType == StimulusType.CustomSound && m_testSetup.SoundFileName != null)
                 {
                     m_stimuluslist.SelectedIndex = m_stimuluslist.FindString(m_testSetup.SoundFileName);
                 }
                 // Select allowed resolutions/octave steps.
-                m_comboBoxRecordingMethod.SelectedItem = SettingsCommonDialog.GetStringFromRecordingMethod(m_testSetup.RecordingMethod);
+                m_comboBoxRecordingMethod.SelectedItem = SettingsCommonDialog.GetRecordingMethodString(m_testSetup.RecordingMethod);
                 // Scrollbars
                 m_scrollbarInputLevel.Value = m_testSetup.InputLevel;
                 m_scrollbarStartFrequency.Value = octaveFreqList.GetIndexForFrequency(m_testSetup.StartFreq);
@@ -384,7 +382,7 @@ namespace ZALNERO.REM.SettingsUI
                     m_scrollbarSweepDelay.Enabled = false;
                 }
 
-                RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethodFromString((m_comboBoxRecordingMethod).SelectedItem.ToString());
+                RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
                 m_scrollbarStartFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
                 m_scrollbarStartFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
                 m_scrollbarStopFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
@@ -539,7 +537,7 @@ namespace ZALNERO.REM.SettingsUI
             m_testSetup.Preconditioning = preconditioningList.GetPreconditioning(m_scrollbarPreconditioning.Value);
             m_testSetup.Continuous = m_checkboxContinuous.Checked;
             m_testSetup.SweepDelay = sweepDelayList.GetSweepDelay(m_scrollbarSweepDelay.Value);
-            m_testSetup.RecordingMethod = SettingsCommonDialog.GetRecordingMethodFromString((m_comboBoxRecordingMethod).SelectedItem.ToString());
+            m_testSetup.RecordingMethod = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
             m_testSetup.SmoothingIndex = m_scrollBarSmoothingIndex.Value;
             m_testSetup.MeasurementTime = m_scrollbarMeasurementTime.Value;
 
@@ -602,7 +600,7 @@ namespace ZALNERO.REM.SettingsUI
         /// </summary>
         private void OnScrollBarStartFrequencyScroll(Object sender, ScrollEventArgs e)
         {
-            RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethodFromString((m_comboBoxRecordingMethod).SelectedItem.ToString());
+            RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
 
             OctaveFrequencyList frequencyList = new OctaveFrequencyList();
             Int32 maxFreq = frequencyList.GetIndexForFrequency(frequencyList.GetPreviousFrequency(frequencyList.GetFrequency(m_scrollbarStopFrequency.Value), frequencyList.GetOctavestep(menuIndex)));
@@ -631,7 +629,7 @@ namespace ZALNERO.REM.SettingsUI
         /// </summary>
         private void OnScrollBarStopFrequencyScroll(Object sender, ScrollEventArgs e)
         {
-            RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethodFromString((m_comboBoxRecordingMethod).SelectedItem.ToString());
+            RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
 
             OctaveFrequencyList frequencyList = new OctaveFrequencyList();
             Int32 minFrel = frequencyList.GetIndexForFrequency(frequencyList.GetNextFrequency(frequencyList.GetFrequency(m_scrollbarStartFrequency.Value), frequencyList.GetOctavestep(menuIndex)));
@@ -729,7 +727,7 @@ namespace ZALNERO.REM.SettingsUI
         /// </summary>
         private void OnComboBoxRecordingMethodSelectionCommitted(Object sender, EventArgs e)
         {
-            RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethodFromString((m_comboBoxRecordingMethod).SelectedItem.ToString());
+            RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
             OctaveFrequencyList octaveFreqList = new OctaveFrequencyList();
 
             // Remembered so a later switch back to a linear stimulus can restore this selection.
@@ -806,7 +804,7 @@ namespace ZALNERO.REM.SettingsUI
         {
             if (REMUtility.RecordingType(m_stimuluslist.SelectedStimulus) == RecordingType.Linear)
             {
-                SettingsCommonDialog.InitializeComboboxAllowedMeasurementMethods(m_comboBoxRecordingMethod, m_previousRecordingMethodSelectionIndex);
+                SettingsCommonDialog.ShowRecordingScanningList(m_comboBoxRecordingMethod, m_previousRecordingMethodSelectionIndex);
                 m_labelRecordingMethod.Text = REMCommon.Properties.Resource.textResolution;
             }
             else
@@ -939,7 +937,7 @@ namespace ZALNERO.REM.SettingsUI
         /// </summary>
         private void buttonCustomParamsClicked(object sender, EventArgs e)
         {
-            GeneralSettings gsettings = MainLogic.MainLogic.Instance.GeneralSettings;
+            SettingsData.GeneralSettings gsettings = MainLogic.MainLogic.Instance.GeneralSettings;
             OverlayGeneralSettings dialog = new OverlayGeneralSettings(gsettings.OverlayManager, m_testSetup.ListOverlays);
 
             DialogResult r = dialog.ShowDialog();
@@ -994,7 +992,7 @@ namespace ZALNERO.REM.SettingsUI
             m_labelMeasurementTime.Text = GetMeasurementTime(45, 0);
             // Percentiles are 30 65 99
             List<int> percentiles = new List<int> {30, 65, 99};
-            m_percentileButtonsControl.RemovePercentilesCustomAndNotCustom();
+            m_percentileButtonsControl.UncheckAllPercentilesDueToFOS();
             m_percentileButtonsControl.Percentiles = percentiles;
 
             // Smoothing off
@@ -1742,7 +1740,7 @@ namespace ZALNERO.REM.SettingsUI
             resources.ApplyResources(this.m_stimuluslist, "m_stimuluslist");
             this.m_stimuluslist.FormattingEnabled = true;
             this.m_stimuluslist.Name = "m_stimuluslist";
-            this.m_stimuluslist.SelectedStimulus = StimulusType.File;
+            this.m_stimuluslist.SelectedStimulus = StimulusType.CustomSound;
             this.m_stimuluslist.SelectionChangeCommitted += new System.EventHandler(this.OnStimulusListSelectionCommitted);
             // 
             // m_toolTip

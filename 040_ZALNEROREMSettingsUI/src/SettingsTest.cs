@@ -48,7 +48,7 @@ namespace ZALNERO.REM.SettingsUI
             controls = new List<UserControl>();
             advanced = true;
             this.featureAvailability = featureAvailability;
-			advanced = GeneralSettings.Instance.GetShowAdvancedSettings();
+			advanced = SettingsData.GeneralSettings.Instance.GetShowAdvancedSettings();
             this.hardware = hardware;
 
             GetImagesInCache();
@@ -87,7 +87,7 @@ namespace ZALNERO.REM.SettingsUI
             controls = new List<UserControl>();
             advanced = true;
             this.featureAvailability = featureAvailability;
-			advanced = GeneralSettings.Instance.GetShowAdvancedSettings();
+			advanced = SettingsData.GeneralSettings.Instance.GetShowAdvancedSettings();
             this.hardware = hardware;
             this.temp = temp;
             testSetup = TestSetup;

@@ -5,12 +5,12 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 
-using HearingInstrument = ZALNERO.HIT.HitBase.HearingInstrument;
-using HitRemCommon = ZALNERO.HIT.REMCommon;
+using HitRemCommon = REMCommon.Properties;
 using REMCommon;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Common = ZenveNo;
     /// <summary>
     /// Show or Hide Icons 
     /// </summary>

@@ -8,6 +8,7 @@ using ZenveNo.UI;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Transducers = ZenveNo.FittingPrescription.Transducers;
     public class TransducerComboBox : ZenveNo.UI.ComboBox 
     {
         /// <summary>
@@ -49,13 +50,13 @@ namespace ZALNERO.REM.SettingsUI
                 AddItem(Transducers.TDH);
                 AddItem(Transducers.INSERT_TIP);
                 AddItem(Transducers.INSERT_EARMOLD);
-                AddItem(Transducers.FREE_FIELD_45);
-                AddItem(Transducers.FREE_FIELD_90);
-                AddItem(Transducers.FREE_FIELD_180);
-                AddItem(Transducers.ABReHL);
-                AddItem(Transducers.IA_ABRnHL);
-                AddItem(Transducers.ABRnHL);
-                AddItem(Transducers.ABRnHL_EARMOLD);
+                AddItem(Transducers.LS45);
+                AddItem(Transducers.LS90);
+                AddItem(Transducers.LS180);
+                AddItem(Transducers.ABR_eHL);
+                AddItem(Transducers.ABR_eHL_IA);
+                AddItem(Transducers.ABR_nHL);
+                AddItem(Transducers.ABR_nHL_EARMOLD);
                 // TDH is added first in each branch, so this selects index 0.
                 SelectedItem = Transducers.TDH; ; //选择默认的TDH
             }
@@ -64,8 +65,8 @@ namespace ZALNERO.REM.SettingsUI
                 AddItem(Transducers.TDH);
                 AddItem(Transducers.INSERT_TIP);
                 AddItem(Transducers.INSERT_EARMOLD);
-                AddItem(Transducers.FREE_FIELD_45);
-                AddItem(Transducers.FREE_FIELD_90);
+                AddItem(Transducers.LS45);
+                AddItem(Transducers.LS90);
                 SelectedItem = Transducers.TDH;
             }
             else if (fittingPrescriptionType == FittingPrescriptionType.HEARING_CURSOR)
@@ -73,8 +74,8 @@ namespace ZALNERO.REM.SettingsUI
                 AddItem(Transducers.TDH);
                 AddItem(Transducers.INSERT_TIP);
                 AddItem(Transducers.INSERT_EARMOLD);
-                AddItem(Transducers.FREE_FIELD_45);
-                AddItem(Transducers.FREE_FIELD_90);
+                AddItem(Transducers.LS45);
+                AddItem(Transducers.LS90);
                 SelectedItem = Transducers.TDH;
             }
         }
@@ -113,13 +114,13 @@ namespace ZALNERO.REM.SettingsUI
                 case Transducers.ABR_EARMOLD :
                     return Resource.textTransducerType_ABR_EARMOLD ;
 
-                case Transducers.ABReHL:
+                case Transducers.ABR_eHL:
                     return Resource.textTransducerType_ABReHL;
 
-                case Transducers.ABRnHL:
+                case Transducers.ABR_nHL:
                     return Resource.textTransducerType_ABRnHL;
 
-                case Transducers.ABRnHL_EARMOLD:
+                case Transducers.ABR_nHL_EARMOLD:
                     return Resource.textTransducerType_ABRnHL_EARMOLD;
 
                 case Transducers.ABR_TIP :
@@ -133,13 +134,13 @@ namespace ZALNERO.REM.SettingsUI
 
                 // The free-field label is one format string with the angle text filled in, so all
                 // three angles share one translation.
-                case Transducers.FREE_FIELD_45 :
+                case Transducers.LS45 :
                     return string.Format(Resource.textTransducerType_FreeField, Const.textAngles_45Degree);
 
-                case Transducers.FREE_FIELD_90:
+                case Transducers.LS90:
                     return string.Format(Resource.textTransducerType_FreeField, Const.textAngles_90Degree);
 
-                case Transducers.FREE_FIELD_180:
+                case Transducers.LS180:
                     return string.Format(Resource.textTransducerType_FreeField, Const.textAngles_180Degree);
                                        
                 case Transducers.RE_SPL :
@@ -148,7 +149,7 @@ namespace ZALNERO.REM.SettingsUI
                 case Transducers.TDH :
                     return Resource.textTransducerType_TDH ;
 
-                case Transducers.IA_ABRnHL:
+                case Transducers.ABR_eHL_IA:
                     return Resource.textTransducerType_IA_ABRnHL;
 
                 // Enum members with no case here show as an empty entry but remain selectable by

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 
-using ZALNERO.REM.Utilities;
 
 using ZenveNo.FittingPrescription;
 
-using HitRemCommon = ZALNERO.HIT.REMCommon;
+using HitRemCommon = REMCommon.Properties;
 
 namespace ZALNERO.REM.SettingsUI
 {
+    using Common = ZenveNo;
     public class VentSizeComboBox : Common.UI.ComboBox
     {
         /// <summary>
@@ -44,23 +44,23 @@ namespace ZALNERO.REM.SettingsUI
             // PopulateList also handles CIC.
             if (fittingPrescriptionType == FittingPrescriptionType.RIC)
             {
-                AddItem(VentTypes.NONE);
-                AddItem(VentTypes.VENT1);
-                AddItem(VentTypes.VENT2);
-                AddItem(VentTypes.CLOSED_SMALL);
+                AddItem(VentTypes.WithoutVent);
+                AddItem(VentTypes.MM1);
+                AddItem(VentTypes.MM2);
+                AddItem(VentTypes.Closed);
                 AddItem(VentTypes.CUSTOM);
                 AddItem(VentTypes.OPEN);
                 // This goes through the VentTypes SelectedItem property below, which looks up the
                 // index, and not through ComboBox.SelectedItem.
-                SelectedItem = VentTypes.NONE;
+                SelectedItem = VentTypes.WithoutVent;
             }
             else if (fittingPrescriptionType == FittingPrescriptionType.ITC)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);
-                AddItem(VentTypes.VENT1);
-                AddItem(VentTypes.VENT2);
-                AddItem(VentTypes.VENT3);
+                AddItem(VentTypes.MM1);
+                AddItem(VentTypes.MM2);
+                AddItem(VentTypes.MM3);
                 AddItem(VentTypes.OPEN);
                 SelectedItem = VentTypes.OCCLUDED;
             }
@@ -98,21 +98,21 @@ namespace ZALNERO.REM.SettingsUI
 
             if (fittingPrescriptionType == FittingPrescriptionType.RIC)
             {
-                AddItem(VentTypes.NONE);
-                AddItem(VentTypes.VENT1);
-                AddItem(VentTypes.VENT2);
-                AddItem(VentTypes.CLOSED_SMALL);
+                AddItem(VentTypes.WithoutVent);
+                AddItem(VentTypes.MM1);
+                AddItem(VentTypes.MM2);
+                AddItem(VentTypes.Closed);
                 AddItem(VentTypes.CUSTOM);
                 AddItem(VentTypes.OPEN);
-                SelectedItem = VentTypes.NONE;
+                SelectedItem = VentTypes.WithoutVent;
             }
             else if (fittingPrescriptionType == FittingPrescriptionType.ITC)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);
-                AddItem(VentTypes.VENT1);
-                AddItem(VentTypes.VENT2);
-                AddItem(VentTypes.VENT3);
+                AddItem(VentTypes.MM1);
+                AddItem(VentTypes.MM2);
+                AddItem(VentTypes.MM3);
                 AddItem(VentTypes.OPEN);
                 SelectedItem = VentTypes.OCCLUDED;
             }
@@ -120,9 +120,9 @@ namespace ZALNERO.REM.SettingsUI
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);
-                AddItem(VentTypes.VENT1);
-                AddItem(VentTypes.VENT2);
-                AddItem(VentTypes.VENT3);
+                AddItem(VentTypes.MM1);
+                AddItem(VentTypes.MM2);
+                AddItem(VentTypes.MM3);
                 AddItem(VentTypes.OPEN);
                 SelectedItem = VentTypes.OCCLUDED;
             }
@@ -177,19 +177,19 @@ namespace ZALNERO.REM.SettingsUI
             {
                 return REMCommon.Properties.Resource.textVentout_CUSTOM;
             }
-            else if (value == VentTypes.VENT1)
+            else if (value == VentTypes.MM1)
             {
                 return HitRemCommon.Resource.textVent1 + " " + REMCommon.Properties.Resource.textMillimeter;
             }
-            else if (value == VentTypes.VENT2)
+            else if (value == VentTypes.MM2)
             {
                 return HitRemCommon.Resource.textVent2 + " " + REMCommon.Properties.Resource.textMillimeter;
             }
-            else if (value == VentTypes.VENT3)
+            else if (value == VentTypes.MM3)
             {
                 return HitRemCommon.Resource.textVent3 + " " + REMCommon.Properties.Resource.textMillimeter;
             }
-            else if (value == VentTypes.CLOSED_SMALL)
+            else if (value == VentTypes.Closed)
             {
                 return HitRemCommon.Resource.textVentmm + " " + REMCommon.Properties.Resource.textMillimeter;
             }
@@ -205,7 +205,7 @@ namespace ZALNERO.REM.SettingsUI
             {
                 return REMCommon.Properties.Resource.textVentout_TIGHT;
             }
-            else if (value == VentTypes.NONE)
+            else if (value == VentTypes.WithoutVent)
             {
                 return REMCommon.Properties.Resource.textVentout_None;
             }
@@ -280,7 +280,7 @@ namespace ZALNERO.REM.SettingsUI
                 }
                 else
                 {
-                    return VentTypes.UNKNOWN;
+                    return VentTypes.Undef;
                 }
             }
             set

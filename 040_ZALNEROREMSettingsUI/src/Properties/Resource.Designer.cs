@@ -590,5 +590,126 @@ namespace ZALNERO.REM.SettingsUI.Properties {
                 return ResourceManager.GetString("textWeighted", resourceCulture);
             }
         }
+    
+        
+        internal static string textExceptionNotImplemented {
+            get {
+                return ResourceManager.GetString("textExceptionNotImplemented", resourceCulture);
+            }
+        }
+        
+        internal static string textErrorLoadingFile {
+            get {
+                return ResourceManager.GetString("textErrorLoadingFile", resourceCulture);
+            }
+        }
+        
+        internal static string textTestName {
+            get {
+                return ResourceManager.GetString("textTestName", resourceCulture);
+            }
+        }
+        
+        internal static string textDynamicCompressionRatio {
+            get {
+                return ResourceManager.GetString("textDynamicCompressionRatio", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesNone {
+            get {
+                return ResourceManager.GetString("imageResourcesNone", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesBC {
+            get {
+                return ResourceManager.GetString("imageResourcesBC", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesHFSPL {
+            get {
+                return ResourceManager.GetString("imageResourcesHFSPL", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesLFSPL {
+            get {
+                return ResourceManager.GetString("imageResourcesLFSPL", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesRECD {
+            get {
+                return ResourceManager.GetString("imageResourcesRECD", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesAC {
+            get {
+                return ResourceManager.GetString("imageResourcesAC", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesSFSPL {
+            get {
+                return ResourceManager.GetString("imageResourcesSFSPL", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesSRT {
+            get {
+                return ResourceManager.GetString("imageResourcesSRT", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesREIG {
+            get {
+                return ResourceManager.GetString("imageResourcesREIG", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesSSPL {
+            get {
+                return ResourceManager.GetString("imageResourcesSSPL", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesUCL {
+            get {
+                return ResourceManager.GetString("imageResourcesUCL", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcesVSP {
+            get {
+                return ResourceManager.GetString("imageResourcesVSP", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourceSpeechMap {
+            get {
+                return ResourceManager.GetString("imageResourceSpeechMap", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourceLanguage_Preference {
+            get {
+                return ResourceManager.GetString("imageResourceLanguage_Preference", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourceResponceGain {
+            get {
+                return ResourceManager.GetString("imageResourceResponceGain", resourceCulture);
+            }
+        }
+        
+        internal static string imageResourcePause {
+            get {
+                return ResourceManager.GetString("imageResourcePause", resourceCulture);
+            }
+        }
     }
 }

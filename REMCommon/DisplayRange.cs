@@ -1,0 +1,12 @@
+namespace REMCommon
+{
+    /// <summary>
+    /// The level range the visible-speech view shows; DoNotCare lets the view choose.
+    /// </summary>
+    public enum DisplayRange
+    {
+        Range1,
+        Range2,
+        DoNotCare
+    }
+}

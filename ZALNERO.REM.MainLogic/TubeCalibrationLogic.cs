@@ -1,0 +1,22 @@
+using ZALNERO.REM.SettingsData;
+using ZALNERO.REM.TestData;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+
+namespace ZALNERO.REM.MainLogic
+{
+    /// <summary>
+    /// Runs the probe-tube calibration curve (the tube's response measured against the reference microphone).
+    /// </summary>
+    public class TubeCalibrationLogic : TestLogic
+    {
+        public TubeCalibrationLogic(MainLogic mainLogic, TestSetup testSetup)
+            : base(mainLogic, testSetup)
+        {
+        }
+
+        protected override TestData.TestData CreateTestData(EarSide earSide)
+        {
+            return new TestData.TestData(TestSetup, earSide);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace ZALNERO.REM.SettingsData
+{
+    /// <summary>
+    /// Which curves of the response/gain and input/output test are printed (flags).
+    /// </summary>
+    [Flags]
+    public enum ResponseGainInputOutputCurveState
+    {
+        None = 0,
+        Response = 1,
+        Gain = 2,
+        InputOutput = 4
+    }
+}

@@ -1,0 +1,25 @@
+using ZALNERO.REM.SettingsData;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.HitRemCommon.PercentileAnalysis;
+
+namespace ZALNERO.REM.TestData
+{
+    /// <summary>
+    /// The curve of a speech-map test, with its speech intelligibility index (aided and unaided)
+    /// and the percentile analysis of the speech.
+    /// </summary>
+    public class SpeechMapTest : TestData
+    {
+        public SpeechMapTest(TestSetup settings, EarSide earSide)
+            : base(settings, earSide)
+        {
+            PercentileAnalysisData = new PercentileAnalysisData();
+        }
+
+        public double SII { get; set; }
+
+        public double SIIUnaided { get; set; }
+
+        public PercentileAnalysisData PercentileAnalysisData { get; set; }
+    }
+}
