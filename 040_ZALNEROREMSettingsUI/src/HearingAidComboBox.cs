@@ -29,7 +29,7 @@ namespace ZALNERO.REM.SettingsUI
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW);
                SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
@@ -39,7 +39,7 @@ namespace ZALNERO.REM.SettingsUI
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
                SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
                break;
          }
@@ -69,7 +69,7 @@ namespace ZALNERO.REM.SettingsUI
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW);
 
@@ -80,7 +80,7 @@ namespace ZALNERO.REM.SettingsUI
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
 
             SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
@@ -89,7 +89,7 @@ namespace ZALNERO.REM.SettingsUI
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
-            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BODY);
+            AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
 
             SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
@@ -131,7 +131,7 @@ namespace ZALNERO.REM.SettingsUI
       {
          // A style of -1, the getter's "no selection" value, matches here first and gets the Body
          // label.
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BODY || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textBody;
          }
@@ -155,7 +155,7 @@ namespace ZALNERO.REM.SettingsUI
          {
             return REMCommon.Properties.Resource.textITE;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BODY || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn || (int)e == -1)
          {
             return REMCommon.Properties.Resource.textCIC;
          }
