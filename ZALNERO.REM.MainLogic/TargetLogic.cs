@@ -65,7 +65,12 @@ namespace ZALNERO.REM.MainLogic
             FittingPrescritionTestType kind = GetPrescriptionTestType(testType);
             if (!prescription.TargetAvailible(kind))
             {
-                return null;
+                // The classic formulas give only the pure-tone gain: an insertion-gain target.
+                if (kind != FittingPrescritionTestType.REIG || !prescription.TargetAvailible(FittingPrescritionTestType.PureTone))
+                {
+                    return null;
+                }
+                kind = FittingPrescritionTestType.PureTone;
             }
             EarSide opposite = earSide == EarSide.Left ? EarSide.Right : EarSide.Left;
             IList<ThressholdPoint> oppositeAudiogram;

@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using REMCommon;
+using SessionStore;
+using Xunit;
+using ZALNERO.REM.MainLogic;
+using ZALNERO.REM.SettingsData;
+using ZALNERO.REM.TestData;
+using ZenveNo.DatabaseInterface;
+using ZenveNo.FittingPrescription;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// The REM module: targets from the prescription chosen for the session, protocols kept and
+    /// read back, a measured curve stored in the session store and read back, a start without a
+    /// unit. The module logic's state is static (Instance, the settings folder), so the
+    /// tests run one after the other.
+    /// </summary>
+    [Collection("REM")]
+    public class RemTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "rem" + Guid.NewGuid().ToString("N"));
+
+        public RemTests()
+        {
+            Directory.CreateDirectory(folder);
+            ZALNERO.REM.SettingsData.GeneralSettings.SetSettingsFolder(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        private static ProtocolSetup Protocol(params TestSetup[] tests)
+        {
+            ProtocolSetup protocol = new ProtocolSetup();
+            protocol.ProtocolName = "P";
+            protocol.Tests.AddRange(tests);
+            return protocol;
+        }
+
+        private static TestSetupCommon Reig()
+        {
+            TestSetupCommon reig = new TestSetupCommon(REMTestType.REIG);
+            reig.TestName = "REIG";
+            return reig;
+        }
+
+        [Fact]
+        public void PrescriptionChosenForTheSessionGivesTheTargetOfTheAudiogram()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60), new ThressholdPoint(2000, 80) }, null);
+
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+            TargetData half = logic.SessionLogic.GetTargetDataToShow().Single();
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Third_Gain));
+            TargetData third = logic.SessionLogic.GetTargetDataToShow().Single();
+
+            Assert.Equal(new[] { 20d, 30d, 40d }, half.TargetDataList.Select(p => p.Y));
+            Assert.Equal(FittingPrescriptionType.Third_Gain, third.TargetType);
+            Assert.NotEqual(half.TargetDataList.Select(p => p.Y), third.TargetDataList.Select(p => p.Y));
+            // The stored protocol keeps its own prescription.
+            Assert.Equal(FittingPrescriptionType.NAL_NL2, logic.ProtocolManager.CurrentProtocol.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
+        }
+
+        [Fact]
+        public void NoTargetWithoutAnAudiogramOfTheEar()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+
+            Assert.Empty(logic.SessionLogic.GetTargetDataToShow());
+        }
+
+        [Fact]
+        public void ProtocolsAreSavedAndReadBackWithTheirTestsAndTarget()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.Load(folder);
+            Assert.Equal("Manual", logic.ProtocolManager.CurrentProtocol.ProtocolName);
+            TestSetupCommon reig = Reig();
+            reig.InputLevel = new List<int> { 55, 65, 80 };
+            reig.FMMode = FMMode.FittingClinical;
+            TestSetupSpeechMap speech = new TestSetupSpeechMap(REMTestType.SpeechMap) { TestName = "Map", InputLevel = 70 };
+            Guid overlay = Guid.NewGuid();
+            speech.ListOverlays.Add(overlay);
+            speech.PercentileAnalysisSettings.Percentiles.AddRange(new[] { 30, 99 });
+            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGain) { TestName = "RG" };
+            combined.InputOutputSetup.EndInputLevel = 85;
+            ProtocolSetup protocol = Protocol(reig, speech, combined);
+            protocol.TargetSettings = new TargetSettings(new TargetSettingsNAL_NL2 { Tubing = TubingNAL_NL2.ThinTube, WideBandCompressionThresshold = 45 });
+            logic.ProtocolManager.Protocols.Add(protocol);
+            logic.ProtocolManager.Save();
+
+            MainLogic again = new MainLogic();
+            again.ProtocolManager.Load(folder);
+            ProtocolSetup read = again.ProtocolManager.GetProtocolByName("P");
+
+            Assert.Equal(2, again.ProtocolManager.Protocols.Count);
+            Assert.Equal(new[] { "REIG", "Map", "RG" }, read.Tests.Select(t => t.TestName));
+            TestSetupCommon readReig = (TestSetupCommon)read.Tests[0];
+            Assert.Equal(new[] { 55, 65, 80 }, readReig.InputLevel);
+            Assert.Equal(FMMode.FittingClinical, readReig.FMMode);
+            TestSetupSpeechMap readSpeech = (TestSetupSpeechMap)read.Tests[1];
+            Assert.Equal(70, readSpeech.InputLevel);
+            Assert.Equal(new[] { overlay }, readSpeech.ListOverlays);
+            Assert.Equal(new[] { 30, 99 }, readSpeech.PercentileAnalysisSettings.Percentiles);
+            Assert.Equal(85, ((TestSetupResponseGainInputOutput)read.Tests[2]).InputOutputSetup.EndInputLevel);
+            TargetSettingsNAL_NL2 target = (TargetSettingsNAL_NL2)read.TargetSettings.FittingPrescriptionSettings;
+            Assert.Equal(TubingNAL_NL2.ThinTube, target.Tubing);
+            Assert.Equal(45, target.WideBandCompressionThresshold);
+        }
+
+        [Fact]
+        public void MeasuredCurveIsStoredInTheSessionAndReadBackThroughTheStore()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), new TestSetupRECD(REMTestType.RECD) { TestName = "RECD" });
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            REARTest curve = new REARTest(reig.TestSetup, EarSide.Right) { InputLevel = 65, CurveComment = "aided" };
+            reig.TestDataSet.Add(curve);
+            reig.AddMeasurementData(new[] { new XYPoint(500, 70.5), new XYPoint(1000, 82.25) });
+            logic.SessionLogic.CollectTestData();
+
+            FileDatabase db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            StoredClient client = db.NewClient("Ada", "Lovelace");
+            ISession session = db.NewSession(ModuleId.REM, false, client);
+            SessionManager.Write(session, logic.SessionLogic.SelectedSession);
+            db.SaveSession(session);
+
+            SessionData read = SessionManager.Read(db.GetSessions(client).Single());
+
+            Assert.False(read.IsCurrentSession);
+            Assert.Equal(new[] { "REIG", "RECD" }, read.Settings.Tests.Select(t => t.TestName));
+            TestData stored = read.TestDataSets[0].Tests.Single();
+            Assert.Equal(EarSide.Right, stored.EarSide);
+            Assert.Equal("aided", stored.CurveComment);
+            Assert.Equal(new[] { 500d, 1000d }, stored.MeasurementData.Select(p => p.X));
+            Assert.Equal(new[] { 70.5, 82.25 }, stored.MeasurementData.Select(p => p.Y));
+            Assert.Empty(read.TestDataSets[1].Tests);
+            Assert.True(stored.ReadOnly);
+        }
+
+        [Fact]
+        public void WithoutAUnitAStartEndsAtOnceWithoutACurve()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            int ended = 0;
+            logic.SessionLogic.MeasurementEndedEvent += () => ended++;
+
+            logic.SessionLogic.Start(EarSide.Left);
+
+            Assert.Equal(1, ended);
+            Assert.Empty(logic.SessionLogic.CurrentTestLogic.TestDataSet.Tests);
+            Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.CurrentTestLogic.TestRunningState);
+        }
+    }
+}
