@@ -7,6 +7,16 @@ namespace ZALNERO.HIT.HITCommon.Properties
     /// </summary>
     public static class Resource
     {
+        private static readonly System.Resources.ResourceManager resourceManager = new System.Resources.ResourceManager("ZALNERO.HIT.HITCommon.Properties.Resource", typeof(Resource).Assembly);
+
+        /// <summary>
+        /// The resources the enum display texts are looked up in (none present: the names show).
+        /// </summary>
+        public static System.Resources.ResourceManager ResourceManager
+        {
+            get { return resourceManager; }
+        }
+
         public static string generalFontFamily
         {
             get { return "generalFontFamily"; }
@@ -250,6 +260,51 @@ namespace ZALNERO.HIT.HITCommon.Properties
         public static string textTestSingleFrequency
         {
             get { return "textTestSingleFrequency"; }
+        }
+
+        public static string textSetInputToMicrophone
+        {
+            get { return "textSetInputToMicrophone"; }
+        }
+
+        public static string textSetInputToCoil
+        {
+            get { return "textSetInputToCoil"; }
+        }
+
+        public static string textSetFullOnGain
+        {
+            get { return "textSetFullOnGain"; }
+        }
+
+        public static string textWarning
+        {
+            get { return "textWarning"; }
+        }
+
+        public static string textTooMuchNoise
+        {
+            get { return "textTooMuchNoise"; }
+        }
+
+        public static string textIgnore
+        {
+            get { return "textIgnore"; }
+        }
+
+        public static string textStop
+        {
+            get { return "textStop"; }
+        }
+
+        public static string textCurveOutOfLimit
+        {
+            get { return "textCurveOutOfLimit"; }
+        }
+
+        public static string textOk
+        {
+            get { return "textOk"; }
         }
     }
 }
