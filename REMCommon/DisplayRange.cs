@@ -7,6 +7,8 @@ namespace REMCommon
     {
         Range1,
         Range2,
-        DoNotCare
+        DoNotCare,
+        // Names the measurement screens (041) use.
+        NotSet
     }
 }

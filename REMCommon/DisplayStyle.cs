@@ -7,6 +7,10 @@ namespace REMCommon
     {
         DisplayCount,
         DisplayPercentage,
-        DisplayCountAndPercentage
+        DisplayCountAndPercentage,
+        // Names the measurement screens (041) use.
+        FillStyle,
+        Graph,
+        Line
     }
 }

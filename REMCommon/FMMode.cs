@@ -14,6 +14,10 @@ namespace REMCommon
         FittingNearClinical,
         FM1,
         FM2,
-        FM1on2
+        FM1on2,
+        // Names the measurement screens (041) use.
+        FMChild,
+        FMParent,
+        On
     }
 }

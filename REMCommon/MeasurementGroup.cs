@@ -11,6 +11,29 @@ namespace REMCommon
         ResponseGainInputOutput,
         SpeechMap,
         VisibleSpeech,
-        PropePlacement
+        PropePlacement,
+        // Names the measurement screens (041) use.
+        ComfortTest,
+        Curves,
+        Delta,
+        DiscomfortResponse,
+        FFTBased,
+        HearTest,
+        Levels,
+        LoudnessToleranceLevel,
+        ME,
+        Mask,
+        NOISE_CURVE,
+        OaeLevel,
+        OutputOrInputByQuery,
+        REFERENCE_SINGLE,
+        Recording,
+        RequestedResponse,
+        RespondGain,
+        SN_CURVE,
+        SpeechLogic,
+        Spl2,
+        TimFTest,
+        UCL_SpeechLarge
     }
 }

@@ -12,6 +12,9 @@ namespace REMCommon
         TwentyFourthOctave,
         MLS,
         CHIRP,
-        CwwHighRate
+        CwwHighRate,
+        // Names the measurement screens (041) use.
+        ManualTargetCursor,
+        OnFrequency
     }
 }

@@ -8,6 +8,12 @@ namespace REMCommon
         Sweep,
         Narrowband,
         Linear,
-        TFT
+        TFT,
+        // Names the measurement screens (041) use.
+        ACUST,
+        Continuous,
+        IndirectDevice,
+        SpeechMap,
+        Split
     }
 }

@@ -11,6 +11,19 @@ namespace REMCommon
         ramp,
         SpeechWeighted,
         IntermodulationDistortionAudiogram,
-        CustomSound
+        CustomSound,
+        // Names the measurement screens (041) use.
+        HLNoise,
+        Ists,
+        Monitored,
+        NarrowBand,
+        PureTone,
+        SRT,
+        SRTMastering,
+        SRTMasteringSpeech,
+        SpeechFemale,
+        SpeechMale,
+        UltraNarrowBand,
+        Unknown
     }
 }

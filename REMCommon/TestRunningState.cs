@@ -6,6 +6,8 @@ namespace REMCommon
     public enum TestRunningState
     {
         NotRunning,
-        Running
+        Running,
+        // Names the measurement screens (041) use.
+        Prepared
     }
 }

@@ -11,6 +11,12 @@ namespace ZALNERO.REM.SettingsData
         None = 0,
         Response = 1,
         Gain = 2,
-        InputOutput = 4
+        InputOutput = 4,
+        // The curves the response/gain screen (041) prints.
+        ResponseGainCurve = 8,
+        ResponseInsertionGainCurve = 16,
+        ResponseNormalizationCurve = 32,
+        InputOutResponseGainCurve = 64,
+        InputOutInsertionGainCurve = 128
     }
 }

@@ -134,7 +134,9 @@ namespace ZenveNo.FittingPrescription
         /// <summary>
         /// Birth date today. Not an age in months, so it sits below every other entry.
         /// </summary>
-        AgeIsSetToCurentDate = -1
+        AgeIsSetToCurentDate = -1,
+        // A child of no given age, named by the REM client panel (041).
+        Child = 400
     }
     public enum ClientType
     {
@@ -1046,7 +1048,12 @@ namespace ZenveNo.FittingPrescription
         DDODL = 23,
         HEARING_CURSOR = 24,
         PROBE_TUBE_RESPONSE = 25,
-        QUICK_FORWARD_PLAN = 26
+        QUICK_FORWARD_PLAN = 26,
+        // Members the REM measurement screens (041) name besides the ones above.
+        BBModel = 27,
+        LLL = 28,
+        Lybarger = 29,
+        RECD = 30
     }
 
     public enum TubingNAL_NL1

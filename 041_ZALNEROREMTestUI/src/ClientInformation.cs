@@ -79,15 +79,15 @@ namespace ZALNERO.REM.TestUI
     {
       // Only NAL and DSL settings are updated; for any other prescription type a picked age is
       // neither stored nor announced.
-      if (MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings.FittingPrescriptionType == FittingPrescriptionType.NAL)
+      if (MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings.FittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
       {
         ( MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings as Settings_NAL_NL1 ).Age = ageComboBox.SelectedAge;
 
-        // Only Age.Child maps to ClientType.Child; every other age, including Age.None, becomes
+        // Only Age.Child maps to ClientType.Pediatric; every other age, including Age.None, becomes
         // ClientType.Adult.
         if( ZenveNo.FittingPrescription.Age.Child == ageComboBox.SelectedAge )
         {
-          ( MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings as Settings_NAL_NL1 ).ClientType = ClientType.Child;
+          ( MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings as Settings_NAL_NL1 ).ClientType = ClientType.Pediatric;
         }
         else
         {
@@ -105,14 +105,14 @@ namespace ZALNERO.REM.TestUI
           FittingPrescriptionChangedEvent.Invoke( true );
         }
       }
-      else if (MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings.FittingPrescriptionType == FittingPrescriptionType.DSL)
+      else if (MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings.FittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
       {
         ( MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings as Settings_DSL_MIO ).Age = ageComboBox.SelectedAge;
 
-        // Same rule as the NAL branch: only Age.Child gives ClientType.Child.
+        // Same rule as the NAL branch: only Age.Child gives ClientType.Pediatric.
         if( ZenveNo.FittingPrescription.Age.Child == ageComboBox.SelectedAge )
         {
-          ( MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings as Settings_DSL_MIO ).ClientType = ClientType.Child;
+          ( MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings as Settings_DSL_MIO ).ClientType = ClientType.Pediatric;
         }
         else
         {

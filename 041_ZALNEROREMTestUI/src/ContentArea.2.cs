@@ -225,12 +225,12 @@ namespace ZALNERO.REM.TestUI
             // belongs to the ear now selected, so a test of the other ear is never changed.
             if (Visible)
             {
-                if (testLogic.LogicTestDataSet.CurrentTest != null)
+                if (testLogic.TestDataSet.CurrentTest != null)
                 {
-                    if (testLogic.LogicTestDataSet.CurrentTest.EarSide ==
+                    if (testLogic.TestDataSet.CurrentTest.EarSide ==
                         mainLogic.CurrentEarSide)
                     {
-                        testLogic.LogicTestDataSet.CurrentTest.CurveComment = e;
+                        testLogic.TestDataSet.CurrentTest.CurveComment = e;
                     }
                 }
             }
@@ -240,7 +240,7 @@ namespace ZALNERO.REM.TestUI
         private void ShowCurveMenu(object e, MouseEventArgs o)
         {
             // Curve menus are blocked while a test is running.
-            if (testRunningState == TestRunningState.OnGoing)
+            if (testRunningState == TestRunningState.Running)
             {
                 return;
             }
@@ -291,7 +291,7 @@ namespace ZALNERO.REM.TestUI
                         {
                             currentTestUI = situI;
                             testLogic
-                                .LogicTestDataSet.CurrentTest =
+                                .TestDataSet.CurrentTest =
                                     currentTestUI.TestData;
                             HighlightTest(currentTestUI);
                             break;
@@ -309,7 +309,7 @@ namespace ZALNERO.REM.TestUI
                                 {
                                     currentTestUI = situI;
                                     testLogic
-                                        .LogicTestDataSet.CurrentTest =
+                                        .TestDataSet.CurrentTest =
                                             currentTestUI.TestData;
                                     HighlightAdditionalCurve(currentTestUI, general_curve);
                                     break;
@@ -361,7 +361,7 @@ namespace ZALNERO.REM.TestUI
                 if (!flag &&
                     mainLogic
                         .SessionLogic.CurrentTestLogic
-                            .LogicTestDataSet.Tests.Count > 1)
+                            .TestDataSet.Tests.Count > 1)
                 {
                     var deleteAll = new MenuItem(ResourceString.textDeleteAll);
                     deleteAll.Click += new EventHandler(DeleteAllCurvesClicked);
@@ -453,7 +453,7 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowTargetMenu(object e, MouseEventArgs o)
         {
-            if (testRunningState == TestRunningState.OnGoing)
+            if (testRunningState == TestRunningState.Running)
             {
                 return;
             }
@@ -787,7 +787,7 @@ namespace ZALNERO.REM.TestUI
         private void OnChartMouseEnter(object e,
             EventArgs o)
         {
-            if (testRunningState == TestRunningState.OnGoing)
+            if (testRunningState == TestRunningState.Running)
             {
                 Cursor = Cursors.WaitCursor;
                 return;
@@ -803,7 +803,7 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnChartMouseLeave(object e, EventArgs o)
         {
-            if (testRunningState == TestRunningState.OnGoing)
+            if (testRunningState == TestRunningState.Running)
             {
                 Cursor = Cursors.Default;
                 return;

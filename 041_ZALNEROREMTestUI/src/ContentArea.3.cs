@@ -381,9 +381,9 @@ namespace ZALNERO.REM.TestUI
             List<string> label = new List<string>();
             List<string> info = new List<string>();
 
-            if (null != testLogic && null != testLogic.LogicTestDataSet.CurrentTest)
+            if (null != testLogic && null != testLogic.TestDataSet.CurrentTest)
             {
-                testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(label, info);
+                testLogic.TestDataSet.CurrentTest.GetCurveInformation(label, info);
                 UpdateInformations(label, info);
             }
             else
@@ -405,7 +405,7 @@ namespace ZALNERO.REM.TestUI
         /// </summary>
         public void EditTarget(bool edit)
         {
-            if (REMTestType.REURTest == testLogic.TestType)
+            if (REMTestType.REUR == testLogic.TestType)
             {
                 if (edit == false)
                     return;
@@ -522,7 +522,7 @@ namespace ZALNERO.REM.TestUI
                     if (result == DialogResult.OK)
                     {
                         BuildAllTargetCurves();
-                        testInformations.SelectFittingPrescription(FittingPrescriptionType.UserDefined);
+                        testInformations.SelectFittingPrescription(FittingPrescriptionType.Custom);
                     }
                     return;
                 }
@@ -657,7 +657,7 @@ namespace ZALNERO.REM.TestUI
                 if (testLogic.TemporaryTarget != null &&
                     pointsCurve.DataList == testLogic.TemporaryTarget.TargetDataList)
                 {
-                    testLogic.LogicTestDataSet.AddNewTarget(
+                    testLogic.TestDataSet.AddNewTarget(
                         testLogic.TemporaryTarget.EarSide,
                         testLogic.TemporaryTarget.TestType,
                         testLogic.TemporaryTarget.TargetDataList,

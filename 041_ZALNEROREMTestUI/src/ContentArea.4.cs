@@ -11,33 +11,33 @@ namespace ZALNERO.REM.TestUI
     {
         public void ChangeSmoothing(bool increase)
         {
-            if (testLogic == null || testLogic.LogicTestDataSet.CurrentTest == null)
+            if (testLogic == null || testLogic.TestDataSet.CurrentTest == null)
             {
                 return;
             }
             // While measuring, only the index is stepped; the curve and the info panel are not
             // refreshed until a later change outside measuring.
-            if (testRunningState == REMCommon.TestRunningState.Measuring) // No update while measuring...
+            if (testRunningState == REMCommon.TestRunningState.Running) // No update while measuring...
             {
                 // SmoothingIndex is clamped to 0..10; a step past either end is ignored.
-                if (increase && testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex < 10)
+                if (increase && testLogic.TestDataSet.CurrentTest.SmoothingIndex < 10)
                 {
-                    testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex++;
+                    testLogic.TestDataSet.CurrentTest.SmoothingIndex++;
                 }
-                else if ((!increase) && (testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex > 0))
+                else if ((!increase) && (testLogic.TestDataSet.CurrentTest.SmoothingIndex > 0))
                 {
-                    testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex--;
+                    testLogic.TestDataSet.CurrentTest.SmoothingIndex--;
                 }
                 return;
             }
             
-            if (increase && (testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex < 10))
+            if (increase && (testLogic.TestDataSet.CurrentTest.SmoothingIndex < 10))
             {
-                testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex++;
+                testLogic.TestDataSet.CurrentTest.SmoothingIndex++;
             }
-            else if ((!increase) && (testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex > 0))
+            else if ((!increase) && (testLogic.TestDataSet.CurrentTest.SmoothingIndex > 0))
             {
-                testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex--;
+                testLogic.TestDataSet.CurrentTest.SmoothingIndex--;
             }
             
 
@@ -276,7 +276,7 @@ namespace ZALNERO.REM.TestUI
             {
                 return;
             }
-            testLogic.LogicTestDataSet.CurrentTest = testcurve;
+            testLogic.TestDataSet.CurrentTest = testcurve;
             HighlightTestData(testcurve);
         }
         public event UpdateCurveListDelegate OnUpdateCurveList

@@ -54,7 +54,7 @@ namespace ZALNERO.REM.TestUI {
             if (testLogic.TestSetup.TestType != REMTestType.SRT) {
                 return;
             }
-            if (this.mainLogic.CurrentEarSide == EarSide.Binaural) {
+            if (this.mainLogic.CurrentEarSide == EarSide.Both) {
                 return;
             }
             // In combined screen mode, one non-SRT test among the shown tests is enough to
@@ -229,7 +229,7 @@ namespace ZALNERO.REM.TestUI {
             // Highlighting runs after all curves exist, so the current test's curve can be found
             // among them.
             if (testLogic != null)
-                HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                HighlightTestData(testLogic.TestDataSet.CurrentTest);
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace ZALNERO.REM.TestUI {
             // The tint is red for the left ear and blue for the right ear, and binaural falls back
             // to white. At alpha 30 the tint stays faint behind the curves.
             blurringColor = this.mainLogic.CurrentEarSide == EarSide.Left ? Color.Red : Color.Blue;
-            if (this.mainLogic.CurrentEarSide == EarSide.Binaural) {
+            if (this.mainLogic.CurrentEarSide == EarSide.Both) {
                 blurringColor = Color.White;
             }
             backgroundCurve.Color = Color.FromArgb(30, blurringColor);

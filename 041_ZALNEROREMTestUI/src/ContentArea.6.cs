@@ -53,7 +53,7 @@ namespace ZALNERO.REM.TestUI
                     ((LineCurve)test.TestCurve).CurveTextMarker.MouseEnter -= ShowToolTipOnEnter;
                     ((LineCurve)test.TestCurve).CurveTextMarker.MouseLeave -= HideToolTipOnLeave;
 
-                    if (test.TestData.Settings.TestType == REMTestType.Recd)
+                    if (test.TestData.Settings.TestType == REMTestType.RECD)
                     {
                         // The cast assumes every Recd TestUI is a RecdCurveView. A coupler curve
                         // that is missing is skipped.
@@ -428,7 +428,7 @@ namespace ZALNERO.REM.TestUI
                 {
                     if (logicTest.TestSetup.TestType == REMTestType.InputOutput)
                     {
-                        if (logicTest.LogicTestDataSet.HasData(mainLogic.CurrentEarSide))
+                        if (logicTest.TestDataSet.HasData(mainLogic.CurrentEarSide))
                             inputLevelForced = true;
 
                         if (((TestSetupInputOutput)logicTest.TestSetup).ShowGainValues)
@@ -454,7 +454,7 @@ namespace ZALNERO.REM.TestUI
             else
             {
                  if((testLogic.TestSetup.TestType == REMTestType.PlayAudio) || (testLogic.TestSetup.TestType == REMTestType.InputOutput)
-                    || (testLogic.TestSetup.TestType == REMTestType.Recd))
+                    || (testLogic.TestSetup.TestType == REMTestType.RECD))
                  {
                      chart.ScrollBarInputLevelVisible = false;
                     inputLevelForced = true;
@@ -533,7 +533,7 @@ namespace ZALNERO.REM.TestUI
             }
 
             if ((testLogic.TestSetup.TestType == REMTestType.PlayAudio) || (testLogic.TestSetup.TestType == REMTestType.InputOutput) 
-                || (testLogic.TestSetup.TestType == REMTestType.Recd))
+                || (testLogic.TestSetup.TestType == REMTestType.RECD))
             {
                 chart.ScrollBarInputLevelVisible = false;
                 inputLevelForced = true;
@@ -572,18 +572,18 @@ namespace ZALNERO.REM.TestUI
             // Without data for the current ear the setup information is shown. With data, the
             // current test's curve information is shown if there is one. If data exists but
             // CurrentTest is null, the text stays empty from the reset above.
-            if (!testLogic.LogicTestDataSet.HasData(mainLogic.CurrentEarSide))
+            if (!testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide))
             {
                 var info1 = new List<string>();
                 var info2 = new List<string>();
                 testLogic.GetTestInformation(info1, info2);
                 UpdateInformations(info1, info2);
             }
-            else if (testLogic.LogicTestDataSet.CurrentTest != null)
+            else if (testLogic.TestDataSet.CurrentTest != null)
             {
                 var info1 = new List<string>();
                 var info2 = new List<string>();
-                testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(info1, info2);
+                testLogic.TestDataSet.CurrentTest.GetCurveInformation(info1, info2);
                 UpdateInformations(info1, info2);
             }
 

@@ -121,7 +121,7 @@ namespace ZALNERO.REM.TestUI
 
             foreach (TestLogic logicTest in testLogics)
             {
-                if (logicTest.LogicTestDataSet.HasData(mainLogic.CurrentEarSide) && logicTest.TestGroup() != MeasurementGroup.ME)
+                if (logicTest.TestDataSet.HasData(mainLogic.CurrentEarSide) && logicTest.TestGroup() != MeasurementGroup.ME)
                     return logicTest.TestGroup();
             }
 
@@ -181,8 +181,8 @@ namespace ZALNERO.REM.TestUI
         {
             string str = "";
 
-            if (testLogic != null && testLogic.LogicTestDataSet.CurrentTest != null && testLogic.LogicTestDataSet.CurrentTest.EarSide == mainLogic.CurrentEarSide)
-                str = testLogic.LogicTestDataSet.CurrentTest.CurveComment;
+            if (testLogic != null && testLogic.TestDataSet.CurrentTest != null && testLogic.TestDataSet.CurrentTest.EarSide == mainLogic.CurrentEarSide)
+                str = testLogic.TestDataSet.CurrentTest.CurveComment;
 
             testInformations.AddLabels(labels, values, str);
             testInformations.Update();
@@ -381,7 +381,7 @@ namespace ZALNERO.REM.TestUI
             chart.CurvesInFront = false;
             chart.CustomMargin = new Padding(-1);
             chart.Earside = EarSide.Left;
-            chart.FMMode = FMMode.None;
+            chart.FMMode = FMMode.Off;
             chart.FMModeEnabled = false;
             chart.ForceGdiDrawing = false;
             chart.InputlevelValue = 70;

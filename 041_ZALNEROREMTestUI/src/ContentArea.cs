@@ -128,7 +128,7 @@ namespace ZALNERO.REM.TestUI
             this.testUIs = new List<TestUI>();
             this.testLogics = new List<ZALNERO.REM.MainLogic.TestLogic>();
             this.backgroundBitmapList = new List<LineCurve>();
-            this.testRunningState = TestRunningState.Stopped;
+            this.testRunningState = TestRunningState.NotRunning;
             this.curveManager = new FilledCurveExtendedManager();
 
             InitializeComponent();
@@ -167,7 +167,7 @@ namespace ZALNERO.REM.TestUI
             }
 
             testRunningState = e;
-            if (e == TestRunningState.TestCurrentlyRunning)
+            if (e == TestRunningState.Running)
             {
                 if (REMUtility.ApplyVocalEffort(testLogic.TestSetup.StimulusType))
                 {
@@ -255,7 +255,7 @@ namespace ZALNERO.REM.TestUI
                 return;
             }
 
-            if (testLogic.LogicTestDataSet.HasData(mainLogic.CurrentEarSide) == false)
+            if (testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide) == false)
             {
                 if (testLogic.TestGroup() == MeasurementGroup.Recording)
                 {
@@ -268,12 +268,12 @@ namespace ZALNERO.REM.TestUI
                 UpdateInformations(info, info2);
                 UpdateInputLevel();
             }
-            else if (testLogic.LogicTestDataSet.CurrentTest != null)
+            else if (testLogic.TestDataSet.CurrentTest != null)
             {
                 ShowTestData();
                 List<string> info = new List<string>();
                 List<string> info2 = new List<string>();
-                testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(info, info2);
+                testLogic.TestDataSet.CurrentTest.GetCurveInformation(info, info2);
                 UpdateInformations(info, info2);
             }
 
@@ -538,7 +538,7 @@ namespace ZALNERO.REM.TestUI
             }
             // we should not handle curves that are not on the current screen
             if (this.mainLogic.SessionLogic.CombinedScreen
-                || (this.testLogic.LogicTestDataSet.HasData(e)
+                || (this.testLogic.TestDataSet.HasData(e)
                     && ((e.EarSide == this.mainLogic.CurrentEarSide) || (this.mainLogic.CurrentEarSide == EarSide.Both))))
             {
                 TestUI item = CreateTestUI(e, this.chart);
@@ -549,7 +549,7 @@ namespace ZALNERO.REM.TestUI
                 // an empty one only refreshes the input level.
                 if (e.MeasurementData.Count > 0)
                 {
-                    HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                    HighlightTestData(testLogic.TestDataSet.CurrentTest);
 
                     item.CurveTextMarkerVisible = true;
                 }
@@ -577,7 +577,7 @@ namespace ZALNERO.REM.TestUI
         {
             // Clicks on markers are ignored while a measurement runs, so no test can be selected
             // or deleted mid-measurement.
-            if (this.testRunningState == TestRunningState.TestCurrentlyRunning)
+            if (this.testRunningState == TestRunningState.Running)
             {
                 // you cant do anything while the test is running.
                 return;
@@ -679,7 +679,7 @@ namespace ZALNERO.REM.TestUI
                     // The list is changed inside the foreach, which is only allowed because the
                     // break right after this ends the loop before it moves on.
                     this.testUIs.Remove(ui);
-                    HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                    HighlightTestData(testLogic.TestDataSet.CurrentTest);
                     if (e.Settings.TestType == REMCommon.REMTestType.OPMMeasurement)
                         ShowTestData();
 
@@ -702,7 +702,7 @@ namespace ZALNERO.REM.TestUI
             }
             // When the current ear has no data, the test's own setup information is shown;
             // otherwise the information of the current curve is shown.
-            if ((this.testLogic != null) && !this.testLogic.LogicTestDataSet.HasData(this.mainLogic.CurrentEarSide))
+            if ((this.testLogic != null) && !this.testLogic.TestDataSet.HasData(this.mainLogic.CurrentEarSide))
             {
                 List<string> testInformationFirstColumn = new List<string>();
                 List<string> testInformationSecondColumn = new List<string>();
@@ -713,7 +713,7 @@ namespace ZALNERO.REM.TestUI
             {
                 List<string> testInformationFirstColumn = new List<string>();
                 List<string> testInformationSecondColumn = new List<string>();
-                this.testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(testInformationFirstColumn, testInformationSecondColumn);
+                this.testLogic.TestDataSet.CurrentTest.GetCurveInformation(testInformationFirstColumn, testInformationSecondColumn);
                 this.UpdateInformations(testInformationFirstColumn, testInformationSecondColumn);
             }
 
@@ -748,7 +748,7 @@ namespace ZALNERO.REM.TestUI
                 ui.CurveTextMarkerVisible = true;
             }
             this.BuildAllTargetCurves();
-            this.HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+            this.HighlightTestData(testLogic.TestDataSet.CurrentTest);
             this.UpdateInputLevel();
         }
 

@@ -110,7 +110,7 @@ namespace ZALNERO.REM.TestUI
             }
             // In combined screen every created test gets a curve. Otherwise a test gets one only
             // if it has data and matches the current ear, or the ear is Both.
-            if (mainLogic.SessionLogic.CombinedScreen || (testLogic.LogicTestDataSet.HasData(testData) && (testData.EarSide == mainLogic.CurrentEarSide || mainLogic.CurrentEarSide == EarSide.Both)))
+            if (mainLogic.SessionLogic.CombinedScreen || (testLogic.TestDataSet.HasData(testData) && (testData.EarSide == mainLogic.CurrentEarSide || mainLogic.CurrentEarSide == EarSide.Both)))
             {
                 TestUI testUI = CreateTestUI(testData, chart);
                 testUIs.Add(testUI);
@@ -118,7 +118,7 @@ namespace ZALNERO.REM.TestUI
                 // empty test shows its input level on the chart instead.
                 if (testData.MeasurementData.Count > 0)
                 {
-                    HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                    HighlightTestData(testLogic.TestDataSet.CurrentTest);
                     testUI.CurveTextMarkerVisible = false;
                 }
                 else
@@ -190,7 +190,7 @@ namespace ZALNERO.REM.TestUI
         private void OnCurveMarkerMouseDown(object sender, MouseEventArgs mouseEventArgs)
         {
             // The marker can't be selected or deleted while a test is running.
-            if (runningState != TestRunningState.TestIsrunning)
+            if (runningState != TestRunningState.Running)
             {
                 if (activeTestUI == null)
                 {
@@ -262,7 +262,7 @@ namespace ZALNERO.REM.TestUI
                     DetachMarkerEvents(additionalCurve);
                 }
                 testUIs.Remove(item);
-                HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                HighlightTestData(testLogic.TestDataSet.CurrentTest);
                 leftChart.UpdateUi();
                 primaryChart.UpdateUi();
                 if (updateCurveListHandler != null)
@@ -277,13 +277,13 @@ namespace ZALNERO.REM.TestUI
         {
             // Curve information is shown only when data exists for the current ear. A null
             // testLogic makes the call after this block throw.
-            if (testLogic == null || testLogic.LogicTestDataSet.HasData(mainLogic.CurrentEarSide))
+            if (testLogic == null || testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide))
             {
                 if (testLogic != null && testLogic.TestDataSet.CurrentTest != null)
                 {
                     List<string> list = new List<string>();
                     List<string> list2 = new List<string>();
-                    testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(list, list2);
+                    testLogic.TestDataSet.CurrentTest.GetCurveInformation(list, list2);
                     ShowCurveInformation(list, list2);
                 }
             }
@@ -315,7 +315,7 @@ namespace ZALNERO.REM.TestUI
                 item.CurveTextMarkerVisible = false;
             }
             UpdateTargetCurves();
-            HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+            HighlightTestData(testLogic.TestDataSet.CurrentTest);
             UpdateInputLevelDisplay();
             if (activeTestUI == null)
             {
@@ -326,7 +326,7 @@ namespace ZALNERO.REM.TestUI
             if (labelRadioButton.Checked)
             {
                 LineCurve lineCurve = (LineCurve)activeTestUI.TestCurve;
-                testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates = lineCurve.CurveTextMarker.Position;
+                testLogic.TestDataSet.CurrentTest.LabelCoordinates = lineCurve.CurveTextMarker.Position;
             }
             else if (activeTestUI.TestData is ISupportsGainData supportsGainData)
             {

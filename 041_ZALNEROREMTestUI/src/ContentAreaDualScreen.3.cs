@@ -41,7 +41,7 @@ namespace ZALNERO.REM.TestUI
         {
             // While a measurement runs, no label click is handled, so neither a pending label
             // position is stored nor a menu shown.
-            if (runningState == TestRunningState.RUNNING)
+            if (runningState == TestRunningState.Running)
             {
                 return;
             }
@@ -96,8 +96,8 @@ namespace ZALNERO.REM.TestUI
             // to the test data here, on the next click on a label.
             if (curveLabelsMovableEnabled)
             {
-                if (lastPoint.X != testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates.X
-                    || lastPoint.Y != testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates.Y)
+                if (lastPoint.X != testLogic.TestDataSet.CurrentTest.LabelCoordinates.X
+                    || lastPoint.Y != testLogic.TestDataSet.CurrentTest.LabelCoordinates.Y)
                 {
                     // double.MinValue is the marker for "no pending move"; only a real point is
                     // stored.
@@ -107,11 +107,11 @@ namespace ZALNERO.REM.TestUI
                         // separately; a test without gain data keeps no gain label position.
                         if (movingResponseLabel)
                         {
-                            testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates = lastPoint;
+                            testLogic.TestDataSet.CurrentTest.LabelCoordinates = lastPoint;
                         }
                         else
                         {
-                            ISupportsGainData currentTestSupportGain = testLogic.LogicTestDataSet.CurrentTest as ISupportsGainData;
+                            ISupportsGainData currentTestSupportGain = testLogic.TestDataSet.CurrentTest as ISupportsGainData;
                             if (currentTestSupportGain != null)
                             {
                                 currentTestSupportGain.LabelGainCoordinates = lastPoint;
@@ -150,7 +150,7 @@ namespace ZALNERO.REM.TestUI
                 if (!readOnly)
                 {
                     // Delete All is only offered when the current logic holds more than one test.
-                    if (mainLogic.SessionLogic.CurrentTestLogic.LogicTestDataSet.Tests.Count > 1)
+                    if (mainLogic.SessionLogic.CurrentTestLogic.TestDataSet.Tests.Count > 1)
                     {
                         /// Add the Delete All menu item - only show deleteAll if there are more than 1 curve.
                         MenuItem deleteAllMenuItem = new MenuItem(Resource.textDeleteAll);
@@ -188,7 +188,7 @@ namespace ZALNERO.REM.TestUI
 
                 // The peaks and valleys item is only offered for REAR tests whose first additional
                 // curve has data; that curve is cast to FilledCurve to read its HideLine state.
-                if (currentTest.Settings.TestType == REMTestType.REAR_TEST && activeTestUI.GetAdditionalCurves()[0].DataList.Count > 0)
+                if (currentTest.Settings.TestType == REMTestType.REAR && activeTestUI.GetAdditionalCurves()[0].DataList.Count > 0)
                 {
                     MenuItem hidePeaksValleys = new MenuItem(Resource.textHidePeaksValleys);
                     hidePeaksValleys.Click += new EventHandler(OnHidePeakValeysMenuClick);
@@ -201,8 +201,8 @@ namespace ZALNERO.REM.TestUI
 
                 // Transfer to the opposite ear applies only to REUR and RECD tests, and the item's
                 // text names the ear the data goes to.
-                if (activeTestUI.TestData.Settings.TestType == REMTestType.REUR_TEST ||
-                    activeTestUI.TestData.Settings.TestType == REMTestType.RECD_TEST)
+                if (activeTestUI.TestData.Settings.TestType == REMTestType.REUR ||
+                    activeTestUI.TestData.Settings.TestType == REMTestType.RECD)
                 {
                     menu.MenuItems.Add(helpMenuItem);
 
@@ -210,7 +210,7 @@ namespace ZALNERO.REM.TestUI
                     {
                         string transfer = "";
 
-                        if (activeTestUI.TestData.EarSide == EarSide.LEFT)
+                        if (activeTestUI.TestData.EarSide == EarSide.Left)
                         {
                             transfer = Resource.textTransferToRightEar;
                         }
@@ -230,8 +230,8 @@ namespace ZALNERO.REM.TestUI
                     // For a read-only REUR or RECD test, transfer to the actual session is offered
                     // only if the actual session already has data of that test type for the
                     // current ear.
-                    if ((activeTestUI.TestData is REURTest && mainLogic.SessionLogic.TestHasData(mainLogic.CurrentEarSide, REMTestType.REUR_TEST)) ||
-                        (activeTestUI.TestData is RECDTest && mainLogic.SessionLogic.TestHasData(mainLogic.CurrentEarSide, REMTestType.RECD_TEST)))
+                    if ((activeTestUI.TestData is REURTest && mainLogic.SessionLogic.TestHasData(mainLogic.CurrentEarSide, REMTestType.REUR)) ||
+                        (activeTestUI.TestData is RECDTest && mainLogic.SessionLogic.TestHasData(mainLogic.CurrentEarSide, REMTestType.RECD)))
                     {
                         MenuItem transferToActualMenuItem = new MenuItem(Resource.textTransferToActual);
                         transferToActualMenuItem.Click +=
@@ -261,7 +261,7 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)] 
         private void ShowTargetContextMenu(object sender, MouseEventArgs e)
         {
-            if (runningState == TestRunningState.RUNNING)
+            if (runningState == TestRunningState.Running)
             {
                 return;
             }
@@ -453,7 +453,7 @@ namespace ZALNERO.REM.TestUI
             // changing the response curve's hidden state.
             if (activeTestUI.TestCurve is LineCurve)
             {
-                if (activeTestUI.TestData.Settings.TestType == REMTestType.REAR_TEST)
+                if (activeTestUI.TestData.Settings.TestType == REMTestType.REAR)
                 {
                     /// Hiding a REAR Response is different the Reflectance
                     /// Due to showing the peaks and valleys.
@@ -491,7 +491,7 @@ namespace ZALNERO.REM.TestUI
 
                 /// Only the REAR Test needs to hide the additional filled curve
                 /// as well as the Line Curve.
-                if (activeTestUI.TestData.Settings.TestType == REMTestType.REAR_TEST && activeTestUI.GetAdditionalCurves()[0].DataList.Count > 0)
+                if (activeTestUI.TestData.Settings.TestType == REMTestType.REAR && activeTestUI.GetAdditionalCurves()[0].DataList.Count > 0)
                 {
                     /// Hiding a REAR Response is different the Reflectance
                     /// Due to showing the peaks and valleys.
@@ -550,7 +550,7 @@ namespace ZALNERO.REM.TestUI
         private void OnDeleteCouplerCurveClick(object sender, EventArgs e)
         {
             // The coupler curve belongs only to RECD tests; other test types ignore the click.
-            if (testLogic.TestSetup.TestType == REMTestType.RECD_TEST)
+            if (testLogic.TestSetup.TestType == REMTestType.RECD)
             {
                 ((ZALNERO.REM.MainLogic.RECDLogic)testLogic).DeleteCouplerCurve(this.mainLogic.CurrentEarSide);
 
@@ -677,7 +677,7 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)] 
         private void OnFrequencySliderChanged(object sender, EventArgs e)
         {
-            TestLogic testLogic = mainLogic.SessionLogic.FindLogic(REMTestType.INPUT_OUTPUT);
+            TestLogic testLogic = mainLogic.SessionLogic.FindLogic(REMTestType.InputOutput);
 
             // Below 1000 Hz the slider steps by 50, above it by 100; at exactly 1000 the step
             // sizes stay as they were.
@@ -816,7 +816,7 @@ namespace ZALNERO.REM.TestUI
             // reversed Y axis.
             if (labelRadioButton.Checked
                 && ResponseGainTestLogic != null
-                && ResponseGainTestLogic.TestType == REMTestType.REAR_TEST
+                && ResponseGainTestLogic.TestType == REMTestType.REAR
                 && leftChart.GetReverseYAxis())
             {
                 return true;

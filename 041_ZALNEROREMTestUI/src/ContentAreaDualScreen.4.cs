@@ -250,7 +250,7 @@ namespace ZALNERO.REM.TestUI
             {
                 return;
             }
-            if (this.mainLogic.CurrentEarSide == EarSide.Simultaneous)
+            if (this.mainLogic.CurrentEarSide == EarSide.Both)
             {
                 return;
             }
@@ -505,7 +505,7 @@ namespace ZALNERO.REM.TestUI
             if (this.testLogic != null)
             {
                 // Highlighting runs last so that it applies to the test UIs created just above.
-                this.HighlightTestData(this.testLogic.LogicTestDataSet.CurrentTest);
+                this.HighlightTestData(this.testLogic.TestDataSet.CurrentTest);
             }
         }
         /// <summary>

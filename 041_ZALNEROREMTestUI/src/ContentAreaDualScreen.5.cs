@@ -14,7 +14,6 @@ using ZALNERO.REM.MainLogic;
 using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.SettingsUI;
 using ZALNERO.REM.TestData;
-using ZALNERO.REM.TestUI.ContextMenu;
 using ZALNERO.REM.TestUI.TestModulesContextMenu;
 using REMCommon;
 
@@ -134,7 +133,7 @@ namespace ZALNERO.REM.TestUI
 			// The ear side is shown by color: left is red, right is blue, and an unspecified side
 			// is white.
 			Color c = mainLogic.CurrentEarSide == EarSide.Left ? Color.Red : Color.Blue;
-			if( mainLogic.CurrentEarSide == EarSide.Unspecified )
+			if( mainLogic.CurrentEarSide == EarSide.Unknown )
 			{
 				c = Color.White;
 			}

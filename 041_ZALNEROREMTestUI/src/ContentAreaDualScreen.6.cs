@@ -1,3 +1,4 @@
+using Common = ZenveNo;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -282,7 +283,7 @@ namespace ZALNERO.REM.TestUI
                     // added a second time.
                     if (pointsCurve.DataList == testLogic.TemporaryTarget.TargetDataList)
                     {
-                        testLogic.LogicTestDataSet.AddNewTarget(testLogic.TemporaryTarget.EarSide, testLogic.TemporaryTarget.TestType, testLogic.TemporaryTarget.TargetDataList, testLogic.TemporaryTarget.TargetSetting, testLogic.TemporaryTarget.InputLevel);
+                        testLogic.TestDataSet.AddNewTarget(testLogic.TemporaryTarget.EarSide, testLogic.TemporaryTarget.TestType, testLogic.TemporaryTarget.TargetDataList, testLogic.TemporaryTarget.TargetSetting, testLogic.TemporaryTarget.InputLevel);
                         testLogic.TemporaryTarget.ClearTargetData();
                         testLogic.TemporaryTarget = null;
                     }
@@ -318,30 +319,30 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ChangeSmoothing(bool increase)
         {
-            if (testLogic == null || testLogic.LogicTestDataSet.CurrentTest == null) return;
-            if (runningState == REMCommon.TestRunningState.Testing)
+            if (testLogic == null || testLogic.TestDataSet.CurrentTest == null) return;
+            if (runningState == REMCommon.TestRunningState.Running)
             {
                 // Smoothing is clamped to indices 0..10. While testing only the index changes.
                 // Otherwise the active curve is also redrawn and its information text rebuilt at
                 // once.
-                if (increase && testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex < 10)
+                if (increase && testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex < 10)
                 {
-                    testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex++;
+                    testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex++;
                 }
-                else if (!increase && testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex > 0)
+                else if (!increase && testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex > 0)
                 {
-                    testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex--;
+                    testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex--;
                 }
             }
             else
             {
-                if (increase && testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex < 10)
+                if (increase && testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex < 10)
                 {
-                    testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex++;
+                    testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex++;
                 }
-                else if (!increase && testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex > 0)
+                else if (!increase && testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex > 0)
                 {
-                    testLogic.LogicTestDataSet.CurrentTest.Settings.SmoothingIndex--;
+                    testLogic.TestDataSet.CurrentTest.Settings.SmoothingIndex--;
                 }
                 if (activeTestUI != null)
                 {
@@ -394,10 +395,10 @@ namespace ZALNERO.REM.TestUI
         {
             // The comment is applied only while visible and only to a current test on the
             // currently selected ear side. Otherwise it is dropped.
-            if (Visible && testLogic.LogicTestDataSet.CurrentTest != null &&
-                testLogic.LogicTestDataSet.CurrentTest.EarSide == mainLogic.CurrentEarSide)
+            if (Visible && testLogic.TestDataSet.CurrentTest != null &&
+                testLogic.TestDataSet.CurrentTest.EarSide == mainLogic.CurrentEarSide)
             {
-                testLogic.LogicTestDataSet.CurrentTest.CurveComment = comment;
+                testLogic.TestDataSet.CurrentTest.CurveComment = comment;
             }
         }
         #endregion
@@ -599,7 +600,7 @@ namespace ZALNERO.REM.TestUI
         private void SelectTestLogicOnRelease(object sender, MouseEventArgs e)
         {
             // The test cannot be switched while a measurement is running.
-            if (runningState == REMCommon.TestRunningState.Testing)
+            if (runningState == REMCommon.TestRunningState.Running)
                 return;
 
             foreach (MainLogic.TestLogic logic in mainLogic.SessionLogic.TestLogics)
@@ -629,7 +630,7 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SelectAltTestLogicOnClick(object sender, MouseEventArgs e)
         {
-            if (runningState == REMCommon.TestRunningState.Testing)
+            if (runningState == REMCommon.TestRunningState.Running)
                 return;
 
             // Left-clicking the alternate chart switches to the RECD logic unless RECD is already

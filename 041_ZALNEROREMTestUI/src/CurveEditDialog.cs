@@ -406,7 +406,7 @@ namespace ZALNERO.REM.TestUI
                 }
                 else
                 {
-                    this.recdtest = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECDTest), this.earSide, outputlevel, false);
+                    this.recdtest = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECD), this.earSide, outputlevel, false);
                     this.testDataSet.AddNewTest(this.recdtest, true);
                 }
 
@@ -417,7 +417,7 @@ namespace ZALNERO.REM.TestUI
                 }
                 else if (this.checkboxRecd.Checked)
                 {
-                    this.recdtestothers = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECDTest), EarSide.Right, outputlevel, false);
+                    this.recdtestothers = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECD), EarSide.Right, outputlevel, false);
                     this.testDataSet.AddNewTest(this.recdtestothers, false);
                 }
             }
@@ -429,7 +429,7 @@ namespace ZALNERO.REM.TestUI
                 }
                 else
                 {
-                    this.recdtestothers = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECDTest), EarSide.Right, outputlevel, false);
+                    this.recdtestothers = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECD), EarSide.Right, outputlevel, false);
                     this.testDataSet.AddNewTest(this.recdtestothers, true);
                 }
                 //If checkbox checked, add the same curve to the left ear also.
@@ -439,7 +439,7 @@ namespace ZALNERO.REM.TestUI
                 }
                 else if (this.checkboxRecd.Checked)
                 {
-                    this.recdtest = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECDTest), EarSide.Left, outputlevel, false);
+                    this.recdtest = new RECDTest(MainLogic.Instance.ProtocolManager.CurrentProtocol.GetTest(REMTestType.RECD), EarSide.Left, outputlevel, false);
                     this.testDataSet.AddNewTest(this.recdtest, false);
                 }
             }

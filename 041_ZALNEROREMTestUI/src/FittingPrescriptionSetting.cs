@@ -40,7 +40,7 @@ namespace ZALNERO.REM.TestUI
 			// them.
 			SetupPrescriptionControls();
 			TargetSettingsCommon targetSettings = MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
-			if (targetSettings.FittingPrescriptionType == FittingPrescriptionType.DSL_MIO)
+			if (targetSettings.FittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
 			{
 				// The cast throws InvalidCastException when the settings object does not match
 				// FittingPrescriptionType.
@@ -67,7 +67,7 @@ namespace ZALNERO.REM.TestUI
 		private void SetupPrescriptionControls()
 		{
 			TargetSettingsCommon targetSettings = MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
-			if (targetSettings.FittingPrescriptionType == FittingPrescriptionType.DSL_MIO)
+			if (targetSettings.FittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
 			{
 				SetupDslMioControls();
 			}
@@ -116,7 +116,7 @@ namespace ZALNERO.REM.TestUI
 			int index = (int)type;
 			// DSL_MIO and NAL_NL1 set their own index. An out-of-range value leaves the box
 			// without a selection instead of throwing.
-			if (type != FittingPrescriptionType.DSL_MIO && type != FittingPrescriptionType.NAL_NL1 && index >= 0 && index < PrescriptionTypeCount)
+			if (type != FittingPrescriptionType.DSL_mi_o && type != FittingPrescriptionType.NAL_NL1 && index >= 0 && index < PrescriptionTypeCount)
 			{
 				this.comboBoxTargetType.SelectedIndex = index;
 			}

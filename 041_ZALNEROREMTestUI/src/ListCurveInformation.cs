@@ -258,11 +258,11 @@ namespace ZALNERO.REM.TestUI {
         BeginInvoke(new TestRunningStateChangedDelagate(SessionLogic_TestRunningStateEvent), new object[] { state });
       }
       else {
-        if (state == TestRunningState.Finish) {
+        if (state == TestRunningState.NotRunning) {
           UpdateList();
           this.Enabled = true;
         }
-        if (state == TestRunningState.Start) {
+        if (state == TestRunningState.Running) {
           this.Enabled = false;
         }
 
@@ -502,7 +502,7 @@ namespace ZALNERO.REM.TestUI {
         }
         // "Delete all" appears only when the current logic holds more than one test. For RECD it
         // also needs predicted, coupler and ear data to be present.
-        if (readOnly == false && customLogic.SessionLogic.CurrentTestLogic.LogicTestDataSet.Tests.Count > 1) {
+        if (readOnly == false && customLogic.SessionLogic.CurrentTestLogic.TestDataSet.Tests.Count > 1) {
           if (data.Settings.TestType == REMTestType.RECDCorrectedResponse) {
             if (data is RECDTest) {
               RECDTest recd = (RECDTest)data;

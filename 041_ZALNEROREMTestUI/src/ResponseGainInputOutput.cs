@@ -60,7 +60,7 @@ namespace ZALNERO.REM.TestUI
 		/// <summary>마우스의 위치 정보</summary>
 		private System.Drawing.Point ptMouse = new System.Drawing.Point( 0, 0 );
 		/// <summary>마지막 검사 상태</summary>
-		private TestRunningState lastTestState = TestRunningState.Stopped;
+		private TestRunningState lastTestState = TestRunningState.NotRunning;
 		/// <summary>YaxisOffset keyUp or keyDown</summary>
 		private bool isIncreaseYaxisOffset = false;
 		private bool shouldToggleCurve = true;
@@ -761,7 +761,7 @@ namespace ZALNERO.REM.TestUI
 		/// </summary>
 		private void MoveDataLabel(XYPoint labelPosition)
 		{
-			ZALNERO.REM.TestData.TestData currentTest = logic.LogicTestDataSet.CurrentTest;
+			ZALNERO.REM.TestData.TestData currentTest = logic.TestDataSet.CurrentTest;
 
 			// Picks which stored label position the move belongs to: the main curve label, the
 			// gain label of a response test (additional curve 1) or the gain label of an
@@ -1579,7 +1579,7 @@ namespace ZALNERO.REM.TestUI
 
 			// With no data for the current ear, setup information is shown instead of curve
 			// information.
-			if( logic != null && !logic.LogicTestDataSet.HasData( mainlogic.CurrentEarSide ) )
+			if( logic != null && !logic.TestDataSet.HasData( mainlogic.CurrentEarSide ) )
 			{
 				List<string> labels = new List<string>();
 				List<string> values = new List<string>();
@@ -1590,7 +1590,7 @@ namespace ZALNERO.REM.TestUI
 			{
 				List<string> labels = new List<string>();
 				List<string> values = new List<string>();
-				logic.LogicTestDataSet.CurrentTest.GetCurveInformation( labels, values );
+				logic.TestDataSet.CurrentTest.GetCurveInformation( labels, values );
 				ShowTestInformation( labels, values );
 			}
 
@@ -1611,9 +1611,9 @@ namespace ZALNERO.REM.TestUI
 		{
 			string comment = "";
 			// A comment is shown only when the current test belongs to the current ear.
-			if( logic.LogicTestDataSet.CurrentTest != null && logic.LogicTestDataSet.CurrentTest.EarSide == mainlogic.CurrentEarSide )
+			if( logic.TestDataSet.CurrentTest != null && logic.TestDataSet.CurrentTest.EarSide == mainlogic.CurrentEarSide )
 			{
-				comment = logic.LogicTestDataSet.CurrentTest.CurveComment;
+				comment = logic.TestDataSet.CurrentTest.CurveComment;
 			}
 			testInformationControl.AddLabels( Labels, Values, comment );
 			testInformationControl.Update();
@@ -1825,7 +1825,7 @@ namespace ZALNERO.REM.TestUI
 			// Left red, right blue, binaural none. Alpha 30 keeps the fill faint.
 			System.Drawing.Color color = mainlogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left
 				? System.Drawing.Color.Red : System.Drawing.Color.Blue;
-			if( mainlogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Binaural )
+			if( mainlogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both )
 			{
 				color = System.Drawing.Color.Transparent;
 			}
@@ -1856,7 +1856,7 @@ namespace ZALNERO.REM.TestUI
 
 			System.Drawing.Color color = mainlogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left
 				? System.Drawing.Color.Red : System.Drawing.Color.Blue;
-			if( mainlogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Binaural )
+			if( mainlogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both )
 			{
 				color = System.Drawing.Color.Transparent;
 			}

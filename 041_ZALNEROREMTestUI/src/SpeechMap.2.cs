@@ -108,7 +108,7 @@ namespace ZALNERO.REM.TestUI
 				this.BeginInvoke(new MeasurementEndedDelagate(this.OnMeasurementEnded));
 				return;
 			}
-			this.HighlightTestData(this.testLogic.LogicTestDataSet.CurrentTest);
+			this.HighlightTestData(this.testLogic.TestDataSet.CurrentTest);
 			this.UpdateInputLevelDisplay();
 		}
 
@@ -131,7 +131,7 @@ namespace ZALNERO.REM.TestUI
 			this.testRunningState = e;
 			// During a measurement the input-level scroll bar is limited and usually disabled, and
 			// the info panel and control panel are locked so settings cannot change mid-run.
-			if (e == TestRunningState.Measuring)
+			if (e == TestRunningState.Running)
 			{
 				if (REMUtility.ApplyVocalEffort(this.testLogic.TestSetup.StimulusType))
 				{
@@ -325,7 +325,7 @@ namespace ZALNERO.REM.TestUI
 		private void ShowCurveContextMenu2(object sender, MouseEventArgs e)
 		{
 			// The curve menu is blocked while measuring.
-			if (this.testRunningState == TestRunningState.Measuring)
+			if (this.testRunningState == TestRunningState.Running)
 			{
 				return;
 			}
@@ -371,7 +371,7 @@ namespace ZALNERO.REM.TestUI
 						if (((LineCurve)testUI.TestCurve).CurveTextMarker == sender)
 						{
 							this.activeTestUi = testUI;
-							this.testLogic.LogicTestDataSet.CurrentTest = this.activeTestUi.TestData;
+							this.testLogic.TestDataSet.CurrentTest = this.activeTestUi.TestData;
 							this.SelectTestUi(this.activeTestUi);
 							break;
 						}
@@ -384,7 +384,7 @@ namespace ZALNERO.REM.TestUI
 							{
 								this.activeTestUi = testUI;
 								swapPeaksAndValleys = true;
-								this.testLogic.LogicTestDataSet.CurrentTest = this.activeTestUi.TestData;
+								this.testLogic.TestDataSet.CurrentTest = this.activeTestUi.TestData;
 								this.SelectTestUi(this.activeTestUi);
 								break;
 							}
@@ -409,9 +409,9 @@ namespace ZALNERO.REM.TestUI
 			//setting new coordinates
 			if (this.hasPendingLabelMove)
 			{
-				if ((this.lastPoint.X != this.testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates.X)
+				if ((this.lastPoint.X != this.testLogic.TestDataSet.CurrentTest.LabelCoordinates.X)
 					||
-					(this.lastPoint.Y != this.testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates.Y)
+					(this.lastPoint.Y != this.testLogic.TestDataSet.CurrentTest.LabelCoordinates.Y)
 					)
 				{
 					// double.MinValue marks "no pending position"; it is set again after each move
@@ -421,12 +421,12 @@ namespace ZALNERO.REM.TestUI
 					{
 						if (swapPeaksAndValleys)
 						{
-							((SpeechMapTest)this.testLogic.LogicTestDataSet.CurrentTest).LabelReferenceCoordinates =
+							((SpeechMapTest)this.testLogic.TestDataSet.CurrentTest).LabelReferenceCoordinates =
 								this.lastPoint;
 						}
 						else
 						{
-							this.testLogic.LogicTestDataSet.CurrentTest.LabelCoordinates =
+							this.testLogic.TestDataSet.CurrentTest.LabelCoordinates =
 								this.lastPoint;
 						}
 
@@ -455,7 +455,7 @@ namespace ZALNERO.REM.TestUI
 					cm.MenuItems.Add(delete);
 				}
 				
-				if (!readOnly && this.mainLogic.SessionLogic.CurrentTestLogic.LogicTestDataSet.Tests.Count > 1)
+				if (!readOnly && this.mainLogic.SessionLogic.CurrentTestLogic.TestDataSet.Tests.Count > 1)
 				{
 					MenuItem deleteAll = new MenuItem(Resource.textDeleteAll);
 					deleteAll.Click += OnDeleteAllCurvesClicked;
@@ -685,7 +685,7 @@ namespace ZALNERO.REM.TestUI
 					List<string> labels = new List<string>();
 					List<string> values = new List<string>();
 					// The labels are read from the logic's current test, not from testData.
-					this.testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(labels, values);
+					this.testLogic.TestDataSet.CurrentTest.GetCurveInformation(labels, values);
 					this.AddTestLabels(labels, values);
 					if (this.mainLogic.SessionManager.SelectedSession.IsCurrentSession)
 					{
@@ -821,9 +821,9 @@ namespace ZALNERO.REM.TestUI
 		{
 			// The comment is stored only while visible and only for a current test on the current
 			// ear side.
-			if (this.Visible && this.testLogic.LogicTestDataSet.CurrentTest != null && this.testLogic.LogicTestDataSet.CurrentTest.EarSide == this.mainLogic.CurrentEarSide)
+			if (this.Visible && this.testLogic.TestDataSet.CurrentTest != null && this.testLogic.TestDataSet.CurrentTest.EarSide == this.mainLogic.CurrentEarSide)
 			{
-				this.testLogic.LogicTestDataSet.CurrentTest.CurveComment = comment;
+				this.testLogic.TestDataSet.CurrentTest.CurveComment = comment;
 			}
 		}
 

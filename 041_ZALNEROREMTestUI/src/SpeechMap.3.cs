@@ -233,7 +233,7 @@ namespace ZALNERO.REM.TestUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ChangeSmoothing(bool increase)
 		{
-			if (testLogic == null || testLogic.LogicTestDataSet.CurrentTest == null)
+			if (testLogic == null || testLogic.TestDataSet.CurrentTest == null)
 			{
 				return;
 			}
@@ -242,32 +242,32 @@ namespace ZALNERO.REM.TestUI
 			// 0..10 in both cases.
 			if (testRunningState == TestRunningState.Running)
 			{
-				if (increase && testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex < 10)
+				if (increase && testLogic.TestDataSet.CurrentTest.SmoothingIndex < 10)
 				{
-					testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex++;
+					testLogic.TestDataSet.CurrentTest.SmoothingIndex++;
 				}
-				else if (!increase && testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex > 0)
+				else if (!increase && testLogic.TestDataSet.CurrentTest.SmoothingIndex > 0)
 				{
-					testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex--;
+					testLogic.TestDataSet.CurrentTest.SmoothingIndex--;
 				}
 			}
 			else
 			{
-				if (increase && testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex < 10)
+				if (increase && testLogic.TestDataSet.CurrentTest.SmoothingIndex < 10)
 				{
-					testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex++;
+					testLogic.TestDataSet.CurrentTest.SmoothingIndex++;
 				}
-				else if (!increase && testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex > 0)
+				else if (!increase && testLogic.TestDataSet.CurrentTest.SmoothingIndex > 0)
 				{
-					testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex--;
+					testLogic.TestDataSet.CurrentTest.SmoothingIndex--;
 				}
 				// In bilateral mode, every curve gets the same smoothing so both ears stay
 				// comparable.
-				if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Bilateral)
+				if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both)
 				{
 					foreach (TestUI testUi in testUis)
 					{
-						testUi.TestData.SmoothingIndex = testLogic.LogicTestDataSet.CurrentTest.SmoothingIndex;
+						testUi.TestData.SmoothingIndex = testLogic.TestDataSet.CurrentTest.SmoothingIndex;
 						testUi.UpdateCurve();
 					}
 				}
@@ -422,7 +422,7 @@ namespace ZALNERO.REM.TestUI
 			// With no logic bound, the call is ignored and no curve is highlighted.
 			if (testLogic != null)
 			{
-				testLogic.LogicTestDataSet.CurrentTest = testcurve;
+				testLogic.TestDataSet.CurrentTest = testcurve;
 				HighlightTestData(testcurve);
 			}
 		}
@@ -548,7 +548,7 @@ namespace ZALNERO.REM.TestUI
 			{
 				return;
 			}
-			if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Bilateral)
+			if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both)
 			{
 				UpdateEarTitlesAndIcons();
 				// In a session other than the current one, the ear tests are looked up from the
@@ -686,7 +686,7 @@ namespace ZALNERO.REM.TestUI
 				}
 				// With no data for the current ear, the labels describe the test setup; otherwise
 				// they come from the current test curve.
-				if (!testLogic.LogicTestDataSet.HasData(mainLogic.CurrentEarSide))
+				if (!testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide))
 				{
 					List<string> labels = new List<string>();
 					List<string> values = new List<string>();
@@ -697,7 +697,7 @@ namespace ZALNERO.REM.TestUI
 				{
 					List<string> curveLabels = new List<string>();
 					List<string> curveValues = new List<string>();
-					testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(curveLabels, curveValues);
+					testLogic.TestDataSet.CurrentTest.GetCurveInformation(curveLabels, curveValues);
 					AddTestLabels(curveLabels, curveValues);
 				}
 				return true;

@@ -22,12 +22,12 @@ namespace ZALNERO.REM.TestUI
         {
 
             // Drop the cached test for the side whose device status changed.
-            if (testData.EarSide == EarSide.LeftEar)
+            if (testData.EarSide == EarSide.Left)
             {
                 leftEarTest = null;
             }
 
-            if (testData.EarSide == EarSide.RightEar)
+            if (testData.EarSide == EarSide.Right)
             {
                 leftEarTestUi = null;
             }
@@ -50,7 +50,7 @@ namespace ZALNERO.REM.TestUI
             {
                 if (curTestUi.TestData.EarSide == mainLogic.CurrentEarSide && curTestUi.TestData.MeasurementData.Count > 0)
                 {
-                    testLogic.LogicTestDataSet.CurrentTest = curTestUi.TestData;
+                    testLogic.TestDataSet.CurrentTest = curTestUi.TestData;
                     SelectTestUi(curTestUi);
                     break;
                 }
@@ -303,7 +303,7 @@ namespace ZALNERO.REM.TestUI
                 }
 
                 Color curveColor;
-                if (mainLogic.CurrentEarSide == EarSide.LeftEar)
+                if (mainLogic.CurrentEarSide == EarSide.Left)
                 {
                     curveColor = Color.FromArgb(mainLogic.SessionLogic.CurrentTestLogic.TestSetup.ColorLeft);
                 }
@@ -380,9 +380,9 @@ namespace ZALNERO.REM.TestUI
 
                 // In binaural mode a frozen curve goes to the chart for its own ear. Otherwise it
                 // always goes to the left chart.
-                if (mainLogic.CurrentEarSide == EarSide.BinauralAudiogram)
+                if (mainLogic.CurrentEarSide == EarSide.Both)
                 {
-                    if (testData.EarSide == EarSide.LeftEar)
+                    if (testData.EarSide == EarSide.Left)
                     {
                         curveLine = leftChart.NewCurve<LineCurve>();
                         curveLine.CoordinateSystem = primaryCoordinates;
@@ -467,9 +467,9 @@ namespace ZALNERO.REM.TestUI
                         targetData.Hide = false;
                         // In binaural mode left-ear targets go to the left chart and all others go
                         // to the right chart. Otherwise every target goes to the left chart.
-                        if (mainLogic.CurrentEarSide == EarSide.BinauralAudiogram)
+                        if (mainLogic.CurrentEarSide == EarSide.Both)
                         {
-                            if (targetData.EarSide == EarSide.LeftEar)
+                            if (targetData.EarSide == EarSide.Left)
                             {
                                 curveLine = leftChart.NewCurve<LineCurve>();
                                 curveLine.CoordinateSystem = primaryCoordinates;
@@ -545,7 +545,7 @@ namespace ZALNERO.REM.TestUI
 
             // The separate left and right temporary targets are drawn only in binaural mode. The
             // plain temporary target is always drawn on the left chart.
-            if (testLogic != null && testLogic.TemporaryTargetLeft != null && testLogic.TemporaryTargetLeft.TargetDataList.Count > 0 && mainLogic.CurrentEarSide == EarSide.BinauralAudiogram)
+            if (testLogic != null && testLogic.TemporaryTargetLeft != null && testLogic.TemporaryTargetLeft.TargetDataList.Count > 0 && mainLogic.CurrentEarSide == EarSide.Both)
             {
                 LineCurve temporaryCurve = leftChart.NewCurve<LineCurve>();
                 temporaryCurve.CoordinateSystem = primaryCoordinates;
@@ -565,7 +565,7 @@ namespace ZALNERO.REM.TestUI
                     temporaryCurve.TextMarkerVisible = false;
             }
 
-            if (testLogic != null && testLogic.TemporaryTargetRight != null && testLogic.TemporaryTargetRight.TargetDataList.Count > 0 && mainLogic.CurrentEarSide == EarSide.BinauralAudiogram)
+            if (testLogic != null && testLogic.TemporaryTargetRight != null && testLogic.TemporaryTargetRight.TargetDataList.Count > 0 && mainLogic.CurrentEarSide == EarSide.Both)
             {
                 LineCurve temporaryCurve = rightChart.NewCurve<LineCurve>();
                 temporaryCurve.CoordinateSystem = secondaryCoordinates;

@@ -267,7 +267,7 @@ namespace ZALNERO.REM.TestUI
 
 			// In bilateral mode the left chart shows the left ear and the right chart the right
 			// ear. Otherwise both charts show the same curve in the colour of the current ear.
-			if (mainLogic.CurrentEarSide == EarSide.Bilateral)
+			if (mainLogic.CurrentEarSide == EarSide.Both)
 			{
 				current_ear_side = EarSide.Left;
 				bilateral_binaural = true;
@@ -387,7 +387,7 @@ namespace ZALNERO.REM.TestUI
 			current_ear_side = mainLogic.CurrentEarSide;
 			bilateral_binaural = false;
 
-			if (mainLogic.CurrentEarSide == EarSide.Bilateral)
+			if (mainLogic.CurrentEarSide == EarSide.Both)
 			{
 				current_ear_side = EarSide.Left;
 				bilateral_binaural = true;

@@ -36,14 +36,14 @@ namespace ZALNERO.REM.TestUI
                     // With both ears shown, the left ear's range goes to the left chart and the
                     // right ear's to the right chart. The last argument is the negation of
                     // ShowAidedSpeechBanana.
-                    if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.BIAURAL)
+                    if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both)
                     {
                         logic.GetSpeechBanana(
-                            ZenveNo.GeneralSuiteAndModuleInterface.EarSide.LEFT, 
+                            ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left, 
                             ref lowerSnr, 
                             ref upperSnr, 
                             !showAidedSpeechBanana);
-                        logic.GetSpeechBanana(ZenveNo.GeneralSuiteAndModuleInterface.EarSide.RIGHT, 
+                        logic.GetSpeechBanana(ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right, 
                             ref lowerX, 
                             ref upperX, 
                             !showAidedSpeechBanana);
@@ -70,7 +70,7 @@ namespace ZALNERO.REM.TestUI
                 // added below.
                 switch (mainLogic.CurrentEarSide)
 			{
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.BIAURAL:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both:
                     lowerX.AddRange(
                         mainLogic.SessionManager.SelectedSession.SpeechBananaWithHearingLossMinRight);
                     upperX.AddRange(
@@ -80,7 +80,7 @@ namespace ZALNERO.REM.TestUI
                     upperSnr.AddRange(
                         mainLogic.SessionManager.SelectedSession.SpeechBananaWithHearingLossMaxLeft);
                     break;
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.RIGHT:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right:
                     lowerX.AddRange(mainLogic.SessionManager.SelectedSession.SpeechBananaNormalMin);
                     upperX.AddRange(mainLogic.SessionManager.SelectedSession.SpeechBananaNormalMax);
                     lowerSnr.AddRange(
@@ -88,7 +88,7 @@ namespace ZALNERO.REM.TestUI
                     upperSnr.AddRange(
                         mainLogic.SessionManager.SelectedSession.SpeechBananaWithHearingLossMaxRight);
                     break;
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.LEFT:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left:
                     lowerX.AddRange(mainLogic.SessionManager.SelectedSession.SpeechBananaNormalMin);
                     upperX.AddRange(mainLogic.SessionManager.SelectedSession.SpeechBananaNormalMax);
                     lowerSnr.AddRange(
@@ -295,11 +295,11 @@ namespace ZALNERO.REM.TestUI
             // its own ear.
             switch (mainLogic.CurrentEarSide)
             {
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.LEFT:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left:
                     c1 = Color.Blue;
                     c2 = Color.Blue;
                     break;
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.RIGHT:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right:
                     c1 = Color.Red;
                     c2 = Color.Red;
                     break;
@@ -360,9 +360,9 @@ namespace ZALNERO.REM.TestUI
                 {
                     REMChart curChart = leftChart;
                     ZenveNo.MelleFen.CoordinateSystem currentCoordinateSystem = primaryCoordinates;
-                    if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.BIAURAL)
+                    if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both)
                     {
-                        if (testData.EarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.RIGHT)
+                        if (testData.EarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right)
                         {
                             curChart = rightChart;
                             currentCoordinateSystem = secondaryCoordinates;
@@ -390,7 +390,7 @@ namespace ZALNERO.REM.TestUI
 
             if (testLogic != null)
             {
-                HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                HighlightTestData(testLogic.TestDataSet.CurrentTest);
             }
         }
 
@@ -399,7 +399,7 @@ namespace ZALNERO.REM.TestUI
         {
             // When both ears are shown, the right chart is not passed to the percentile view.
             var testWindowSplMono = rightChart;
-            if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.BIAURAL)
+            if (mainLogic.CurrentEarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Both)
             {
                 testWindowSplMono = null;
             }
@@ -410,11 +410,11 @@ namespace ZALNERO.REM.TestUI
             // Each ear gets its own pair of noise managers. Any other ear leaves them null.
             switch (testData.EarSide)
             {
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.LEFT:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left:
                     localNoiseLevel = curveManagerOne;
                     localNoiseLevelForNt = curveManagerTwo;
                     break;
-                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.RIGHT:
+                case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right:
                     localNoiseLevel = curveManagerThree;
                     localNoiseLevelForNt = curveManagerFour;
                     break;

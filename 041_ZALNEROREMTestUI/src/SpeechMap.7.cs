@@ -234,8 +234,8 @@ namespace ZALNERO.REM.TestUI
 
 			// The curve comment is taken only when the current test belongs to the ear side
 			// currently selected; otherwise an empty comment is passed.
-			if( testLogic.LogicTestDataSet.CurrentTest != null && testLogic.LogicTestDataSet.CurrentTest.EarSide == mainLogic.CurrentEarSide )
-				comment = testLogic.LogicTestDataSet.CurrentTest.CurveComment;
+			if( testLogic.TestDataSet.CurrentTest != null && testLogic.TestDataSet.CurrentTest.EarSide == mainLogic.CurrentEarSide )
+				comment = testLogic.TestDataSet.CurrentTest.CurveComment;
 
 			testInformations.AddLabels( labels, values, comment );
 			testInformations.Update();
@@ -264,7 +264,7 @@ namespace ZALNERO.REM.TestUI
 
 				// The secondary overlay is used only for binaural ears, but hiding always reaches
 				// both overlays that exist.
-				if( mainLogic.CurrentEarSide == EarSide.BinauralEars )
+				if( mainLogic.CurrentEarSide == EarSide.Both )
 					secondaryOverlay.EnablePhonemes();
 			}
 			else
@@ -302,7 +302,7 @@ namespace ZALNERO.REM.TestUI
 
 				primaryOverlay.EnableImages();
 
-				if( mainLogic.CurrentEarSide == EarSide.BinauralEars )
+				if( mainLogic.CurrentEarSide == EarSide.Both )
 					secondaryOverlay.EnableImages();
 			}
 			else
@@ -365,8 +365,8 @@ namespace ZALNERO.REM.TestUI
 
 				if( mainLogic.SessionLogic.TargetLogic != null )
 				{
-					if( mainLogic.SessionLogic.TargetLogic.FittingPrescriptionType == FittingPrescriptionType.NALNL1 ||
-						mainLogic.SessionLogic.TargetLogic.FittingPrescriptionType == FittingPrescriptionType.NALNL2 ||
+					if( mainLogic.SessionLogic.TargetLogic.FittingPrescriptionType == FittingPrescriptionType.NAL_NL1 ||
+						mainLogic.SessionLogic.TargetLogic.FittingPrescriptionType == FittingPrescriptionType.NAL_NL2 ||
 						mainLogic.SessionLogic.TargetLogic.FittingPrescriptionType == FittingPrescriptionType.Lybarger )
 					{
 						if( testLogic.TestType == REMTestType.SpeechMap )

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 using ZALNERO.REM.Settings.Data;
 using ZALNERO.REM.Main.Logic;
-using ZALNERO.REM.Common;
 using ZenveNo.UI;
-using ZALNERO.HitRemCommon.UI;
 
 namespace ZALNERO.REM.TestUI
 {

@@ -99,7 +99,7 @@ namespace ZALNERO.REM.TestUI
         private bool isPointerDown;
         private bool hasPendingLabelMove;
         private XYPoint lastPoint;
-        private TestRunningState testRunningState = TestRunningState.NoRunning;
+        private TestRunningState testRunningState = TestRunningState.NotRunning;
         private TestInformations testInformations;
         private bool isSelecting;
         private Curve primaryCurve;
@@ -209,7 +209,7 @@ namespace ZALNERO.REM.TestUI
         private void ShowCurveContextMenu(object sender, MouseEventArgs e)
         {
             // if we're recording, don't allow delete of target
-            if (testRunningState == TestRunningState.IsRunning) return;
+            if (testRunningState == TestRunningState.Running) return;
 
             // The sender is always a target-curve label; ttLine stays null if no curve in
             // targetLineCurves owns this label, and the lookup below then dereferences it.
@@ -421,12 +421,12 @@ namespace ZALNERO.REM.TestUI
         {
             // In binaural summed mode only the unaided speech test gets aided left/right titles;
             // other tests fall back to the plain test-name titles.
-            if (mainLogic.CurrentEarSide == EarSide.BinauralSummedLoudness && testLogic.TestType != REMTestType.SpeechUnaided)
+            if (mainLogic.CurrentEarSide == EarSide.Both && testLogic.TestType != REMTestType.SpeechUnaided)
             {
                 UpdateTitles();
                 return;
             }
-            if (mainLogic.CurrentEarSide == EarSide.BinauralSummedLoudness)
+            if (mainLogic.CurrentEarSide == EarSide.Both)
             {
                 leftChart.TitleText = Resource.textAidedLeft;
                 rightChart.TitleText = Resource.textAidedRight;
@@ -616,13 +616,13 @@ namespace ZALNERO.REM.TestUI
 
             // The curve is built on the combined screen, or when the data belongs to this logic
             // and matches the current ear. Binaural summed mode accepts either ear.
-            if (mainLogic.SessionLogic.CombinedScreen || (testLogic.LogicTestDataSet.HasData(data) && (data.EarSide == mainLogic.CurrentEarSide || mainLogic.CurrentEarSide == EarSide.BinauralSummedLoudness)))
+            if (mainLogic.SessionLogic.CombinedScreen || (testLogic.TestDataSet.HasData(data) && (data.EarSide == mainLogic.CurrentEarSide || mainLogic.CurrentEarSide == EarSide.Both)))
             {
                 Curve curve1;
 
                 // In binaural summed mode a right-ear test goes on the right chart's coordinates;
                 // every other case uses the left chart.
-                if (mainLogic.CurrentEarSide == EarSide.BinauralSummedLoudness)
+                if (mainLogic.CurrentEarSide == EarSide.Both)
                 {
                     
                     if(data.EarSide == EarSide.Left)
@@ -645,7 +645,7 @@ namespace ZALNERO.REM.TestUI
                 tu.ShowAsHL(leftChart.GetReverseYAxis(), mainLogic.SessionManager.SelectedSession.ConversionSPLtoHL);
                 // In binaural mode the left test is stored for ear switching, while the right test
                 // becomes active; outside binaural mode the new test is always active.
-                if (mainLogic.CurrentEarSide == EarSide.BinauralSummedLoudness)
+                if (mainLogic.CurrentEarSide == EarSide.Both)
                 {
                     if (data.EarSide == EarSide.Left)
                     {
@@ -669,7 +669,7 @@ namespace ZALNERO.REM.TestUI
                 // view; in gain view the test UI is left to supply its own curve.
                 if (!gainRadioButton.Checked || testLogic.TestType == REMTestType.SpeechUnaided)
                 {
-                    if (mainLogic.CurrentEarSide == EarSide.BinauralSummedLoudness)
+                    if (mainLogic.CurrentEarSide == EarSide.Both)
                     {
                         if (data.EarSide == EarSide.Left)
                         {

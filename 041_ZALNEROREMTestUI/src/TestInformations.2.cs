@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ZenveNo.Math;
 using ZenveNo.HitLib;
 using ZenveNoLib;
 using ZALNERO.REM;
-using ZALNERO.REM.Common;
-using ZALNERO.REM.Common.Hit2Rem.Model;
 using ZALNERO.REM.FittingInterface;
 using ZALNERO.REM.GainCalc;
 using IA.SettingsLib;

@@ -30,13 +30,13 @@ namespace ZALNERO.REM.TestUI
 			//show p.p panels
 			switch (t)
 			{
-				case FittingPrescriptionType.Integrated:
+				case FittingPrescriptionType.DSL_mi_o:
 					ShowIntegratedPanel();
 					break;
-				case FittingPrescriptionType.NAL:
+				case FittingPrescriptionType.NAL_NL1:
 					ShowNalPanel();
 					break;
-				case FittingPrescriptionType.Erinsz:
+				case FittingPrescriptionType.NAL_NL2:
                     ShowErinszPanel();
 					break;
 				default:
@@ -48,11 +48,11 @@ namespace ZALNERO.REM.TestUI
 			//set integrated & NAL & Erinsz p.p panel values
 			switch (t)
 			{
-				case FittingPrescriptionType.Integrated:
+				case FittingPrescriptionType.DSL_mi_o:
 					break;
-				case FittingPrescriptionType.NAL:
+				case FittingPrescriptionType.NAL_NL1:
 					break;
-				case FittingPrescriptionType.Erinsz:
+				case FittingPrescriptionType.NAL_NL2:
 					break;
 				// Any other formula type stops here, so its panel gets none of the selector values
 				// set below.
@@ -70,12 +70,12 @@ namespace ZALNERO.REM.TestUI
 			this.transducerSelector.SelectedItem = s.Transducer;
             
 			// Client and coupler type exist only on the Integrated panel.
-			if (t == FittingPrescriptionType.Integrated)
+			if (t == FittingPrescriptionType.DSL_mi_o)
 			{
 				this.clientTypeSelector.SelectedIndex = (int)s.ClientType;
 				this.couplerTypeSelector.SelectedIndex = (int)s.CouplerType;
 			}
-			if(t == FittingPrescriptionType.Erinsz)
+			if(t == FittingPrescriptionType.NAL_NL2)
 			{
 				this.genderSelector.SelectedIndex = (int)s.Gender;
 				this.hearingAidExperienceSelector.SelectedIndex = (int)s.HearingAidExperience;
@@ -86,7 +86,7 @@ namespace ZALNERO.REM.TestUI
 		{
 			if (MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings
                 .FittingPrescriptionSettings.FittingPrescriptionType ==
-                FittingPrescriptionType.Erinsz)
+                FittingPrescriptionType.NAL_NL2)
 			{
 				// The change is stored only when the current formula is Erinsz; for other formulas
 				// the selection is not saved or reported.
@@ -105,7 +105,7 @@ namespace ZALNERO.REM.TestUI
 		{
 			if (MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings
 			.FittingPrescriptionSettings.FittingPrescriptionType ==
-			FittingPrescriptionType.Erinsz)
+			FittingPrescriptionType.NAL_NL2)
 			{
 				MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings
 					.HearingAidExperience = (HearingAidExperience)(this.hearingAidExperienceSelector.SelectedIndex);

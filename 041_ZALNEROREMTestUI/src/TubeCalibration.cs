@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ZenveNo.Math;
 using ZenveNo.HitLib;
 using ZenveNo.MelleFen;
 using ZenveNo.FittingPrescription;
@@ -11,7 +10,6 @@ using IA.SettingsLib;
 
 using ZALNERO.REM;
 using ZALNERO.REM.FittingInterface;
-using ZALNERO.REM.Common;
 using ZALNERO.REM.MainLogic;
 using ZALNERO.REM.MainUI;
 using ZALNERO.REM.SettingsData;

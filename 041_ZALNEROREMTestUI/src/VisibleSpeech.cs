@@ -588,7 +588,7 @@ namespace ZALNERO.REM.TestUI
             }
             else
             {
-                this.uiController.CurrentEarSide = EarSide.NotSet;
+                this.uiController.CurrentEarSide = EarSide.Unknown;
             }
         }
 

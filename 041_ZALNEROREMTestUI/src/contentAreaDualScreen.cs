@@ -133,7 +133,7 @@ namespace ZALNERO.REM.TestUI {
 
 			comboBox = new ZenveNo.UI.ComboBox();
 
-			runningState = TestRunningState.Stopped;
+			runningState = TestRunningState.NotRunning;
 			testInformationPanel = new TestInformations();
 			isSelectionAllowed = true;
 
@@ -216,7 +216,7 @@ namespace ZALNERO.REM.TestUI {
 		/// </summary>
 		void ApplyFMMode(REMCommon.FMMode fmMode)
 		{
-			if (leftChart.FMMode == REMCommon.FMMode.NoFM)
+			if (leftChart.FMMode == REMCommon.FMMode.Off)
 			{
 				savedInputLevel = InputLevel;
 			}
@@ -251,7 +251,7 @@ namespace ZALNERO.REM.TestUI {
 		{
             // In FM mode the shown level comes from the response gain logic's FM mode, not from
             // the level the test logic would measure.
-            if (testLogic.UseFMMode && ResponseGainTestLogic != null && ResponseGainTestLogic.FMMode != REMCommon.FMMode.NoFM)
+            if (testLogic.UseFMMode && ResponseGainTestLogic != null && ResponseGainTestLogic.FMMode != REMCommon.FMMode.Off)
             {
                 leftChart.InputlevelValue = ResponseGainTestLogic.FMMode.InputLevel();
             }
@@ -442,7 +442,7 @@ namespace ZALNERO.REM.TestUI {
 				return;
 			}
 			runningState = state;
-			if (state == TestRunningState.Measuring)
+			if (state == TestRunningState.Running)
 			{
 				// Speech-type stimuli limit the input level scroll bar to the vocal effort range
 				// of the test logic.
@@ -541,7 +541,7 @@ namespace ZALNERO.REM.TestUI {
 			List<string> headerList, textList, columnHeaders, columnHeaderData;
 			// With no data for the current ear, test information is shown, except for the Curves
 			// group, which returns without updating the frequency controls.
-			if (testLogic.LogicTestDataSet.HasData(mainLogic.CurrentEarSide) == false)
+			if (testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide) == false)
 			{
 				if (testLogic.TestGroup() == MeasurementGroup.Curves)
 				{
@@ -556,14 +556,14 @@ namespace ZALNERO.REM.TestUI {
 				SetTestInformation(headerList, textList);
 				UpdateInputLevelDisplay();
 			}
-			else if (testLogic.LogicTestDataSet.CurrentTest != null)
+			else if (testLogic.TestDataSet.CurrentTest != null)
 			{
 				RebuildTestCharts();
 
 				//Get the test information
 				columnHeaders = new List<string>();
 				columnHeaderData = new List<string>();
-				testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(columnHeaders, columnHeaderData);
+				testLogic.TestDataSet.CurrentTest.GetCurveInformation(columnHeaders, columnHeaderData);
 
 				//Test Information
 				SetTestInformation(columnHeaders, columnHeaderData);
@@ -664,7 +664,7 @@ namespace ZALNERO.REM.TestUI {
             }
 
 			//Only update the values if the measurement is not ongoing...
-			if (this.runningState != TestRunningState.Measuring)
+			if (this.runningState != TestRunningState.Running)
 			{
                 TestLogic logic = mainLogic.SessionLogic.FindLogic(REMTestType.Audiometry);
                 if (logic != null)

@@ -43,7 +43,7 @@ namespace CnVYtVIfslrMgRDKau
             this.curveManager = curveManager;
             this.SetConvertToHl( convertToHl );
 
-            this.testType = REMTestType.Rear;
+            this.testType = REMTestType.REAR;
             // Explicit refresh, because SetConvertToHl returns early when the value equals the
             // current one (false by default) and then draws nothing.
             this.RefreshCurve();
@@ -161,7 +161,7 @@ namespace CnVYtVIfslrMgRDKau
 
                         break;
                     }
-                    case REMTestType.Rear:
+                    case REMTestType.REAR:
                     {
                         // A REAR curve shown as gain hides the percentile curve as well.
                         this.hidden = this.rearTest.HideCurve || this.rearTest.ShowCurveAsGain;

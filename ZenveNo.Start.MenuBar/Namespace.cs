@@ -1,0 +1,5 @@
+// The namespace ZenveNo.Start.MenuBar is imported by 041's ContentAreaDualScreen.5.cs but holds no type
+// they use; it is declared here so that the imports stand.
+namespace ZenveNo.Start.MenuBar
+{
+}
