@@ -39,7 +39,7 @@ namespace ZALNERO.REM.MainLogic
 
         public event EarSideChanged EarSideChangedEvent;
 
-        public event SwapReferenceMicrophoneChangedDelegate SwapReferenceMicrophoneChanged;
+        public event SwapReferenceMicrophoneChangedDelegate SwapReferenceMicrophoneChangedEvent;
 
         public event ShowWarningDelegate ShowWarningEvent;
 
@@ -110,10 +110,10 @@ namespace ZALNERO.REM.MainLogic
             set
             {
                 swapReferenceMicrophone = value;
-                SwapReferenceMicrophoneChangedDelegate handler = SwapReferenceMicrophoneChanged;
+                SwapReferenceMicrophoneChangedDelegate handler = SwapReferenceMicrophoneChangedEvent;
                 if (handler != null)
                 {
-                    handler(value);
+                    handler();
                 }
             }
         }

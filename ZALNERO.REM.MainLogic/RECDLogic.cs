@@ -14,6 +14,21 @@ namespace ZALNERO.REM.MainLogic
         {
         }
 
+        /// <summary>
+        /// Drops the coupler curve of the ear's RECD curves.
+        /// </summary>
+        public void DeleteCouplerCurve(EarSide earSide)
+        {
+            foreach (TestData.TestData testData in TestDataSet.GetTestDataByEarSide(earSide))
+            {
+                RECDTest recd = testData as RECDTest;
+                if (recd != null)
+                {
+                    recd.CouplerMeasurementData.Clear();
+                }
+            }
+        }
+
         protected override TestData.TestData CreateTestData(EarSide earSide)
         {
             return new RECDTest(TestSetup, earSide);

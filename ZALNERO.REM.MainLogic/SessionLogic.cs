@@ -18,6 +18,8 @@ namespace ZALNERO.REM.MainLogic
 
         private bool combinedScreen;
 
+        private bool couplerEnabled;
+
         public SessionLogic(MainLogic mainLogic)
         {
             this.mainLogic = mainLogic;
@@ -257,6 +259,195 @@ namespace ZALNERO.REM.MainLogic
             if (currentTestLogic != null)
             {
                 currentTestLogic.DeleteAllTestData();
+            }
+        }
+
+        public event CouplerChangedDelegate CouplerChangedEvent;
+
+        /// <summary>
+        /// Curves are measured in the coupler (RECD coupler curves are taken into account).
+        /// </summary>
+        public bool CouplerEnabled
+        {
+            get { return couplerEnabled; }
+            set
+            {
+                couplerEnabled = value;
+                CouplerChangedDelegate handler = CouplerChangedEvent;
+                if (handler != null)
+                {
+                    handler();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The client's UCL is drawn on the response charts.
+        /// </summary>
+        public bool UCLCurveEnabled { get; set; }
+
+        /// <summary>
+        /// A RECD with a coupler curve has been measured for the ear.
+        /// </summary>
+        public bool CouplerExist()
+        {
+            foreach (TestLogic logic in TestLogics)
+            {
+                foreach (TestData.TestData testData in logic.TestDataSet.GetTestDataByEarSide(mainLogic.CurrentEarSide))
+                {
+                    RECDTest recd = testData as RECDTest;
+                    if (recd != null && recd.CouplerMeasurementData.Count > 0)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The ear has curves of a test of that kind.
+        /// </summary>
+        public bool TestHasData(EarSide earSide, REMTestType testType)
+        {
+            return TestLogics.Exists(l => l.TestType == testType && l.TestDataSet.HasData(earSide));
+        }
+
+        /// <summary>
+        /// The curves of the given tests for the current ear.
+        /// </summary>
+        public IList<TestData.TestData> GetTestDataToShow(IEnumerable<TestLogic> logics)
+        {
+            List<TestData.TestData> result = new List<TestData.TestData>();
+            foreach (TestLogic logic in logics)
+            {
+                result.AddRange(logic.TestDataSet.GetTestDataByEarSide(mainLogic.CurrentEarSide));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Deletes the current test's curves of the ear (of both ears for Both).
+        /// </summary>
+        public void DeleteAllTestDataForCurrentLogic(EarSide earSide)
+        {
+            if (currentTestLogic == null)
+            {
+                return;
+            }
+            foreach (TestData.TestData testData in currentTestLogic.TestDataSet.GetTestDataByEarSide(earSide))
+            {
+                currentTestLogic.DeleteTestData(testData);
+            }
+        }
+
+        /// <summary>
+        /// Copies the curve to the other ear of the same test (a new curve of that ear).
+        /// </summary>
+        public void TransferToOppositeEar(TestData.TestData testData)
+        {
+            TestLogic logic = GetLogicForTestData(testData);
+            if (logic == null || (testData.EarSide != EarSide.Left && testData.EarSide != EarSide.Right))
+            {
+                return;
+            }
+            EarSide opposite = testData.EarSide == EarSide.Left ? EarSide.Right : EarSide.Left;
+            logic.AddCopy(testData, opposite);
+        }
+
+        /// <summary>
+        /// Copies a curve of a stored session into the current session's test of that kind.
+        /// </summary>
+        public void TransferToActualSession(TestData.TestData testData, EarSide earSide, bool replaceEarlier)
+        {
+            TestLogic logic = FindLogic(testData.Settings.TestType);
+            if (logic != null)
+            {
+                logic.AddCopy(testData, earSide);
+            }
+        }
+
+        /// <summary>
+        /// A target of the current test the user can draw: the shown target's points (none
+        /// without one) as the ear's temporary target.
+        /// </summary>
+        public TargetData ManualTarget(int inputLevel, EarSide earSide)
+        {
+            if (currentTestLogic == null)
+            {
+                return null;
+            }
+            TargetData shown = currentTestLogic.TestDataSet.GetTarget(earSide, inputLevel, currentTestLogic.TestType);
+            List<XYPoint> points = shown != null ? new List<XYPoint>(shown.TargetDataList) : new List<XYPoint>();
+            TargetData target = new TargetData(earSide, points, mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings, inputLevel, currentTestLogic.TestType);
+            target.ManualTarget = true;
+            target.TargetType = RecordedMethod.UserSelectedOrEdited;
+            currentTestLogic.TemporaryTarget = target;
+            return target;
+        }
+
+        /// <summary>
+        /// Drops a target the user drew; the prescription's target is computed again.
+        /// </summary>
+        public void ResetTarget(TargetData target)
+        {
+            RemoveTarget(target);
+        }
+
+        /// <summary>
+        /// Drops the target; a computed one comes back when the targets are computed again.
+        /// </summary>
+        public void DeleteTarget(TargetData target)
+        {
+            RemoveTarget(target);
+        }
+
+        /// <summary>
+        /// The prescription or its parameters changed: the targets are computed again.
+        /// </summary>
+        public void FittingPrescriptionChanged()
+        {
+            UpdateTargets();
+        }
+
+        /// <summary>
+        /// A REUR curve changed (the targets of insertion gain depend on it).
+        /// </summary>
+        public void UpdateTargetsAfterREURMeasurementChanged()
+        {
+            UpdateTargets();
+        }
+
+        /// <summary>
+        /// The predicted RECD curves follow the client's age: the targets are computed again.
+        /// </summary>
+        public void UpdatePredictedCurve()
+        {
+            UpdateTargets();
+        }
+
+        private void RemoveTarget(TargetData target)
+        {
+            if (target == null)
+            {
+                return;
+            }
+            foreach (TestLogic logic in TestLogics)
+            {
+                logic.TestDataSet.Targets.Remove(target);
+                if (logic.TemporaryTargetLeft == target)
+                {
+                    logic.TemporaryTargetLeft = null;
+                }
+                if (logic.TemporaryTargetRight == target)
+                {
+                    logic.TemporaryTargetRight = null;
+                }
+            }
+            TargetChangedDelegate handler = TargetChangedEvent;
+            if (handler != null)
+            {
+                handler();
             }
         }
 

@@ -26,6 +26,11 @@ namespace ZALNERO.REM.MainLogic
         public event SelectedSessionChangedDelegate SelectedSessionChanged;
 
         /// <summary>
+        /// A stored session was laid over the current one, or taken off.
+        /// </summary>
+        public event SelectedSessionChangedDelegate OverlaySessionChanged;
+
+        /// <summary>
         /// The session shown.
         /// </summary>
         public SessionData SelectedSession

@@ -3,5 +3,5 @@ namespace ZALNERO.REM.MainLogic
     /// <summary>
     /// The reference microphones of the ears were swapped.
     /// </summary>
-    public delegate void SwapReferenceMicrophoneChangedDelegate(bool swapped);
+    public delegate void SwapReferenceMicrophoneChangedDelegate();
 }

@@ -42,6 +42,16 @@ namespace ZALNERO.REM.MainLogic
         {
             acAudiogram[earSide] = airConduction;
             bcAudiogram[earSide] = boneConduction ?? new List<ThressholdPoint>();
+            SessionData session = mainLogic.SessionManager.SelectedSession;
+            if (session != null)
+            {
+                List<XYPoint> threshold = new List<XYPoint>();
+                foreach (ThressholdPoint point in airConduction)
+                {
+                    threshold.Add(new XYPoint(point.Frequency, point.Intensity));
+                }
+                session.SetAudiogramInSPL(earSide, session.ConvertHLtoSPL(threshold), new List<XYPoint>());
+            }
         }
 
         /// <summary>

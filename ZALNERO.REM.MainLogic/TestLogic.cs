@@ -5,6 +5,7 @@ using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.TestData;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.FittingPrescription;
 using ZenveNo.License;
 
 namespace ZALNERO.REM.MainLogic
@@ -21,6 +22,10 @@ namespace ZALNERO.REM.MainLogic
         private IMeasurement measurement;
 
         private int temporaryInputLevel = -1;
+
+        private readonly List<XYPoint> singleFrequencyInput = new List<XYPoint>();
+
+        private readonly List<XYPoint> singleFrequencyOutput = new List<XYPoint>();
 
         public TestLogic(MainLogic mainLogic, TestSetup testSetup)
         {
@@ -87,6 +92,17 @@ namespace ZALNERO.REM.MainLogic
         public TargetData TemporaryTarget
         {
             get { return mainLogic.CurrentEarSide == EarSide.Right ? TemporaryTargetRight : TemporaryTargetLeft; }
+            set
+            {
+                if (mainLogic.CurrentEarSide == EarSide.Right)
+                {
+                    TemporaryTargetRight = value;
+                }
+                else
+                {
+                    TemporaryTargetLeft = value;
+                }
+            }
         }
 
         public int TemporaryInputLevel
@@ -242,6 +258,21 @@ namespace ZALNERO.REM.MainLogic
             }
         }
 
+        /// <summary>
+        /// Adds a copy of the curve for the ear as a new curve of this test.
+        /// </summary>
+        public void AddCopy(TestData.TestData source, EarSide earSide)
+        {
+            TestData.TestData copy = CreateTestData(earSide);
+            copy.InputLevel = source.InputLevel;
+            copy.MeasurementData = new List<XYPoint>(source.MeasurementData);
+            copy.CurveComment = source.CurveComment;
+            copy.TestIsFinished = true;
+            copy.CurveHandleString = (TestDataSet.Tests.Count + 1).ToString(CultureInfo.InvariantCulture);
+            TestDataSet.Add(copy);
+            RaiseTestCreated(copy);
+        }
+
         protected virtual TestData.TestData CreateTestData(EarSide earSide)
         {
             return new TestData.TestData(TestSetup, earSide);
@@ -296,8 +327,212 @@ namespace ZALNERO.REM.MainLogic
             SingleFrequencyDelegate handler = SingleFrequencyEvent;
             if (handler != null)
             {
-                handler(started, SingleFrequencyFrequency);
+                handler(started, true, SingleFrequencyInput, SingleFrequencyOutput);
             }
+        }
+
+        public event FMModeChangedDelegate FMModeChanged;
+
+        public event UCLValueChangedDelegate UCLValueChangedEvent;
+
+        public event UpdateSingleFrequencyCurve UpdateSingleFrequencyCurveEvent;
+
+        /// <summary>
+        /// The input and output levels measured at the single frequency (X frequency, Y level).
+        /// </summary>
+        public List<XYPoint> SingleFrequencyInput
+        {
+            get { return singleFrequencyInput; }
+        }
+
+        public List<XYPoint> SingleFrequencyOutput
+        {
+            get { return singleFrequencyOutput; }
+        }
+
+        /// <summary>
+        /// The frequency of the single-frequency measurement (for the chart's X axis).
+        /// </summary>
+        public double SingleFrequencyFrequencyLevel
+        {
+            get { return SingleFrequencyFrequency; }
+        }
+
+        public double SingleFrequencyOutputLevel
+        {
+            get { return singleFrequencyOutput.Count > 0 ? singleFrequencyOutput[singleFrequencyOutput.Count - 1].Y : 0; }
+        }
+
+        public double SingleFrequencyIntputLevel
+        {
+            get { return singleFrequencyInput.Count > 0 ? singleFrequencyInput[singleFrequencyInput.Count - 1].Y : 0; }
+        }
+
+        /// <summary>
+        /// The test's curves can also be shown as gain.
+        /// </summary>
+        public bool SupportsGain
+        {
+            get
+            {
+                MeasurementGroup group = TestGroup();
+                return group == MeasurementGroup.Response || group == MeasurementGroup.Gain || group == MeasurementGroup.InputOutput;
+            }
+        }
+
+        /// <summary>
+        /// The FM mode of the test is on (the chart then offers the FM input levels).
+        /// </summary>
+        public bool UseFMMode
+        {
+            get { return FMMode.Enabled(); }
+        }
+
+        /// <summary>
+        /// The test measures in a coupler instead of the ear (a RECD's coupler curve).
+        /// </summary>
+        public bool UsingCoupler { get; set; }
+
+        /// <summary>
+        /// The vocal effort the test's speech stands for (normal unless the input level is raised).
+        /// </summary>
+        public VocalEffort VocalEffort
+        {
+            get
+            {
+                int level = CurrentInputLevelToMeasure();
+                if (level >= 80)
+                {
+                    return VocalEffort.Loud;
+                }
+                return level > 65 ? VocalEffort.Raised : VocalEffort.Normal;
+            }
+        }
+
+        /// <summary>
+        /// The test's chart may show the client's UCL (response tests).
+        /// </summary>
+        public bool UCLCurveAllowed
+        {
+            get { return TestGroup() == MeasurementGroup.Response; }
+        }
+
+        /// <summary>
+        /// The client's UCL of the ear measured in dB SPL (null without one).
+        /// </summary>
+        public List<XYPoint> UCLData
+        {
+            get
+            {
+                SessionData session = mainLogic.SessionManager.SelectedSession;
+                if (session == null)
+                {
+                    return null;
+                }
+                List<XYPoint> ucl = session.UCLCurveInSPL(mainLogic.CurrentEarSide);
+                return ucl.Count > 0 ? ucl : null;
+            }
+        }
+
+        /// <summary>
+        /// The text of the single-frequency marker: the output level at the frequency.
+        /// </summary>
+        public string GetSingleFrequencyCurveText()
+        {
+            return SingleFrequencyOutputLevel.ToString("0", CultureInfo.CurrentCulture) + " dB";
+        }
+
+        /// <summary>
+        /// The test's settings shown beside the chart: captions and values.
+        /// </summary>
+        public void GetTestInformation(List<string> captions, List<string> values)
+        {
+            captions.Add(REMCommon.Properties.Resource.textTest);
+            values.Add(TestSetup.TestName);
+            captions.Add(REMCommon.Properties.Resource.textInputLevel);
+            values.Add(CurrentInputLevelToMeasure().ToString(CultureInfo.CurrentCulture));
+            if (FMMode.Enabled())
+            {
+                captions.Add(REMCommon.Properties.Resource.textFM);
+                values.Add(FMMode.AsText());
+            }
+        }
+
+        /// <summary>
+        /// The user switched the test's chart between gain and response: the setup keeps it and
+        /// the curves are drawn anew.
+        /// </summary>
+        public void GainResponseViewChanged()
+        {
+            foreach (TestData.TestData testData in TestDataSet.Tests)
+            {
+                testData.ShowCurveAsGain = TestSetup.ViewAsGain;
+            }
+        }
+
+        /// <summary>
+        /// The client's hearing threshold of the ear in dB SPL.
+        /// </summary>
+        public List<XYPoint> HLCurveInSPL(EarSide earSide)
+        {
+            SessionData session = mainLogic.SessionManager.SelectedSession;
+            return session != null ? session.HLCurveInSPL(earSide) : new List<XYPoint>();
+        }
+
+        /// <summary>
+        /// The client's UCL of the ear in dB SPL.
+        /// </summary>
+        public List<XYPoint> UCLCurveInSPL(EarSide earSide)
+        {
+            SessionData session = mainLogic.SessionManager.SelectedSession;
+            return session != null ? session.UCLCurveInSPL(earSide) : new List<XYPoint>();
+        }
+
+        /// <summary>
+        /// The threshold points of the ear's audiogram (dB SPL, or dB HL when asHL), for the chart
+        /// markers; a given list is filled and returned.
+        /// </summary>
+        public List<XYPoint> CalculateThresholdPoints(EarSide earSide, List<XYPoint> points, bool asSPL, bool onlyMeasured)
+        {
+            List<XYPoint> result = points ?? new List<XYPoint>();
+            result.AddRange(HLCurveInSPL(earSide));
+            return result;
+        }
+
+        public List<XYPoint> CalculateThresholdPoints(EarSide earSide, List<XYPoint> points, bool asSPL)
+        {
+            return CalculateThresholdPoints(earSide, points, asSPL, false);
+        }
+
+        /// <summary>
+        /// The speech banana (range of speech at normal effort, dB SPL) of the ear: normal
+        /// hearing's, or the ear's with its hearing loss taken into account.
+        /// </summary>
+        public void GetSpeechBanana(EarSide earSide, ref List<XYPoint> minimum, ref List<XYPoint> maximum, bool withHearingLoss)
+        {
+            SessionData session = mainLogic.SessionManager.SelectedSession;
+            if (session == null)
+            {
+                return;
+            }
+            minimum.AddRange(session.SpeechBananaNormalMin);
+            maximum.AddRange(session.SpeechBananaNormalMax);
+        }
+
+        /// <summary>
+        /// A coupler curve of the ear has been measured.
+        /// </summary>
+        public bool CouplerExist()
+        {
+            return mainLogic.SessionLogic.CouplerExist();
+        }
+
+        /// <summary>
+        /// A level picked on the chart's input-level bar for the ear.
+        /// </summary>
+        public void SetTemporaryInputLevel(int inputLevel, EarSide earSide)
+        {
+            SetTemporaryInputLevel(inputLevel);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using REMCommon;
 using ZenveNo.FittingPrescription;
 
 namespace ZALNERO.REM.SettingsData
@@ -63,6 +64,14 @@ namespace ZALNERO.REM.SettingsData
         public TestSetup GetTest(string testName)
         {
             return Tests.Find(t => t.TestName == testName);
+        }
+
+        /// <summary>
+        /// The protocol's first test of that kind (null when there is none).
+        /// </summary>
+        public TestSetup GetTest(REMTestType testType)
+        {
+            return Tests.Find(t => t.TestType == testType);
         }
 
         public object Clone()

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,8 +15,12 @@ namespace ZALNERO.REM.SettingsData
     /// element (lists as item elements, nested setups and percentile settings as their own
     /// element), so a protocol file holds all of it and Clone gives an independent copy.
     /// </summary>
-    public abstract class TestSetup : ICloneable
+    public abstract class TestSetup : ICloneable, INotifyPropertyChanged
     {
+        private bool viewAsGain;
+
+        private bool showSpeechBanana;
+
         protected TestSetup(REMTestType testType)
         {
             TestType = testType;
@@ -25,7 +30,11 @@ namespace ZALNERO.REM.SettingsData
             StimulusType = StimulusType.SpeechWeighted;
             SoundFileName = string.Empty;
             MeasurementTime = 10;
+            StartFreq = 125;
+            StopFreq = 8000;
         }
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         public REMTestType TestType { get; set; }
 
@@ -69,6 +78,57 @@ namespace ZALNERO.REM.SettingsData
         public int MeasurementTime { get; set; }
 
         public bool ShowInstructions { get; set; }
+
+        public int StartFreq { get; set; }
+
+        public int StopFreq { get; set; }
+
+        /// <summary>
+        /// The chart of the test shows gain instead of response.
+        /// </summary>
+        public bool ViewAsGain
+        {
+            get { return viewAsGain; }
+            set
+            {
+                viewAsGain = value;
+                OnPropertyChanged("ViewAsGain");
+            }
+        }
+
+        /// <summary>
+        /// The speech banana (the range of normal speech) is drawn on the test's chart.
+        /// </summary>
+        public bool ShowSpeechBanana
+        {
+            get { return showSpeechBanana; }
+            set
+            {
+                showSpeechBanana = value;
+                OnPropertyChanged("ShowSpeechBanana");
+            }
+        }
+
+        /// <summary>
+        /// The chart's level range the user last chose for the test.
+        /// </summary>
+        public int MinimumChartIntensity { get; set; }
+
+        public int MaximumChartIntensity { get; set; }
+
+        /// <summary>
+        /// The setup comes from a protocol of an older version (its curves are drawn the old way).
+        /// </summary>
+        public bool OldProtocol { get; set; }
+
+        private void OnPropertyChanged(string name)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(name));
+            }
+        }
 
         public virtual object Clone()
         {

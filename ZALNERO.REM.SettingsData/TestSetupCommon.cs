@@ -25,10 +25,6 @@ namespace ZALNERO.REM.SettingsData
 
         public FMMode FMMode { get; set; }
 
-        public int StartFreq { get; set; }
-
-        public int StopFreq { get; set; }
-
         /// <summary>
         /// Milliseconds the stimulus plays before the measurement starts.
         /// </summary>
@@ -43,8 +39,6 @@ namespace ZALNERO.REM.SettingsData
         public bool HideTarget { get; set; }
 
         public bool HideMPO { get; set; }
-
-        public bool ViewAsGain { get; set; }
 
         public PercentileAnalysisSettings PercentileAnalysisSettings { get; set; }
     }

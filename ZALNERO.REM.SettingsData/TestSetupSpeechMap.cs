@@ -27,10 +27,6 @@ namespace ZALNERO.REM.SettingsData
 
         public FMMode FMMode { get; set; }
 
-        public int StartFreq { get; set; }
-
-        public int StopFreq { get; set; }
-
         public int Preconditioning { get; set; }
 
         public int SweepDelay { get; set; }

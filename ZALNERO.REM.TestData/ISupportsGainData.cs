@@ -9,5 +9,15 @@ namespace ZALNERO.REM.TestData
     public interface ISupportsGainData
     {
         List<XYPoint> GetGainData();
+
+        /// <summary>
+        /// The gain curve (the same points as GetGainData).
+        /// </summary>
+        List<XYPoint> GainData { get; }
+
+        /// <summary>
+        /// Where the label of the gain curve was moved to (0/0: placed automatically).
+        /// </summary>
+        XYPoint LabelGainCoordinates { get; set; }
     }
 }

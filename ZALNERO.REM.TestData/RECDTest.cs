@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ZALNERO.REM.SettingsData;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 
@@ -11,6 +12,38 @@ namespace ZALNERO.REM.TestData
         public RECDTest(TestSetup settings, EarSide earSide)
             : base(settings, earSide)
         {
+            CouplerMeasurementData = new List<XYPoint>();
+            EarMeasurementData = new List<XYPoint>();
+            PredictedCurve = new List<XYPoint>();
         }
+
+        /// <summary>
+        /// A RECD typed in by the user (the edit dialog) at the level the unit plays.
+        /// </summary>
+        public RECDTest(TestSetup settings, EarSide earSide, int inputLevel, bool readOnly)
+            : this(settings, earSide)
+        {
+            InputLevel = inputLevel;
+            ReadOnly = readOnly;
+        }
+
+        /// <summary>
+        /// The level measured in the coupler.
+        /// </summary>
+        public List<XYPoint> CouplerMeasurementData { get; set; }
+
+        /// <summary>
+        /// The level measured in the ear.
+        /// </summary>
+        public List<XYPoint> EarMeasurementData { get; set; }
+
+        /// <summary>
+        /// The RECD predicted from the client's age when none is measured.
+        /// </summary>
+        public List<XYPoint> PredictedCurve { get; set; }
+
+        public bool ShowPredictedCurve { get; set; }
+
+        public CurveTypeFocused CurveInFocus { get; set; }
     }
 }

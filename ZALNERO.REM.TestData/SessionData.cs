@@ -17,7 +17,9 @@ namespace ZALNERO.REM.TestData
             IsCurrentSession = isCurrentSession;
             SessionDate = DateTime.Now;
             TestDataSets = new List<TestDataSet>();
-            HLCurveInSPL = new List<XYPoint>();
+            ConversionSPLtoHL = new double[ConversionFrequencies.Length];
+            SpeechBananaNormalMin = new List<XYPoint>();
+            SpeechBananaNormalMax = new List<XYPoint>();
             MinimumResponseChartIntensity = 0;
             MaximumResponseChartIntensity = 140;
             MinimumGainChartIntensity = -10;
@@ -41,33 +43,104 @@ namespace ZALNERO.REM.TestData
         public int MaximumGainChartIntensity { get; set; }
 
         /// <summary>
-        /// The hearing threshold in dB SPL per frequency (X frequency, Y level); a curve in SPL is
-        /// shown in HL by taking these levels off.
+        /// The frequencies of ConversionSPLtoHL.
         /// </summary>
-        public List<XYPoint> HLCurveInSPL { get; set; }
+        public static readonly double[] ConversionFrequencies = { 125, 250, 500, 750, 1000, 1500, 2000, 3000, 4000, 6000, 8000 };
+
+        private readonly Dictionary<EarSide, List<XYPoint>> hlCurvesInSPL = new Dictionary<EarSide, List<XYPoint>>();
+
+        private readonly Dictionary<EarSide, List<XYPoint>> uclCurvesInSPL = new Dictionary<EarSide, List<XYPoint>>();
+
+        /// <summary>
+        /// The level in dB SPL that is 0 dB HL at each of ConversionFrequencies; a curve in SPL is
+        /// shown in HL by taking these levels off (all zero: no conversion known).
+        /// </summary>
+        public double[] ConversionSPLtoHL { get; set; }
+
+        /// <summary>
+        /// The range of normal speech (long-term spectrum, dB SPL): lower and upper edge.
+        /// </summary>
+        public List<XYPoint> SpeechBananaNormalMin { get; set; }
+
+        public List<XYPoint> SpeechBananaNormalMax { get; set; }
 
         public bool SPLtoHLExists
         {
-            get { return HLCurveInSPL.Count > 0; }
+            get
+            {
+                foreach (double value in ConversionSPLtoHL)
+                {
+                    if (value != 0)
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
         }
 
         /// <summary>
-        /// The curve in dB HL: each point minus the threshold's SPL at the nearest frequency.
+        /// The client's hearing threshold of the ear in dB SPL (X frequency, Y level).
+        /// </summary>
+        public List<XYPoint> HLCurveInSPL(EarSide earSide)
+        {
+            List<XYPoint> curve;
+            return hlCurvesInSPL.TryGetValue(earSide, out curve) ? curve : new List<XYPoint>();
+        }
+
+        /// <summary>
+        /// The client's uncomfortable level of the ear in dB SPL.
+        /// </summary>
+        public List<XYPoint> UCLCurveInSPL(EarSide earSide)
+        {
+            List<XYPoint> curve;
+            return uclCurvesInSPL.TryGetValue(earSide, out curve) ? curve : new List<XYPoint>();
+        }
+
+        /// <summary>
+        /// Keeps the client's threshold and UCL of the ear in dB SPL.
+        /// </summary>
+        public void SetAudiogramInSPL(EarSide earSide, List<XYPoint> thresholdInSPL, List<XYPoint> uclInSPL)
+        {
+            hlCurvesInSPL[earSide] = thresholdInSPL;
+            uclCurvesInSPL[earSide] = uclInSPL;
+        }
+
+        /// <summary>
+        /// The curve in dB HL: each point minus the SPL of 0 dB HL at the nearest frequency.
         /// </summary>
         public List<XYPoint> ConvertSPLtoHL(List<XYPoint> curve)
         {
             List<XYPoint> result = new List<XYPoint>();
             foreach (XYPoint point in curve)
             {
-                XYPoint nearest = HLCurveInSPL[0];
-                foreach (XYPoint reference in HLCurveInSPL)
+                result.Add(new XYPoint(point.X, point.Y - ConversionAt(point.X)));
+            }
+            return result;
+        }
+
+        private double ConversionAt(double frequency)
+        {
+            int nearest = 0;
+            for (int i = 1; i < ConversionFrequencies.Length; i++)
+            {
+                if (Math.Abs(ConversionFrequencies[i] - frequency) < Math.Abs(ConversionFrequencies[nearest] - frequency))
                 {
-                    if (Math.Abs(reference.X - point.X) < Math.Abs(nearest.X - point.X))
-                    {
-                        nearest = reference;
-                    }
+                    nearest = i;
                 }
-                result.Add(new XYPoint(point.X, point.Y - nearest.Y));
+            }
+            return ConversionSPLtoHL[nearest];
+        }
+
+        /// <summary>
+        /// The curve in dB SPL: each point plus the SPL of 0 dB HL at the nearest frequency.
+        /// </summary>
+        public List<XYPoint> ConvertHLtoSPL(List<XYPoint> curve)
+        {
+            List<XYPoint> result = new List<XYPoint>();
+            foreach (XYPoint point in curve)
+            {
+                result.Add(new XYPoint(point.X, point.Y + ConversionAt(point.X)));
             }
             return result;
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ZALNERO.REM.SettingsData;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.HitRemCommon.PercentileAnalysis;
@@ -14,6 +15,7 @@ namespace ZALNERO.REM.TestData
             : base(settings, earSide)
         {
             PercentileAnalysisData = new PercentileAnalysisData();
+            ReferenceData = new List<XYPoint>();
         }
 
         public double SII { get; set; }
@@ -21,5 +23,10 @@ namespace ZALNERO.REM.TestData
         public double SIIUnaided { get; set; }
 
         public PercentileAnalysisData PercentileAnalysisData { get; set; }
+
+        /// <summary>
+        /// The level of the speech measured at the reference microphone.
+        /// </summary>
+        public List<XYPoint> ReferenceData { get; set; }
     }
 }

@@ -18,6 +18,7 @@ namespace ZALNERO.REM.TestData
             TargetSettings = targetSettings;
             InputLevel = inputLevel;
             TestType = testType;
+            TargetType = RecordedMethod.CalculatedTarget;
         }
 
         public EarSide EarSide { get; private set; }
@@ -35,9 +36,30 @@ namespace ZALNERO.REM.TestData
         /// </summary>
         public bool ManualTarget { get; set; }
 
-        public ZenveNo.FittingPrescription.FittingPrescriptionType TargetType
+        /// <summary>
+        /// How the target came about: computed from the prescription, or drawn/edited by the user.
+        /// </summary>
+        public RecordedMethod TargetType { get; set; }
+
+        /// <summary>
+        /// The target is not drawn (e.g. a target in SPL while the chart shows HL).
+        /// </summary>
+        public bool Hide { get; set; }
+
+        /// <summary>
+        /// The label of the target curve: the prescription and the input level.
+        /// </summary>
+        public string TargetHandle()
         {
-            get { return TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType; }
+            string prescription = TargetSettings != null && TargetSettings.FittingPrescriptionSettings != null
+                ? TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType.ToString()
+                : TargetType.ToString();
+            return prescription + " " + InputLevel.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        }
+
+        public void ClearTargetData()
+        {
+            TargetDataList.Clear();
         }
     }
 }

@@ -22,6 +22,7 @@ namespace ZALNERO.REM.TestData
             CurveComment = string.Empty;
             CurveHandleString = string.Empty;
             MeasurementTime = DateTime.Now;
+            CurveRecordedMethod = RecordedMethod.Measured;
         }
 
         public TestSetup Settings { get; private set; }
@@ -68,5 +69,58 @@ namespace ZALNERO.REM.TestData
             captions.Add(REMCommon.Properties.Resource.textDate);
             values.Add(MeasurementTime.ToString(CultureInfo.CurrentCulture));
         }
-    }
+    
+
+        /// <summary>
+        /// The curve belongs to a stored session laid over the current one (drawn grey).
+        /// </summary>
+        public bool ColorAsOverlay { get; set; }
+
+        /// <summary>
+        /// How the curve came about (measured, typed in by the user, predicted ...).
+        /// </summary>
+        public RecordedMethod CurveRecordedMethod { get; set; }
+
+        /// <summary>
+        /// Where the curve's label was moved to on the chart (0/0: placed automatically).
+        /// </summary>
+        public XYPoint LabelCoordinates { get; set; }
+
+        /// <summary>
+        /// The smoothing of this curve (0 none, up to 10).
+        /// </summary>
+        public int SmoothingIndex { get; set; }
+
+        public string GetCurveHandleString()
+        {
+            return CurveHandleString;
+        }
+
+        public void ClearMeasurementData()
+        {
+            MeasurementData.Clear();
+        }
+
+        /// <summary>
+        /// The curve's information as lines of "caption: value"; the compact text has the test
+        /// name and the input level only.
+        /// </summary>
+        public string GetCurveInformationForToolTip(bool compact)
+        {
+            List<string> captions = new List<string>();
+            List<string> values = new List<string>();
+            GetCurveInformation(captions, values);
+            int count = compact ? Math.Min(2, captions.Count) : captions.Count;
+            List<string> lines = new List<string>();
+            for (int i = 0; i < count; i++)
+            {
+                lines.Add(captions[i] + ": " + values[i]);
+            }
+            if (!compact && !string.IsNullOrEmpty(CurveComment))
+            {
+                lines.Add(CurveComment);
+            }
+            return string.Join(Environment.NewLine, lines.ToArray());
+        }
+}
 }

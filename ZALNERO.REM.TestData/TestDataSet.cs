@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using REMCommon;
+using ZALNERO.REM.SettingsData;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 
 namespace ZALNERO.REM.TestData
@@ -105,6 +106,29 @@ namespace ZALNERO.REM.TestData
         {
             Targets.RemoveAll(t => t.EarSide == target.EarSide && t.InputLevel == target.InputLevel && t.TestType == target.TestType);
             Targets.Add(target);
+        }
+
+        /// <summary>
+        /// Which curves of the response/gain and input/output test are printed.
+        /// </summary>
+        public ResponseGainInputOutputCurveState CurvePrintState { get; set; }
+
+        /// <summary>
+        /// The chart's level range shown for the test's curves.
+        /// </summary>
+        public int MinimumChartIntensity { get; set; }
+
+        public int MaximumChartIntensity { get; set; }
+
+        /// <summary>
+        /// Keeps a target the user drew or edited (replacing one of the same ear, level and test).
+        /// </summary>
+        public void AddNewTarget(EarSide earSide, REMTestType testType, List<XYPoint> targetDataList, TargetSettings targetSettings, int inputLevel)
+        {
+            TargetData target = new TargetData(earSide, new List<XYPoint>(targetDataList), targetSettings, inputLevel, testType);
+            target.ManualTarget = true;
+            target.TargetType = RecordedMethod.UserSelectedOrEdited;
+            SetTarget(target);
         }
 
         private void OnPropertyChanged(string name)

@@ -661,7 +661,7 @@ namespace ZALNERO.REM.TestUI
                         testLogic.TemporaryTarget.EarSide,
                         testLogic.TemporaryTarget.TestType,
                         testLogic.TemporaryTarget.TargetDataList,
-                        testLogic.TemporaryTarget.TargetSetting,
+                        testLogic.TemporaryTarget.TargetSettings,
                         testLogic.TemporaryTarget.InputLevel);
                     testLogic.TemporaryTarget.ClearTargetData();
                     testLogic.TemporaryTarget = null;

@@ -283,7 +283,7 @@ namespace ZALNERO.REM.TestUI
                     // added a second time.
                     if (pointsCurve.DataList == testLogic.TemporaryTarget.TargetDataList)
                     {
-                        testLogic.TestDataSet.AddNewTarget(testLogic.TemporaryTarget.EarSide, testLogic.TemporaryTarget.TestType, testLogic.TemporaryTarget.TargetDataList, testLogic.TemporaryTarget.TargetSetting, testLogic.TemporaryTarget.InputLevel);
+                        testLogic.TestDataSet.AddNewTarget(testLogic.TemporaryTarget.EarSide, testLogic.TemporaryTarget.TestType, testLogic.TemporaryTarget.TargetDataList, testLogic.TemporaryTarget.TargetSettings, testLogic.TemporaryTarget.InputLevel);
                         testLogic.TemporaryTarget.ClearTargetData();
                         testLogic.TemporaryTarget = null;
                     }

@@ -23,7 +23,7 @@ namespace ZALNERO.REM.TestUI
 		private void LoadFittingPrescription()
 		{
 			FittingPrescriptionCommonSettings s = MainLogic.MainLogic.Instance.SessionManager
-				.SelectedSession.Protocol.TemporaryTargetSettings.FittingPrescriptionSettings;
+				.SelectedSession.Settings.TemporaryTargetSettings.FittingPrescriptionSettings;
 
 			FittingPrescriptionType t = s.FittingPrescriptionType;
 
@@ -41,7 +41,7 @@ namespace ZALNERO.REM.TestUI
 					break;
 				default:
 					ShowNonIntegratedPanel(MainLogic.MainLogic.Instance.SessionManager
-                        .SelectedSession.Protocol.TemporaryTargetSettings.FittingPrescriptionSettings);
+                        .SelectedSession.Settings.TemporaryTargetSettings.FittingPrescriptionSettings);
 					break;
 			}
 

@@ -403,5 +403,81 @@ namespace REMCommon.Properties
         {
             get { return "textVentmm"; }
         }
-    }
+    
+
+        public static string SpeechBanana
+        {
+            get { return "SpeechBanana"; }
+        }
+
+        public static string textChangeCurveColor
+        {
+            get { return "textChangeCurveColor"; }
+        }
+
+        public static string textHidePeaksValleys
+        {
+            get { return "textHidePeaksValleys"; }
+        }
+
+        public static string textInsertEarPhone
+        {
+            get { return "textInsertEarPhone"; }
+        }
+
+        public static string textInsertEarPhonePlusOwnMold
+        {
+            get { return "textInsertEarPhonePlusOwnMold"; }
+        }
+
+        public static string textLevel_F
+        {
+            get { return "textLevel_F"; }
+        }
+
+        public static string textLoudspeaker
+        {
+            get { return "textLoudspeaker"; }
+        }
+
+        public static string textOnlyGainCanBeEdited
+        {
+            get { return "textOnlyGainCanBeEdited"; }
+        }
+
+        public static string textPercentileAnalysisShowDetails
+        {
+            get { return "textPercentileAnalysisShowDetails"; }
+        }
+
+        public static string textPredicted
+        {
+            get { return "textPredicted"; }
+        }
+
+        public static string textResetTarget
+        {
+            get { return "textResetTarget"; }
+        }
+
+        public static string textSupraAuralHeadphone
+        {
+            get { return "textSupraAuralHeadphone"; }
+        }
+
+        public static string textTransferToActual
+        {
+            get { return "textTransferToActual"; }
+        }
+
+        public static string textTransferToLeftEar
+        {
+            get { return "textTransferToLeftEar"; }
+        }
+
+        public static string textTransferToRightEar
+        {
+            get { return "textTransferToRightEar"; }
+        }
+}
 }

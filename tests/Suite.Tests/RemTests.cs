@@ -66,7 +66,7 @@ namespace Suite.Tests
             TargetData third = logic.SessionLogic.GetTargetDataToShow().Single();
 
             Assert.Equal(new[] { 20d, 30d, 40d }, half.TargetDataList.Select(p => p.Y));
-            Assert.Equal(FittingPrescriptionType.Third_Gain, third.TargetType);
+            Assert.Equal(FittingPrescriptionType.Third_Gain, third.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
             Assert.NotEqual(half.TargetDataList.Select(p => p.Y), third.TargetDataList.Select(p => p.Y));
             // The stored protocol keeps its own prescription.
             Assert.Equal(FittingPrescriptionType.NAL_NL2, logic.ProtocolManager.CurrentProtocol.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
