@@ -4,15 +4,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 
-using ZenveNo.Data;
-using ZenveNo.Implementation;
 using ZenveNo.XmlTools;
-using ZenveNo.StdData;
-using ZenveNo.StdCommon;
-using ZenveNo.ModuleControl.Constraints;
-using ZenveNo.ModuleControl.CalendarEvents;
-using ZenveNo.MiniForm;
-using ZenveNo.Log;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.DatabaseInterface;
 
@@ -198,7 +190,7 @@ namespace ZALNERO.VO.Logic
                     // For example, 14 left-ear images still allow a capture, and 15 block it.
                     return this.ActualSession.TestDataSet.ImageDataLeft.Count < 15;
                 }
-                else if (MainLogic.Instance.CurrentEarSide == EarSide.Rigth)
+                else if (MainLogic.Instance.CurrentEarSide == EarSide.Right)
                 {
                     return this.ActualSession.TestDataSet.ImageDataRight.Count < 15;
                 }

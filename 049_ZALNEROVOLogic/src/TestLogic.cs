@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 
 using ZALNERO.VO.Data;
 using ZALNERO.VO.Common;
-using ZenveNo.Data;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 
 namespace ZALNERO.VO.Logic

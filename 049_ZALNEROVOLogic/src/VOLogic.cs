@@ -5,11 +5,7 @@ using System.IO;
 
 using ZALNERO.VO.Data;
 using ZALNERO.VO.Common;
-using ZenveNo.Log;
-using ZenveNo.Data;
-using ZenveNo.StdData;
 using ZenveNo.GeneralSuiteAndModuleInterface;
-using ZenveNo.Implementation;
 
 namespace ZALNERO.VO.Logic
 {
@@ -152,7 +148,7 @@ namespace ZALNERO.VO.Logic
             image_data_tmp.CreatedDateTime = DateTime.Now;
 
             // A side other than Right or Left is stored nowhere, but listeners are still notified.
-            if (earSide == EarSide.Rigth)
+            if (earSide == EarSide.Right)
             {
                 this.testDataset.ImageDataRight.Add(image_data_tmp);
             }
@@ -187,7 +183,7 @@ namespace ZALNERO.VO.Logic
             // As with images, the timestamp is local time at save, and unknown sides are dropped.
             video_data_tmp.CreatedDateTime = DateTime.Now;
 
-            if (earSide == EarSide.Rigth)
+            if (earSide == EarSide.Right)
             {
                 this.testDataset.VideoDataRight.Add(video_data_tmp);
             }

@@ -6,6 +6,7 @@ using System.IO;
 
 using ZALNERO.VO.Common;
 using ZALNERO.VO.Data;
+using ZALNERO.VO.NorberelButtonInterface;
 
 namespace ZALNERO.VO.CameraControl
 {

@@ -3,17 +3,10 @@ using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using ZALNERO.VO.Data;
-using ZALNERO.VO.CommonTypes;
 using System.Diagnostics;
-using ZALNERO.VO.XYPositioner;
-using ZALNERO.VO.DLL;
-using ZALNERO.VO.CameraControl.Properties;
-using ZALNERO.VO.VOXML;
 using ZALNERO.VO.VOUIControls;
 using ZALNERO.VO.NorberelButtonInterface;
-using ZALNERO.VO.VOUtil;
 using System.Windows;
-using ZALNERO.VO.GeneralSuiteAndModuleInterface;
 using System.IO.Ports;
 using CameraCapture;
 

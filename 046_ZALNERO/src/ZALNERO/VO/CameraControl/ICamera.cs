@@ -1,5 +1,6 @@
 using ZALNERO.VO.Data;
 using System;
+using ZALNERO.VO.NorberelButtonInterface;
 
 namespace ZALNERO.VO.CameraControl
 {

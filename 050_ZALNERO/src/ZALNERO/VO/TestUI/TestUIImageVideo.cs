@@ -13,6 +13,7 @@ using ZenveNo.GeneralSuiteAndModuleInterface;
 using System.Drawing;
 using System.Globalization;
 using ZenveNo.UI;
+using ZALNERO.VO.NorberelButtonInterface;
 
 namespace ZALNERO.VO.TestUI
 {
@@ -212,26 +213,26 @@ namespace ZALNERO.VO.TestUI
         private void GenerateVOControls()
         {
             // cameraModel is static, so the camera type is decided once per process and shared by
-            // all instances. The driver file's existence selects NORBEREL2, its absence selects NORBEREL,
-            // and any exception while checking falls back to NORBEREL.
+            // all instances. The driver file's existence selects Dino, its absence selects Norberel,
+            // and any exception while checking falls back to Norberel.
             if (!cameraModel.HasValue)//Save the used camera in a static value so that we don't have to read out a config every time a new control is loaded.
             {
                 try
                 {
-                    cameraModel = File.Exists(PathSingleton.Instance.Path + "CAMERA_DRIVER_FILE") ? Cameras.NORBEREL2 : Cameras.NORBEREL;
+                    cameraModel = File.Exists(PathSingleton.Instance.Path + "CAMERA_DRIVER_FILE") ? Cameras.Dino : Cameras.Norberel;
                 }
                 catch
                 {
-                    cameraModel = Cameras.NORBEREL;
+                    cameraModel = Cameras.Norberel;
                 }
             }
-            // Only NORBEREL2 and NORBEREL are handled. cameraControlHardware stays null for any other
+            // Only Dino and Norberel are handled. cameraControlHardware stays null for any other
             // value, and the property setters below would then throw.
-            if (cameraModel != null && cameraModel.Value == Cameras.NORBEREL2)
+            if (cameraModel != null && cameraModel.Value == Cameras.Dino)
             {
                 cameraControlHardware = new CameraControlDino();
             }
-            else if (cameraModel != null && cameraModel.Value == Cameras.NORBEREL)
+            else if (cameraModel != null && cameraModel.Value == Cameras.Norberel)
             {
                 cameraControlHardware = new CameraControlNORBEREL();
             }
@@ -506,13 +507,12 @@ namespace ZALNERO.VO.TestUI
         /// </summary>
         private void camera_connection_changed(Object sender, EventArgs e)
         {
-            // The hardware control is cast to CameraControlNORBEREL even when a CameraControlDino was
-            // created, so this check relies on the Dino control deriving from CameraControlNORBEREL. A
+            // Only a CameraControlNORBEREL has a frame rate; a CameraControlDino counts as connected. A
             // frame rate of zero while the camera still reports connected counts as lost. Every
             // other case, including a camera that reports not connected, counts as connected. The
             // CameraConnect event fires on every three-second tick, not only when the state
             // changes.
-            if (((CameraControlNORBEREL)cameraControlHardware).FPS == 0 && this.camera.Connected == true)
+            if ((cameraControlHardware as CameraControlNORBEREL)?.FPS == 0 && this.camera.Connected == true)
             {
                 cameraConnected = false;
                 if (CameraConnect != null)
@@ -539,7 +539,7 @@ namespace ZALNERO.VO.TestUI
             // camera raises no callback.
             if (RunningState == TestRunningState.Capturing && this.Logic.CaptureType == VO.Logic.CaptureType.Video)
             {
-                if (((CameraControlNORBEREL)cameraControlHardware).FPS < 5)
+                if ((cameraControlHardware as CameraControlNORBEREL)?.FPS < 5)
                 {
                     RunningState = TestRunningState.Stop;
                     camera.CaptureVideo = false;
@@ -675,9 +675,9 @@ namespace ZALNERO.VO.TestUI
         {
             // The stroke setting is only written when it differs, which avoids resetting the
             // hardware control on every protocol apply.
-            if (protocol.HideStroke != ((CameraControlNORBEREL)cameraControlHardware).HideStroke)
+            if (cameraControlHardware is CameraControlNORBEREL norberel && protocol.HideStroke != norberel.HideStroke)
             {
-                ((CameraControlNORBEREL)cameraControlHardware).HideStroke = protocol.HideStroke;
+                norberel.HideStroke = protocol.HideStroke;
             }
         }
         #endregion
@@ -694,9 +694,8 @@ namespace ZALNERO.VO.TestUI
             {
                 return;
             }
-            // VOLogic is looked up under TestType.Thermographie, so the cast depends on the
-            // session logic returning a VOLogic for that type.
-            voLogic = (VOLogic)MainLogic.Instance.SessionLogic.GetTestLogic(TestType.Thermographie);
+            // VOLogic is looked up under TestType.VOimages, the type the session logic answers with it.
+            voLogic = (VOLogic)MainLogic.Instance.SessionLogic.GetTestLogic(TestType.VOimages);
             MainLogic.Instance.earSideChangedEvent += new EarSideChanged(MainLogic_earSideChangedEvent);
             MainLogic.Instance.SessionLogic.MainSessionChangedEvent += new MainSessionChangedDelegate(SessionLogic_MainSessionChangedEvent);
 
@@ -779,9 +778,9 @@ namespace ZALNERO.VO.TestUI
         public void Capture()
         {
             // Below 5 frames per second the camera is treated as docked, so nothing is captured
-            // and a warning is shown. The same threshold stops a running video capture in
-            // hideUndockedBorder.
-            if (((CameraControlNORBEREL)cameraControlHardware).FPS < 5)
+            // and a warning is shown (a CameraControlDino has no frame rate and is not checked). The
+            // same threshold stops a running video capture in hideUndockedBorder.
+            if ((cameraControlHardware as CameraControlNORBEREL)?.FPS < 5)
             {
                 ZenveNo.UI.MessageBox.Show(Common.Resource.textDockedCamera, Common.Resource.textWarning);
                 return;

@@ -1,0 +1,6 @@
+using System.Drawing;
+
+namespace ZALNERO.VO.CameraControl
+{
+    public delegate void ImageCapturedDelegate(Image image);
+}

@@ -1,0 +1,6 @@
+using ZALNERO.VO.SettingsData;
+
+namespace ZALNERO.VO.Logic
+{
+    public delegate void ProtocolChangedDelegate(ProtocolSetup protocol);
+}

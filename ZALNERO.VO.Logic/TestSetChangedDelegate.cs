@@ -1,0 +1,4 @@
+namespace ZALNERO.VO.Logic
+{
+    public delegate void TestSetChangedDelegate();
+}
