@@ -272,12 +272,10 @@ private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Contro
 			SetStreamFormat(DsFindPin.ByCategory(baseFilter2, PinCategory.Capture, 0), width, height, bitsPerPixel);
 		}
 
-		CreateFilter("AQ", sampleGrabber);
-		num = graphBuilder.AddFilter(baseFilter2, "AQ");
+		num = graphBuilder.AddFilter(CreateFilter("AQ", sampleGrabber), "AQ");
 		CheckResult(num, "Can't add AQ");
 
-        CreateFilter("", sampleGrabber);
-		num = graphBuilder.AddFilter(baseFilter2, "?");
+		num = graphBuilder.AddFilter(CreateFilter("", sampleGrabber), "?");
 		CheckResult(num, "Can't add ?");
 
 		IPin analogInPin = DsFindPin.ByCategory(baseFilter2, PinCategory.AnalogVideoIn, 0);
@@ -389,7 +387,7 @@ public void BuildDeinterlaceGraph(int width, int height, short bitsPerPixel, Con
 	{
 		Guid filterGraph = new Guid("{108F647F-CB93-4D07-BA34-59EC3C34A54C}");
 		Guid cameraCategory = new Guid("{e5323777-f976-4f5b-9b55-b94699c46e44}");
-		Guid rendererClsid = new Guid("{C1F400A0-3F08-11D3-9F0B-006008039E37}");
+		Guid rendererClsid = new Guid("{51B4ABF3-748F-4E3B-A276-C828330E926A}");
 		IBaseFilter baseFilter = CreateFilter("DFG/USB29", cameraCategory);
 		num = graphBuilder.AddFilter(baseFilter, "Ds.NET Video Capture Source");
 		CheckResult(num, "Can't add Video Capture device");
