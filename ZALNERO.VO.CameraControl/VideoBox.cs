@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace ZALNERO.VO.CameraControl
@@ -24,8 +25,7 @@ namespace ZALNERO.VO.CameraControl
         {
             set
             {
-                Bitmap copy = new Bitmap(value);
-                copy.RotateFlip(RotateFlipType.RotateNoneFlipY);
+                Bitmap copy = UprightCopy((Bitmap)value);
                 Bitmap old;
                 lock (sync)
                 {
@@ -67,6 +67,17 @@ namespace ZALNERO.VO.CameraControl
                     return frameTimes.Count;
                 }
             }
+        }
+
+        /// <summary>
+        /// The frame turned upright. It is cloned into a 32-bit bitmap first: libgdiplus draws a 24-bit
+        /// bitmap made over a memory block (as the camera's frames are) as empty.
+        /// </summary>
+        private static Bitmap UprightCopy(Bitmap source)
+        {
+            Bitmap copy = source.Clone(new Rectangle(0, 0, source.Width, source.Height), PixelFormat.Format32bppArgb);
+            copy.RotateFlip(RotateFlipType.RotateNoneFlipY);
+            return copy;
         }
 
         protected override void OnPaint(PaintEventArgs pe)

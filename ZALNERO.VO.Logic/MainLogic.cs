@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ZALNERO.VO.Common;
 using ZALNERO.VO.Data;
 using ZALNERO.VO.SettingsData;
 using ZenveNo.DatabaseInterface;
@@ -26,6 +27,7 @@ namespace ZALNERO.VO.Logic
         public MainLogic()
         {
             instance = this;
+            VOSettingsNames.Register(VOSettings.Default);
             MainData.Instance(true, string.Empty);
             sessionLogic = new SessionLogic();
             sessionLogic.ResetSession();

@@ -6,13 +6,12 @@ using System.Runtime.InteropServices;
 
 namespace DirectShowLib
 {
+    /// <summary>
+    /// The format setting of a capture pin. Mono does not marshal AMMediaType by itself in COM calls,
+    /// so SetFormat and GetFormat are in MediaTypeCalls.
+    /// </summary>
     [ComImport, Guid("c6e13340-30ac-11d0-a18c-00a0c9118956"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAMStreamConfig
     {
-        [PreserveSig]
-        int SetFormat([In, MarshalAs(UnmanagedType.LPStruct)] AMMediaType pmt);
-
-        [PreserveSig]
-        int GetFormat([Out] out AMMediaType pmt);
     }
 }

@@ -6,10 +6,11 @@ using System.Runtime.InteropServices;
 
 namespace DirectShowLib
 {
+    /// <summary>
+    /// A filter of the graph. Its pins are listed by EnumPins (BaseFilterPins).
+    /// </summary>
     [ComImport, Guid("56a86895-0ad4-11ce-b03a-0020af0ba770"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IBaseFilter
     {
-        [PreserveSig]
-        int EnumPins([Out] out IEnumPins ppEnum);
     }
 }

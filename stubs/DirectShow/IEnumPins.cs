@@ -3,14 +3,15 @@
 // of native/directshow.c, reached through CoCreateInstance of the ole32.dll stand-in: a simulated
 // video-otoscope camera that delivers a generated test picture. Only the members 046 calls are declared.
 using System;
-using System.Runtime.InteropServices;
 
 namespace DirectShowLib
 {
-    [ComImport, Guid("56a86892-0ad4-11ce-b03a-0020af0ba770"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    /// <summary>
+    /// Lists the pins of a filter. Mono does not hand back arrays of COM interfaces from a native call,
+    /// so the stand-in's enumerator is managed (PinEnumerator) and fetches one pin at a time.
+    /// </summary>
     public interface IEnumPins
     {
-        [PreserveSig]
-        int Next([In] int cPins, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] IPin[] ppPins, [In] IntPtr pcFetched);
+        int Next(int cPins, IPin[] ppPins, IntPtr pcFetched);
     }
 }

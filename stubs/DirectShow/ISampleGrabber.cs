@@ -6,15 +6,13 @@ using System.Runtime.InteropServices;
 
 namespace DirectShowLib
 {
+    /// <summary>
+    /// The sample grabber filter. Mono does not marshal AMMediaType by itself in COM calls, so
+    /// SetMediaType and GetConnectedMediaType are in MediaTypeCalls.
+    /// </summary>
     [ComImport, Guid("6b652fff-11fe-4fce-92ad-0266b5d7c78f"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISampleGrabber
     {
-        [PreserveSig]
-        int SetMediaType([In, MarshalAs(UnmanagedType.LPStruct)] AMMediaType pmt);
-
-        [PreserveSig]
-        int GetConnectedMediaType([Out, MarshalAs(UnmanagedType.LPStruct)] AMMediaType pmt);
-
         [PreserveSig]
         int SetCallback([In] ISampleGrabberCB pCallback, [In] int whichMethodToCallback);
     }

@@ -6,6 +6,8 @@
  * call in "ole32.dll" (CoCreateInstance, CreateBindCtx). The simulated camera delivers a generated test
  * picture (colour bars and a moving square, RGB24, bottom-up rows as a DirectShow camera does) at 25
  * frames a second to every sample grabber of a running graph, in the size last set on the capture pin.
+ * The pixels are 32-bit (BGRX, the format says 32 bits): CameraGrabber takes the row length from the
+ * bit count and wraps each frame in a 24-bit bitmap, which libgdiplus reads as 4 bytes a pixel.
  * Only the methods the managed declarations list exist, in the same order.
  */
 #include <stdint.h>
@@ -79,7 +81,7 @@ struct Obj {
 #define OBJ(p, i) ((Obj *)((char *)(p) - offsetof(Obj, vt) - (i) * sizeof(void *)))
 
 /* The camera's format: set on the capture pin, read by the sample grabber and the frame pump. */
-static int frameWidth = 720, frameHeight = 576, frameBits = 24;
+static int frameWidth = 720, frameHeight = 576, frameBits = 32;
 
 static int guid_is(const GUID *g, const char *text)
 {
@@ -172,13 +174,13 @@ static void fill_format(AM_MEDIA_TYPE *mt)
     vih->bmi.height = frameHeight;
     vih->bmi.planes = 1;
     vih->bmi.bitCount = (int16_t)frameBits;
-    vih->bmi.imageSize = frameWidth * frameHeight * 3;
+    vih->bmi.imageSize = frameWidth * frameHeight * 4;
     memset(mt, 0, sizeof *mt);
     guid_set(&mt->majortype, "73646976-0000-0010-8000-00aa00389b71");
     guid_set(&mt->subtype, "e436eb7d-524f-11ce-9f53-0020af0ba770");
     guid_set(&mt->formattype, "05589f80-c356-11ce-bf01-00aa0055595a");
     mt->fixedSize = 1;
-    mt->sampleSize = frameWidth * frameHeight * 3;
+    mt->sampleSize = frameWidth * frameHeight * 4;
     mt->formatSize = sizeof(VIDEOINFOHEADER);
     mt->format = vih;
 }
@@ -261,7 +263,7 @@ static HRESULT grabber_SetCallback(void *p, void *callback, int32_t which)
 }
 
 static void *filter_vt0[] = { qi0, addref0, release0, filter_EnumPins };
-static void *grabber_vt1[] = { qi1, addref1, release1, grabber_SetMediaType, grabber_GetConnectedMediaType, grabber_SetCallback };
+static void *grabber_vt1[] = { qi1, addref1, release1, grabber_SetCallback, grabber_SetMediaType, grabber_GetConnectedMediaType };
 
 static Obj *new_filter(const char *name)
 {
@@ -322,9 +324,10 @@ static void draw_frame(uint8_t *buf, int w, int h, int n)
                                         {255,0,255}, {0,0,255}, {255,0,0}, {0,0,0} }; /* BGR */
     int box = h / 6, bx = (n * 8) % (w - box), by = h * 3 / 4 - box / 2;
     for (int y = 0; y < h; y++) {
-        uint8_t *row = buf + (size_t)(h - 1 - y) * w * 3;
+        uint8_t *row = buf + (size_t)(h - 1 - y) * w * 4;
         for (int x = 0; x < w; x++) {
-            uint8_t *px = row + x * 3;
+            uint8_t *px = row + x * 4;
+            px[3] = 0;
             if (y < h * 2 / 3) {
                 memcpy(px, bars[x * 8 / w], 3);
             } else if (x >= bx && x < bx + box && y >= by && y < by + box) {
@@ -341,7 +344,7 @@ static void *pump(void *arg)
     Obj *g = arg;
     int n = 0;
     while (g->running) {
-        int w = frameWidth, h = frameHeight, len = w * h * 3;
+        int w = frameWidth, h = frameHeight, len = w * h * 4;
         uint8_t *buf = malloc(len);
         draw_frame(buf, w, h, n);
         for (int i = 0; i < g->nfilters && g->running; i++) {

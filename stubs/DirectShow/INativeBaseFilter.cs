@@ -1,0 +1,18 @@
+// Stand-in for DirectShowLib, the managed DirectShow wrapper that 046 CameraGrabber builds its capture
+// graph with (not served on NuGet). The COM objects behind these declarations are the native stand-in
+// of native/directshow.c, reached through CoCreateInstance of the ole32.dll stand-in: a simulated
+// video-otoscope camera that delivers a generated test picture. Only the members 046 calls are declared.
+using System.Runtime.InteropServices;
+
+namespace DirectShowLib
+{
+    /// <summary>
+    /// IBaseFilter as the native stand-in lays it out.
+    /// </summary>
+    [ComImport, Guid("56a86895-0ad4-11ce-b03a-0020af0ba770"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    internal interface INativeBaseFilter
+    {
+        [PreserveSig]
+        int EnumPins([Out] out INativeEnumPins ppEnum);
+    }
+}
