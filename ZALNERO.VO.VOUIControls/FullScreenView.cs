@@ -18,6 +18,8 @@ namespace ZALNERO.VO.VOUIControls
         public FullScreenView()
         {
             FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.Bounds;
             WindowState = FormWindowState.Maximized;
             BackColor = Color.Black;
             ShowInTaskbar = false;
