@@ -18,13 +18,16 @@ using SweepOctave;
 using TripleFrequency;
 
 
-namespace Control
+namespace MeasurementControls
 {
+    // Part 029's namespace RmsMeasurement would hide the class of that name otherwise.
+    using RmsMeasurement = Rms.RmsMeasurement;
+
         /// <summary>
         /// Hardware entry point: builds measurement objects for the device, sends battery
         /// calibration and PPU parameters, and maps microphone inputs.
         /// </summary>
-        internal class MeasurementControl : HardwareConnection, IMeasurementControl
+        internal partial class MeasurementControl : HardwareConnection, IMeasurementControl
         {
             private CalrodorDevice m_creator;
 
