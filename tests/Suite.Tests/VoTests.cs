@@ -53,7 +53,23 @@ namespace Suite.Tests
             public IModule GetModuleLogic(ModuleId moduleId) { return null; }
             public T GetInterface<T>() { return default(T); }
             public void SaveAndExit() { }
-            public void Print(PrintMode printMode, string printTemplateId) { Printed.Add(printMode + " " + printTemplateId); }
+            /// <summary>Prints the client's sessions with the print wizard, into a bitmap.</summary>
+            public void Print(PrintMode printMode, string printTemplateId)
+            {
+                Printed.Add(printMode + " " + printTemplateId);
+                PrintWizard wizard = new PrintWizard(Path.Combine(Folder, "Templates"), Store);
+                using (System.Drawing.Printing.PrintDocument document = wizard.CreateDocument(printTemplateId, Store.GetSessions(Store.CurrentClient)))
+                using (Graphics graphics = Graphics.FromImage(Page))
+                {
+                    graphics.Clear(Color.White);
+                    Rectangle bounds = new Rectangle(0, 0, Page.Width, Page.Height);
+                    typeof(System.Drawing.Printing.PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(document, new object[] { new System.Drawing.Printing.PrintPageEventArgs(graphics, bounds, bounds, null) });
+                }
+            }
+
+            public string Folder;
+            public readonly Bitmap Page = new Bitmap(827, 1169);
             public string ChoosePrintTemplate(string templateId) { return templateId; }
             public void Minimize() { }
             public void Maximize() { }
@@ -80,6 +96,7 @@ namespace Suite.Tests
             Directory.CreateDirectory(folder);
             ZALNERO.PathSingleton.Instance.Path = folder + Path.DirectorySeparatorChar;
             suite.Store = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            suite.Folder = folder;
             suite.Store.CurrentClient = suite.Store.NewClient("Ann", "Example");
         }
 
@@ -386,14 +403,17 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void ThePrintButtonAsksTheSuiteToPrintWithTheProtocolsLayout()
+        public void ThePrintButtonPrintsTheStoredSessionThroughThePrintWizardWithTheProtocolsLayout()
         {
             Open();
+            Press("buttonCapture");
+            suite.StoreSession(logic);
             logic.Protocol.PrintLayoutGuid = "vo-layout";
 
             Press("buttonPrint");
 
             Assert.Equal(new[] { "PreviewAndPrint vo-layout" }, suite.Printed);
+            Assert.Contains(Enumerable.Range(0, 100).Select(i => suite.Page.GetPixel(i * 8, i * 11).ToArgb()), argb => argb != Color.White.ToArgb());
         }
 
         [Fact]
