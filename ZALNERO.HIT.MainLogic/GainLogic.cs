@@ -18,5 +18,13 @@ namespace ZALNERO.HIT.MainLogic
         {
             return new ResponseCurveTest(TestSetup, earSide);
         }
+
+        /// <summary>
+        /// A gain curve shows output over input.
+        /// </summary>
+        protected override XYPoint GetCurvePoint(int frequency, double inputLevel, double outputLevel)
+        {
+            return new XYPoint(frequency, outputLevel - inputLevel);
+        }
     }
 }

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Landetor.Common.Measurements.Hitrem.Hardware;
 using ZALNERO.HIT.HITCommon;
 using ZALNERO.HIT.SettingsData;
 using ZALNERO.HIT.TestData;
 using ZenveNo.GeneralHardware;
+using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.GeneralSuiteAndModuleInterface;
-using IMeasurement = ZenveNo.GeneralHardware.IMeasurement;
+using ZenveNo.License;
 
 namespace ZALNERO.HIT.MainLogic
 {
@@ -19,7 +21,7 @@ namespace ZALNERO.HIT.MainLogic
     {
         private readonly MainLogic mainLogic;
 
-        private IMeasurement measurement;
+        private IResponseMeasurement measurement;
 
         private int temporaryInputLevel = -1;
 
@@ -134,14 +136,15 @@ namespace ZALNERO.HIT.MainLogic
         }
 
         /// <summary>
-        /// Starts a measurement of a new curve for the ear. Without a connected unit the test ends
-        /// at once without a curve.
+        /// Starts a measurement of a new curve for the ear at the level to measure. Without a
+        /// connected unit the test ends at once without a curve; a measurement the unit's licence
+        /// does not cover ends the same way and the screen shows its warning.
         /// </summary>
         public virtual void Start(EarSide earSide)
         {
             OutOfLimitStop = false;
             IGeneralHardware hardware = mainLogic.Hardware;
-            measurement = hardware != null && hardware.Connected ? hardware.GetInterface<IMeasurement>() : null;
+            measurement = hardware != null && hardware.Connected ? hardware.CreateMeasurement<IResponseMeasurement>() : null;
             if (measurement == null)
             {
                 OnMeasurementEnded(false);
@@ -153,8 +156,23 @@ namespace ZALNERO.HIT.MainLogic
             TestDataSet.Add(testData);
             SetRunningState(TestRunningState.Started);
             RaiseTestCreated(testData);
+            measurement.InputLevel = testData.InputLevel;
+            measurement.NewMeasurement = OnNewMeasurement;
             measurement.EndMeasurement = OnEndMeasurement;
-            measurement.Start();
+            try
+            {
+                measurement.Start();
+            }
+            catch (NotLicensedException)
+            {
+                TestDataSet.Remove(testData);
+                ShowWarningDelegate warning = ShowWarningEvent;
+                if (warning != null)
+                {
+                    warning(WarningCode.None);
+                }
+                OnMeasurementEnded(false);
+            }
         }
 
         /// <summary>
@@ -262,6 +280,33 @@ namespace ZALNERO.HIT.MainLogic
         protected virtual TestData.TestData CreateTestData(EarSide earSide)
         {
             return new TestData.TestData(TestSetup, earSide);
+        }
+
+        /// <summary>
+        /// The point a measured frequency gives on the curve: the output level.
+        /// </summary>
+        protected virtual XYPoint GetCurvePoint(int frequency, double inputLevel, double outputLevel)
+        {
+            return new XYPoint(frequency, outputLevel);
+        }
+
+        /// <summary>
+        /// A new curve from the unit replaces the points of the running curve.
+        /// </summary>
+        private void OnNewMeasurement(int[] frequencies, double[] inputLevels, double[] outputLevels)
+        {
+            TestData.TestData current = TestDataSet.CurrentTest;
+            if (current == null)
+            {
+                return;
+            }
+            List<XYPoint> points = new List<XYPoint>(frequencies.Length);
+            for (int i = 0; i < frequencies.Length; i++)
+            {
+                points.Add(GetCurvePoint(frequencies[i], inputLevels[i], outputLevels[i]));
+            }
+            current.MeasurementData.Clear();
+            AddMeasurementData(points);
         }
 
         private void OnEndMeasurement(int result)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
+using Landetor.Common.Measurements.Hitrem.Hardware;
 using REMCommon;
 using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.TestData;
@@ -18,7 +19,7 @@ namespace ZALNERO.REM.MainLogic
     {
         protected readonly MainLogic mainLogic;
 
-        private IMeasurement measurement;
+        private IResponseMeasurement measurement;
 
         private int temporaryInputLevel = -1;
 
@@ -142,14 +143,14 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// Starts a measurement of a new curve for the ear. Without a connected unit the test ends
-        /// at once without a curve; a measurement the unit's licence does not cover ends the same
-        /// way and its message is shown.
+        /// Starts a measurement of a new curve for the ear at the level to measure. Without a
+        /// connected unit the test ends at once without a curve; a measurement the unit's licence
+        /// does not cover ends the same way and its message is shown.
         /// </summary>
         public virtual void Start(EarSide earSide)
         {
             IGeneralHardware hardware = mainLogic.Hardware;
-            measurement = hardware != null && hardware.Connected ? hardware.GetInterface<IMeasurement>() : null;
+            measurement = hardware != null && hardware.Connected ? hardware.CreateMeasurement<IResponseMeasurement>() : null;
             if (measurement == null)
             {
                 OnMeasurementEnded();
@@ -161,6 +162,8 @@ namespace ZALNERO.REM.MainLogic
             TestDataSet.Add(testData);
             SetRunningState(TestRunningState.Running);
             RaiseTestCreated(testData);
+            measurement.InputLevel = testData.InputLevel;
+            measurement.NewMeasurement = OnNewMeasurement;
             measurement.EndMeasurement = OnEndMeasurement;
             try
             {
@@ -245,6 +248,26 @@ namespace ZALNERO.REM.MainLogic
         protected virtual TestData.TestData CreateTestData(EarSide earSide)
         {
             return new TestData.TestData(TestSetup, earSide);
+        }
+
+        /// <summary>
+        /// A new curve from the unit (the level at the ear per frequency) replaces the points of
+        /// the running curve.
+        /// </summary>
+        private void OnNewMeasurement(int[] frequencies, double[] inputLevels, double[] outputLevels)
+        {
+            TestData.TestData current = TestDataSet.CurrentTest;
+            if (current == null)
+            {
+                return;
+            }
+            List<XYPoint> points = new List<XYPoint>(frequencies.Length);
+            for (int i = 0; i < frequencies.Length; i++)
+            {
+                points.Add(new XYPoint(frequencies[i], outputLevels[i]));
+            }
+            current.MeasurementData.Clear();
+            AddMeasurementData(points);
         }
 
         private void OnEndMeasurement(int result)

@@ -11,6 +11,7 @@ namespace ZenveNo.GeneralHardware
     string ProductName { get; }
     bool Connect(long serial);
     void Disconnect();
+    T CreateMeasurement<T>();
     T GetInterface<T>();
     bool GetFeatureSupported(string feature);
     event ConnectionLostDelegate ConnectionLost;

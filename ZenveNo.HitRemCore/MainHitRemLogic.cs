@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ChirpPlayback;
+using Landetor.Common.Measurements.Hitrem.Hardware;
 using Measurement;
 using R7ppVNj6Bg83duXGYa;
 using RmsMeasurement;
@@ -68,11 +69,12 @@ namespace ZenveNo.HitRemCore
 		}
 
 		/// <summary>
-		/// A HitRem measurement is asked for as IMeasurement; any other type gives default(T).
+		/// A HitRem measurement is asked for as IMeasurement or as the curve measurement
+		/// IResponseMeasurement; any other type gives default(T).
 		/// </summary>
 		public T CreateMeasurement<T>()
 		{
-			if (typeof(T) == typeof(IMeasurement))
+			if (typeof(T) == typeof(IMeasurement) || typeof(T) == typeof(IResponseMeasurement))
 			{
 				return (T)(object)new MeasurementRunner(this);
 			}

@@ -1,5 +1,7 @@
 using System;
 using App.Measurement;
+using Landetor.Common.Measurements.Hitrem.Hardware;
+using ZenveNo.HardwareControl;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.HardwareControl.Hardware;
@@ -9,15 +11,18 @@ using IControlMeasurement = ZenveNo.HardwareControl.HitRem.IMeasurement;
 using OutputTransducer = ZenveNo.GeneralHardware.HitRem.OutputTransducer;
 using HwOutputTransducer = ZenveNo.HardwareControl.Hardware.OutputTransducer;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
+using HwSignalType = ZenveNo.HardwareControl.Hardware.SignalType;
+using OctaveFrequencies = ZenveNo.Logic.HitRemCore.OctaveFrequencies;
 
 namespace ZenveNo.HitRemCore
 {
 	/// <summary>
 	/// One HitRem measurement: the steps of a linearized sequence run first, then the control
 	/// measurement itself with the reference level and linearization they gave. The device is
-	/// claimed on Start and given back when the measurement ends or is stopped.
+	/// claimed on Start and given back when the measurement ends or is stopped. Each spectrum the
+	/// control measurement gives goes out as a curve over the 1/24-octave grid.
 	/// </summary>
-	internal class MeasurementRunner : IMeasurement
+	internal class MeasurementRunner : IResponseMeasurement
 	{
 		/// <summary>
 		/// The HitRem licence family (bits 16 to 30) and measurement 1.
@@ -48,6 +53,11 @@ namespace ZenveNo.HitRemCore
 			ReferenceMethod = ReferenceMethod.WithSubstitution;
 			sequence = new LinearizedSequence(logic, this);
 			sequence.MeasurementFinished += OnSequenceFinished;
+			IFftMeasurement spectrum = controlMeasurement as IFftMeasurement;
+			if (spectrum != null)
+			{
+				spectrum.NewMeasurement = OnSpectrum;
+			}
 		}
 
 		public uint MeasurementId
@@ -61,6 +71,8 @@ namespace ZenveNo.HitRemCore
 		}
 
 		public EndMeasurementDelegate EndMeasurement { get; set; }
+
+		public CurveMeasurementDelegate NewMeasurement { get; set; }
 
 		public SignalType SignalType { get; set; }
 
@@ -189,13 +201,15 @@ namespace ZenveNo.HitRemCore
 
 		/// <summary>
 		/// All steps ended well: the reference correction and linearization they found go to the
-		/// control measurement, which then starts.
+		/// control measurement, which then starts. Only an external reference builds a reference
+		/// step (LinearizedSequence.Prepare), so only then is the calibration sound needed.
 		/// </summary>
 		private void OnSequenceFinished(int result)
 		{
 			try
 			{
-				double correction = sequence.CalculateCorrection(logic.MultiFrequencySound);
+				double correction = ReferenceMethod == ReferenceMethod.External ? sequence.CalculateCorrection(logic.MultiFrequencySound) : 0d;
+				ConfigureControlMeasurement();
 				ApplySettings(controlMeasurement);
 				ApplyReferenceMethod(controlMeasurement, ReferenceMethod);
 				sequence.ApplyReferenceLevel(correction);
@@ -207,6 +221,53 @@ namespace ZenveNo.HitRemCore
 			{
 				OnEndMeasurement(-1);
 			}
+		}
+
+		/// <summary>
+		/// The reference microphone (second input) holds the stimulus the output plays; the
+		/// measuring microphone is the measure input. The signal of the output is the unit's of the
+		/// same name, else noise.
+		/// </summary>
+		private void ConfigureControlMeasurement()
+		{
+			IHardwareControl hardware = logic.GetHardware();
+			IReferenceControl reference = controlMeasurement.ReferenceControl;
+			reference.Input = hardware.GetControlInterface<IInputControl>()[1];
+			reference.Input.Input = GetInputChannel(TransducerConfig.RefenceTransducer);
+			reference.Output = hardware.GetControlInterface<IOutputControl>()[0];
+			reference.Output.Output = GetOutputChannel(TransducerConfig.OutputTransducer);
+			string signal = SignalType.ToString();
+			reference.Output.Signal.SignalType = Enum.IsDefined(typeof(HwSignalType), signal) ? (HwSignalType)Enum.Parse(typeof(HwSignalType), signal) : HwSignalType.Noise;
+			controlMeasurement.MeasureInputControl.Input = GetMeasureInput();
+		}
+
+		/// <summary>
+		/// A spectrum of both microphones (dB per bin): smoothed, then read at the bin of each
+		/// grid frequency from 100 Hz to 10 kHz.
+		/// </summary>
+		private void OnSpectrum(double[] input, double[] reference)
+		{
+			CurveMeasurementDelegate handler = NewMeasurement;
+			if (handler == null)
+			{
+				return;
+			}
+			double step = ((IFftMeasurement)controlMeasurement).FrequencyStep;
+			double[] stimulus = Smoothing.SmoothFftOctave(input);
+			double[] measured = Smoothing.SmoothFftOctave(reference);
+			int count = OctaveFrequencies.DefaultEndIndex - OctaveFrequencies.DefaultStartIndex + 1;
+			int[] frequencies = new int[count];
+			double[] inputLevels = new double[count];
+			double[] outputLevels = new double[count];
+			for (int i = 0; i < count; i++)
+			{
+				int frequency = OctaveFrequencies.Instance[OctaveFrequencies.DefaultStartIndex + i];
+				int bin = Math.Min(stimulus.Length - 1, (int)Math.Round(frequency / step));
+				frequencies[i] = frequency;
+				inputLevels[i] = stimulus[bin];
+				outputLevels[i] = measured[bin];
+			}
+			handler(frequencies, inputLevels, outputLevels);
 		}
 	}
 }

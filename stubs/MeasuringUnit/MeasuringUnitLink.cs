@@ -2,7 +2,8 @@
 // It answers, at the IStandardCommunication level, what the unit's control (part 045) asks:
 // identity and serial, firmware versions, the licence block (licence id 0: no licence), the
 // stored data block, the docking state, and measurements, whose results are computed from what
-// was sent (the level the reference asked for comes back as the measured level). Every command is
+// was sent (the level the reference asked for comes back as the measured level; a spectrum is flat
+// at that level on the reference and the measure input). Every command is
 // kept, so a test can read back what reached the unit. Events come from a worker thread after the
 // command that started them has returned, as from a real unit. The firmware updater (part 023)
 // reaches the unit's flash (UnitFlash): its version reads and firmware uploads.
@@ -27,6 +28,7 @@ namespace MeasuringUnit
         private const ushort ReadDataCommand = 0x4001;
         private const ushort DataChunkCommand = 0x8000;
         private const ushort SetMeasuringTypeCommand = 1566;
+        private const ushort SetMeasureInputCommand = 1569;
         private const ushort MeasurementStatusEvent = 4612;
         private const ushort MeasurementDoneEvent = 4098;
         private const ushort ReferenceDataEvent = 37377;
@@ -41,6 +43,11 @@ namespace MeasuringUnit
 
         private const int BlockSize = 65536;
 
+        /// <summary>
+        /// Values of one spectrum frame (the control's FFT channel count).
+        /// </summary>
+        private const int SpectrumPoints = 512;
+
         private readonly long serial;
         private readonly List<SentCommand> commands = new List<SentCommand>();
         private readonly Dictionary<ushort, NewEventDelegate> receivers = new Dictionary<ushort, NewEventDelegate>();
@@ -52,6 +59,8 @@ namespace MeasuringUnit
         private int controlFlags;
         private int measuringType;
         private int referenceMethod;
+        private int referenceInput;
+        private int measureInput;
         private double referenceLevel;
         private float frequency;
         private int runId;
@@ -348,8 +357,11 @@ namespace MeasuringUnit
                 case (ushort)Code.ReferenceLevelControl:
                     referenceLevel = sent.ReadInt16() / 100.0;
                     break;
+                case SetMeasureInputCommand:
+                    measureInput = sent.ReadInt16();
+                    break;
                 case (ushort)Code.ReferenceMethodControl:
-                    sent.ReadInt16();
+                    referenceInput = sent.ReadInt16();
                     sent.ReadInt16();
                     referenceMethod = sent.ReadInt16();
                     break;
@@ -384,7 +396,8 @@ namespace MeasuringUnit
                 int method = referenceMethod;
                 double level = referenceLevel;
                 float tone = frequency;
-                new Thread(() => Run(run, type, continuous, method, level, tone)) { IsBackground = true }.Start();
+                int[] inputs = referenceInput == measureInput ? new[] { referenceInput } : new[] { referenceInput, measureInput };
+                new Thread(() => Run(run, type, continuous, method, level, tone, inputs)) { IsBackground = true }.Start();
             }
             else if ((flags & MeasureFlag) == 0 && (previous & MeasureFlag) != 0)
             {
@@ -396,7 +409,7 @@ namespace MeasuringUnit
             }
         }
 
-        private void Run(int run, int type, bool continuous, int method, double level, float tone)
+        private void Run(int run, int type, bool continuous, int method, double level, float tone, int[] inputs)
         {
             Thread.Sleep(20);
             if (method == 1)
@@ -408,7 +421,10 @@ namespace MeasuringUnit
             {
                 if (runId != run)
                     return;
-                SendResult(type, level, tone);
+                if (type == (int)MeasuringType.Fft)
+                    SendSpectrum(level, inputs);
+                else
+                    SendResult(type, level, tone);
                 if (continuous)
                     Thread.Sleep(50);
             }
@@ -450,6 +466,28 @@ namespace MeasuringUnit
             p.Write(0f);
             p.ResetPosition();
             Raise((ushort)Code.MeasurementResult, p, null);
+        }
+
+        /// <summary>
+        /// One spectrum frame per input (its channel mask), every bin at the level asked for
+        /// (linear, 1.0 is 124 dB).
+        /// </summary>
+        private void SendSpectrum(double level, int[] inputs)
+        {
+            float linear = (float)Math.Pow(10.0, (level - 124.0) / 20.0);
+            byte[] frame = new byte[SpectrumPoints * 4];
+            for (int i = 0; i < SpectrumPoints; i++)
+                BitConverter.GetBytes(linear).CopyTo(frame, i * 4);
+            foreach (int input in inputs)
+            {
+                Parameters p = new Parameters();
+                p.Write((short)1);
+                p.Write((short)0);
+                p.Write((short)input);
+                p.Write(0f);
+                p.ResetPosition();
+                Raise((ushort)Code.FftData, p, frame);
+            }
         }
 
         private void RequestSound()

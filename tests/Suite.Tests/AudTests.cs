@@ -162,6 +162,11 @@ namespace Suite.Tests
             {
             }
 
+            public T CreateMeasurement<T>()
+            {
+                return default(T);
+            }
+
             public T GetInterface<T>()
             {
                 if (typeof(T) == typeof(HardwareId))
