@@ -225,8 +225,8 @@ namespace ZenveNo.HitRemCore
 
 		/// <summary>
 		/// The reference microphone (second input) holds the stimulus the output plays; the
-		/// measuring microphone is the measure input. The signal of the output is the unit's of the
-		/// same name, else noise.
+		/// measuring microphone is the measure input. The stimulus is the sound the PC streams
+		/// (the unit has no HitRem signal of its own), played mono.
 		/// </summary>
 		private void ConfigureControlMeasurement()
 		{
@@ -236,8 +236,7 @@ namespace ZenveNo.HitRemCore
 			reference.Input.Input = GetInputChannel(TransducerConfig.RefenceTransducer);
 			reference.Output = hardware.GetControlInterface<IOutputControl>()[0];
 			reference.Output.Output = GetOutputChannel(TransducerConfig.OutputTransducer);
-			string signal = SignalType.ToString();
-			reference.Output.Signal.SignalType = Enum.IsDefined(typeof(HwSignalType), signal) ? (HwSignalType)Enum.Parse(typeof(HwSignalType), signal) : HwSignalType.Noise;
+			reference.Output.Signal.SignalType = HwSignalType.Mono;
 			controlMeasurement.MeasureInputControl.Input = GetMeasureInput();
 		}
 

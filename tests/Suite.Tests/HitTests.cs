@@ -1,12 +1,19 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Threading;
+using MeasuringUnit;
 using Xunit;
+using ZALNERO.Landetor.Common.Hardware;
+using ZALNERO.Landetor.Common.HardwareControl;
 using ZALNERO.HIT.HITCommon;
 using ZALNERO.HIT.MainLogic;
 using ZALNERO.HIT.SettingsData;
 using ZALNERO.HIT.TestData;
 using ZenveNo.DatabaseInterface;
+using ZenveNo.GeneralHardware;
+using ZenveNo.GeneralHardware.HitRem;
+using ZenveNo.HardwareControl;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.ModuleControlInterface;
 using ZenveNo.PrintWizard;
@@ -24,7 +31,7 @@ namespace Suite.Tests
         /// <summary>
         /// A suite with a settings folder of its own and no database.
         /// </summary>
-        private class TestSuiteLogic : ISuiteLogic
+        internal class TestSuiteLogic : ISuiteLogic
         {
             public TestSuiteLogic(string folder)
             {
@@ -69,12 +76,96 @@ namespace Suite.Tests
             }
         }
 
+        /// <summary>
+        /// The measuring unit's stand-in through part 045's control, its HitRem measurements made by
+        /// the HitRem logic, which is granted the unit through its own seam to the device (as in
+        /// CoreTests) instead of the unit's licence check.
+        /// </summary>
+        internal class GrantedUnit : IGeneralHardware, IMeasurementLogic
+        {
+            private readonly ZenveNo.HitRemCore.MainHitRemLogic logic;
+
+            public GrantedUnit()
+            {
+                MeasuringUnitLink unit = new MeasuringUnitLink();
+                IHardwareControl control = LandetorControlCreator.CreateLandetorControl(unit, 0);
+                control.ConnectionEstablished += c => { };
+                Assert.True(unit.Connect(unit.FindDevices()[0]));
+                control.Connect();
+                logic = new ZenveNo.HitRemCore.MainHitRemLogic(control, this, gd4bONIe8afRL0j6tc.LocalSettings.Instance);
+            }
+
+            public bool Connected
+            {
+                get { return true; }
+            }
+
+            public ConnectionType ConnectionType
+            {
+                get { return ConnectionType.Usb; }
+            }
+
+            public string ProductName
+            {
+                get { return "unit"; }
+            }
+
+            public bool Connect(long serial)
+            {
+                return true;
+            }
+
+            public void Disconnect()
+            {
+            }
+
+            public T CreateMeasurement<T>()
+            {
+                return logic.CreateMeasurement<T>();
+            }
+
+            public T GetInterface<T>()
+            {
+                return default(T);
+            }
+
+            public bool GetFeatureSupported(string feature)
+            {
+                return false;
+            }
+
+            public event ConnectionLostDelegate ConnectionLost;
+
+            public IMeasurement ActiveMeasurement { get; private set; }
+
+            public bool RequestStart(IMeasurement measurement)
+            {
+                ActiveMeasurement = measurement;
+                return true;
+            }
+
+            public bool RequestStart(IMonitorActivity activity)
+            {
+                return true;
+            }
+
+            public void StopMeasurement(IMeasurement measurement)
+            {
+                ActiveMeasurement = null;
+            }
+        }
+
         private readonly string folder = Path.Combine(Path.GetTempPath(), "HitTests" + Guid.NewGuid().ToString("N"));
 
         private MainLogic NewLogic()
         {
+            return NewLogic(null);
+        }
+
+        private MainLogic NewLogic(IGeneralHardware hardware)
+        {
             MainLogic logic = new MainLogic();
-            logic.Initialize(new TestSuiteLogic(folder), null);
+            logic.Initialize(new TestSuiteLogic(folder), hardware);
             return logic;
         }
 
@@ -203,6 +294,53 @@ namespace Suite.Tests
             Assert.False(ended);
             Assert.False(logic.SessionLogic.HasData(EarSide.Left));
             Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.GetTestRunningState());
+        }
+
+        [Fact]
+        public void ResponseTestMeasuresACurveOnTheUnit()
+        {
+            MainLogic logic = NewLogic(new GrantedUnit());
+            logic.SessionLogic.ApplyProtocol(NewProtocol("Measured"));
+            bool? ended = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            logic.SessionLogic.MeasurementEndedEvent += ok => { ended = ok; done.Set(); };
+
+            logic.SessionLogic.Start(EarSide.Left);
+
+            Assert.True(done.WaitOne(10000));
+            Assert.True(ended);
+            TestData curve = logic.SessionLogic.CurrentTestLogic.TestDataSet.CurrentTest;
+            Assert.True(curve.TestIsFinished);
+            Assert.Equal(161, curve.MeasurementData.Count);
+            Assert.Equal(100d, curve.MeasurementData[0].X);
+            Assert.Equal(10000d, curve.MeasurementData[160].X);
+            Assert.All(curve.MeasurementData, p => Assert.Equal(curve.InputLevel, p.Y, 3));
+        }
+
+        [Fact]
+        public void UnlicensedUnitRefusesTheTestWithTheWarning()
+        {
+            IGeneralHardware hardware = LandetorHardwareCreator.CreateHardware();
+            Assert.True(hardware.Connect(0));
+            try
+            {
+                MainLogic logic = NewLogic(hardware);
+                logic.SessionLogic.ApplyProtocol(NewProtocol("Refused"));
+                WarningCode? warning = null;
+                bool? ended = null;
+                logic.SessionLogic.CurrentTestLogic.ShowWarningEvent += code => warning = code;
+                logic.SessionLogic.MeasurementEndedEvent += ok => ended = ok;
+
+                logic.SessionLogic.Start(EarSide.Left);
+
+                Assert.Equal(WarningCode.None, warning);
+                Assert.False(ended);
+                Assert.False(logic.SessionLogic.HasData(EarSide.Left));
+            }
+            finally
+            {
+                hardware.Disconnect();
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using REMCommon;
 using SessionStore;
 using Xunit;
@@ -10,7 +11,9 @@ using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.TestData;
 using ZenveNo.DatabaseInterface;
 using ZenveNo.FittingPrescription;
+using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZALNERO.Landetor.Common.Hardware;
 
 namespace Suite.Tests
 {
@@ -151,6 +154,58 @@ namespace Suite.Tests
             Assert.Equal(new[] { 70.5, 82.25 }, stored.MeasurementData.Select(p => p.Y));
             Assert.Empty(read.TestDataSets[1].Tests);
             Assert.True(stored.ReadOnly);
+        }
+
+        /// <summary>
+        /// The module connected to the unit, with a protocol of one REIG test.
+        /// </summary>
+        private MainLogic MeasuringLogic(IGeneralHardware hardware)
+        {
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder), hardware);
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            return logic;
+        }
+
+        [Fact]
+        public void AidedResponseIsMeasuredOnTheUnit()
+        {
+            MainLogic logic = MeasuringLogic(new HitTests.GrantedUnit());
+            ManualResetEvent done = new ManualResetEvent(false);
+            logic.SessionLogic.MeasurementEndedEvent += () => done.Set();
+
+            logic.SessionLogic.Start(EarSide.Right);
+
+            Assert.True(done.WaitOne(10000));
+            REARTest curve = Assert.IsType<REARTest>(logic.SessionLogic.CurrentTestLogic.TestDataSet.CurrentTest);
+            Assert.Equal(EarSide.Right, curve.EarSide);
+            Assert.Equal(161, curve.MeasurementData.Count);
+            Assert.Equal(1000d, curve.MeasurementData[80].X);
+            Assert.All(curve.MeasurementData, p => Assert.Equal(curve.InputLevel, p.Y, 3));
+        }
+
+        [Fact]
+        public void UnlicensedUnitRefusesTheTestWithItsMessage()
+        {
+            IGeneralHardware hardware = LandetorHardwareCreator.CreateHardware();
+            Assert.True(hardware.Connect(0));
+            try
+            {
+                MainLogic logic = MeasuringLogic(hardware);
+                string message = null;
+                logic.ShowWarningEvent += text => message = text;
+
+                logic.SessionLogic.Start(EarSide.Left);
+
+                Assert.Equal(new ZenveNo.License.NotLicensedException().Message, message);
+                Assert.Empty(logic.SessionLogic.CurrentTestLogic.TestDataSet.Tests);
+                Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.CurrentTestLogic.TestRunningState);
+            }
+            finally
+            {
+                hardware.Disconnect();
+            }
         }
 
         [Fact]
