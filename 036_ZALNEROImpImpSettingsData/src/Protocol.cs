@@ -314,8 +314,7 @@ namespace ZALNERO.Imp.ImpSettingsData
       XmlHelper.AddAttribute(el, "Guid", this.guid.ToString());
       XmlHelper.AddElement(root, "Marked", this.Marked.ToString());
 
-      var settings = XmlHelper.AddElement(root, "Settings");
-      this.SaveSettingsToXML(settings);
+      this.SaveSettingsToXML(root);
 
       foreach (TestSettings ProtocolItem in this.testsList)
       {
@@ -535,6 +534,8 @@ namespace ZALNERO.Imp.ImpSettingsData
 
         case TestType.Reflex:
         case TestType.ReflexIpsi:
+        // The type a reflex test saves itself under (StandardReflexSettings keeps no other).
+        case TestType.StandardReflex:
           {
             var test = new StandardReflexSettings(testType);
             test.InitDefaultSubReflexSettings();

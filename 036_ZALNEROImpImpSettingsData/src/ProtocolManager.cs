@@ -258,7 +258,7 @@ namespace ZALNERO.Imp.ImpSettingsData
       }
       Sort();
 
-      if(File.Exists(m_suite.SuiteSettingsPath + DataBase.ProtocolVisibilityFileName))
+      if(File.Exists(protocolsDir + DataBase.ProtocolVisibilityFileName))
         m_hiddenProtocolXmlfile.Load(protocolsDir + DataBase.ProtocolVisibilityFileName);
       else if(File.Exists(DataBase.SuiteDataPath + DataBase.ProtocolVisibilityFileName))
         m_hiddenProtocolXmlfile.Load(DataBase.SuiteDataPath + DataBase.ProtocolVisibilityFileName);
@@ -273,7 +273,7 @@ namespace ZALNERO.Imp.ImpSettingsData
       //write new one
       foreach (var protocol in
         from protocol in m_protocols.Values
-        where !protocol.IsVisible
+        where protocol.IsVisible
         select protocol)
       {
         XmlHelper.AddElement(xmlSortNode, ProtocolList.SortChild, protocol.Guid.ToString());

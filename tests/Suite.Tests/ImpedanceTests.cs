@@ -4,10 +4,12 @@ using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using Xunit;
 using ZALNERO.Imp.ImpCommon.Enums;
 using ZALNERO.Imp.ImpSettingsData;
+using ZALNERO.Imp.ImpSettingsData.Settings;
 using ZALNERO.Imp.ImpTestData;
 using ZALNERO.Imp.ImpUIControlSettings;
 using ZALNERO.Titan.Suite.Impedance.ImpTestUIPrint.ReflexTable;
@@ -90,6 +92,70 @@ namespace Suite.Tests
             Assert.Equal(protocol.Guid, imported.Guid);
             Assert.Equal(RegionCode.UK, imported.Marked);
             Assert.Contains(imported, manager);
+        }
+
+        [Fact]
+        public void SavedUserProtocolKeepsItsTestsReadOnlyFlagAndPrintTemplate()
+        {
+            var first = new ProtocolManager(new Suite(settingsPath));
+            // Not read-only: a protocol read without the flag counts as read-only.
+            var protocol = new Protocol { Name = "Mine", IsReadOnly = false, PrintTempletId = "template-1" };
+            foreach (TestType type in new[] { TestType.Tympanometry, TestType.Reflex, TestType.ReflexDecay, TestType.ReflexLatency, TestType.ETF1, TestType.ETF2, TestType.ETF3, TestType.Pause })
+            {
+                protocol.AddTest(type);
+            }
+            var tymp = (TympanometrySettings)protocol.GetTest(0);
+            tymp.StartPressure = 150;
+            XmlDocument document = XmlHelper.CreateDocument("Test");
+            XmlElement views = XmlHelper.AddElement(document.DocumentElement, "TestViewSettings");
+            new TympControlSettings { showY = false }.SaveToXML(views);
+            tymp.TestViewSettings.LoadFromXml(views);
+            ((ETF2Settings)protocol.GetTest(5)).PauseSettings.MediaPath = "swallow.wav";
+            ((PauseSettings)protocol.GetTest(7)).MediaPath = "rest.wav";
+            first.Add(protocol);
+            first.Save();
+
+            var manager = new ProtocolManager(new Suite(settingsPath));
+
+            Assert.False(manager.HasFaildToLoadXMLFile, manager.ErrorMessageOnStart);
+            Protocol mine = manager.Single(p => p.Name == "Mine");
+            Assert.Equal(protocol.TestsList.Select(test => test.Testtype), mine.TestsList.Select(test => test.Testtype));
+            Assert.Equal(150, ((TympanometrySettings)mine.GetTest(0)).StartPressure);
+            Assert.False(mine.GetTest(0).TestViewSettings.UseDefaultView);
+            Assert.Equal("swallow.wav", ((ETF2Settings)mine.GetTest(5)).PauseSettings.MediaPath);
+            Assert.Equal("rest.wav", ((PauseSettings)mine.GetTest(7)).MediaPath);
+            Assert.False(mine.IsReadOnly);
+            Assert.Equal("template-1", mine.PrintTempletId);
+        }
+
+        [Fact]
+        public void SortOrderOfVisibleProtocolsIsKept()
+        {
+            var first = new ProtocolManager(new Suite(settingsPath));
+            var mine = new Protocol { Name = "Mine" };
+            first.Add(mine);
+            first.Single(p => p.Name == "Tympanometry").SortIndex = 0;
+            mine.SortIndex = 1;
+            first.Sort();
+            first.Save();
+
+            var manager = new ProtocolManager(new Suite(settingsPath));
+
+            Assert.Equal(new[] { "Tympanometry", "Mine" }, manager.Select(p => p.Name));
+        }
+
+        [Fact]
+        public void VisibilityFileIsReadFromTheProtocolsFolder()
+        {
+            string hidden = Guid.NewGuid().ToString();
+            File.WriteAllText(Path.Combine(settingsPath, "Protocols", "protocol.visibility.xml"),
+                "<ImpSettings><OtherSettings><HiddenProtocols><Guid>" + hidden + "</Guid></HiddenProtocols></OtherSettings></ImpSettings>");
+
+            var manager = new ProtocolManager(new Suite(settingsPath));
+
+            // The manager keeps the file's content in a private document.
+            var visibility = (XmlDocument)typeof(ProtocolManager).GetField("m_hiddenProtocolXmlfile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            Assert.Equal(hidden, XmlHelper.SelectSingleNode(visibility.DocumentElement, "OtherSettings/HiddenProtocols/Guid").InnerText);
         }
 
         [Fact]

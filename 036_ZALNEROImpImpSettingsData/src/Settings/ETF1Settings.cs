@@ -74,6 +74,17 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         }
 
         /// <summary>
+        /// The base element is created first. The test-specific values are then written into its
+        /// TestType child, where LoadFromXML reads them.
+        /// </summary>
+        public override XmlElement SaveToXML(XmlElement parent)
+        {
+            XmlElement element = base.SaveToXML(parent);
+            SaveSettingsToXML(XmlHelper.AddElement(element, "TestType"));
+            return element;
+        }
+
+        /// <summary>
         /// Loads the test-settings from the Xml element.
         /// </summary>
         /// <param name="testTypeElement">The Xml element that contains
@@ -139,9 +150,11 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             XmlHelper.AddElement(parent, "DisplaySecondInstructions", _displayInstruction2.ToString().ToLower());
 
             // The order matters here. The loader maps the first PauseSettings element to
-            // instruction 1 and the second to instruction 2.
-            _pauseSettings1.SaveToXML(parent);
-            _pauseSettings2.SaveToXML(parent);
+            // instruction 1 and the second to instruction 2, and reads each one's values from its
+            // TypeSpecificSettings child. The steps saved here count as saved.
+            _pauseSettings1.SaveSettingsToXML(XmlHelper.AddElement(XmlHelper.AddElement(parent, "PauseSettings"), ISSettingsLans.eTypeSpecificSettings.Get()));
+            _pauseSettings2.SaveSettingsToXML(XmlHelper.AddElement(XmlHelper.AddElement(parent, "PauseSettings"), ISSettingsLans.eTypeSpecificSettings.Get()));
+            _pauseSettings1.HasUnsavedSettings = _pauseSettings2.HasUnsavedSettings = false;
 
             if (TestViewSettings != null)
                 TestViewSettings.SaveToXml(parent);

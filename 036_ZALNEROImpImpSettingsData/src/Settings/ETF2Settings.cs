@@ -71,6 +71,17 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         }
 
         /// <summary>
+        /// The base element is created first. The test-specific values are then written into its
+        /// TestType child, where LoadFromXML reads them.
+        /// </summary>
+        public override XmlElement SaveToXML(XmlElement parent)
+        {
+            XmlElement element = base.SaveToXML(parent);
+            SaveSettingsToXML(XmlHelper.AddElement(element, "TestType"));
+            return element;
+        }
+
+        /// <summary>
         /// Loads the test-settings from the Xml element.
         /// </summary>
         /// <param name="testTypeElement">The Xml element that contains
@@ -102,7 +113,10 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             // The boolean is lowercased for XmlConvert.ToBoolean on load.
             XmlHelper.AddElement(parent, "DisplayInstruction", _displayInstruction.ToString().ToLower());
 
-            _pauseSettings.SaveToXML(parent);
+            // The loader reads the step from a PauseSettings element, its values from the
+            // TypeSpecificSettings child. The step saved here counts as saved.
+            _pauseSettings.SaveSettingsToXML(XmlHelper.AddElement(XmlHelper.AddElement(parent, "PauseSettings"), ISSettingsLans.eTypeSpecificSettings.Get()));
+            _pauseSettings.HasUnsavedSettings = false;
 
             if (TestViewSettings != null)
                 TestViewSettings.SaveToXml(parent);

@@ -36,6 +36,15 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         }
 
         //----------------------------------------------------------------------------------------------------------
+        public override XmlElement SaveToXML(XmlElement parent)
+        {
+            // The values go into the type-specific child element, where LoadFromXML reads them.
+            XmlElement element = base.SaveToXML(parent);
+            SaveSettingsToXML(XmlHelper.AddElement(element, ISSettingsLans.eTypeSpecificSettings.Get()));
+            return element;
+        }
+
+        //----------------------------------------------------------------------------------------------------------
         public override void LoadSettingsFromXML(XmlElement testTypeElement)
         {
             // Both child elements must exist; the InnerText read has no null check on the returned

@@ -43,9 +43,10 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Name of the root node the test settings are saved under.
+        /// Name of the root node the test settings are saved under (Protocol reads its tests from
+        /// its Test children).
         /// </summary>
-        protected readonly string rootName = "TestSettings";
+        protected readonly string rootName = "Test";
 
         #endregion Private Members
 
@@ -99,12 +100,13 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         /// <returns>XmlElement.</returns>
         public virtual XmlElement SaveToXML(XmlElement parent)
         {
-            // Saving writes Guid and Name first, then Settings/Test/<type>, the nesting that
-            // LoadFromXML searches.
+            // Saving writes Guid and Name first, then SubtestKind/<type> (where Protocol reads the
+            // test's type from) and Settings/Test/<type>.
             XmlElement rootElement = XmlHelper.AddElement(parent, rootName);
 
             XmlHelper.AddElement(rootElement, "Guid", Guid.ToString());
             XmlHelper.AddElement(rootElement, "Name", testName);
+            XmlHelper.AddElement(XmlHelper.AddElement(rootElement, "SubtestKind"), Testtype.ToString());
 
             XmlElement settingsElement = XmlHelper.AddElement(rootElement, "Settings");
             XmlElement testParentNode = XmlHelper.AddElement(settingsElement, "Test");

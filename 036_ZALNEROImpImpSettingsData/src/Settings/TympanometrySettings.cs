@@ -206,18 +206,15 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
         }
 
         /// <summary>
-        /// The base element is created first. The test-specific values are then nested as
-        /// TestTypeSettings/Settings/&lt;test type name&gt;. For this class that name is
-        /// "Tympanometry".
+        /// The base element is created first. The test-specific values are then written into its
+        /// TestTypeSettings child, where LoadFromXML reads them.
         /// </summary>
         public override XmlElement SaveToXML(XmlElement parent)
         {
             XmlElement tympElement = base.SaveToXML(parent);
             XmlElement testTypeSettings = XmlHelper.AddElement(tympElement, "TestTypeSettings");
-            XmlElement settingsElement = XmlHelper.AddElement(testTypeSettings, "Settings");
-            XmlElement tympTypeSettings = XmlHelper.AddElement(settingsElement, Testtype.ToString());
 
-            SaveSettingsToXML(tympTypeSettings);
+            SaveSettingsToXML(testTypeSettings);
             
             return tympElement;
         }
