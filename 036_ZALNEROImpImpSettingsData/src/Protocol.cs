@@ -343,7 +343,7 @@ namespace ZALNERO.Imp.ImpSettingsData
       // they are lost on save and reload as false.
       if (this.compositeSettings != null)
       {
-        var settings = this.compositeSettings.SaveToXml(thisElement);
+        var settings = this.compositeSettings.SaveToXml(thisElement, "CompositeSettings");
         XmlHelper.AddElement(settings, "RunTestInComposite", this.RunTestInCombinedView.ToString().ToLower());
         XmlHelper.AddElement(settings, "EndWithComposite", this.EndWithCombinedView.ToString().ToLower());
       }

@@ -44,11 +44,12 @@ namespace ZALNERO.Imp.ImpUIControlSettings
 		}
 
 		/// <summary>
-		/// Writes a TestViewSettings element with the views' options under parent and returns it.
+		/// Writes a TestViewSettings element (or one of the given name) with the views' options
+		/// under parent and returns it.
 		/// </summary>
-		public XmlElement SaveToXml(XmlElement parent)
+		public XmlElement SaveToXml(XmlElement parent, string name = "TestViewSettings")
 		{
-			XmlElement element = XmlHelper.AddElement(parent, "TestViewSettings");
+			XmlElement element = XmlHelper.AddElement(parent, name);
 			foreach (UIControlSettings view in views)
 			{
 				view.SaveToXML(element);

@@ -95,7 +95,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void SavedUserProtocolKeepsItsTestsReadOnlyFlagAndPrintTemplate()
+        public void SavedUserProtocolKeepsItsTestsAndSettings()
         {
             var first = new ProtocolManager(new Suite(settingsPath));
             // Not read-only: a protocol read without the flag counts as read-only.
@@ -110,6 +110,8 @@ namespace Suite.Tests
             XmlElement views = XmlHelper.AddElement(document.DocumentElement, "TestViewSettings");
             new TympControlSettings { showY = false }.SaveToXML(views);
             tymp.TestViewSettings.LoadFromXml(views);
+            protocol.CombinedViewSettings = tymp.TestViewSettings;
+            protocol.RunTestInCombinedView = true;
             ((ETF2Settings)protocol.GetTest(5)).PauseSettings.MediaPath = "swallow.wav";
             ((PauseSettings)protocol.GetTest(7)).MediaPath = "rest.wav";
             first.Add(protocol);
@@ -124,6 +126,8 @@ namespace Suite.Tests
             Assert.False(mine.GetTest(0).TestViewSettings.UseDefaultView);
             Assert.Equal("swallow.wav", ((ETF2Settings)mine.GetTest(5)).PauseSettings.MediaPath);
             Assert.Equal("rest.wav", ((PauseSettings)mine.GetTest(7)).MediaPath);
+            Assert.False(mine.CombinedViewSettings.UseDefaultView);
+            Assert.True(mine.RunTestInCombinedView);
             Assert.False(mine.IsReadOnly);
             Assert.Equal("template-1", mine.PrintTempletId);
         }
