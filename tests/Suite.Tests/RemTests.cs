@@ -223,5 +223,49 @@ namespace Suite.Tests
             Assert.Empty(logic.SessionLogic.CurrentTestLogic.TestDataSet.Tests);
             Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.CurrentTestLogic.TestRunningState);
         }
-    }
+    
+
+        [Fact]
+        public void CurveLabelMenuTransfersACurveToTheOtherEarAsANewCurveOfTheTest()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            REARTest left = new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65 };
+            reig.TestDataSet.Add(left);
+            reig.AddMeasurementData(new[] { new XYPoint(1000, 80) });
+
+            logic.SessionLogic.TransferToOppositeEar(left);
+
+            TestData right = reig.TestDataSet.GetTestDataByEarSide(EarSide.Right).Single();
+            Assert.IsType<REARTest>(right);
+            Assert.Equal(65, right.InputLevel);
+            Assert.Equal(new[] { 80d }, right.MeasurementData.Select(p => p.Y));
+            Assert.Same(left, reig.TestDataSet.GetTestDataByEarSide(EarSide.Left).Single());
+        }
+
+        [Fact]
+        public void ResettingAnEditedTargetBringsBackThePrescriptionsTarget()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60) }, null);
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            TargetData computed = logic.SessionLogic.GetTargetDataToShow().Single();
+            reig.TestDataSet.AddNewTarget(EarSide.Left, REMTestType.REIG, new List<XYPoint> { new XYPoint(500, 5), new XYPoint(1000, 5) },
+                computed.TargetSettings, computed.InputLevel);
+            TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
+
+            logic.SessionLogic.ResetTarget(edited);
+
+            TargetData shown = logic.SessionLogic.GetTargetDataToShow().Single();
+            Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+            Assert.Equal(RecordedMethod.CalculatedTarget, shown.TargetType);
+            Assert.Equal(new[] { 20d, 30d }, shown.TargetDataList.Select(p => p.Y));
+        }
+}
 }
