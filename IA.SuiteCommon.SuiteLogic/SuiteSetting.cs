@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.IO;
+using System.Text;
 using ZenveNo.PrintWizard.Data;
 using ZenveNo.PrintWizard.GeneralPrintElements.Data;
 using ZenveNo.UI.Logic;
@@ -40,7 +41,8 @@ namespace IA.SuiteCommon.SuiteLogic
 
         public void Save(string path)
         {
-            File.WriteAllText(path, Serializer.XmlSerialize(this));
+            // The serializer's text declares UTF-16, so the file is written in it.
+            File.WriteAllText(path, Serializer.XmlSerialize(this), Encoding.Unicode);
         }
     }
 }
