@@ -10,6 +10,7 @@ using SessionStore;
 using ZenveNo.DatabaseInterface;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Auxiliary;
+using ZenveNo.ModuleControlInterface;
 
 namespace SuiteStart
 {
@@ -36,9 +37,10 @@ namespace SuiteStart
             SuiteLogic suiteLogic = new SuiteLogic(Path.Combine(dataFolder, "Settings"), database);
             MainForm mainForm = new MainForm(suiteLogic);
 
+            IGeneralHardware hardware = null;
             try
             {
-                IGeneralHardware hardware = CreateConfiguration<IHardwareCreator>().CreateHardware(Hardware);
+                hardware = CreateConfiguration<IHardwareCreator>().CreateHardware(Hardware);
                 if (hardware.Connect(0))
                 {
                     IFirmwareControl firmwareControl = CreateConfiguration<IFirmwareControl>();
@@ -59,7 +61,9 @@ namespace SuiteStart
             {
                 try
                 {
-                    suiteLogic.AddModule(moduleId, CreateConfiguration<IModuleCreator>().CreateModule(moduleId, dataFolder));
+                    IModule module = CreateConfiguration<IModuleCreator>().CreateModule(moduleId, dataFolder);
+                    InitializeModule(module, suiteLogic, hardware);
+                    suiteLogic.AddModule(moduleId, module);
                     mainForm.AddModule(moduleId, (Control)CreateConfiguration<IModuleUiCreator>().CreateModuleUi(moduleId, suiteLogic, mainForm));
                 }
                 catch (Exception ex)
@@ -69,6 +73,30 @@ namespace SuiteStart
             }
 
             Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// Hands the module logic the suite and the hardware through its Initialize method, which
+        /// each module declares with the arguments it takes (the IModule contract has none).
+        /// </summary>
+        private static void InitializeModule(IModule module, SuiteLogic suiteLogic, IGeneralHardware hardware)
+        {
+            MethodInfo initialize = module.GetType().GetMethod("Initialize");
+            if (initialize == null)
+            {
+                return;
+            }
+            object[] arguments = initialize.GetParameters()
+                .Select(parameter => parameter.ParameterType == typeof(IGeneralHardware) ? (object)hardware : suiteLogic)
+                .ToArray();
+            try
+            {
+                initialize.Invoke(module, arguments);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
         }
 
         /// <summary>
