@@ -70,7 +70,11 @@ namespace ZenveNo.FittingPrescription
         Degrees_45 = 2,
         Degrees_90 = 3,
         _30 = 4,
-        _60 = 5
+        _60 = 5,
+        // Head orientations of the REM fitting-prescription dialog (040).
+        WithPinna360 = 6,
+        WithoutPinna360 = 7,
+        Reverse360With = 8
     }
 
     public enum ReferencePosition
@@ -167,7 +171,9 @@ namespace ZenveNo.FittingPrescription
         CR161 = 18,
         DD45Headphone = 19,
         HDA200 = 20,
-        CR64 = 21
+        CR64 = 21,
+        // Free field from behind, offered by the REM transducer list (040).
+        LS180 = 22
     }
 
     public enum HearingAidNumbers
@@ -1023,7 +1029,24 @@ namespace ZenveNo.FittingPrescription
         [Description("Custom")]
         Custom = 9,
         [Description("NAL-NL2")]
-        NAL_NL2 = 10
+        NAL_NL2 = 10,
+        // Members the REM settings screens (040/041) offer besides the ones above.
+        NAL_NL2_Revised = 11,
+        DSLv5_adult = 12,
+        DSLv5_peds = 13,
+        DSLv5_peds_childMale = 14,
+        DSLv5_peds_childFemale = 15,
+        Analogue = 16,
+        RITI = 17,
+        RIC = 18,
+        ITC = 19,
+        CIC = 20,
+        ACD_UHL = 21,
+        ACDAAC_UHL = 22,
+        DDODL = 23,
+        HEARING_CURSOR = 24,
+        PROBE_TUBE_RESPONSE = 25,
+        QUICK_FORWARD_PLAN = 26
     }
 
     public enum TubingNAL_NL1
