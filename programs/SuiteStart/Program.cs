@@ -1,8 +1,7 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
+using AffinitySuiteConfiguration;
 using IA.SuiteCommon.SuiteCommonLibrary.Intrefaces;
 using IA.SuiteCommon.SuiteLogic;
 using IA.SuiteCommon.SuiteUi;
@@ -22,7 +21,7 @@ namespace SuiteStart
 
         /// <summary>
         /// Creates the session store, the suite logic, the main window, the hardware and each
-        /// module's logic and view through the configuration's creators (part 001), and runs the
+        /// module's logic and view through the configuration (part 001), and runs the
         /// window. A hardware or module that fails to come up shows its error message; the rest of
         /// the suite still starts.
         /// </summary>
@@ -40,10 +39,10 @@ namespace SuiteStart
             IGeneralHardware hardware = null;
             try
             {
-                hardware = CreateConfiguration<IHardwareCreator>().CreateHardware(Hardware);
+                hardware = new HardwareCreator().CreateHardware(Hardware);
                 if (hardware.Connect(0))
                 {
-                    IFirmwareControl firmwareControl = CreateConfiguration<IFirmwareControl>();
+                    IFirmwareControl firmwareControl = CreateFirmwareControl();
                     IVersionInfo versionInfo = hardware.GetInterface<IVersionInfo>();
                     if (firmwareControl.CanUpdateFirmware(Hardware) && versionInfo != null
                         && versionInfo.FirmwareVersion < firmwareControl.MinmumFirmwareVersion(Hardware))
@@ -57,14 +56,16 @@ namespace SuiteStart
                 mainForm.ShowHardwareMessage(ex.Message);
             }
 
+            ModuleCreator moduleCreator = new ModuleCreator();
+            ModuleUiCreator moduleUiCreator = new ModuleUiCreator();
             foreach (ModuleId moduleId in Modules)
             {
                 try
                 {
-                    IModule module = CreateConfiguration<IModuleCreator>().CreateModule(moduleId, dataFolder);
-                    InitializeModule(module, suiteLogic, hardware);
+                    IModule module = moduleCreator.CreateModule(moduleId, dataFolder);
+                    InitializeModule(moduleId, module, suiteLogic, hardware);
                     suiteLogic.AddModule(moduleId, module);
-                    mainForm.AddModule(moduleId, (Control)CreateConfiguration<IModuleUiCreator>().CreateModuleUi(moduleId, suiteLogic, mainForm));
+                    mainForm.AddModule(moduleId, (Control)moduleUiCreator.CreateModuleUi(moduleId, suiteLogic, mainForm));
                 }
                 catch (Exception ex)
                 {
@@ -79,38 +80,32 @@ namespace SuiteStart
         /// Hands the module logic the suite and the hardware through its Initialize method, which
         /// each module declares with the arguments it takes (the IModule contract has none).
         /// </summary>
-        private static void InitializeModule(IModule module, SuiteLogic suiteLogic, IGeneralHardware hardware)
+        private static void InitializeModule(ModuleId moduleId, IModule module, SuiteLogic suiteLogic, IGeneralHardware hardware)
         {
-            MethodInfo initialize = module.GetType().GetMethod("Initialize");
-            if (initialize == null)
+            switch (moduleId)
             {
-                return;
-            }
-            object[] arguments = initialize.GetParameters()
-                .Select(parameter => parameter.ParameterType == typeof(IGeneralHardware) ? (object)hardware : suiteLogic)
-                .ToArray();
-            try
-            {
-                initialize.Invoke(module, arguments);
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
+                case ModuleId.AUD:
+                    ((ZALNERO.AUD.AUDLogic.MainLogic)module).Initialize(suiteLogic, hardware);
+                    break;
+                case ModuleId.REM:
+                    ((ZALNERO.REM.MainLogic.MainLogic)module).Initialize(suiteLogic, hardware);
+                    break;
+                case ModuleId.HIT:
+                    ((ZALNERO.HIT.MainLogic.MainLogic)module).Initialize(suiteLogic, hardware);
+                    break;
+                case ModuleId.VO:
+                    ((ZALNERO.VO.Logic.MainLogic)module).Initialize(suiteLogic);
+                    break;
             }
         }
 
         /// <summary>
-        /// A new instance of the configuration's class (part 001) that implements the interface;
-        /// the classes are found by the interface, as the firmware control is internal.
+        /// The configuration's firmware control (part 001), which is internal to the library.
         /// </summary>
-        private static T CreateConfiguration<T>()
+        private static IFirmwareControl CreateFirmwareControl()
         {
-            Type type = typeof(SuiteLogic).Assembly.GetTypes().FirstOrDefault(t => typeof(T).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract);
-            if (type == null)
-            {
-                throw new TypeLoadException("The suite's build holds no " + typeof(T).Name + ".");
-            }
-            return (T)Activator.CreateInstance(type, true);
+            Type type = typeof(HardwareCreator).Assembly.GetType("Firmware.FirmwareControl", true);
+            return (IFirmwareControl)Activator.CreateInstance(type, true);
         }
     }
 }

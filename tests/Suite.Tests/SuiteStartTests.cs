@@ -2,11 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AffinitySuiteConfiguration;
 using IA.SuiteCommon.SuiteLogic;
 using IA.SuiteCommon.SuiteUi;
 using SessionStore;
 using Xunit;
 using ZenveNo.DatabaseInterface;
+using ZenveNo.ModuleControlInterface;
 using ZenveNo.PrintWizard;
 using ZenveNo.PrintWizard.Data;
 
@@ -24,6 +26,29 @@ namespace Suite.Tests
         private static SuiteLogic NewSuiteLogic(string folder)
         {
             return new SuiteLogic(Path.Combine(folder, "Settings"), new FileDatabase(folder, DatabaseType.IAustria));
+        }
+
+        // The start's job: the configuration (part 001) creates the module's logic, which the suite
+        // logic keeps and hands to the module's view; leaving saves the suite's settings.
+        [Fact]
+        public void StartCreatesAModuleThroughTheConfigurationAndSaveAndExitSaves()
+        {
+            string folder = NewFolder();
+            SuiteLogic suiteLogic = NewSuiteLogic(folder);
+            IModule aud = new ModuleCreator().CreateModule(ModuleId.AUD, folder);
+            suiteLogic.AddModule(ModuleId.AUD, aud);
+            using (var window = new MainForm(suiteLogic))
+            {
+                IModuleUi view = new ModuleUiCreator().CreateModuleUi(ModuleId.AUD, suiteLogic, window);
+                window.AddModule(ModuleId.AUD, (Control)view);
+
+                Assert.Same(aud, suiteLogic.GetModuleLogic(ModuleId.AUD));
+                Assert.Equal(ModuleId.AUD, window.ShownModule);
+
+                suiteLogic.SaveAndExit();
+            }
+
+            Assert.True(File.Exists(suiteLogic.SuiteSettingsPath + "SuiteSetting.xml"));
         }
 
         // Modules append file and folder names straight to the settings path (036 ProtocolManager).
