@@ -7,6 +7,8 @@ using System.Xml;
 using ZALNERO.HIT.HITCommon;
 using ZALNERO.HIT.SettingsData;
 using ZALNERO.HIT.TestData;
+using ZenveNo.DatabaseInterface;
+using ZenveNo.DatabaseInterface.Session.QueryObjects;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.ModuleControlInterface;
@@ -33,6 +35,11 @@ namespace ZALNERO.HIT.MainLogic
         private EarSide currentEarSide = EarSide.Left;
 
         private bool activated;
+
+        /// <summary>
+        /// The store's session each saved HIT session is kept in, by the HIT session's id.
+        /// </summary>
+        private readonly Dictionary<long, ISession> storedSessions = new Dictionary<long, ISession>();
 
         public MainLogic()
         {
@@ -337,37 +344,57 @@ namespace ZALNERO.HIT.MainLogic
         }
 
         /// <summary>
-        /// Saves the session's curves (with its protocol) among the client's HIT sessions; the saved
-        /// session is listed after the actual one.
+        /// Saves the session's curves (with its protocol) among the current client's sessions in the
+        /// suite's store; the saved session is listed after the actual one. Without a store or a
+        /// client nothing is saved.
         /// </summary>
         public void SaveSession(SessionData session)
         {
-            if (session == SessionLogic.SelectedSession)
+            IDatabase database = SuiteLogic == null ? null : SuiteLogic.Database;
+            IExportHelpers store = database == null || database.CurrentClient == null ? null : database.GetInterface<IExportHelpers>();
+            if (store == null)
             {
-                SessionLogic.CollectTestData();
+                return;
             }
-            string folder = SessionFolder();
             if (session.SessionId == 0)
             {
                 session.SessionId = DateTime.Now.Ticks;
             }
-            SessionFile.Write(Path.Combine(folder, session.SessionId + ".xml"), session);
+            ISession target;
+            if (!storedSessions.TryGetValue(session.SessionId, out target))
+            {
+                target = store.NewSession(ModuleId.HIT, false, database.CurrentClient);
+                storedSessions[session.SessionId] = target;
+            }
+            WriteSession(target, session);
             if (!SessionLogic.Sessions.Exists(s => !s.IsActualSession && s.SessionId == session.SessionId))
             {
-                SessionData stored = SessionFile.Read(Path.Combine(folder, session.SessionId + ".xml"));
+                SessionData stored = ReadSession(target);
                 SessionLogic.Sessions.Insert(Math.Min(1, SessionLogic.Sessions.Count), stored);
             }
         }
 
         /// <summary>
-        /// The stored sessions of the current client, newest first.
+        /// The current client's stored HIT sessions, newest first.
         /// </summary>
         public List<SessionData> LoadStoredSessions()
         {
             List<SessionData> sessions = new List<SessionData>();
-            foreach (string file in Directory.GetFiles(SessionFolder(), "*.xml"))
+            IDatabase database = SuiteLogic == null ? null : SuiteLogic.Database;
+            ISessionQuery query = database == null || database.CurrentClient == null ? null : database.GetInterface<ISessionQuery>();
+            if (query == null)
             {
-                sessions.Add(SessionFile.Read(file));
+                return sessions;
+            }
+            foreach (ISession stored in query.GetSessions(database.CurrentClient))
+            {
+                if (stored.Module != ModuleId.HIT)
+                {
+                    continue;
+                }
+                SessionData session = ReadSession(stored);
+                storedSessions[session.SessionId] = stored;
+                sessions.Add(session);
             }
             sessions.Sort((a, b) => b.SessionDate.CompareTo(a.SessionDate));
             return sessions;
@@ -377,7 +404,7 @@ namespace ZALNERO.HIT.MainLogic
         /// Writes the session (protocol and curves) into a session of the store: its settings
         /// stream holds the session's XML.
         /// </summary>
-        public void WriteSession(ZenveNo.DatabaseInterface.ISession target, SessionData session)
+        public void WriteSession(ISession target, SessionData session)
         {
             if (session == SessionLogic.SelectedSession)
             {
@@ -391,7 +418,7 @@ namespace ZALNERO.HIT.MainLogic
         /// <summary>
         /// The HIT session a session of the store holds.
         /// </summary>
-        public SessionData ReadSession(ZenveNo.DatabaseInterface.ISession source)
+        public SessionData ReadSession(ISession source)
         {
             source.Load();
             source.Settings.Position = 0;
@@ -404,7 +431,7 @@ namespace ZALNERO.HIT.MainLogic
         /// <summary>
         /// The curves of a recovered session come back into the actual session.
         /// </summary>
-        public void RestoreSession(ZenveNo.DatabaseInterface.ISession backup)
+        public void RestoreSession(ISession backup)
         {
             SessionData restored = ReadSession(backup);
             SessionData actual = SessionLogic.Sessions.Find(s => s.IsActualSession);
@@ -505,18 +532,6 @@ namespace ZALNERO.HIT.MainLogic
         private static string ProtocolRootName()
         {
             return ZALNERO.HIT.SettingsUI.Properties.ResourceMessageStrings.textFilterProtocol.ToLowerInvariant();
-        }
-
-        private string SessionFolder()
-        {
-            string client = "NoClient";
-            if (SuiteLogic != null && SuiteLogic.Database != null && SuiteLogic.Database.CurrentClient != null)
-            {
-                client = SuiteLogic.Database.CurrentClient.UniqueId.ToString();
-            }
-            string folder = Path.Combine(Path.Combine(Utilities.SettingsFolderPath(), "Sessions"), client);
-            Directory.CreateDirectory(folder);
-            return folder;
         }
 
         private void LoadProtocols()

@@ -14,11 +14,6 @@ namespace ZALNERO.HIT.MainLogic
     /// </summary>
     internal static class SessionFile
     {
-        public static void Write(string path, SessionData session)
-        {
-            ToXml(session).Save(path);
-        }
-
         public static XmlDocument ToXml(SessionData session)
         {
             XmlDocument doc = new XmlDocument();
@@ -57,14 +52,6 @@ namespace ZALNERO.HIT.MainLogic
         /// <summary>
         /// A stored session is never the actual one; its curves are finished.
         /// </summary>
-        public static SessionData Read(string path)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.XmlResolver = null;
-            doc.Load(path);
-            return FromXml(doc);
-        }
-
         public static SessionData FromXml(XmlDocument doc)
         {
             XmlElement root = doc.DocumentElement;

@@ -5,6 +5,13 @@ namespace ZenveNo.HardwareControl.Hardware
   /// </summary>
   public enum OutputTransducer
   {
-    Off = 0
+    Off = 0,
+
+    /// <summary>
+    /// The names part 029's signal controller uses: no transducer, and the TDH/insert phones
+    /// it falls back to (the code gives them no number of their own).
+    /// </summary>
+    None = Off,
+    TdhInsert
   }
 }

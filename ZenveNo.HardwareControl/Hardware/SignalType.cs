@@ -31,6 +31,16 @@ namespace ZenveNo.HardwareControl.Hardware
     DigitizedContralateral = 268435456,
     DigitizedIpsilateral = 268435457,
     DigitizedContralateralAntinoise = 268435458,
-    DigitizedIpsilateralAntinoise = 268435459
+    DigitizedIpsilateralAntinoise = 268435459,
+
+    /// <summary>
+    /// The names part 029's signal controller uses: no signal, the sine and the noise under
+    /// their names here; the noise on one side only has no number in the code.
+    /// </summary>
+    None = Off,
+    Sinus = Sin,
+    WhiteNoise = Noise,
+    WhiteNoiseL = 23,
+    WhiteNoiseR = 24
   }
 }

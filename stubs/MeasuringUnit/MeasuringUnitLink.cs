@@ -5,12 +5,14 @@
 // was sent (the level the reference asked for comes back as the measured level). Every command is
 // kept, so a test can read back what reached the unit. Events come from a worker thread after the
 // command that started them has returned, as from a real unit. The firmware updater (part 023)
-// reaches the unit's flash (UnitFlash): its version reads and firmware uploads.
+// reaches the unit's flash (UnitFlash): its version reads and firmware uploads. A test presses the
+// patient's response buttons and the keypad's keys (SetPatientResponse, SetKey).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using ZALNERO.Landetor.Common.HardwareControl;
+using ZenveNo.GeneralHardware.Auxiliary;
 using ZenveNo.StandardCommunication;
 using Code = CommandCode.CommandCode;
 
@@ -57,6 +59,9 @@ namespace MeasuringUnit
         private int runId;
         private byte[] receivedSound;
 
+        [ThreadStatic]
+        private static MeasuringUnitLink lastCreated;
+
         public MeasuringUnitLink()
             : this(1)
         {
@@ -65,10 +70,20 @@ namespace MeasuringUnit
         public MeasuringUnitLink(long serial)
         {
             this.serial = serial;
+            lastCreated = this;
             HardwareVersion = new Version(1, 0, 1);
             FirmwareVersion = new Version(1, 0, 5);
             DriverVersion = new Version(1, 0, 21);
             Docked = true;
+        }
+
+        /// <summary>
+        /// The link last created on the calling thread: the unit a device's top level, created
+        /// there from the program's settings, talks to.
+        /// </summary>
+        public static MeasuringUnitLink LastCreated
+        {
+            get { return lastCreated; }
         }
 
         /// <summary>
@@ -303,6 +318,18 @@ namespace MeasuringUnit
             p.Write((byte)(secondary ? 1 : 0));
             p.ResetPosition();
             Raise((ushort)Code.PatientResponseChanged, p, null);
+        }
+
+        /// <summary>
+        /// A key of the unit's keypad went down or up.
+        /// </summary>
+        public void SetKey(Key key, bool down)
+        {
+            Parameters p = new Parameters();
+            p.Write((int)key);
+            p.Write((byte)(down ? 1 : 0));
+            p.ResetPosition();
+            Raise((ushort)Code.KeyStateChanged, p, null);
         }
 
         private void Record(ushort command, Parameters parameters, byte[] data)

@@ -151,7 +151,7 @@ namespace SessionStore
         /// <summary>
         /// Writes the file, creating its folder; a full disk gives NoAvailableSpaceException.
         /// </summary>
-        private static void Write(string path, XDocument document)
+        internal static void Write(string path, XDocument document)
         {
             try
             {

@@ -8,12 +8,13 @@ namespace SessionStore
 {
     /// <summary>
     /// A session of a client, held in memory. FileDatabase.SaveSession writes it to its file and
-    /// Load reads it back from there.
+    /// Load reads it back from there; once it has a file, writing its settings or a test's data
+    /// or adding a test stores it again.
     /// </summary>
     public class StoredSession : ISession
     {
         private readonly List<ITest> tests = new List<ITest>();
-        private MemoryStream settings = new MemoryStream();
+        private SessionStream settings = new SessionStream();
 
         public StoredSession(ModuleId module, DateTime createDate, IClient client)
         {
@@ -21,6 +22,7 @@ namespace SessionStore
             CreateDate = createDate;
             Client = client;
             Name = string.Empty;
+            settings.Changed = Store;
         }
 
         public ModuleId Module { get; private set; }
@@ -65,22 +67,46 @@ namespace SessionStore
             settings = stored.settings;
             tests.Clear();
             tests.AddRange(stored.tests);
+            Adopt();
         }
 
         public ITest NewTest(string name)
         {
             var test = new StoredTest(name, new byte[0]);
             tests.Add(test);
+            test.Stream.Changed = Store;
+            Store();
             return test;
         }
 
         internal void SetContent(byte[] settingsBytes, IEnumerable<ITest> storedTests)
         {
-            settings = new MemoryStream();
+            settings = new SessionStream();
             settings.Write(settingsBytes, 0, settingsBytes.Length);
             settings.Position = 0;
             tests.Clear();
             tests.AddRange(storedTests);
+            Adopt();
+        }
+
+        /// <summary>
+        /// Writes the session to its file; a session without one (not yet saved, or temporary)
+        /// stays in memory.
+        /// </summary>
+        private void Store()
+        {
+            if (FilePath != null)
+                FileDatabase.Write(FilePath, SessionXml.SessionToXml(this, null));
+        }
+
+        /// <summary>
+        /// The settings and the tests' data now store this session when written.
+        /// </summary>
+        private void Adopt()
+        {
+            settings.Changed = Store;
+            foreach (StoredTest test in tests)
+                test.Stream.Changed = Store;
         }
 
         internal byte[] GetSettingsBytes()

@@ -5,16 +5,16 @@ using ZenveNo.DatabaseInterface;
 namespace SessionStore
 {
     /// <summary>
-    /// A test of a session; its data is kept in memory and written with the session.
+    /// A test of a session; its data is kept in memory and stored with the session when written.
     /// </summary>
     public class StoredTest : ITest
     {
-        private readonly MemoryStream data;
+        private readonly SessionStream data;
 
         public StoredTest(string name, byte[] data)
         {
             Name = name;
-            this.data = new MemoryStream();
+            this.data = new SessionStream();
             this.data.Write(data, 0, data.Length);
             this.data.Position = 0;
         }
@@ -22,6 +22,11 @@ namespace SessionStore
         public string Name { get; private set; }
 
         public Stream Data
+        {
+            get { return data; }
+        }
+
+        internal SessionStream Stream
         {
             get { return data; }
         }

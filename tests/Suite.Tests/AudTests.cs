@@ -13,14 +13,13 @@ using ZALNERO.AUD.AUDLogic.TestLogic;
 using ZALNERO.AUD.AUDMainUI;
 using ZALNERO.AUD.SettingsData;
 using ZALNERO.AUD.SettingsData.KeyboardHandling;
-using ZALNERO.Landetor.Common.HardwareControl;
+using ZALNERO.Landetor.Common.Hardware;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.DatabaseInterface;
 using ZenveNo.DatabaseInterface.Session.QueryObjects;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Auxiliary;
 using ZenveNo.GeneralSuiteAndModuleInterface;
-using ZenveNo.HardwareControl;
 using ZenveNo.ModuleControlInterface;
 using ZenveNo.PrintWizard;
 using Code = CommandCode.CommandCode;
@@ -101,91 +100,21 @@ namespace Suite.Tests
         }
 
         /// <summary>
-        /// The keypad of a keypad model of the unit: the test presses its keys.
+        /// The unit's top level made by the suite's creator, connected to the measuring unit's
+        /// stand-in; link is the stand-in it talks to.
         /// </summary>
-        private class TestKeypad : IAudiometerKeyboard
+        private static IGeneralHardware ConnectUnit(out MeasuringUnitLink link)
         {
-            public event KeyChangeEvent KeyDown;
-
-            public event KeyChangeEvent KeyUp;
-
-            public bool IsDialesLose { get; set; }
-
-            public void Calibrate()
-            {
-            }
-
-            public void Press(Key key)
-            {
-                KeyDown(key);
-                KeyUp(key);
-            }
+            IGeneralHardware hardware = LandetorHardwareCreator.CreateHardware();
+            link = MeasuringUnitLink.LastCreated;
+            Assert.True(hardware.Connect(0));
+            return hardware;
         }
 
-        /// <summary>
-        /// The unit as the AUD module sees it: the measuring unit's stand-in through part 045's
-        /// control, with a keypad model's id and keypad.
-        /// </summary>
-        private class KeypadUnit : IGeneralHardware
+        private static void Press(MeasuringUnitLink link, Key key)
         {
-            private readonly IHardwareControl control;
-
-            public KeypadUnit(IHardwareControl control)
-            {
-                this.control = control;
-                Keypad = new TestKeypad();
-            }
-
-            public TestKeypad Keypad { get; private set; }
-
-            public bool Connected
-            {
-                get { return true; }
-            }
-
-            public ConnectionType ConnectionType
-            {
-                get { return ConnectionType.Usb; }
-            }
-
-            public string ProductName
-            {
-                get { return "unit"; }
-            }
-
-            public bool Connect(long serial)
-            {
-                return true;
-            }
-
-            public void Disconnect()
-            {
-            }
-
-            public T GetInterface<T>()
-            {
-                if (typeof(T) == typeof(HardwareId))
-                    return (T)(object)HardwareId.LandetorC;
-                if (typeof(T) == typeof(IAudiometerKeyboard))
-                    return (T)(object)Keypad;
-                return control.GetControlInterface<T>();
-            }
-
-            public bool GetFeatureSupported(string feature)
-            {
-                return false;
-            }
-
-            public event ConnectionLostDelegate ConnectionLost;
-        }
-
-        private static KeypadUnit ConnectUnit(MeasuringUnitLink unit)
-        {
-            IHardwareControl control = LandetorControlCreator.CreateLandetorControl(unit, 0);
-            control.ConnectionEstablished += c => { };
-            Assert.True(unit.Connect(unit.FindDevices()[0]));
-            control.Connect();
-            return new KeypadUnit(control);
+            link.SetKey(key, true);
+            link.SetKey(key, false);
         }
 
         private static ToneLogic Tone(MainLogic logic)
@@ -280,44 +209,59 @@ namespace Suite.Tests
         [Fact]
         public void KeysOfTheUnitsKeypadReachTheToneLogicThroughTheProtocolsCommands()
         {
-            KeypadUnit unit = ConnectUnit(new MeasuringUnitLink());
-            var logic = new MainLogic();
-            logic.Initialize(null, unit);
-            logic.Activated = true;
-            new AudDeviceController(logic);
-            ToneLogic tone = Tone(logic);
-            int start = tone.IntensityChannel1;
+            MeasuringUnitLink link;
+            IGeneralHardware unit = ConnectUnit(out link);
+            try
+            {
+                var logic = new MainLogic();
+                logic.Initialize(null, unit);
+                logic.Activated = true;
+                new AudDeviceController(logic);
+                ToneLogic tone = Tone(logic);
+                int start = tone.IntensityChannel1;
 
-            unit.Keypad.Press(Key.Ch1LevelUp);
-            Assert.Equal(start + 5, tone.IntensityChannel1);
+                Press(link, Key.Ch1LevelUp);
+                Assert.Equal(start + 5, tone.IntensityChannel1);
 
-            unit.Keypad.Press(Key.StepSize);
-            unit.Keypad.Press(Key.Ch1LevelDown);
-            Assert.Equal(start + 4, tone.IntensityChannel1);
+                Press(link, Key.StepSize);
+                Press(link, Key.Ch1LevelDown);
+                Assert.Equal(start + 4, tone.IntensityChannel1);
 
-            unit.Keypad.Press(Key.Channel1Output);
-            Assert.Equal(OutputChannel.Right, tone.OutputChannel1);
+                Press(link, Key.Channel1Output);
+                Assert.Equal(OutputChannel.Right, tone.OutputChannel1);
 
-            unit.Keypad.Press(Key.StoreData);
-            TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Right, ConductionTypes.AirConduction, 1000);
-            Assert.Equal(start + 4, point.UnmaskedIntensity);
-            Assert.Equal(1500, tone.Frequency);
+                Press(link, Key.StoreData);
+                TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Right, ConductionTypes.AirConduction, 1000);
+                Assert.Equal(start + 4, point.UnmaskedIntensity);
+                Assert.Equal(1500, tone.Frequency);
+            }
+            finally
+            {
+                unit.Disconnect();
+            }
         }
 
         [Fact]
         public void ThePresentedToneReachesTheUnit()
         {
-            var link = new MeasuringUnitLink();
-            KeypadUnit unit = ConnectUnit(link);
-            var logic = new MainLogic();
-            logic.Initialize(null, unit);
-            ToneLogic tone = Tone(logic);
-            tone.IntensityChannel1 = 45;
+            MeasuringUnitLink link;
+            IGeneralHardware unit = ConnectUnit(out link);
+            try
+            {
+                var logic = new MainLogic();
+                logic.Initialize(null, unit);
+                ToneLogic tone = Tone(logic);
+                tone.IntensityChannel1 = 45;
 
-            tone.ToneSwitchChannel1 = true;
+                tone.ToneSwitchChannel1 = true;
 
-            Assert.Equal(new short[] { 1, 1 }, link.LastCommand((ushort)Code.SetToneSwitch).Values16(2));
-            Assert.Equal(4500, link.LastCommand((ushort)Code.SetOutputLevels).Values16(3)[2]);
+                Assert.Equal(new short[] { 1, 1 }, link.LastCommand((ushort)Code.SetToneSwitch).Values16(2));
+                Assert.Equal(4500, link.LastCommand((ushort)Code.SetOutputLevels).Values16(3)[2]);
+            }
+            finally
+            {
+                unit.Disconnect();
+            }
         }
 
         [Fact]
@@ -357,8 +301,7 @@ namespace Suite.Tests
             logic.SessionManager.CurrentSession.TestDataSet.WeberDataSet.StoreThreshold(500, 30, ThresholdStatus.WeberLeft);
             logic.SessionManager.CurrentSession.Report = "report";
 
-            ISession saved = logic.SessionManager.SaveCurrentSession();
-            db.SaveSession(saved);
+            logic.SessionManager.SaveCurrentSession();
 
             var reopened = new FileDatabase(folder, DatabaseType.ia_pro_q);
             ISession stored = reopened.GetInterface<ISessionQuery>().GetSessions(reopened.GetClients().Single()).Single();

@@ -22,13 +22,14 @@ namespace Suite.Tests
     public class HitTests : IDisposable
     {
         /// <summary>
-        /// A suite with a settings folder of its own and no database.
+        /// A suite with a settings folder of its own and the store given (or none).
         /// </summary>
         private class TestSuiteLogic : ISuiteLogic
         {
-            public TestSuiteLogic(string folder)
+            public TestSuiteLogic(string folder, IDatabase database)
             {
                 SuiteSettingsPath = folder + Path.DirectorySeparatorChar;
+                Database = database;
             }
 
             public string SuiteSettingsPath { get; private set; }
@@ -38,10 +39,7 @@ namespace Suite.Tests
                 get { return null; }
             }
 
-            public IDatabase Database
-            {
-                get { return null; }
-            }
+            public IDatabase Database { get; private set; }
 
             public event EventHandler SessionsChanged;
 
@@ -71,10 +69,10 @@ namespace Suite.Tests
 
         private readonly string folder = Path.Combine(Path.GetTempPath(), "HitTests" + Guid.NewGuid().ToString("N"));
 
-        private MainLogic NewLogic()
+        private MainLogic NewLogic(IDatabase database = null)
         {
             MainLogic logic = new MainLogic();
-            logic.Initialize(new TestSuiteLogic(folder), null);
+            logic.Initialize(new TestSuiteLogic(folder, database), null);
             return logic;
         }
 
@@ -169,9 +167,11 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void SavedSessionIsListedAndShowsItsCurvesReadOnly()
+        public void SavedSessionIsStoredListedAndShowsItsCurvesReadOnly()
         {
-            MainLogic logic = NewLogic();
+            var db = new SessionStore.FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            MainLogic logic = NewLogic(db);
             logic.CurrentProtocol = NewProtocol("Session");
             logic.SessionLogic.InitializeSessions();
             TestData curve = new TestData(logic.CurrentProtocol.Tests[0], EarSide.Left);
@@ -179,13 +179,18 @@ namespace Suite.Tests
             logic.SessionLogic.TestLogics[0].TestDataSet.Add(curve);
 
             logic.SaveSession(logic.SessionLogic.SelectedSession);
-            logic.SessionLogic.InitializeSessions();
+            logic.SaveSession(logic.SessionLogic.SelectedSession);
+            var reopened = new SessionStore.FileDatabase(folder, DatabaseType.ia_pro_q);
+            reopened.CurrentClient = reopened.GetClients()[0];
+            Assert.Equal(ModuleId.HIT, Assert.Single(reopened.GetSessions(reopened.CurrentClient)).Module);
+            MainLogic again = NewLogic(reopened);
+            again.SessionLogic.InitializeSessions();
 
-            Assert.Equal(2, logic.SessionLogic.Sessions.Count);
-            SessionData stored = logic.SessionLogic.Sessions[1];
+            Assert.Equal(2, again.SessionLogic.Sessions.Count);
+            SessionData stored = again.SessionLogic.Sessions[1];
             Assert.False(stored.IsActualSession);
-            logic.SessionLogic.SelectSession(stored);
-            TestData read = logic.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
+            again.SessionLogic.SelectSession(stored);
+            TestData read = again.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
             Assert.Equal(95.5, read.MeasurementData[0].Y);
             Assert.True(read.ReadOnly);
         }

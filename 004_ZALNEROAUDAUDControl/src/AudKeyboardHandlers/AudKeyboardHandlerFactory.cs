@@ -25,9 +25,11 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                 case HardwareId.MarsRev1:
                     return new MarsKeyboardhandler(mainLogic);
 
+                // The unit's top level (044) reports every unit but the mobile one as Landetor.
                 case HardwareId.LandetorC:
                 case HardwareId.LandetorCS:
                 case HardwareId.LandetorCs3:
+                case HardwareId.Landetor:
                     return new LandetorKeyboardhandler(mainLogic);
 
                 // Unknown hardware gets no handler, so callers must handle a null result.

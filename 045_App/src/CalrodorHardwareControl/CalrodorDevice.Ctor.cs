@@ -50,7 +50,7 @@ namespace CalrodorHardwareControl
             rmsLevels = new double[RmsLevelCount];
             calibrationCounts = new SortedList<string, int>();
             license = new ChannelCommand();
-            keyboard = new AudiometerKeyboard();
+            keyboard = new AudiometerKeyboard(connection);
             transducerController = new TransducerController(connection, productId);
             outputControl = new OutputControl(connection, transducerController);
             inputControl = new InputControl2(this, connection);

@@ -316,12 +316,13 @@ namespace CalrodorHardwareControl
         public event CommunicationChangedDelegate CommunicationChangedDelegate;
 
         /// <summary>
-        /// Version info is rebuilt on every connect, before the control flags are zeroed and the
-        /// subscribers are notified.
+        /// Version info is rebuilt and the keyboard listens again on every connect, before the
+        /// control flags are zeroed and the subscribers are notified.
         /// </summary>
         public override void Connect()
         {
             versionInfo = new VersionInfo(connection, keyboard);
+            keyboard.Connect();
             controlFlags = 0;
             connection.SendValues(CommandCode.SetControlFlags, new object[] { 0 });
             // Invoke on a null delegate throws, so this needs at least one ConnectionEstablished

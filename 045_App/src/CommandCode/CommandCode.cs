@@ -65,6 +65,8 @@ namespace CommandCode
 		PatientResponseChanged = 0x1000,
 		PulseStateChanged = 0x1001,
 		TalkBackStateChanged = 0x1003,
+		// The part names no code for the keypad's key event; this one is free in the event block.
+		KeyStateChanged = 0x1004,
 		MeasurementResult = 0x1201,
 		FftData = 0x1202,
 		RmsLevels = 0x1203,

@@ -77,7 +77,6 @@ namespace Audiometer.Device {
         internal AudiometerDevice(int o)
         {
             fileHandler = new FileHandler();
-            interfaceProvider = new InterfaceProvider();
             var hardware = o;
             hardwareType = hardware;
             calibrationConditions = new CalibrationConditions(localSettings);
@@ -113,6 +112,7 @@ namespace Audiometer.Device {
                 standardCommunication.UnknownEvent = OnUnknownEvent;
             }
 
+            interfaceProvider = new InterfaceProvider(hardwareControl);
             // The cast assumes every control from LandetorControlCreator, simulated or real, also
             // implements ICommunicationControl; otherwise construction throws here.
             communicationControl = (ICommunicationControl)hardwareControl;
@@ -295,8 +295,9 @@ namespace Audiometer.Device {
             var typeFromHandle = typeof(T);
             var fullName = typeFromHandle.FullName;
             // Namespace prefixes are checked before the exact-type cases, so an interface whose
-            // name starts with one of them never reaches the cases below.
-            if (fullName.StartsWith("Landetor.Common."))
+            // name starts with one of them never reaches the cases below. The unit control's own
+            // interfaces (outputs, audiometer channels, ...) stand in ZenveNo.HardwareControl.
+            if (fullName.StartsWith("Landetor.Common.") || fullName.StartsWith("ZenveNo.HardwareControl."))
             {
                 return interfaceProvider.GetInterface<T>();
             }
