@@ -196,6 +196,20 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ChartAreaShowsTheCurrentTestOfTheSelectedSession()
+        {
+            MainLogic logic = NewLogic();
+            logic.CurrentProtocol = NewProtocol("Chart");
+            using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
+            {
+                area.Initialize();
+                logic.SessionLogic.InitializeSessions();
+
+                Assert.Equal("Response", area.HITGraph.TitleText);
+            }
+        }
+
+        [Fact]
         public void TestWithoutUnitEndsAtOnceWithoutCurve()
         {
             MainLogic logic = NewLogic();

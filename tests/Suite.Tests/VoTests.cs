@@ -24,6 +24,8 @@ using ZenveNo.PrintWizard;
 
 // The hand-piece button stand-in has one button for the whole process, which SmallPartsTests
 // presses too; the test classes run one after the other so that no press reaches another's screen.
+// Mono's Windows Forms is not safe to use from several threads at once either: test classes side by
+// side made controls misbehave (lost text selection, empty combo boxes) and now and then crashed.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Suite.Tests

@@ -8,6 +8,7 @@ using CT = ZenveNo.CommonTools;
 using ZenveNo.HardwareControl.Audiometer;
 using HW = ZenveNo.HardwareControl.Hardware;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
+using OutputTransducer = ZenveNo.HardwareControl.Hardware.OutputTransducer;
 using ZenveNo.HitRemCore;
 
 namespace Audiometry
