@@ -1,5 +1,6 @@
 namespace ZenveNo.UI
 {
+    using System.Drawing;
     using System.Windows.Forms;
 
     /// <summary>
@@ -11,10 +12,30 @@ namespace ZenveNo.UI
 
         private bool doubleClickDoesCheck = true;
         private bool inDoubleClick;
+        private Color seeThroughBackColor = Color.Empty;
 
         public ListView()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
+        /// <summary>
+        /// A see-through colour (such as Transparent) is kept here only, as Mono's list view hands
+        /// its colour to an inner control that can't take one; an opaque colour goes to both.
+        /// </summary>
+        public override Color BackColor
+        {
+            get { return seeThroughBackColor.IsEmpty ? base.BackColor : seeThroughBackColor; }
+            set
+            {
+                if (!value.IsEmpty && value.A < 255)
+                {
+                    seeThroughBackColor = value;
+                    return;
+                }
+                seeThroughBackColor = Color.Empty;
+                base.BackColor = value;
+            }
         }
 
         public bool DoubleClickDoesCheck

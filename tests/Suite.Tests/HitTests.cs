@@ -202,6 +202,7 @@ namespace Suite.Tests
             logic.CurrentProtocol = NewProtocol("Chart");
             using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
             {
+                area.TestInformationControl = new ZALNERO.HIT.TestUI.TestInformations();
                 area.Initialize();
                 logic.SessionLogic.InitializeSessions();
 
