@@ -94,8 +94,23 @@ namespace IA.SuiteCommon.SuiteUi
                     ((ZALNERO.HIT.MainLogic.MainLogic)module).Initialize(suiteLogic, hardware);
                     break;
                 case ModuleId.VO:
-                    ((ZALNERO.VO.Logic.MainLogic)module).Initialize(suiteLogic);
+                    ZALNERO.VO.Logic.MainLogic voLogic = (ZALNERO.VO.Logic.MainLogic)module;
+                    voLogic.Initialize(suiteLogic);
+                    suiteLogic.ExitRequested += delegate { SaveVoSession(voLogic, suiteLogic.Database); };
                     break;
+            }
+        }
+
+        /// <summary>
+        /// On closing, VO's actual session, when it holds captures, is stored as a new session of
+        /// the current client (VO writes its session only when asked).
+        /// </summary>
+        private static void SaveVoSession(ZALNERO.VO.Logic.MainLogic voLogic, IDatabase database)
+        {
+            IExportHelpers store = database.CurrentClient == null ? null : database.GetInterface<IExportHelpers>();
+            if (store != null && voLogic.SessionLogic.ActualSession.TestDataSet.ContainData)
+            {
+                voLogic.SaveSession(store.NewSession(ModuleId.VO, false, database.CurrentClient));
             }
         }
     }

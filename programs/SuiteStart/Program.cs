@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using IA.SuiteCommon.SuiteUi;
 using SessionStore;
@@ -18,7 +19,12 @@ namespace SuiteStart
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            Application.Run(SuiteStarter.Start(new FileDatabase(SuiteStarter.DataFolder, DatabaseType.IAustria)));
+            // The database shell opens the suite on a client; the start opens the store's first one
+            // (made when the store has none), so the modules can store and list their sessions.
+            FileDatabase database = new FileDatabase(SuiteStarter.DataFolder, DatabaseType.IAustria);
+            IList<IClient> clients = database.GetClients();
+            database.CurrentClient = clients.Count > 0 ? clients[0] : database.NewClient(string.Empty, string.Empty);
+            Application.Run(SuiteStarter.Start(database));
         }
     }
 }

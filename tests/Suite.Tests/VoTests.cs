@@ -382,6 +382,26 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ClosingTheSuiteStoresTheActualSessionWithItsCapturesAmongTheClientsSessions()
+        {
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suiteLogic = new IA.SuiteCommon.SuiteLogic.SuiteLogic(Path.Combine(folder, "Settings"), suite.Store);
+            logic = new MainLogic();
+            typeof(IA.SuiteCommon.SuiteUi.SuiteStarter).GetMethod("InitializeModule", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { ModuleId.VO, logic, suiteLogic, null });
+            ((VOLogic)logic.SessionLogic.GetTestLogic(TestType.VOimages)).SaveImage(EarSide.Left, new Bitmap(64, 48));
+
+            suiteLogic.SaveAndExit();
+
+            ISession stored = Assert.Single(suite.Store.GetSessions(suite.Store.CurrentClient));
+            Assert.Equal(ModuleId.VO, stored.Module);
+            MainLogic reopened = new MainLogic();
+            reopened.Initialize(suiteLogic);
+            SessionData session = Assert.Single(reopened.SessionLogic.HistoricalSessions);
+            session.Load();
+            Assert.Single(session.TestDataSet.ImageDataLeft);
+        }
+
+        [Fact]
         public void AnAppliedProtocolIsSavedReachesTheCameraAndIsLoadedAtTheNextStart()
         {
             Open();
