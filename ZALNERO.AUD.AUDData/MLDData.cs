@@ -4,16 +4,16 @@ using ZenveNo.AudiogramSuiteAndModuleInterface;
 namespace ZALNERO.AUD.AUDData
 {
     /// <summary>
-    /// The masking-level-difference thresholds of one frequency; NaN where none is stored.
+    /// The masking-level-difference thresholds of one frequency; double.MinValue where none is stored (as the MLD print reads it).
     /// </summary>
     public class MLDData : TestData
     {
         public MLDData()
             : base(TestType.MLD)
         {
-            S0Threshold = double.NaN;
-            SPiThreshold = double.NaN;
-            NPiThreshold = double.NaN;
+            S0Threshold = double.MinValue;
+            SPiThreshold = double.MinValue;
+            NPiThreshold = double.MinValue;
         }
 
         public MLDData(bool readOnly)
@@ -23,7 +23,7 @@ namespace ZALNERO.AUD.AUDData
         }
 
         [XmlAttribute]
-        public double Frequency { get; set; }
+        public int Frequency { get; set; }
 
         [XmlAttribute]
         public double S0Threshold { get; set; }

@@ -14,7 +14,7 @@ namespace ZALNERO.AUD.AUDData
             MLDData data = this.FirstOrDefault(n => n.Frequency == frequency && !n.ReadOnly);
             if (data == null)
             {
-                data = new MLDData { Frequency = frequency };
+                data = new MLDData { Frequency = (int)frequency };
                 Add(data);
             }
             Set(data, signal, intensity);
@@ -24,8 +24,8 @@ namespace ZALNERO.AUD.AUDData
         {
             foreach (MLDData data in this.Where(n => n.Frequency == frequency && !n.ReadOnly).ToList())
             {
-                Set(data, signal, double.NaN);
-                if (double.IsNaN(data.S0Threshold) && double.IsNaN(data.SPiThreshold) && double.IsNaN(data.NPiThreshold))
+                Set(data, signal, double.MinValue);
+                if (data.S0Threshold == double.MinValue && data.SPiThreshold == double.MinValue && data.NPiThreshold == double.MinValue)
                     Remove(data);
             }
         }

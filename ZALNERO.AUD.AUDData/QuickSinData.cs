@@ -12,6 +12,8 @@ namespace ZALNERO.AUD.AUDData
         public QuickSinData()
             : base(TestType.QuickSIN)
         {
+            SNR = int.MinValue;
+            SNRAided = int.MinValue;
         }
 
         [XmlAttribute]
@@ -23,6 +25,25 @@ namespace ZALNERO.AUD.AUDData
         /// <summary>
         /// The loss in dB: 25.5 less the words repeated.
         /// </summary>
+        /// <summary>
+        /// The SNR loss of the unaided tracks; -1 where it could not be scored, int.MinValue where
+        /// none was run.
+        /// </summary>
+        [XmlAttribute]
+        public double SNR { get; set; }
+
+        /// <summary>
+        /// The SNR loss of the aided tracks, as SNR.
+        /// </summary>
+        [XmlAttribute]
+        public double SNRAided { get; set; }
+
+        [XmlAttribute]
+        public int CountNormalTracks { get; set; }
+
+        [XmlAttribute]
+        public int CountAidedTracks { get; set; }
+
         [XmlIgnore]
         public double SnrLoss
         {

@@ -27,6 +27,14 @@ namespace ZALNERO.AUD.AUDData
         /// <summary>
         /// Removes the score of the ear and conduction stored at the intensity.
         /// </summary>
+        /// <summary>
+        /// The curves by ear (left, right, both), then by measurement type.
+        /// </summary>
+        public List<SpeechData> GetSortedList()
+        {
+            return this.OrderBy(n => n.EarSide).ThenBy(n => n.Measurementtype).ToList();
+        }
+
         public void RemoveThreshold(EarSide earSide, double score, double intensity, ConductionTypes conduction)
         {
             foreach (SpeechData curve in this.Where(n => n.EarSide == earSide && n.Conduction == conduction && !n.ReadOnly).ToList())

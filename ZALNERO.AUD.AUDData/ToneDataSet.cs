@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
@@ -58,6 +59,53 @@ namespace ZALNERO.AUD.AUDData
                 .Select(n => n.GetPoint(frequency))
                 .FirstOrDefault(n => n != null && (n.HasMaskedThreshold && n.MaskedThresholdStatus == ThresholdStatus.Threshold
                     || n.HasUnmaskedThreshold && n.UmaskedThresholdStatus == ThresholdStatus.Threshold));
+        }
+
+        private List<int> fletcherFrequencies = new List<int> { 500, 1000, 2000 };
+
+        /// <summary>
+        /// The frequencies GetPTAValue averages (the protocol's Fletcher frequencies).
+        /// </summary>
+        public List<int> SetFletcherFrequencies
+        {
+            set { fletcherFrequencies = value ?? new List<int>(); }
+        }
+
+        /// <summary>
+        /// The pure-tone average of the ear: the mean of its air-conduction thresholds at the
+        /// Fletcher frequencies; double.MinValue when one of them is missing.
+        /// </summary>
+        public double GetPTAValue(EarSide earSide)
+        {
+            return Average(earSide, fletcherFrequencies);
+        }
+
+        /// <summary>
+        /// The ear's hearing impairment in percent by the AMA rule: 1.5 % for each dB the mean
+        /// air-conduction threshold at 500, 1000, 2000 and 3000 Hz lies above 25 dB HL, at most
+        /// 100 %; double.MinValue when one of them is missing.
+        /// </summary>
+        public double GetCPTValue(EarSide earSide)
+        {
+            double average = Average(earSide, new[] { 500, 1000, 2000, 3000 });
+            if (average == double.MinValue)
+                return double.MinValue;
+            return Math.Min(100, Math.Max(0, (average - 25) * 1.5));
+        }
+
+        private double Average(EarSide earSide, IList<int> frequencies)
+        {
+            if (frequencies.Count == 0)
+                return double.MinValue;
+            double sum = 0;
+            foreach (int frequency in frequencies)
+            {
+                TonePoint point = GetThreshold(earSide, ConductionTypes.AirConduction, frequency);
+                if (point == null)
+                    return double.MinValue;
+                sum += point.Intensity;
+            }
+            return sum / frequencies.Count;
         }
 
         /// <summary>

@@ -21,8 +21,31 @@ namespace ZALNERO.AUD.AUDData
             Frequency = frequency;
         }
 
+        /// <param name="maskedIntensity">The masked threshold; int.MinValue for none.</param>
+        public TonePoint(int frequency, double intensity, double maskedIntensity, ThresholdStatus status, string comment, ConductionTypes conduction)
+            : this(frequency)
+        {
+            HasUnmaskedThreshold = true;
+            UnmaskedIntensity = intensity;
+            UmaskedThresholdStatus = status;
+            if (maskedIntensity != int.MinValue)
+            {
+                HasMaskedThreshold = true;
+                MaskedThersholdIntensity = maskedIntensity;
+                MaskedThresholdStatus = status;
+            }
+            Comment = comment;
+            Conduction = conduction;
+        }
+
         [XmlAttribute]
         public int Frequency { get; set; }
+
+        [XmlAttribute]
+        public string Comment { get; set; }
+
+        [XmlAttribute]
+        public ConductionTypes Conduction { get; set; }
 
         [XmlAttribute]
         public bool HasUnmaskedThreshold { get; set; }

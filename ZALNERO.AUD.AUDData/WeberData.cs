@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.GeneralSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.AUDData
 {
@@ -13,6 +15,9 @@ namespace ZALNERO.AUD.AUDData
         {
             Curve = new List<WeberPoint>();
         }
+
+        [XmlAttribute]
+        public EarSide Earside { get; set; }
 
         public List<WeberPoint> Curve { get; set; }
     }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ZALNERO.AUD.AUDLogic.FeatureStrategies;
+using ZALNERO.AUD.AUDTestUIPrint;
 using ZALNERO.AUD.AUDLogic.TestLogic;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.DatabaseInterface;
 using ZenveNo.GeneralHardware;
 using ZenveNo.ModuleControlInterface;
 using ZenveNo.PrintWizard;
@@ -42,7 +44,30 @@ namespace ZALNERO.AUD.AUDLogic
             if (EventHasBeenReset != null)
                 EventHasBeenReset();
             Hardware = hardware;
+            PrintWizard printWizard = suiteLogic == null ? null : suiteLogic.GetInterface<PrintWizard>();
+            if (printWizard != null)
+            {
+                foreach (Func<IEnumerable<ISession>, IPrintable> create in PrintElementCreators)
+                    printWizard.AddElementCreator(create);
+            }
         }
+
+        /// <summary>
+        /// The AUD page elements (part 007) the suite's print wizard can lay on a page.
+        /// </summary>
+        public static readonly Func<IEnumerable<ISession>, IPrintable>[] PrintElementCreators =
+        {
+            sessions => new PrintUIAudiogram(sessions),
+            sessions => new PrintUIAudiogramTable(sessions),
+            sessions => new PrintUISpeech(sessions),
+            sessions => new PrintUISpeechTable(sessions),
+            sessions => new PrintUISISI(sessions),
+            sessions => new PrintUIMLD(sessions),
+            sessions => new PrintUIQuickSin(sessions),
+            sessions => new PrintUIWRComments(sessions),
+            sessions => new PrintUISymbols(true),
+            sessions => new PrintUIReport(sessions)
+        };
 
         public ISuiteLogic Suite { get; private set; }
 

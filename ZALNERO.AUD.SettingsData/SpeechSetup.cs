@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.GeneralSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
 {
@@ -26,5 +29,30 @@ namespace ZALNERO.AUD.SettingsData
         public bool ShowWR2 { get; set; }
 
         public bool ShowWR3 { get; set; }
+
+        /// <summary>
+        /// True when the speech audiogram marks the speech recognition threshold (50 % score).
+        /// </summary>
+        public bool ShowSRTonSpeechAudiogram { get; set; }
+
+        /// <summary>
+        /// The norm curve of the group for words of one or several syllables: scores in percent
+        /// over the presentation level in dB.
+        /// </summary>
+        public List<XYPoint> GetNormValues(NormType normType, WaveSpeechSyllabicTypes syllabicType)
+        {
+            // The phoneme curves under forward masking lie 10 dB above those of normal hearing;
+            // words of several syllables are understood about 10 dB softer than single ones.
+            double shift = (normType == NormType.FeedforwardMasking ? 10 : 0) + (syllabicType == WaveSpeechSyllabicTypes.MultiSyllabic ? -10 : 0);
+            var norm = new List<XYPoint>();
+            foreach (XYPoint point in normalHearingSingleSyllabic)
+                norm.Add(new XYPoint(point.X + shift, point.Y));
+            return norm;
+        }
+
+        private static readonly XYPoint[] normalHearingSingleSyllabic =
+        {
+            new XYPoint(10, 0), new XYPoint(20, 15), new XYPoint(30, 50), new XYPoint(40, 85), new XYPoint(50, 100)
+        };
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
@@ -17,7 +18,56 @@ namespace ZALNERO.AUD.SettingsData
             InterauralAttenuationInsert = 55;
             InterauralAttenuationBone = 0;
             MaskingOffset = 10;
+            MeasurementTypes = SubMeasurementTypes.HL;
+            ToneAudiometriHLMCL = new List<int> { 125, 250, 500, 750, 1000, 1500, 2000, 3000, 4000, 6000, 8000 };
+            ToneAudiometriUCL = new List<int> { 250, 500, 1000, 2000, 4000 };
+            FletcherFrequencies = new List<int> { 500, 1000, 2000 };
+            ClassificationsAreasList = new List<ClassificationArea>();
+            PhonemesSoundOverlay = new PhonemesSoundOverlaySetup();
         }
+
+        /// <summary>
+        /// The kind of threshold the tone test measures (HL, MCL or UCL).
+        /// </summary>
+        public SubMeasurementTypes MeasurementTypes { get; set; }
+
+        /// <summary>
+        /// The frequencies of the HL and MCL measurements, in ascending order.
+        /// </summary>
+        public List<int> ToneAudiometriHLMCL { get; set; }
+
+        /// <summary>
+        /// The frequencies of the UCL measurement, in ascending order.
+        /// </summary>
+        public List<int> ToneAudiometriUCL { get; set; }
+
+        /// <summary>
+        /// True when only the protocol's frequencies are offered and shown.
+        /// </summary>
+        public bool HideUnselectedFrequencies { get; set; }
+
+        /// <summary>
+        /// The frequencies whose thresholds the pure-tone average (Fletcher index) is taken of.
+        /// </summary>
+        public List<int> FletcherFrequencies { get; set; }
+
+        public bool ShowFletcherIndexOnAudiogram { get; set; }
+
+        public bool ShowCPTAMAindexOnAudiogram { get; set; }
+
+        /// <summary>
+        /// True when a point with a masked threshold shows that one only.
+        /// </summary>
+        public bool ShowOnlyMaskedThresholdsToggel { get; set; }
+
+        /// <summary>
+        /// The protocol's own speech banana; null for the default one.
+        /// </summary>
+        public SpeechBananaSetup SpeechBananaData { get; set; }
+
+        public List<ClassificationArea> ClassificationsAreasList { get; set; }
+
+        public PhonemesSoundOverlaySetup PhonemesSoundOverlay { get; set; }
 
         public int[] Frequencies { get; set; }
 

@@ -13,5 +13,10 @@ namespace ZenveNo.PrintWizard
         }
 
         public RectangleF PrintBounds { get; private set; }
+
+        public Size Size
+        {
+            get { return Size.Truncate(PrintBounds.Size); }
+        }
     }
 }

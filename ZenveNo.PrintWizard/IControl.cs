@@ -11,5 +11,10 @@ namespace ZenveNo.PrintWizard
         /// The element's area in the page's units.
         /// </summary>
         RectangleF PrintBounds { get; }
+
+        /// <summary>
+        /// The size of the area in whole units.
+        /// </summary>
+        Size Size { get; }
     }
 }

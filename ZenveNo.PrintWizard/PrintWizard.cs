@@ -6,6 +6,7 @@ namespace ZenveNo.PrintWizard
     using System.Drawing.Drawing2D;
     using System.Drawing.Printing;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
     using ZenveNo.DatabaseInterface;
     using ZenveNo.PrintWizard.GeneralPrintElements;
@@ -19,6 +20,7 @@ namespace ZenveNo.PrintWizard
     {
         private readonly string templateFolder;
         private readonly List<Func<IEnumerable<ISession>, IPrintable>> elementCreators;
+        private readonly List<Func<IEnumerable<ISession>, IPrintable>> moduleElementCreators = new List<Func<IEnumerable<ISession>, IPrintable>>();
 
         /// <param name="templateFolder">The folder of the template files; created when missing.</param>
         /// <param name="database">Gives the client and clinic the elements print.</param>
@@ -34,6 +36,15 @@ namespace ZenveNo.PrintWizard
                 sessions => new ProtocolName(sessions),
                 sessions => new SessionDate(sessions)
             };
+        }
+
+        /// <summary>
+        /// Adds a module's kind of page element: templates may name it from then on. The
+        /// default layout keeps the general elements only.
+        /// </summary>
+        public void AddElementCreator(Func<IEnumerable<ISession>, IPrintable> create)
+        {
+            moduleElementCreators.Add(create);
         }
 
         public string GetTemplate(string id)
@@ -138,7 +149,7 @@ namespace ZenveNo.PrintWizard
         /// </summary>
         private IPrintable CreateElement(string name, IEnumerable<ISession> sessions)
         {
-            foreach (Func<IEnumerable<ISession>, IPrintable> create in elementCreators)
+            foreach (Func<IEnumerable<ISession>, IPrintable> create in elementCreators.Concat(moduleElementCreators))
             {
                 IPrintable element = create(sessions);
                 if (element.PrintName == name)

@@ -129,7 +129,7 @@ namespace ZALNERO.AUD.SettingsUI
             newProtocol = (Protocol)((Protocol)comboBoxSelectedProtocol.SelectedItem).Clone();
             newProtocol.FactoryProtocol = false;
             newProtocol.Visible = true;
-            newProtocol.Market = RegionCode.RegionCode_All;
+            newProtocol.Market = RegionCode.All;
             // A fresh Guid keeps the copy distinct from its source.
             newProtocol.Guid = Guid.NewGuid();
             newProtocol.Readonly = false;

@@ -55,11 +55,11 @@ namespace ZALNERO.AUD.SettingsUI
             {
                 this.cbo_toneStandard.Items.Clear();
 
-                foreach (string standard in mainLogic.GetStandards(TestType.Puretone))
+                foreach (string standard in mainLogic.GetStandards(TestType.Tone))
                 {
                     this.cbo_toneStandard.Items.Add(standard);
                 }
-                StandardTone = mainLogic.GetStandard(TestType.Puretone);
+                StandardTone = mainLogic.GetStandard(TestType.Tone);
 
                 this.cbo_speechStandard.Items.Clear();
 

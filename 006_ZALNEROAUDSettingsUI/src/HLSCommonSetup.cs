@@ -121,7 +121,7 @@ namespace ZALNERO.AUD.SettingsUI
         private void PopulateAvailabilityCombos()
         {
             //Check for headset availability
-            IEnumerable<OutputChannel> enumerable =AvailabilityInfo.BaseOutputs(TestType.HLSTest, Channel.Left);
+            IEnumerable<OutputChannel> enumerable =AvailabilityInfo.BaseOutputs(TestType.HLS, Channel.Left);
             // The 11HP choice is offered only when the left ear outputs for the HLS test include
             // the 8-11 ear insert.
             if (!enumerable.Any(outputChannel => outputChannel == OutputChannel.EightElevenEarInsert))
@@ -195,14 +195,14 @@ namespace ZALNERO.AUD.SettingsUI
         private void PopulateInputChannels()
         {
             // Initialize the available inputs
-            foreach (InputChannel channel in AvailabilityInfo.BaseInputs(TestType.HLSTest, Channel.Left))
+            foreach (InputChannel channel in AvailabilityInfo.BaseInputs(TestType.HLS, Channel.Left))
             {
                 // Items are enum wrappers. SetSelectedInput matches them by their string, and
                 // DefaultInputChannel1 casts them back.
                 cb_Channel1.Items.Add(channel.GetEnumWrapper());
             }
 
-            foreach (InputChannel channel in AvailabilityInfo.BaseInputs(TestType.HLSTest, Channel.Right))
+            foreach (InputChannel channel in AvailabilityInfo.BaseInputs(TestType.HLS, Channel.Right))
             {
                 cb_Channel2.Items.Add(channel.GetEnumWrapper());
             }

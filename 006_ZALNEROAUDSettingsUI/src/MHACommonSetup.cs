@@ -164,18 +164,18 @@ namespace ZALNERO.AUD.SettingsUI
             }
 
             // Add InputChannel Types
-            foreach (InputChannel type in AvailabilityInfo.BaseInputs(TestType.Mha, Channel.Left))
+            foreach (InputChannel type in AvailabilityInfo.BaseInputs(TestType.MHA, Channel.Left))
             {
                 comboBoxInputChannel1.Items.Add(type.GetEnumWrapper());
             }
-            foreach (InputChannel type in AvailabilityInfo.BaseInputs(TestType.Mha, Channel.Right))
+            foreach (InputChannel type in AvailabilityInfo.BaseInputs(TestType.MHA, Channel.Right))
             {
                 comboBoxInputChannel2.Items.Add(type.GetEnumWrapper());
             }
 
             // Add OutputChannel Types
             foreach (OutputChannel type in
-                AvailabilityInfo.BaseOutputs(TestType.Mha, Channel.Left))
+                AvailabilityInfo.BaseOutputs(TestType.MHA, Channel.Left))
             {
                 comboBoxOutputChannel1.Items.Add(type.GetEnumWrapper());
             }

@@ -149,10 +149,10 @@ namespace ZALNERO.AUD.SettingsUI
         {
             // Each list offers only the outputs available for speech on that side. The left list
             // can therefore differ from the right list.
-            foreach (OutputChannel outputChannel in ParentControl.AvailabilityInfo.BaseOutputs(Common.AudiogramSuiteAndModuleInterface.TestType.Speech, Channel.Left))
+            foreach (OutputChannel outputChannel in ParentControl.AvailabilityInfo.BaseOutputs(ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Speech, Channel.Left))
                 comboBoxChannelL.Items.Add(new EnumWrapper<OutputChannel>(outputChannel));
 
-            foreach (OutputChannel outputChannel in ParentControl.AvailabilityInfo.BaseOutputs(Common.AudiogramSuiteAndModuleInterface.TestType.Speech, Channel.Right))
+            foreach (OutputChannel outputChannel in ParentControl.AvailabilityInfo.BaseOutputs(ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Speech, Channel.Right))
                 comboBoxChannelR.Items.Add(new EnumWrapper<OutputChannel>(outputChannel));
 
             // Setting these values fires their change handlers.

@@ -541,7 +541,7 @@ namespace ZALNERO.AUD.SettingsUI
                 {
                     return SubMeasurementTypes.SemiAutomatic;
                 }
-                return SubMeasurementTypes.NotSet;
+                return SubMeasurementTypes.Undetermined;
             }
         }
 

@@ -5,7 +5,6 @@ using ZALNERO.AUD.FittingLogic;
 using ZenveNo.Logic.Tools;
 using ZenveNo.Presentation;
 using ZenveNo.UI;
-using ZenveNo.UI.Interfaces;
 using ZenveNo.Logic;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.GeneralSuiteAndModuleInterface;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using ZALNERO.AUD.AUDCommon;
-using ZALNERO.AUD.AUDCommon.Constants;
 using ZALNERO.AUD.AUDCommon.Enums;
 using ZALNERO.AUD.AUDLogic;
 using ZALNERO.AUD.AUDLogic.FeatureStrategies;

@@ -42,7 +42,7 @@ namespace ZALNERO.AUD.AUDLogic.TestLogic
                 return;
             IsRunning = false;
             WaveLogic.Stop();
-            MainLogic.SessionManager.CurrentSession.TestDataSet.QuickSinDataList.Add(new QuickSinData { EarSide = ZALNERO.AUD.AUDCommon.ChannelExtensions.GetEarSide(OutputChannel1), TotalScore = totalScore });
+            MainLogic.SessionManager.CurrentSession.TestDataSet.QuickSinDataList.Add(new QuickSinData { EarSide = ZALNERO.AUD.AUDCommon.ChannelExtensions.GetEarSide(OutputChannel1), TotalScore = totalScore, SNR = 25.5 - totalScore, CountNormalTracks = 1 });
             MainLogic.SessionManager.BackUpCurrentSession();
         }
     }

@@ -166,7 +166,7 @@ namespace ZALNERO.AUD.SettingsUI.Common
                 case TestType.HLS:
                     radioButtonHLS.Checked = true;
                     break;
-                case TestType.MHATest:
+                case TestType.MHA:
                     radioButtonMHA.Checked = true;
                     break;
                 case TestType.QuickSIN:
@@ -382,7 +382,7 @@ namespace ZALNERO.AUD.SettingsUI.Common
                 if (radioButtonWeber.Checked) return TestType.Weber;
                 if (radioButtonSISI.Checked) return TestType.SISI;
                 if (radioButtonHLS.Checked) return TestType.HLS;
-                if (radioButtonMHA.Checked) return TestType.MHATest;
+                if (radioButtonMHA.Checked) return TestType.MHA;
                 if (radioButtonQuickSIN.Checked) return TestType.QuickSIN;
                 return TestType.Tone;
             }

@@ -50,7 +50,7 @@ namespace AlternateToneUI
                     continue;
 
                 ContentAlignment align = ContentAlignment.MiddleCenter;
-                if (data.Conduction == ConductionTypes.Bone && bNotOffsetBC == false)
+                if (data.Conduction == ConductionTypes.BoneConduction && bNotOffsetBC == false)
                     align = (data.Earside == EarSide.Left) ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleRight;
 
                 if (p.HasMaskedThreshold)

@@ -8,7 +8,6 @@ using ZenveNo.MelleFen;
 using System.Drawing;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
-using ZenveNo.GeneralSuiteAndModuleInterface.Constants;
 using ZenveNo.SymbolEditor.Data;
 
 namespace PlotItems

@@ -14,7 +14,7 @@ namespace ToneUIFactories
         public static ToneUILogic CreateToneUILogic(ToneData toneData, CoordinateSystem coord, AUDChart c, bool AsColored, bool ForComparison, bool OffSetBC)
         {
             // Bone data never uses the comparison variant, even when ForComparison is set.
-            if (ForComparison && toneData.Conduction != ConductionTypes.Bone)
+            if (ForComparison && toneData.Conduction != ConductionTypes.BoneConduction)
                 return new AlternateToneUILogic(toneData, coord, c, AsColored, OffSetBC);
             else
                 return new ToneUILogic(toneData, coord, c, AsColored, OffSetBC);
@@ -22,7 +22,7 @@ namespace ToneUIFactories
 
         public static ToneUILogic CreateToneUILogicWithDpi(ToneData toneData, CoordinateSystem coord, AUDChart c, bool AsColored, bool ForComparison, int dpi, bool OffSetBC)
         {
-            if (ForComparison && toneData.Conduction != ConductionTypes.Bone)
+            if (ForComparison && toneData.Conduction != ConductionTypes.BoneConduction)
                 return new AlternateToneUILogic(toneData, coord, c, AsColored, OffSetBC);
             else
                 return new ToneUILogic(toneData, coord, c, AsColored, dpi, OffSetBC);

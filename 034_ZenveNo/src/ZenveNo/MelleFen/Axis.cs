@@ -1089,7 +1089,13 @@ namespace ZenveNo.MelleFen
                 return textPlacementSide;
             }
 
-            if (axisPlacement != Placement.Floating)
+            // Normal is the orientation's own side (bottom, left), Reversed the opposite one.
+            if (axisPlacement == Placement.Reversed)
+            {
+                return isXAxis ? Placement.Top : Placement.Right;
+            }
+
+            if (axisPlacement != Placement.Floating && axisPlacement != Placement.Normal)
             {
                 return axisPlacement;
             }

@@ -173,6 +173,50 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             this.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// Lets the user choose what the audiogram shows (the GraphType dialog); the choice is
+        /// stored in the element's settings.
+        /// </summary>
+        private void DisplayTypeSelector()
+        {
+            using (var selector = new ZALNERO.AUD.AUDTestUIPrint.UI.GraphType())
+            {
+                selector.Header = ElementSettings.Header;
+                selector.TestTypes = ElementSettings.TestTypes;
+                selector.EarSide = ElementSettings.EarSide;
+                selector.ShowMaskingTable = ElementSettings.ShowMaskingTable;
+                selector.ShowACMaskingTable = ElementSettings.ShowACMaskingTable;
+                selector.ShowBCMaskingTable = ElementSettings.ShowBCMaskingTable;
+                selector.ShowFFMaskingTable = ElementSettings.ShowFFMaskingTable;
+                selector.ShowIPMaskingTable = ElementSettings.ShowIPMaskingTable;
+                selector.ShowSpeechBanana = ElementSettings.ShowSpeechBanana;
+                selector.ShowClassificationArea = ElementSettings.ShowClassificationAreas;
+                selector.ShowPhonemes = ElementSettings.ShowPhonemes;
+                selector.PhonemesFontSize = ElementSettings.PhonemesFontSize;
+                selector.ShowSoundExamples = ElementSettings.ShowSoundExamples;
+                selector.ShowHideUnmaskedThreshold = ElementSettings.ShowMaskedThresholdsOnly;
+                selector.OffSetBoneSymbols = ElementSettings.OffSetBC;
+                if (selector.ShowDialog() != DialogResult.OK)
+                    return;
+                ElementSettings.Header = selector.Header;
+                ElementSettings.TestTypes = selector.TestTypes;
+                ElementSettings.EarSide = selector.EarSide;
+                ElementSettings.ShowMaskingTable = selector.ShowMaskingTable;
+                ElementSettings.ShowACMaskingTable = selector.ShowACMaskingTable;
+                ElementSettings.ShowBCMaskingTable = selector.ShowBCMaskingTable;
+                ElementSettings.ShowFFMaskingTable = selector.ShowFFMaskingTable;
+                ElementSettings.ShowIPMaskingTable = selector.ShowIPMaskingTable;
+                ElementSettings.ShowSpeechBanana = selector.ShowSpeechBanana;
+                ElementSettings.ShowClassificationAreas = selector.ShowClassificationArea;
+                ElementSettings.ShowPhonemes = selector.ShowPhonemes;
+                ElementSettings.PhonemesFontSize = selector.PhonemesFontSize;
+                ElementSettings.ShowSoundExamples = selector.ShowSoundExamples;
+                ElementSettings.ShowMaskedThresholdsOnly = selector.ShowHideUnmaskedThreshold;
+                ElementSettings.OffSetBC = selector.OffSetBoneSymbols;
+                SetData();
+            }
+        }
+
         #region used methods
         /// <summary>
         /// Setting the print option, Parameters are Programmer Generated Not to be localized for text.
@@ -294,7 +338,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             bool extHigh = Convert.ToBoolean(this.ElementSettings.TestTypes & AUDTestType.ExendtedHigh);
             bool extLow = Convert.ToBoolean(this.ElementSettings.TestTypes & AUDTestType.ExtendedLow);
             bool hideUnselectedFrequencies = protocol.ToneSettings.HideUnselectedFrequencies;
-            List<int> maxOutput = (protocol.ToneSettings.MeasurementTypes == SubMeasurementTypes.LoudUCL) ? protocol.ToneSettings.ToneAudiometriUCL : protocol.ToneSettings.ToneAudiometriHLMCL;
+            List<int> maxOutput = (protocol.ToneSettings.MeasurementTypes == SubMeasurementTypes.UCL) ? protocol.ToneSettings.ToneAudiometriUCL : protocol.ToneSettings.ToneAudiometriHLMCL;
             var frequenciesList = new List<double>();
 
             // Display lists, and test lists when unselected frequencies are hidden, come from the
@@ -457,7 +501,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 var data = keyValue.Key;
                 var isMainDataSet = keyValue.Value;
-                if (data.TestType == TestType.AirConduction)
+                if (data.TestType == TestType.Tone)
                 {
                     ToneData toneData = (ToneData)data;
                     // audProtocol is dereferenced here without a null check.
@@ -664,7 +708,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 {
                     oChart.TitleText = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.RightFF1;
                 }
-                else if (ElementSettings.EarSide == (EarSide.Auditory))
+                else if (ElementSettings.EarSide == (EarSide.Both))
                 {
                     oChart.TitleText = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.RightFF1 + " | " + ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.LeftFF2;
                 }
@@ -802,7 +846,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 upperRight.Offset(-(int)rightSize.Width, -(int)(printFont.GetHeight() * 2) + 2);
             }
-            if (ElementSettings.EarSide == EarSide.Auditory)
+            if (ElementSettings.EarSide == EarSide.Both)
             {
                 stringFormat.Alignment = StringAlignment.Near;
                 aGraphics.DrawString(stringRight, printFont, Brushes.Blue,
@@ -854,7 +898,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
             SizeF rightSize = aGraphics.MeasureString(stringRight, printFont);
             upperRight.Offset(-(int)rightSize.Width, -(int)printFont.GetHeight());
-            if (ElementSettings.EarSide == EarSide.Auditory)
+            if (ElementSettings.EarSide == EarSide.Both)
             {
                 stringFormat.Alignment = StringAlignment.Near;
                 aGraphics.DrawString(stringRight, printFont, Brushes.Blue,
@@ -907,10 +951,10 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             // selected, and only when masking tables are enabled.
             this.ctlMaskingTableRight.Visible = this.ctlHeaderRight.Visible =
                 ElementSettings.ShowMaskingTable &&
-                    ((ElementSettings.EarSide == EarSide.Right) || (ElementSettings.EarSide == EarSide.Auditory));
+                    ((ElementSettings.EarSide == EarSide.Right) || (ElementSettings.EarSide == EarSide.Both));
             this.ctlMaskingTableLeft.Visible = this.ctlHeaderLeft.Visible =
                 ElementSettings.ShowMaskingTable &&
-                    ((ElementSettings.EarSide == EarSide.Left) || (ElementSettings.EarSide == EarSide.Auditory));
+                    ((ElementSettings.EarSide == EarSide.Left) || (ElementSettings.EarSide == EarSide.Both));
             ctlMaskingTableRight.ShownMasking = ctlMaskingTableLeft.ShownMasking =
                 (ElementSettings.ShowACMaskingTable ? Masking.AC : Masking.None)
                     | (ElementSettings.ShowBCMaskingTable ? Masking.BC : Masking.None)
@@ -983,8 +1027,8 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
         private void RenderLabels(Graphics aGraphics, Rectangle aBounds)
         {
-            List<Common.UI.Label> headerLabels = new List<Common.UI.Label>() { ctlHeaderRight, ctlHeaderLeft };
-            foreach (Common.UI.Label label in headerLabels)
+            List<ZenveNo.UI.Label> headerLabels = new List<ZenveNo.UI.Label>() { ctlHeaderRight, ctlHeaderLeft };
+            foreach (ZenveNo.UI.Label label in headerLabels)
             {
                 if (label.Visible)
                 {
@@ -995,7 +1039,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     }
                     location.Offset(this.Location);
                     location.Offset(aBounds.Location);
-                    Common.UI.Shapes.DrawText(aGraphics, new Rectangle(location, label.Size),
+                    ZenveNo.UI.Shapes.DrawText(aGraphics, new Rectangle(location, label.Size),
                                               label.Text, label.Font, label.TextAlign, label.ForeColor, HotkeyPrefix.None, true);
                 }
             }
@@ -1119,17 +1163,17 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 // When both ears are selected all data is taken. Otherwise data is taken for the
                 // matching ear, plus data marked as both ears.
-                if (ElementSettings.EarSide == EarSide.Auditory)
+                if (ElementSettings.EarSide == EarSide.Both)
                     TestDataListX.Add(tonedata, toneIsMainDataSet);
-                else if (ElementSettings.EarSide == tonedata.Earside || tonedata.Earside == EarSide.Auditory)
+                else if (ElementSettings.EarSide == tonedata.Earside || tonedata.Earside == EarSide.Both)
                     TestDataListX.Add(tonedata, toneIsMainDataSet);
             }
 
             foreach (var weberData in ses.TestDataSet.WeberDataSet)
             {
-                if (ElementSettings.EarSide == EarSide.Auditory)
+                if (ElementSettings.EarSide == EarSide.Both)
                     TestDataListX.Add(weberData, toneIsMainDataSet);
-                else if (ElementSettings.EarSide == weberData.Earside || weberData.Earside == EarSide.Auditory)
+                else if (ElementSettings.EarSide == weberData.Earside || weberData.Earside == EarSide.Both)
                     TestDataListX.Add(weberData, toneIsMainDataSet);
             }
         }

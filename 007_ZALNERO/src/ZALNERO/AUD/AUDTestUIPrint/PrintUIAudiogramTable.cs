@@ -213,9 +213,9 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     // This order, MASK, AC, BC, FF with the right ear before the left inside each
                     // type, is the order of the printed rows.
                     conductionTypes.Add(ConductionTypes.MASK);
-                    conductionTypes.Add(ConductionTypes.AC);
-                    conductionTypes.Add(ConductionTypes.BC);
-                    conductionTypes.Add(ConductionTypes.FF);
+                    conductionTypes.Add(ConductionTypes.AirConduction);
+                    conductionTypes.Add(ConductionTypes.BoneConduction);
+                    conductionTypes.Add(ConductionTypes.FreeField);
 
                     List<string[]> masked = new List<string[]>();
                     foreach (ConductionTypes type in conductionTypes)
@@ -295,7 +295,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             int index = 1;
             foreach (int freq in this.frequencies)
             {
-                TonePoint point = data.FindThreshold(freq);
+                TonePoint point = data.GetPoint(freq);
                 values[index] = GetToneValue(point);
                 index++;
             }
@@ -321,7 +321,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             int index = 1;
             foreach (int freq in this.frequencies)
             {
-                TonePoint point = data.FindThreshold(freq);
+                TonePoint point = data.GetPoint(freq);
                 if (point != null && point.HasMaskedThreshold)
                 {
                     hasMask = true;
@@ -348,24 +348,24 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         {
             switch (conduction)
             {
-                case ConductionTypes.BC:
+                case ConductionTypes.BoneConduction:
                     // Every row label ends with the sub measurement type, so rows of the same
                     // conduction and ear can still be told apart.
-                    return Resources.Bone + " " + GetEar(side) + " " + data.SubMeasurementtype.ToString();
-                case ConductionTypes.AC:
-                    return Resources.Phone + " " + GetEar(side) + " " + data.SubMeasurementtype.ToString();
+                    return Resources.Bone + " " + GetEar(side) + " " + data.SubMeasurementType.ToString();
+                case ConductionTypes.AirConduction:
+                    return Resources.Phone + " " + GetEar(side) + " " + data.SubMeasurementType.ToString();
                 case ConductionTypes.MASK:
-                    return Resources.Insert + " " + GetEar(side) + " " + data.SubMeasurementtype.ToString();
-                case ConductionTypes.FF:
+                    return Resources.Insert + " " + GetEar(side) + " " + data.SubMeasurementType.ToString();
+                case ConductionTypes.FreeField:
                     // Free field rows use their own left and right labels in place of the ear text
                     // from GetEar.
                     if (side == EarSide.Left)
                     {
-                        return Resources.LeftFF2 + " " + data.SubMeasurementtype.ToString();
+                        return Resources.LeftFF2 + " " + data.SubMeasurementType.ToString();
                     }
                     else
                     {
-                        return Resources.RightFF1 + " " + data.SubMeasurementtype.ToString();
+                        return Resources.RightFF1 + " " + data.SubMeasurementType.ToString();
                     }
             }
 
@@ -392,7 +392,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         /// <param name="toneData">List of tone data</param>
         /// <returns>List of tone data</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static List<ToneData> CollectToneData(ConductionTypes conduction, EarSide side, AUDData.DataSets.ToneDataSet toneData)
+        private static List<ToneData> CollectToneData(ConductionTypes conduction, EarSide side, AUDData.ToneDataSet toneData)
         {
             List<ToneData> datas = new List<ToneData>();
             foreach (ToneData data in toneData)

@@ -93,10 +93,10 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
             // Setup any common features of our printable control here
             PrintName = "MLD";
-            PrintDisplayName = Resources.MLD;
+            PrintDisplayName = Resources.MaskingLevelDifference;
             SetPrintTypes = new PageElementTypeCollection(new PageElementType[]
                 {
-                    new PageElementType("MLD", Resources.MLD,true),
+                    new PageElementType("MLD", Resources.MaskingLevelDifference,true),
                     new PageElementType("Border",Resources.ToggleBorder,false),
                     new PageElementType("Rotate",Resources.Rotate,false)
                 });

@@ -81,7 +81,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         /// Initializes a new instance of the PrintUIQuickSin class.
         /// </summary>
         /// <param name="currentSessions">List of currently active sessions</param>
-        public PrintUIQuickSin(IEnumerable<Common.DatabaseInterface.ISession> currentSessions)
+        public PrintUIQuickSin(IEnumerable<ZenveNo.DatabaseInterface.ISession> currentSessions)
             : this()
         {
             // The order matters. Sessions must be loaded before test data can be read from
@@ -107,7 +107,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             // Set Print Name and Print Display Name
             this.PrintName = PrintUIQuickSin.PageElementName;
             this.PrintDisplayName = Properties.Resources.AUDQuickSin;
-            this.ElementSettings.SpeechTableType = Common.GeneralSuiteAndModuleInterface.TableType.SRT;
+            this.ElementSettings.SpeechTableType = TableType.SRT;
 
             // The results control is taken out here and added back only by PopulatePrintData,
             // after its Values have been filled.
@@ -283,11 +283,11 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             { 
                 EarSide.Right, 
                 EarSide.Left, 
-                EarSide.Binaural 
+                EarSide.Both 
             };
 
             // Sort all sessions by the latest time
-            IEnumerable<Session> speechSessions = session.OrderByDescending(c => c.CreateDateTime);
+            IEnumerable<Session> speechSessions = session.OrderByDescending(c => c.CreateDate);
 
             // Run through all session prepared
             foreach (var sessionData in speechSessions)
@@ -305,7 +305,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                         if (quickData.EarSide == earSide)
                         {
                             this._quickSinSessionDataList.Add(
-                                new QuickSinEntry(sessionData.CreateDateTime, quickData));
+                                new QuickSinEntry(sessionData.CreateDate, quickData));
                         }
                     }
                 }
@@ -336,7 +336,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                         this._printData.Add(Properties.Resources.Left);
                         break;
 
-                    case EarSide.Binaural:
+                    case EarSide.Both:
                         this._printData.Add(Properties.Resources.Binaural);
                         break;
 
@@ -416,9 +416,9 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         {
             foreach (Control control in GetControls(this))
             {
-                if (control is Common.UI.Label)
+                if (control is ZenveNo.UI.Label)
                 {
-                    Common.UI.Label labelControl = (Common.UI.Label)control;
+                    ZenveNo.UI.Label labelControl = (ZenveNo.UI.Label)control;
 
                     // Get the new x/y location
                     Point point = labelControl.Location;

@@ -160,7 +160,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 // sessions are ignored.
                 foreach (ZenveNo.DatabaseInterface.ISession s in currentSessions)
                 {
-                    if (s != null && s.Module == ZALNERO.AUD.AUDData.Modules.AUDTest)
+                    if (s != null && s.Module == ZenveNo.DatabaseInterface.ModuleId.AUD)
                     {
                         this.session = new Session(s);
                         break;

@@ -11,7 +11,6 @@ using ZALNERO.AUD.AUDTestUIPrint.Properties;
 using ZALNERO.AUD.AUDTestUIPrint.UI;
 using ZenveNo.PrintWizard;
 using ZenveNo.UI;
-using ZenveNo.UI.Forms;
 using ZenveNo.DatabaseInterface;
 
 namespace ZALNERO.AUD.AUDTestUIPrint

@@ -320,7 +320,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                                     break;
                             }
 
-                            if (data.EarSide == EarSide.Bilateral)
+                            if (data.EarSide == EarSide.Both)
                                 intensityValue = examPoint.IntensityCh1 + " / " + examPoint.IntensityCh2;
                             // int.MinValue means no masking was recorded. A could-not-test status
                             // also hides the masking level.
@@ -329,7 +329,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                                                       examPoint.IntensityMasked.ToString() : "";
 
                             //HUIT-4166 : same school as HUIT-3876, we don't want unknown device to be available as choosen print data.
-                            if (data.EarSide == EarSide.Bilateral &&
+                            if (data.EarSide == EarSide.Both &&
                                 data.Ch2EarSide == EarSide.Unknown)
                             {
                                 if (data.EarSideInCh1 == EarSide.Left)
@@ -431,18 +431,18 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                         string specialText = "";
 
                         if (data.THCondition == THCondidtion.Uncomfortable &&
-                            data.EarSide != EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                            data.EarSide != EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                         {
                             specialText = "@";
                         }
 
                         if (data.THCondition == THCondidtion.Uncomfortable &&
-                            data.EarSide == EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                            data.EarSide == EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                         {
                             specialText = "#";
                         }
                         if (data.THCondition != THCondidtion.Uncomfortable &&
-                            data.EarSide == EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                            data.EarSide == EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                         {
                             specialText = "^";
                         }
@@ -509,7 +509,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     {
                         SpeechPoint examPoint = data.Curve.First();
                         string intensityValue = examPoint.Intensity.ToString();
-                        if (data.EarSide == EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                        if (data.EarSide == EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                         {
                             if (data.EarSideInCh1 == EarSide.Left)
                             {
@@ -618,18 +618,18 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     // These are the same marker rules as the word recognition table. A known
                     // second-channel side clears the marker.
                     if (data.THCondition == THCondidtion.Uncomfortable &&
-                        data.EarSide != EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                        data.EarSide != EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                     {
                         specialText = "@";
                     }
 
                     if (data.THCondition == THCondidtion.Uncomfortable &&
-                        data.EarSide == EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                        data.EarSide == EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                     {
                         specialText = "#";
                     }
                     if (data.THCondition != THCondidtion.Uncomfortable &&
-                        data.EarSide == EarSide.Bilateral && data.Ch2EarSide == EarSide.Unknown)
+                        data.EarSide == EarSide.Both && data.Ch2EarSide == EarSide.Unknown)
                     {
                         specialText = "^";
                     }
@@ -733,10 +733,10 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             string str = "";
             switch (conduction)
             {
-                case ConductionTypes.Bone:
+                case ConductionTypes.BoneConduction:
                     str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Bone; break;
                 case ConductionTypes.FreeField:
-                    str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FF; break;
+                    str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField; break;
                 case ConductionTypes.Insert:
                     str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Insert; break;
                 case ConductionTypes.AirConduction:
@@ -755,7 +755,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 str += conduction == ConductionTypes.FreeField ? "1" : strRight;
             }
-            else if (ear == EarSide.Bilateral)
+            else if (ear == EarSide.Both)
             {
                 // The numbers are joined as strings, so this gives "1,2" rather than a sum.
                 str += conduction == ConductionTypes.FreeField ? 1 + "," + 2 : strComb;
@@ -786,10 +786,10 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 case ConductionTypes.AirConduction:
                     {
-                        strAC = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AC;
+                        strAC = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AirConduction;
                         break;
                     }
-                case ConductionTypes.Bone:
+                case ConductionTypes.BoneConduction:
                     {
                         // For conduction types other than air, the transducer name also starts the
                         // channel-1 label. Air conduction starts it empty.
@@ -798,7 +798,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     }
                 case ConductionTypes.FreeField:
                     {
-                        strAC = strCh1 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FF;
+                        strAC = strCh1 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField;
                         break;
                     }
                 case ConductionTypes.Insert:
@@ -812,17 +812,17 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 case ConductionTypes.AirConduction:
                     {
-                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AC;
+                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AirConduction;
                         break;
                     }
-                case ConductionTypes.Bone:
+                case ConductionTypes.BoneConduction:
                     {
                         strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Bone;
                         break;
                     }
                 case ConductionTypes.FreeField:
                     {
-                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FF;
+                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField;
                         break;
                     }
                 case ConductionTypes.Insert:
@@ -844,7 +844,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 strCh1 += conduction == ConductionTypes.FreeField ? "1" : strRight;
             }
-            else if (ear == EarSide.Bilateral)
+            else if (ear == EarSide.Both)
             {
                 strCh1 += conduction == ConductionTypes.FreeField ? 1 + "," + 2 : strComb;
             }
@@ -882,17 +882,17 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 case ConductionTypes.AirConduction:
                     {
-                        strAC = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AC;
+                        strAC = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AirConduction;
                         break;
                     }
-                case ConductionTypes.Bone:
+                case ConductionTypes.BoneConduction:
                     {
                         strAC = strCh1 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Bone;
                         break;
                     }
                 case ConductionTypes.FreeField:
                     {
-                        strAC = strCh1 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FF;
+                        strAC = strCh1 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField;
                         break;
                     }
                 case ConductionTypes.Insert:
@@ -906,17 +906,17 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 case ConductionTypes.AirConduction:
                     {
-                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AC;
+                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.AirConduction;
                         break;
                     }
-                case ConductionTypes.Bone:
+                case ConductionTypes.BoneConduction:
                     {
                         strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Bone;
                         break;
                     }
                 case ConductionTypes.FreeField:
                     {
-                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FF;
+                        strCh2 = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField;
                         break;
                     }
                 case ConductionTypes.Insert:
@@ -938,7 +938,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 strCh1 += conduction == ConductionTypes.FreeField ? "1" : strRight;
             }
-            else if (ear == EarSide.Bilateral)
+            else if (ear == EarSide.Both)
             {
                 strCh1 += conduction == ConductionTypes.FreeField ? 1 + "," + 2 : strComb;
             }
@@ -1096,12 +1096,12 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     // Uses this control's font and adds bold when either the label or this control
                     // is bold. The label's own face and size are not used.
                     Font fnt = new Font(this.Font, ((label.Font.Bold || this.Font.Bold) ? (this.Font.Style | FontStyle.Bold) : this.Font.Style));
-                    Common.UI.Shapes.DrawText(content, new Rectangle(location, label.Size), label.Text, fnt, label.TextAlign, label.ForeColor,
+                    ZenveNo.UI.Shapes.DrawText(content, new Rectangle(location, label.Size), label.Text, fnt, label.TextAlign, label.ForeColor,
                         System.Drawing.Text.HotkeyPrefix.None, true);
 
                     if (label.Image != null)
                     {
-                        Common.UI.Shapes.DrawImage(content, new RectangleF(location, label.Size)
+                        ZenveNo.UI.Shapes.DrawImage(content, new RectangleF(location, label.Size)
                             , label.Image, ContentAlignment.MiddleCenter);
                     }
                 }

@@ -209,11 +209,11 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             { gfx.FillRectangle(Brushes.White, new Rectangle(new Point(0, 0), pnlImage.Size)); }
 
             // AIR
-            ToneData data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.Air, SubMeasurementTypes.Test, false);
+            ToneData data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.AirConduction, SubMeasurementTypes.Test, false);
             // One fixed point is shared by every tone symbol. Only the data and the masked flag
             // vary from cell to cell, so the cells differ only in symbol shape.
-            TonePoint tPoint = new TonePoint(1000, 60, int.MinValue, ThresholdStatus.Normal, "", ConductionTypes.AC);
-            Common.SymbolEditor.Data.IASymbol symbol;
+            TonePoint tPoint = new TonePoint(1000, 60, int.MinValue, ThresholdStatus.Threshold, "", ConductionTypes.AirConduction);
+            ZenveNo.SymbolEditor.Data.IASymbol symbol;
             try
             {
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, false));
@@ -224,7 +224,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
                 // Set before the first masked lookup, and kept for every later symbol drawn from
                 // this point.
-                tPoint.MaskedThresholdStatus = ThresholdStatus.Normal;
+                tPoint.MaskedThresholdStatus = ThresholdStatus.Threshold;
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, true));
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
 
@@ -237,7 +237,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
 
                 // BONE
-                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.Bone, SubMeasurementTypes.Test, false);
+                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.BoneConduction, SubMeasurementTypes.Test, false);
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, false));
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, true));
@@ -250,7 +250,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
 
                 // FF
-                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.FF, SubMeasurementTypes.Test, false);
+                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.FreeField, SubMeasurementTypes.Test, false);
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, false));
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, true));
@@ -263,7 +263,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
 
                 // MASKING
-                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.Air, SubMeasurementTypes.Masking, false);
+                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.AirConduction, SubMeasurementTypes.Masking, false);
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, false));
                 gfx1 = Graphics.FromImage(pnlImage);
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
@@ -278,7 +278,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
                 // Free field masking follows air masking, giving 5 groups of 4 cells: 20 tone
                 // cells in all.
-                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.FF, SubMeasurementTypes.Masking, false);
+                data = new ToneData(EarSide.Left, THCondidtion.None, ConductionTypes.FreeField, SubMeasurementTypes.Masking, false);
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, false));
                 gfx1.DrawImage(symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, 600), layout.NextCellRectangle());
                 symbol = SymbolManager.GetSymbol(new ThresholdInformation(data, tPoint, true));
@@ -298,7 +298,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
                 // One fixed speech point is shared by every speech symbol, as with the tone point
                 // above.
-                SpeechPoint spoint = new SpeechPoint(60, 60, 50, 10, ThresholdStatus.Normal);
+                SpeechPoint spoint = new SpeechPoint(60, 60, 50, 10, ThresholdStatus.Threshold);
 
                 List<SpeechMeasurementTypes> speechTypes = new List<SpeechMeasurementTypes>();
                 speechTypes.Add(SpeechMeasurementTypes.AIDTH);
@@ -311,7 +311,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 {
                     // The other ear and channel arguments are passed as the value cast from -1.
                     // Only the first ear, the conduction and the speech type change between cells.
-                    SpeechData ptsp = new SpeechData(EarSide.Left, (EarSide)(-1), (EarSide)(-1), (Ch2EarSide)(-1), THCondidtion.None, ConductionTypes.Air, ConductionTypes.AC, speechType, SubMeasurementTypes.Test, false);
+                    SpeechData ptsp = new SpeechData(EarSide.Left, (EarSide)(-1), (EarSide)(-1), (EarSide)(-1), THCondidtion.None, ConductionTypes.AirConduction, ConductionTypes.AirConduction, speechType, SubMeasurementTypes.Test, false);
 
                     symbol = SymbolManager.GetSymbol(new ThresholdInformation(ptsp, spoint, false));
                     Graphics gfx2 = Graphics.FromImage(pnlImage1);
@@ -324,7 +324,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     symbol = SymbolManager.GetSymbol(new ThresholdInformation(ptsp, spoint, true));
                     gfx2.DrawImage(symbol.GetBitmap(ZenveNo.SymbolEditor.Data.SymbolManager.StandardSymbolPrintSize, 600), layoutspeech.NextCellRectangle());
 
-                    ptsp = new SpeechData(EarSide.Left, (EarSide)(-1), (EarSide)(-1), (Ch2EarSide)(-1), THCondidtion.None, ConductionTypes.Bone, ConductionTypes.AC, speechType, SubMeasurementTypes.Test, false);
+                    ptsp = new SpeechData(EarSide.Left, (EarSide)(-1), (EarSide)(-1), (EarSide)(-1), THCondidtion.None, ConductionTypes.BoneConduction, ConductionTypes.AirConduction, speechType, SubMeasurementTypes.Test, false);
 
                     symbol = SymbolManager.GetSymbol(new ThresholdInformation(ptsp, spoint, false));
                     gfx2.DrawImage(symbol.GetBitmap(ZenveNo.SymbolEditor.Data.SymbolManager.StandardSymbolPrintSize, 600), layoutspeech.NextCellRectangle());
@@ -337,7 +337,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     symbol = SymbolManager.GetSymbol(new ThresholdInformation(ptsp, spoint, true));
                     gfx2.DrawImage(symbol.GetBitmap(ZenveNo.SymbolEditor.Data.SymbolManager.StandardSymbolPrintSize, 600), layoutspeech.NextCellRectangle());
 
-                    ptsp = new SpeechData(EarSide.Left, (EarSide)(-1), (EarSide)(-1), (Ch2EarSide)(-1), THCondidtion.None, ConductionTypes.FF, ConductionTypes.AC, speechType, SubMeasurementTypes.Test, false);
+                    ptsp = new SpeechData(EarSide.Left, (EarSide)(-1), (EarSide)(-1), (EarSide)(-1), THCondidtion.None, ConductionTypes.FreeField, ConductionTypes.AirConduction, speechType, SubMeasurementTypes.Test, false);
                     symbol = SymbolManager.GetSymbol(new ThresholdInformation(ptsp, spoint, false));
                     gfx2.DrawImage(symbol.GetBitmap(ZenveNo.SymbolEditor.Data.SymbolManager.StandardSymbolPrintSize, 600), layoutspeech.NextCellRectangle());
                     symbol = SymbolManager.GetSymbol(new ThresholdInformation(ptsp, spoint, true));
@@ -360,7 +360,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         /// Does nothing until the symbol table exists. A value other than Tone or Speech updates
         /// the table's set but leaves its picture unchanged.
         /// </summary>
-        private void SetSymbols(ZenveNo.GeneralSuiteAndModuleInterface.Symbols c)
+        private void SetSymbols(Symbols c)
         {
             if (symboltable != null)
             {

@@ -36,7 +36,7 @@ namespace ZALNERO.AUD.TestUI
         public ZenveNo.AudiogramSuiteAndModuleInterface.ConductionTypes Conduction
         {
             // Always reports bone conduction, so the chosen symbol never varies by conduction.
-            get { return  ConductionTypes.BC; }
+            get { return  ConductionTypes.BoneConduction; }
         }
 
      

@@ -236,7 +236,7 @@ namespace ZALNERO.AUD.TestUI
                     if (i + 1 == speechData.Curve.Count())
                         break;
 
-                    if (speechData.Curve.ToList()[i].Status == AudiogramSuiteAndModuleInterface.ThresholdStatus.Heard && speechData.Curve.ToList()[i + 1].Status == AudiogramSuiteAndModuleInterface.ThresholdStatus.Heard)
+                    if (speechData.Curve.ToList()[i].Status == AudiogramSuiteAndModuleInterface.ThresholdStatus.Threshold && speechData.Curve.ToList()[i + 1].Status == AudiogramSuiteAndModuleInterface.ThresholdStatus.Threshold)
                     {
                         // A pair where both scores equal 50 matches this first branch, so the
                         // descending branch only handles falling curves.
@@ -405,13 +405,13 @@ namespace ZALNERO.AUD.TestUI
 		{
 			switch (lineType)
 			{
-				case AudiogramSuiteAndModuleInterface.LineTypes.SolidLine:
+				case AudiogramSuiteAndModuleInterface.LineTypes.Solid:
                     // The LineStyle values are bit patterns passed straight to the chart. Unknown
                     // types fall back to solid.
                     return unchecked((LineStyle)0xFFFFFFFF);
-				case AudiogramSuiteAndModuleInterface.LineTypes.DashLine:
+				case AudiogramSuiteAndModuleInterface.LineTypes.Dashed:
 					return (LineStyle)252645135;
-				case AudiogramSuiteAndModuleInterface.LineTypes.DottedLine:
+				case AudiogramSuiteAndModuleInterface.LineTypes.Dotted:
 					return (LineStyle)286331153;
 				default:
                     return unchecked((LineStyle)0xFFFFFFFF);
@@ -436,7 +436,7 @@ namespace ZALNERO.AUD.TestUI
 					if (ShouldDrawThresholdSymbol(pP))
 					{
 						ContentAlignment halign = ContentAlignment.MiddleCenter;
-                        if (speechData.Conduction == AudiogramSuiteAndModuleInterface.ConductionTypes.Bone)
+                        if (speechData.Conduction == AudiogramSuiteAndModuleInterface.ConductionTypes.BoneConduction)
 						{
 							// Bone symbols are offset to one side of the point by ear, except when
 							// the print file exists.
@@ -517,7 +517,7 @@ namespace ZALNERO.AUD.TestUI
                 // means no lines are drawn at all. An empty curve draws nothing.
                 IASymbol theSymbol = m_SymbolManager.GetSymbol(new ThresholdInformation(speechData, speechData.Curve.First(), false));
 
-                if (theSymbol.LineType != AudiogramSuiteAndModuleInterface.LineTypes.NoLine)
+                if (theSymbol.LineType != AudiogramSuiteAndModuleInterface.LineTypes.None)
                 {
                     LineCalculationArray lineArray = new LineCalculationArray();
 
@@ -618,14 +618,14 @@ namespace ZALNERO.AUD.TestUI
 
             if (segment.HasMaskedThreshold)
             {
-                if (segment.Status != ThresholdStatus.NotHeard && actualStatus != ThresholdStatus.NotHeard)
+                if (segment.Status != ThresholdStatus.NoResponse && actualStatus != ThresholdStatus.NoResponse)
                 {
                     return true;
                 }
             }
             else
             {
-                if (segment.Status != ThresholdStatus.NotHeard && actualStatus != ThresholdStatus.NotHeard)
+                if (segment.Status != ThresholdStatus.NoResponse && actualStatus != ThresholdStatus.NoResponse)
                 {
                     return true;
                 }

@@ -27,7 +27,7 @@ namespace ZALNERO.AUD.TestUI
         protected int dpi = 96;
         readonly SymbolManager sm = SymbolManager.Instance;
 
-        public delegate GeneralSuiteData GetCurentProtocol();
+        public delegate ZALNERO.AUD.SettingsData.Protocol GetCurentProtocol();
         static public event GetCurentProtocol getCurrentProtocol;
 
         //Force value (0 or 1) if applicable properly. If not set or negative then get the value from
@@ -183,7 +183,6 @@ namespace ZALNERO.AUD.TestUI
                 case LineTypes.Dashed:
                     return LineStyle.Dashed;
 
-                case LineTypes.Invisible:
                 default:
                     return LineStyle.None;
             }
@@ -199,7 +198,7 @@ namespace ZALNERO.AUD.TestUI
             // bNotOffsetBC is static and shared by all instances, so the last constructed instance
             // decides the offset for every chart. While it is still null, this comparison is false
             // and no offset is applied.
-            if (data.Conduction == ConductionTypes.Bone && bNotOffsetBC == false)
+            if (data.Conduction == ConductionTypes.BoneConduction && bNotOffsetBC == false)
             {
                 if (data.Earside == EarSide.Left)
                     xOffset = -1 * SymbolManager.StandardSymbolPrintSize / 2;
@@ -311,7 +310,7 @@ namespace ZALNERO.AUD.TestUI
                     continue;
 
                 ContentAlignment align = ContentAlignment.MiddleCenter;
-                if (data.Conduction == ConductionTypes.Bone && bNotOffsetBC == false)
+                if (data.Conduction == ConductionTypes.BoneConduction && bNotOffsetBC == false)
                     align = (data.Earside == EarSide.Left) ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleRight;
 
                 if (p.HasMaskedThreshold)
@@ -387,7 +386,7 @@ namespace ZALNERO.AUD.TestUI
             IASymbol symbol = sm.GetSymbol(new ThresholdInformation(data, data.Curve[0], false));
             // The line style comes from the symbol of the first unmasked point and is used for the
             // whole curve.
-            if (symbol.LineType == LineTypes.Invisible)
+            if (symbol.LineType == LineTypes.None)
                 return;
             LineCalculationArray l = new LineCalculationArray();
             calculateLines(l);

@@ -20,7 +20,7 @@ namespace ZALNERO.AUD.TestUI
         public WeberThresholdInformation(WeberData td, WeberPoint tp)
         {
             tt = td.TestType;
-            ct = ConductionTypes.Bone;
+            ct = ConductionTypes.BoneConduction;
             smt = SubMeasurementTypes.Weber;
 
             // Any status not listed here leaves ear, aided state and status at their Unknown
@@ -37,15 +37,15 @@ namespace ZALNERO.AUD.TestUI
 
                 // A probe result is reported as aided, with its status given as Heard.
                 case ThresholdStatus.LeftProbe:
-                    es = EarSide.Left; tc = THCondidtion.Aided; ts = ThresholdStatus.Heard;
+                    es = EarSide.Left; tc = THCondidtion.Aided; ts = ThresholdStatus.Threshold;
                     break;
 
                 case ThresholdStatus.RightDeaf:
-                    es = EarSide.Left; tc = THCondidtion.Unaided; ts = ThresholdStatus.Heard;
+                    es = EarSide.Left; tc = THCondidtion.Unaided; ts = ThresholdStatus.Threshold;
                     break;
 
                 case ThresholdStatus.RightWNL:
-                    es = EarSide.Right; tc = THCondidtion.Unaided; ts = ThresholdStatus.Heard;
+                    es = EarSide.Right; tc = THCondidtion.Unaided; ts = ThresholdStatus.Threshold;
                     break;
             }
         }

@@ -378,6 +378,11 @@ namespace Charts.Rendering.Gdi
 
         public virtual void DrawLine(D3DLineWrapper drawnLine, Vector3[] positions, Color color, LineStyle style)
         {
+            // A line of style None (grid lines or curves without a line) is not drawn.
+            if (style == LineStyle.None)
+            {
+                return;
+            }
 
             List<System.Drawing.PointF> pts = new List<System.Drawing.PointF>(positions.Length);
             for (int i = 0; i < positions.Length; ++i)

@@ -718,5 +718,32 @@ namespace ZALNERO.AUD.AUDTestUIPrint.Properties {
                 return ResourceManager.GetString("WRcurve", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Empty.
+        /// </summary>
+        internal static string Empty {
+            get {
+                return ResourceManager.GetString("Empty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Language.
+        /// </summary>
+        internal static string Language {
+            get {
+                return ResourceManager.GetString("Language", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to textWithoutMasking.
+        /// </summary>
+        internal static string textWithoutMasking {
+            get {
+                return ResourceManager.GetString("textWithoutMasking", resourceCulture);
+            }
+        }
     }
 }

@@ -313,7 +313,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             {
                 m_rbLeft.Checked = true;
             }
-            else if (m_earSide == EarSide.BothEars)
+            else if (m_earSide == EarSide.Both)
             {
                 m_rbBothEars.Checked = true;
             }
@@ -380,7 +380,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             }
             else
             {
-                m_earSide = EarSide.BothEars;
+                m_earSide = EarSide.Both;
             }
         }
 

@@ -106,14 +106,14 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SpeechTableSRT));
-            this.speechTableLayoutPanel = new Common.UI.TableLayoutPanel();
-            this.tdtLabel = new Common.UI.Label();
-            this.ttLabel = new Common.UI.Label();
-            this.intensityLabel = new Common.UI.Label();
-            this.maskingLabel = new Common.UI.Label();
-            this.aidedLabel = new Common.UI.Label();
-            this.PTAlabel = new Common.UI.Label();
-            this.isFiveAVGLabel = new Common.UI.Label();
+            this.speechTableLayoutPanel = new ZenveNo.UI.TableLayoutPanel();
+            this.tdtLabel = new ZenveNo.UI.Label();
+            this.ttLabel = new ZenveNo.UI.Label();
+            this.intensityLabel = new ZenveNo.UI.Label();
+            this.maskingLabel = new ZenveNo.UI.Label();
+            this.aidedLabel = new ZenveNo.UI.Label();
+            this.PTAlabel = new ZenveNo.UI.Label();
+            this.isFiveAVGLabel = new ZenveNo.UI.Label();
             this.speechTableLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -137,7 +137,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.tdtLabel.BorderWidth = 1f;
             this.tdtLabel.ForeColor = Color.Black;
             this.tdtLabel.Name = "tdtLabel";
-            this.tdtLabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.tdtLabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.tdtLabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // ttLabel
@@ -148,7 +148,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.ttLabel.BorderWidth = 1f;
             this.ttLabel.ForeColor = Color.Black;
             this.ttLabel.Name = "ttLabel";
-            this.ttLabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.ttLabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.ttLabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // intensityLabel
@@ -159,7 +159,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.intensityLabel.BorderWidth = 1f;
             this.intensityLabel.ForeColor = Color.Black;
             this.intensityLabel.Name = "intensityLabel";
-            this.intensityLabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.intensityLabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.intensityLabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // maskingLabel
@@ -170,7 +170,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.maskingLabel.BorderWidth = 1f;
             this.maskingLabel.ForeColor = Color.Black;
             this.maskingLabel.Name = "maskingLabel";
-            this.maskingLabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.maskingLabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.maskingLabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // aidedLabel
@@ -181,7 +181,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.aidedLabel.BorderWidth = 1f;
             this.aidedLabel.ForeColor = Color.Black;
             this.aidedLabel.Name = "aidedLabel";
-            this.aidedLabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.aidedLabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.aidedLabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // PTAlabel
@@ -193,7 +193,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.speechTableLayoutPanel.SetColumnSpan(this.PTAlabel, 14);
             this.PTAlabel.ForeColor = Color.Black;
             this.PTAlabel.Name = "PTAlabel";
-            this.PTAlabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.PTAlabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.PTAlabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // isFiveAVGLabel
@@ -204,7 +204,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             this.isFiveAVGLabel.BorderWidth = 1f;
             this.isFiveAVGLabel.ForeColor = Color.Black;
             this.isFiveAVGLabel.Name = "isFiveAVGLabel";
-            this.isFiveAVGLabel.PaintType = Common.UI.Label.PaintTypes.Solid;
+            this.isFiveAVGLabel.PaintType = ZenveNo.UI.Label.PaintTypes.Solid;
             this.isFiveAVGLabel.RequiredIndicatorAlign = ContentAlignment.TopRight;
             // 
             // SpeechTableSRT
@@ -222,14 +222,14 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
         string[] values;
         string initialText;
         private IContainer components;
-        private Common.UI.Label PTAlabel;
-        private Common.UI.TableLayoutPanel speechTableLayoutPanel;
-        private Common.UI.Label tdtLabel;
-        private Common.UI.Label ttLabel;
-        private Common.UI.Label intensityLabel;
-        private Common.UI.Label maskingLabel;
-        private Common.UI.Label aidedLabel;
-        private Common.UI.Label isFiveAVGLabel;
+        private ZenveNo.UI.Label PTAlabel;
+        private ZenveNo.UI.TableLayoutPanel speechTableLayoutPanel;
+        private ZenveNo.UI.Label tdtLabel;
+        private ZenveNo.UI.Label ttLabel;
+        private ZenveNo.UI.Label intensityLabel;
+        private ZenveNo.UI.Label maskingLabel;
+        private ZenveNo.UI.Label aidedLabel;
+        private ZenveNo.UI.Label isFiveAVGLabel;
         #endregion
         #region Properties
 
@@ -274,7 +274,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
                 // Cells fill row by row. With six columns, index 7 lands at row 3, column 1.
                 for (int n = 0; n < value.Length; n++)
                 {
-                    var l = new Common.UI.Label()
+                    var l = new ZenveNo.UI.Label()
                     {
                         Anchor = AnchorStyles.None,
                         AutoSize = false,
@@ -282,7 +282,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
                         Margin = new Padding(2),
                         Dock = DockStyle.Fill,
                         Name = "rOOlabel" + (n + 1),
-                        PaintType = Common.UI.Label.PaintTypes.Solid,
+                        PaintType = ZenveNo.UI.Label.PaintTypes.Solid,
                         BackColor = Color.White,
                         Height = 25
                     };

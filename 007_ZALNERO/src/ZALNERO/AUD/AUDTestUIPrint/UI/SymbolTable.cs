@@ -25,17 +25,17 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
                 _symbols = value;
 
                 if (value == Symbols.Tone) {
-                    rowLabel1.Text = Resources.HL;
-                    rowLabel2.Text = Resources.UCL;
+                    rowLabel1.Text = Resources.HearingLevel;
+                    rowLabel2.Text = Resources.UncomfortableLoudnessLevel;
 
                     // The tone test labels only two rows, so the third is hidden rather than
                     // cleared.
                     rowLabel3.Visible = false;
                 }
                 else {
-                    rowLabel1.Text = Resources.WR1;
-                    rowLabel2.Text = Resources.WR2;
-                    rowLabel3.Text = Resources.WR3;
+                    rowLabel1.Text = Resources.WordRecognitionList1;
+                    rowLabel2.Text = Resources.WordRecognitionList2;
+                    rowLabel3.Text = Resources.WordRecognitionList3;
 
                     rowLabel3.Visible = true;
                 }

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using SessionStore;
+using Xunit;
+using ZALNERO.AUD.AUDCommon.Enums;
+using ZALNERO.AUD.AUDData;
+using ZALNERO.AUD.AUDData.ThresholdInformation;
+using ZALNERO.AUD.AUDLogic;
+using ZALNERO.AUD.AUDTestUIPrint;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.DatabaseInterface;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.PrintWizard;
+using ZenveNo.SymbolEditor.Data;
+using ZenveNo.SymbolEditor.SVGobjects;
+using ZenveNo.UI.Logic;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// AUD parts 006 (settings screens) and 007 (audiogram chart logic, printable page elements).
+    /// </summary>
+    public class Aud2Tests
+    {
+        private static readonly Rectangle Area = new Rectangle(50, 50, 600, 500);
+
+        private static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Aud2Tests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// Gives the symbol the symbol manager keeps for the threshold a filled circle of the colour.
+        /// </summary>
+        private static void PaintSymbol(IThresholdInfo info, Color color)
+        {
+            IASymbol symbol = SymbolManager.Instance.GetSymbol(info);
+            var shapes = (List<ISVGObject>)typeof(IASymbol).GetProperty("SVGObjects", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(symbol);
+            shapes.Clear();
+            Type circleType = typeof(IASymbol).Assembly.GetType("CircleSymbols.CircleObject");
+            var circle = (ISVGObject)Activator.CreateInstance(circleType, true);
+            circleType.GetField("Position").SetValue(circle, new Point(300, 300));
+            circleType.GetField("Width").SetValue(circle, 500);
+            circleType.GetField("Height").SetValue(circle, 500);
+            circleType.GetMethod("SetFillColor").Invoke(circle, new object[] { color });
+            circleType.GetMethod("SetBorderColor").Invoke(circle, new object[] { color });
+            shapes.Add(circle);
+            symbol.LineColor = color;
+        }
+
+        /// <summary>
+        /// An AUD session in the store holding the results, saved the way the module saves it.
+        /// </summary>
+        private static ISession StoredSession(FileDatabase db, Session session)
+        {
+            ISession stored = db.NewSession(ModuleId.AUD, false, db.CurrentClient);
+            session.Save(stored);
+            db.SaveSession(stored);
+            return stored;
+        }
+
+        private static FileDatabase NewStore()
+        {
+            var db = new FileDatabase(NewFolder(), DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            return db;
+        }
+
+        /// <summary>
+        /// The page of a template holding one AUD element of the kind, printed with the sessions
+        /// through the print wizard the module has added its elements to.
+        /// </summary>
+        private static Bitmap PrintElement(string kind, PrintElementSettings settings, IEnumerable<ISession> sessions)
+        {
+            var template = new PrintTemplate { Id = "aud", Name = "AUD" };
+            template.Elements.Add(new TemplateElement
+            {
+                Name = kind, X = Area.X, Y = Area.Y, Width = Area.Width, Height = Area.Height,
+                Settings = settings == null ? null : Serializer.XmlSerialize(settings)
+            });
+            var wizard = new PrintWizard(NewFolder(), null);
+            foreach (Func<IEnumerable<ISession>, IPrintable> create in MainLogic.PrintElementCreators)
+                wizard.AddElementCreator(create);
+            wizard.AddTemplate(Serializer.XmlSerialize(template));
+            var page = new Bitmap(827, 1169);
+            using (PrintDocument document = wizard.CreateDocument("aud", sessions))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                var bounds = new Rectangle(Point.Empty, page.Size);
+                typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(document, new object[] { new PrintPageEventArgs(g, bounds, bounds, null) });
+            }
+            return page;
+        }
+
+        private static bool HasInk(Bitmap page, Rectangle area)
+        {
+            for (int y = area.Top; y < area.Bottom; y++)
+                for (int x = area.Left; x < area.Right; x++)
+                    if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                        return true;
+            return false;
+        }
+
+        /// <summary>
+        /// The centre of the pixels of about the colour on the page, or null.
+        /// </summary>
+        private static PointF? Centre(Bitmap page, Color color)
+        {
+            long sx = 0, sy = 0, n = 0;
+            for (int y = 0; y < page.Height; y++)
+                for (int x = 0; x < page.Width; x++)
+                {
+                    Color c = page.GetPixel(x, y);
+                    if (Math.Abs(c.R - color.R) < 40 && Math.Abs(c.G - color.G) < 40 && Math.Abs(c.B - color.B) < 40)
+                    {
+                        sx += x;
+                        sy += y;
+                        n++;
+                    }
+                }
+            return n == 0 ? (PointF?)null : new PointF((float)sx / n, (float)sy / n);
+        }
+
+        private static Session SessionWithResults()
+        {
+            var session = new Session();
+            session.Protocol.ProtocolName = "Standard";
+            ToneDataSet tone = session.TestDataSet.ToneDataSet;
+            tone.StoreThreshold(EarSide.Right, ConductionTypes.AirConduction, THCondidtion.None, SubMeasurementTypes.None, 1000, 40, ThresholdStatus.Threshold, false, 0);
+            tone.StoreThreshold(EarSide.Left, ConductionTypes.AirConduction, THCondidtion.None, SubMeasurementTypes.None, 2000, 60, ThresholdStatus.Threshold, false, 0);
+            tone.StoreThreshold(EarSide.Left, ConductionTypes.AirConduction, THCondidtion.None, SubMeasurementTypes.None, 2000, 65, ThresholdStatus.Threshold, true, 50);
+            session.TestDataSet.SpeechDataSet.StoreScore(EarSide.Right, ConductionTypes.AirConduction, SpeechMeasurementTypes.WordRecognition, 50, 80, 25);
+            session.TestDataSet.SpeechDataSet.StoreScore(EarSide.Left, ConductionTypes.AirConduction, SpeechMeasurementTypes.SpeechRecognitionThreshold, 30, 50, 25);
+            session.TestDataSet.SisiDataSet.Add(new SISIData { EarSide = EarSide.Right, Frequency = 1000, Score = 70 });
+            session.TestDataSet.MLDDataSet.StoreThreshold(500, MldSignal.S0, 40);
+            session.TestDataSet.MLDDataSet.StoreThreshold(500, MldSignal.SPi, 30);
+            session.TestDataSet.QuickSinDataList.Add(new QuickSinData { EarSide = EarSide.Right, TotalScore = 20, SNR = 5.5, CountNormalTracks = 1 });
+            session.Report = "Normal hearing on the left.";
+            return session;
+        }
+
+        // The audiogram chart puts a stored threshold's symbol at its frequency and level: with one
+        // octave drawn as long as 20 dB, a threshold an octave higher and 20 dB louder lies as far
+        // right as it lies down.
+        [Fact]
+        public void AudiogramPrintsEachThresholdsSymbolAtItsFrequencyAndLevel()
+        {
+            Session session = SessionWithResults();
+            ToneData right = session.TestDataSet.ToneDataSet.Single(n => n.Earside == EarSide.Right);
+            ToneData left = session.TestDataSet.ToneDataSet.Single(n => n.Earside == EarSide.Left);
+            PaintSymbol(new ThresholdInformation(right, right.Curve[0], false), Color.FromArgb(255, 0, 0));
+            PaintSymbol(new ThresholdInformation(left, left.Curve[0], true), Color.FromArgb(0, 0, 255));
+            FileDatabase db = NewStore();
+            var settings = new PrintElementSettings { ShowMaskingTable = false };
+
+            Bitmap page = PrintElement(PrintElements.AUDGRAPH, settings, new[] { StoredSession(db, session) });
+            page.Save("/tmp/aud2_audiogram.png");
+
+            PointF red = Centre(page, Color.FromArgb(255, 0, 0)).Value;
+            PointF blue = Centre(page, Color.FromArgb(0, 0, 255)).Value;
+            Assert.True(blue.X > red.X + 10);
+            Assert.True(blue.Y > red.Y + 10);
+            Assert.InRange((blue.Y - red.Y) / (blue.X - red.X) * 20 / 25, 0.9, 1.1);
+        }
+
+        // Each AUD page element prints its part of a session into its area on the page through
+        // the print wizard: the audiogram table, the speech graph and tables, SISI, MLD,
+        // QuickSIN, the comments and the symbol legend. (The report text renders through WPF,
+        // which Mono does not have.)
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        [InlineData(3)]
+        [InlineData(4)]
+        [InlineData(5)]
+        [InlineData(6)]
+        [InlineData(7)]
+        [InlineData(8)]
+        public void EachPageElementPrintsIntoItsArea(int kindIndex)
+        {
+            FileDatabase db = NewStore();
+            ISession[] sessions = { StoredSession(db, SessionWithResults()) };
+            IPrintable kind = MainLogic.PrintElementCreators[kindIndex](null);
+            string name = kind.PrintName;
+            ((IDisposable)kind).Dispose();
+
+            Bitmap page = PrintElement(name, null, sessions);
+            page.Save("/tmp/aud2_" + kindIndex + ".png");
+
+            Assert.True(HasInk(page, Area), name + " printed nothing");
+            Assert.False(HasInk(page, new Rectangle(0, Area.Bottom + 30, 827, 400)), name + " printed below its area");
+        }
+    }
+}
