@@ -97,7 +97,7 @@ namespace Suite.Tests
             response.UpperLimits.Add(1000, 120d);
             TestSetupHarmonicDistortion distortion = new TestSetupHarmonicDistortion(HITTestTypes.HarmonicDistortion, ProtocolType.ANSI2003);
             distortion.FrequencyLimits.Add(new FrequencyLimit { Frequency = 500, Level = 70d, PercentTHD = 3d });
-            distortion.BatterySimulator[0] = new BatterySimulatorType("Zinc-air", 6.6d, 1.4d, BatterySimulatorTypes.USER);
+            distortion.BatterySimulator[0] = new BatterySimulatorType(BatterySimulatorTypes.USER, "Zinc-air", 1.4d, 6.6d);
             protocol.Tests.Add(response);
             protocol.Tests.Add(distortion);
             return protocol;
@@ -203,6 +203,28 @@ namespace Suite.Tests
             Assert.False(ended);
             Assert.False(logic.SessionLogic.HasData(EarSide.Left));
             Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.GetTestRunningState());
+        }
+
+        [Fact]
+        public void BackedUpSessionComesBackIntoTheActualSession()
+        {
+            MainLogic logic = NewLogic();
+            logic.CurrentProtocol = NewProtocol("Backup");
+            logic.SessionLogic.InitializeSessions();
+            TestData curve = new TestData(logic.CurrentProtocol.Tests[0], EarSide.Right);
+            curve.MeasurementData.Add(new XYPoint(2000, 101d));
+            logic.SessionLogic.TestLogics[0].TestDataSet.Add(curve);
+            var backup = new SessionStore.StoredSession(ModuleId.HIT, DateTime.Now, null);
+
+            logic.WriteSession(backup, logic.SessionLogic.SelectedSession);
+            logic.SessionLogic.InitializeSessions();
+            Assert.False(logic.SessionLogic.HasData(EarSide.Right));
+            logic.RestoreSession(backup);
+
+            Assert.True(logic.SessionLogic.SelectedSession.IsActualSession);
+            TestData read = logic.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
+            Assert.Equal(101d, read.MeasurementData[0].Y);
+            Assert.False(read.ReadOnly);
         }
     }
 }
