@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
 using ZALNERO.AUD.AUDLogic.FeatureStrategies;
 using ZALNERO.AUD.AUDTestUIPrint;
 using ZALNERO.AUD.AUDLogic.TestLogic;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.AudiometerCore.Calibration;
 using ZenveNo.DatabaseInterface;
 using ZenveNo.GeneralHardware;
 using ZenveNo.ModuleControlInterface;
@@ -28,6 +31,7 @@ namespace ZALNERO.AUD.AUDLogic
             ProtocolManager = new ProtocolManager(null);
             SessionManager = new SessionManager(this);
             FeatureAvailability = new Availability(this);
+            GeneralSettings = new GeneralSettingsData();
         }
 
         /// <summary>
@@ -39,6 +43,7 @@ namespace ZALNERO.AUD.AUDLogic
             Suite = suiteLogic;
             ProtocolManager = new ProtocolManager(suiteLogic == null ? null : suiteLogic.SuiteSettingsPath);
             SessionManager = new SessionManager(this);
+            GeneralSettings = GeneralSettingsData.Load(suiteLogic == null ? null : suiteLogic.SuiteSettingsPath);
             testLogics.Clear();
             currentTestLogic = null;
             if (EventHasBeenReset != null)
@@ -76,6 +81,31 @@ namespace ZALNERO.AUD.AUDLogic
         public SessionManager SessionManager { get; private set; }
 
         public IAvailability FeatureAvailability { get; private set; }
+
+        /// <summary>
+        /// The settings that hold for every protocol (standards, shortcuts, ...).
+        /// </summary>
+        public GeneralSettingsData GeneralSettings { get; private set; }
+
+        /// <summary>
+        /// The names of the audiometric standards of the tone or the speech test, as the unit's
+        /// standards document lists them.
+        /// </summary>
+        public IEnumerable<string> GetStandards(TestType testType)
+        {
+            XmlDocument standards = AudiometerStandard.LoadAudiometerStandard();
+            foreach (XmlAttribute name in standards.SelectNodes(testType == TestType.Speech ? "/AudiometerStandards/SpeechStandard/@Name" : "/AudiometerStandards/ToneStandard/@Name"))
+                yield return name.Value;
+        }
+
+        /// <summary>
+        /// The standard chosen for the tone or the speech test; the first one until one is chosen.
+        /// </summary>
+        public string GetStandard(TestType testType)
+        {
+            string chosen = testType == TestType.Speech ? GeneralSettings.SpeechStandard : GeneralSettings.ToneStandard;
+            return chosen ?? GetStandards(testType).FirstOrDefault();
+        }
 
         /// <summary>
         /// The unit the tests play on; null without one.

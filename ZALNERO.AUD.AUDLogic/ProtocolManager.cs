@@ -49,6 +49,38 @@ namespace ZALNERO.AUD.AUDLogic
             get { return protocols; }
         }
 
+        /// <summary>
+        /// The protocols the user has not hidden.
+        /// </summary>
+        public IEnumerable<Protocol> ProtocolsVisible
+        {
+            get { return protocols.Where(n => n.Visible); }
+        }
+
+        /// <summary>
+        /// Writes the protocol to its file (as SaveProtocol); a temporary one is not written.
+        /// </summary>
+        public void SaveSettings(Protocol protocol)
+        {
+            if (!protocol.Temporary)
+                SaveProtocol(protocol);
+        }
+
+        /// <summary>
+        /// Removes the protocol and its file; the first protocol left becomes the current one
+        /// when it was. The last protocol is kept.
+        /// </summary>
+        public bool DeleteProtocol(Protocol protocol)
+        {
+            if (protocols.Count <= 1 || !protocols.Remove(protocol))
+                return false;
+            if (protocolFolder != null)
+                File.Delete(Path.Combine(protocolFolder, protocol.Guid.ToString("N") + ProtocolFileExtension));
+            if (currentProtocol == protocol)
+                CurrentProtocol = protocols[0];
+            return true;
+        }
+
         public Protocol CurrentProtocol
         {
             get { return currentProtocol; }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using ZenveNo.GeneralSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
 {
@@ -16,6 +17,8 @@ namespace ZALNERO.AUD.SettingsData
         {
             Guid = Guid.NewGuid();
             ProtocolName = string.Empty;
+            Password = string.Empty;
+            Market = RegionCode.All;
             Visible = true;
             CommonSettings = new CommonSetup();
             ToneSettings = new ToneSetup();
@@ -38,6 +41,16 @@ namespace ZALNERO.AUD.SettingsData
         public bool Visible { get; set; }
 
         public bool Readonly { get; set; }
+
+        /// <summary>
+        /// What deleting a read-only protocol asks for; empty for none.
+        /// </summary>
+        public string Password { get; set; }
+
+        /// <summary>
+        /// The region the protocol is made for.
+        /// </summary>
+        public RegionCode Market { get; set; }
 
         [XmlIgnore]
         public bool Temporary { get; set; }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using ZALNERO.AUD.AUDTestUIPrint;
 using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.GeneralSuiteAndModuleInterface;
@@ -20,6 +22,8 @@ namespace ZALNERO.AUD.SettingsData
         {
             StartIntensity = 50;
             WordsPerList = 25;
+            SpeechTableMode = TableType.WR;
+            NormValues = new List<SpeechNorm>();
         }
 
         public double StartIntensity { get; set; }
@@ -36,18 +40,37 @@ namespace ZALNERO.AUD.SettingsData
         public bool ShowSRTonSpeechAudiogram { get; set; }
 
         /// <summary>
+        /// The layout of the printed speech table.
+        /// </summary>
+        public TableType SpeechTableMode { get; set; }
+
+        /// <summary>
+        /// The norm curves the user has set, a curve a group and kind of words.
+        /// </summary>
+        public List<SpeechNorm> NormValues { get; set; }
+
+        /// <summary>
         /// The norm curve of the group for words of one or several syllables: scores in percent
-        /// over the presentation level in dB.
+        /// over the presentation level in dB; the curve set for them, else the default one.
         /// </summary>
         public List<XYPoint> GetNormValues(NormType normType, WaveSpeechSyllabicTypes syllabicType)
         {
+            SpeechNorm norm = NormValues.FirstOrDefault(n => n.NormType == normType && n.SyllabicType == syllabicType);
+            if (norm != null)
+                return new List<XYPoint>(norm.Points);
             // The phoneme curves under forward masking lie 10 dB above those of normal hearing;
             // words of several syllables are understood about 10 dB softer than single ones.
-            double shift = (normType == NormType.FeedforwardMasking ? 10 : 0) + (syllabicType == WaveSpeechSyllabicTypes.MultiSyllabic ? -10 : 0);
-            var norm = new List<XYPoint>();
+            double shift = (normType == NormType.FeedforwardMasking ? 10 : 0) + (syllabicType == WaveSpeechSyllabicTypes.Polysyllabic ? -10 : 0);
+            var points = new List<XYPoint>();
             foreach (XYPoint point in normalHearingSingleSyllabic)
-                norm.Add(new XYPoint(point.X + shift, point.Y));
-            return norm;
+                points.Add(new XYPoint(point.X + shift, point.Y));
+            return points;
+        }
+
+        public void SetNormValues(NormType normType, WaveSpeechSyllabicTypes syllabicType, IList<XYPoint> points)
+        {
+            NormValues.RemoveAll(n => n.NormType == normType && n.SyllabicType == syllabicType);
+            NormValues.Add(new SpeechNorm { NormType = normType, SyllabicType = syllabicType, Points = new List<XYPoint>(points) });
         }
 
         private static readonly XYPoint[] normalHearingSingleSyllabic =

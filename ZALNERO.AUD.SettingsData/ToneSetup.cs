@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
@@ -24,6 +25,7 @@ namespace ZALNERO.AUD.SettingsData
             FletcherFrequencies = new List<int> { 500, 1000, 2000 };
             ClassificationsAreasList = new List<ClassificationArea>();
             PhonemesSoundOverlay = new PhonemesSoundOverlaySetup();
+            MaskingTypes = Masking.AC | Masking.BC;
         }
 
         /// <summary>
@@ -66,6 +68,23 @@ namespace ZALNERO.AUD.SettingsData
         public SpeechBananaSetup SpeechBananaData { get; set; }
 
         public List<ClassificationArea> ClassificationsAreasList { get; set; }
+
+        /// <summary>
+        /// True when masked thresholds are stored as a curve of their own.
+        /// </summary>
+        public bool StoreMaskedThresholdsInSeperateCurve { get; set; }
+
+        /// <summary>
+        /// True when the masking level is shown with each stored threshold.
+        /// </summary>
+        public bool StoreMaskingInformationOnScreen { get; set; }
+
+        /// <summary>
+        /// The conductions whose masking levels are kept and shown.
+        /// </summary>
+        public Masking MaskingTypes { get; set; }
+
+        public bool ShowCh1andCh2InSingleAudiogram { get; set; }
 
         public PhonemesSoundOverlaySetup PhonemesSoundOverlay { get; set; }
 

@@ -3,6 +3,7 @@ using GroupBox = ZenveNo.UI.GroupBox;
 using Label = ZenveNo.UI.Label;
 using TextBox = ZenveNo.UI.TextBox;
 using Button = ZenveNo.UI.Button;
+using ComboBox = ZenveNo.UI.ComboBox;
 using ZenveNo.UI;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZALNERO.AUD.AUDLogic;

@@ -84,19 +84,21 @@ namespace ZALNERO.AUD.SettingsUI
             get
             {
                 bool changed = false;
-                if (cbo_symSch.Text == cbo_symSch.Tag.ToString())
+                // Each Tag holds the value the dialog was opened with: a value that differs from
+                // it is a change (the comparisons were ==, reporting the unchanged ones).
+                if (cbo_symSch.Text != cbo_symSch.Tag.ToString())
                     changed = true;
-                if (cbo_toneStandard.Tag.ToString() == cbo_toneStandard.SelectedIndex.ToString())
+                if (cbo_toneStandard.Tag.ToString() != cbo_toneStandard.SelectedIndex.ToString())
                     changed = true;
-                if (cbo_speechStandard.Tag.ToString() == cbo_speechStandard.SelectedIndex.ToString())
+                if (cbo_speechStandard.Tag.ToString() != cbo_speechStandard.SelectedIndex.ToString())
                     changed = true;
-                if (cboFilterMode.Tag.ToString() == cboFilterMode.SelectedIndex.ToString())
+                if (cboFilterMode.Tag.ToString() != cboFilterMode.SelectedIndex.ToString())
                     changed = true;
-                if (this.grp_akuWinCompatibility.Tag.ToString() == this.grp_akuWinCompatibility.Enabled.ToString())
+                if (this.grp_akuWinCompatibility.Tag.ToString() != this.grp_akuWinCompatibility.Enabled.ToString())
                     changed = true;
-                if (this.checkBoxAkuWin.Tag.ToString() == this.checkBoxAkuWin.Checked.ToString())
+                if (this.checkBoxAkuWin.Tag.ToString() != this.checkBoxAkuWin.Checked.ToString())
                     changed = true;
-                if (this.checkBoxSaveIPasAC.Tag.ToString() == this.checkBoxSaveIPasAC.Checked.ToString())
+                if (this.checkBoxSaveIPasAC.Tag.ToString() != this.checkBoxSaveIPasAC.Checked.ToString())
                     changed = true;
                 return changed;
             }

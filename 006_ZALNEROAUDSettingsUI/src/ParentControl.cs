@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ZALNERO.AUD.AUDCommon;
 using System.Windows;
 using ZALNERO.AUD.AUDLogic.FeatureStrategies;
-using Resources;
 using AEROAudioAdvancedEditor;
 using ZALNERO.AUD.AUDLogic.DataLogic;
 

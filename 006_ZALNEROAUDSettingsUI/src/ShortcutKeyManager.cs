@@ -127,16 +127,15 @@ namespace ZALNERO.AUD.SettingsUI
             // Other test types show their whole list.
             if (testType == TestType.Manual)
             {
-                // Every Manual label shares one shortcut list, told apart by the word at index 2
-                // of the label text. The text starts with the space added in AddModuleLabel, so "
-                // A B".Split(' ') gives ["", "A", "B"], and index 2 is the second word of the
-                // module name.
-                String[] stringTamp = moduleName.Split(' ');
+                // Every Manual label shares one shortcut list, told apart by the label text, which
+                // is the tab's caption after the space added in AddModuleLabel. (Word 2 of the
+                // text was compared with the whole caption, which never matched.)
+                string caption = moduleName.Substring(1);
                 // Manual slices are fixed by position: entries 0–13, then 14–27, then 28 to the
                 // end. Reordering the Manual list moves commands between these tabs.
-                if (stringTamp[2] == Settings.SDLabel) { RefreshTestKeyLists(shortcutKeys, 0, 14, clearSelection); }
-                if (stringTamp[2] == Settings.TELabel) { RefreshTestKeyLists(shortcutKeys, 14, 28, clearSelection); }
-                if (stringTamp[2] == Settings.NOPNLabel) { RefreshTestKeyLists(shortcutKeys, 28, shortcutKeys.Count, clearSelection); }
+                if (caption == Settings.SDLabel) { RefreshTestKeyLists(shortcutKeys, 0, 14, clearSelection); }
+                if (caption == Settings.TELabel) { RefreshTestKeyLists(shortcutKeys, 14, 28, clearSelection); }
+                if (caption == Settings.NOPNLabel) { RefreshTestKeyLists(shortcutKeys, 28, shortcutKeys.Count, clearSelection); }
             }
             else
             {

@@ -5,7 +5,7 @@ namespace ZALNERO.AUD.AUDCommon.Enums
     /// </summary>
     public enum WaveSpeechSyllabicTypes
     {
-        SingleSyllabic,
-        MultiSyllabic
+        Monosyllabic,
+        Polysyllabic
     }
 }

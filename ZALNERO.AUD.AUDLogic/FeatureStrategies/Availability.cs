@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using ZALNERO.AUD.AUDCommon.Enums;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Auxiliary;
 
@@ -15,6 +17,15 @@ namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
         public Availability(MainLogic mainLogic)
         {
             this.mainLogic = mainLogic;
+        }
+
+        public IEnumerable<TestType> SupportedTests
+        {
+            get
+            {
+                return new[] { TestType.Tone, TestType.Speech, TestType.Weber, TestType.SISI, TestType.MLD, TestType.QuickSIN,
+                    TestType.HLS, TestType.MHA, TestType.Knaster };
+            }
         }
 
         public bool FeatureSupported(FeatureType featureType)

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using ZALNERO.AUD.AUDCommon.Enums;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
 {
@@ -8,5 +10,10 @@ namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
     public interface IAvailability
     {
         bool FeatureSupported(FeatureType featureType);
+
+        /// <summary>
+        /// The tests the module runs.
+        /// </summary>
+        IEnumerable<TestType> SupportedTests { get; }
     }
 }

@@ -19,6 +19,12 @@ using ZenveNo.PrintWizard;
 using ZenveNo.SymbolEditor.Data;
 using ZenveNo.SymbolEditor.SVGobjects;
 using ZenveNo.UI.Logic;
+using ZALNERO.AUD.SettingsData;
+using ZALNERO.AUD.SettingsUI;
+using ZenveNo.ModuleControlInterface;
+using System.Windows.Forms;
+using Button = System.Windows.Forms.Button;
+using Session = ZALNERO.AUD.AUDData.Session;
 
 namespace Suite.Tests
 {
@@ -198,6 +204,176 @@ namespace Suite.Tests
 
             Assert.True(HasInk(page, Area), name + " printed nothing");
             Assert.False(HasInk(page, new Rectangle(0, Area.Bottom + 30, 827, 400)), name + " printed below its area");
+        }
+
+        private class TestSuiteLogic : ISuiteLogic
+        {
+            public TestSuiteLogic(string folder)
+            {
+                SuiteSettingsPath = folder + Path.DirectorySeparatorChar;
+            }
+
+            public string SuiteSettingsPath { get; private set; }
+
+            public Icon SuiteIcon
+            {
+                get { return null; }
+            }
+
+            public IDatabase Database
+            {
+                get { return null; }
+            }
+
+            public event EventHandler SessionsChanged;
+
+            public IModule GetModuleLogic(ModuleId moduleId)
+            {
+                return null;
+            }
+
+            public T GetInterface<T>()
+            {
+                return default(T);
+            }
+
+            public void SaveAndExit()
+            {
+            }
+
+            public void Print(PrintMode printMode, string printTemplateId)
+            {
+            }
+
+            public string ChoosePrintTemplate(string templateId)
+            {
+                return templateId;
+            }
+        }
+
+        private static MainLogic NewModule(string folder)
+        {
+            var logic = new MainLogic();
+            logic.Initialize(new TestSuiteLogic(folder), null);
+            return logic;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        // A protocol is created from a copy of another under a name no protocol has, renamed to
+        // another free name and deleted, through the settings window's dialogs; the protocol
+        // files follow.
+        [Fact]
+        public void ProtocolsAreCreatedRenamedAndDeletedThroughTheSettingsDialogs()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol standard = logic.ProtocolManager.CurrentProtocol;
+            standard.ToneSettings.AutoMasking = true;
+            string protocols = Path.Combine(folder, ProtocolManager.ProtocolFolderName);
+
+            Protocol created;
+            using (var create = new CreateNewProtocol())
+            {
+                create.LoadContext(standard, logic);
+                var name = Field<ZenveNo.UI.TextBox>(create, "textBoxProtocolName");
+                name.Text = standard.ProtocolName;
+                Assert.False(Field<Button>(create, "buttonSave").Enabled);
+                name.Text = "Children";
+                Assert.True(Field<Button>(create, "buttonSave").Enabled);
+                Click(create, "buttonSave_Click");
+                created = create.GetNewProtocol;
+            }
+            logic.ProtocolManager.InsertProtocolSetup(created);
+            Assert.Equal("Children", created.ProtocolName);
+            Assert.NotEqual(standard.Guid, created.Guid);
+            Assert.True(created.ToneSettings.AutoMasking);
+            Assert.Equal(2, Directory.GetFiles(protocols).Length);
+
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            using (var rename = new RenameProtocolDialog())
+            {
+                rename.Initialize(created, logic, setup);
+                var name = Field<ZenveNo.UI.TextBox>(rename, "textBoxProtocolName");
+                name.Text = standard.ProtocolName;
+                Assert.False(Field<Button>(rename, "buttonSave").Enabled);
+                name.Text = "Adults";
+                Click(rename, "buttonSave_Click");
+                Assert.True(setup.FeedbackOnRenameProtocol);
+            }
+            Assert.Equal("Adults", Protocol.Load(Path.Combine(protocols, created.Guid.ToString("N") + ".xml")).ProtocolName);
+
+            created.Readonly = true;
+            created.Password = "secret";
+            using (var password = new DeleteReadOnlyDialog(created.Password))
+            {
+                var text = Field<ZenveNo.UI.TextBox>(password, "textBoxPassword");
+                text.Text = "guess";
+                Assert.False(Field<Button>(password, "buttonOk").Enabled);
+                text.Text = "secret";
+                Assert.True(Field<Button>(password, "buttonOk").Enabled);
+            }
+            Assert.True(logic.ProtocolManager.DeleteProtocol(created));
+            Assert.Equal(new[] { standard.Guid.ToString("N") + ".xml" }, Directory.GetFiles(protocols).Select(Path.GetFileName));
+            Assert.False(logic.ProtocolManager.DeleteProtocol(standard));
+        }
+
+        // The general settings report a change only for a value that differs from the one the
+        // dialog was opened with (GeneralSettings.SettingsHasChanged compared with ==).
+        [Fact]
+        public void GeneralSettingsReportAChangeOnlyWhenAValueDiffers()
+        {
+            MainLogic logic = NewModule(NewFolder());
+            using (var settings = new GeneralSettings(logic))
+            {
+                settings.SelectedSymbolScheme = SymbolManager.Instance.AvailebelSymbolLists[0];
+                settings.FilterMode = FilterMode.Linear;
+                settings.EnableAkuWinCompatibility = true;
+                settings.AkuWinCompatibility = false;
+                settings.SaveIPasAC = false;
+                Assert.False(settings.SettingsHasChanged);
+
+                settings.FilterMode = FilterMode.Linear;
+                Field<System.Windows.Forms.ComboBox>(settings, "cboFilterMode").SelectedIndex = (int)FilterMode.Non_Linear;
+                Assert.True(settings.SettingsHasChanged);
+            }
+        }
+
+        // Keys chosen in the shortcut editor are exported to a .shct file and imported back after
+        // the defaults were restored; a key another command of all tests uses, or one the suite
+        // keeps, cannot be chosen.
+        [Fact]
+        public void ShortcutsExportedToAFileAreImportedBack()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            ShortcutManager shortcuts = logic.GeneralSettings.CurrentShortCutManager;
+            ShortcutKey auto = shortcuts.GetShortcutList(TestType.Tone).Single(n => n.Key == CommandIds.CommandToolAuto);
+            Assert.False(shortcuts.CheckIfKeyValid(TestType.Tone, Keys.Up));
+            Assert.False(shortcuts.CheckIfKeyValid(TestType.Tone, Keys.F1));
+            Assert.True(shortcuts.CheckIfKeyValid(TestType.Tone, Keys.F7));
+            auto.CustomValue = Keys.F7.ToString();
+            shortcuts.UpdateShortcut(auto);
+            string file = Path.Combine(folder, "keys.shct");
+
+            shortcuts.SaveShortcutsToFile(file);
+            shortcuts.RestoreToDefaultShortcuts();
+            Assert.Equal(Keys.A, auto.GetUsedShortcutKey);
+            shortcuts.ImportShortcuts(file);
+
+            Assert.Equal(Keys.F7, auto.GetUsedShortcutKey);
+            Assert.Equal(CommandIds.CommandToolAuto, shortcuts.GetShortcutDictionaryIds(TestType.Tone)[Keys.F7]);
+            logic.GeneralSettings.SaveSettings(folder);
+            Assert.Equal(Keys.F7, NewModule(folder).GeneralSettings.CurrentShortCutManager.GetShortcutList(TestType.Tone)
+                .Single(n => n.Key == CommandIds.CommandToolAuto).GetUsedShortcutKey);
         }
     }
 }

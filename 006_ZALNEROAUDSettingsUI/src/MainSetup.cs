@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ZALNERO.AUD.AUDCommon;
+using ZALNERO.AUD.AUDLogic;
+using ZALNERO.AUD.AUDLogic.FeatureStrategies;
+using ZALNERO.AUD.SettingsData;
+using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.UI;
+using Button = ZenveNo.UI.Button;
+using ComboBox = ZenveNo.UI.ComboBox;
+using MessageBox = ZenveNo.UI.MessageBox;
+using Panel = ZenveNo.UI.Panel;
+
+namespace ZALNERO.AUD.SettingsUI
+{
+    /// <summary>
+    /// The AUD settings window: the protocols in a list above, the settings pages of the chosen
+    /// protocol in a tree on the left and the page picked on the right. Protocols are created
+    /// from a copy of another, renamed, deleted (a read-only one only with its password), shown
+    /// or hidden, imported and exported; Apply stores the pages' values in the protocol.
+    /// </summary>
+    public class MainSetup : ZenveNo.UI.GradientForm, ICustomizable
+    {
+        protected TreeViewSettingsList treeViewSettingsList;
+        protected ComboBox comboBoxSelectedProtocol;
+        protected Button buttonApply;
+        protected Button buttonImport;
+        protected Button buttonExport;
+        protected Button buttonNew;
+        protected Button buttonRename;
+        protected Button buttonDelete;
+        protected Button buttonShowHide;
+        protected Button buttonPrintSelect;
+        protected Button buttonClose;
+        protected Panel panelPage;
+        protected Protocol protocol;
+        protected MainLogic mainLogic;
+        protected bool settingsChanged;
+        protected bool isTemporarySettings;
+        private MixedSettingsPage mixedSettingsPage;
+        private bool loadingProtocol;
+
+        /// <summary>
+        /// The settings of the module's current protocol; a temporary setup changes only the
+        /// session's copy of it.
+        /// </summary>
+        public MainSetup(bool temporary, IAvailability availability, MainLogic mainLogic)
+        {
+            this.mainLogic = mainLogic;
+            isTemporarySettings = temporary;
+            if (availability != null)
+                ParentControl.AvailabilityInfo = availability;
+            InitializeComponent();
+            FillProtocolList();
+            LoadProtocol(mainLogic.ProtocolManager.CurrentProtocol);
+        }
+
+        /// <summary>
+        /// The settings of the given protocol, without the module's protocol list.
+        /// </summary>
+        public MainSetup(bool temporary, Protocol defaultProtocol, Availability availability)
+        {
+            isTemporarySettings = temporary;
+            if (availability != null)
+                ParentControl.AvailabilityInfo = availability;
+            InitializeComponent();
+            comboBoxSelectedProtocol.Items.Add(defaultProtocol);
+            LoadProtocol(defaultProtocol);
+        }
+
+        /// <summary>
+        /// Set by the rename dialog once it has renamed the protocol.
+        /// </summary>
+        public bool FeedbackOnRenameProtocol { get; set; }
+
+        /// <summary>
+        /// The protocol the pages show.
+        /// </summary>
+        public Protocol Protocol
+        {
+            get { return protocol; }
+        }
+
+        public int TalkBackMax
+        {
+            get { return 100; }
+        }
+
+        public int TalkBackMin
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// Builds the tree of the protocol's settings pages.
+        /// </summary>
+        protected virtual void InitializeSettingsList(Protocol setup)
+        {
+            treeViewSettingsList.Nodes.Clear();
+            treeViewSettingsList.AddHeader(Resource.textCommonSettings, null);
+            mixedSettingsPage = new MixedSettingsPage(setup);
+            mixedSettingsPage.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddChild(mixedSettingsPage);
+            treeViewSettingsList.ExpandAll();
+            OnSettingSelected(mixedSettingsPage);
+        }
+
+        protected virtual void OnSettingsChangedEvent()
+        {
+            settingsChanged = true;
+            buttonApply.Enabled = true;
+        }
+
+        /// <summary>
+        /// Stores the pages' values in the protocol and saves it (a temporary setup only hands
+        /// it to the protocol manager).
+        /// </summary>
+        protected virtual bool SaveData()
+        {
+            MixedSettingsPage page = mixedSettingsPage;
+            if (page != null && page.DataChanged)
+            {
+                protocol.ToneSettings.StoreMaskedThresholdsInSeperateCurve = page.StoreMaskedThresholdsInSeperateCurve;
+                protocol.ToneSettings.StoreMaskingInformationOnScreen = page.StoreMaskingInformationOnScreen;
+                protocol.ToneSettings.MaskingTypes = page.MaskingTypes;
+                protocol.ToneSettings.ShowCh1andCh2InSingleAudiogram = page.ShowCh1andCh2InSingleAudiogram;
+                protocol.ToneSettings.ShowCPTAMAindexOnAudiogram = page.ShowHearingLossndexOnAudiogram;
+                protocol.ToneSettings.ShowFletcherIndexOnAudiogram = page.ShowFletcherIndex;
+                protocol.ToneSettings.ToneAudiometriHLMCL = page.ToneAudiometriHLMCL;
+                protocol.ToneSettings.ToneAudiometriUCL = page.ToneAudiometriUCL;
+                protocol.ToneSettings.FletcherFrequencies = page.FletcherFrequencies;
+                protocol.ToneSettings.HideUnselectedFrequencies = page.HideUnselectedFrequencies;
+                protocol.SpeechSettings.ShowSRTonSpeechAudiogram = page.ShowSRTonSpeechAudiogram;
+                protocol.SpeechSettings.SpeechTableMode = page.SpeechTableMode;
+            }
+            protocol.PrintTemplateID = (string)buttonPrintSelect.Tag;
+            protocol.Temporary = isTemporarySettings;
+            mainLogic.ProtocolManager.InsertProtocolSetup(protocol);
+            settingsChanged = false;
+            buttonApply.Enabled = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the page on the right.
+        /// </summary>
+        protected void OnSettingSelected(UserControl selectedUserControl)
+        {
+            panelPage.Controls.Clear();
+            if (selectedUserControl == null)
+                return;
+            selectedUserControl.Dock = DockStyle.Fill;
+            panelPage.Controls.Add(selectedUserControl);
+        }
+
+        /// <summary>
+        /// Makes a protocol from a copy of one the user picks, under a name no protocol has; the
+        /// new protocol is saved and shown. Returns it, or null when cancelled.
+        /// </summary>
+        public Protocol CreateProtocol()
+        {
+            using (var dialog = new CreateNewProtocol())
+            {
+                dialog.LoadContext(protocol, mainLogic);
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return null;
+                Protocol created = dialog.GetNewProtocol;
+                mainLogic.ProtocolManager.InsertProtocolSetup(created);
+                FillProtocolList();
+                LoadProtocol(created);
+                return created;
+            }
+        }
+
+        /// <summary>
+        /// Lets the user give the protocol another name no other protocol has.
+        /// </summary>
+        public void RenameProtocol()
+        {
+            using (var dialog = new RenameProtocolDialog())
+            {
+                FeedbackOnRenameProtocol = false;
+                dialog.Initialize(protocol, mainLogic, this);
+                dialog.ShowDialog(this);
+                if (FeedbackOnRenameProtocol)
+                    FillProtocolList();
+            }
+        }
+
+        /// <summary>
+        /// Deletes the protocol shown after the user has confirmed it; a read-only protocol asks
+        /// for its password instead. The module's last protocol is kept. Returns true when it
+        /// was deleted.
+        /// </summary>
+        public bool DeleteProtocol()
+        {
+            if (protocol.Readonly)
+            {
+                using (var dialog = new DeleteReadOnlyDialog(protocol.Password))
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                        return false;
+                }
+            }
+            else if (MessageBox.Show(this, protocol.ProtocolName, Resource.textWarning, MessageBoxButtons.OKCancel) != DialogResult.OK)
+            {
+                return false;
+            }
+            if (!mainLogic.ProtocolManager.DeleteProtocol(protocol))
+                return false;
+            FillProtocolList();
+            LoadProtocol(mainLogic.ProtocolManager.CurrentProtocol);
+            return true;
+        }
+
+        /// <summary>
+        /// Lets the user tick the protocols the list shows, grouped by region; the protocols
+        /// left unticked are hidden.
+        /// </summary>
+        public void ShowHideProtocols()
+        {
+            var grouped = mainLogic.ProtocolManager.Protocols.GroupBy(n => n.Market).OrderBy(n => n.Key)
+                .Select(n => new KeyValuePair<RegionCode, IEnumerable<KeyValuePair<string, bool>>>(n.Key,
+                    n.Select(p => new KeyValuePair<string, bool>(p.ProtocolName, p.Visible)).ToList()));
+            using (var dialog = new ShowHideProtocolsDialog(grouped.ToList()))
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                foreach (Protocol each in mainLogic.ProtocolManager.Protocols.ToList())
+                {
+                    bool visible = !dialog.ProtocolList.Contains(each.ProtocolName);
+                    if (each.Visible == visible)
+                        continue;
+                    each.Visible = visible;
+                    mainLogic.ProtocolManager.SaveSettings(each);
+                }
+            }
+            FillProtocolList();
+        }
+
+        private void FillProtocolList()
+        {
+            loadingProtocol = true;
+            comboBoxSelectedProtocol.Items.Clear();
+            comboBoxSelectedProtocol.Items.AddRange(mainLogic.ProtocolManager.ProtocolsVisible.Cast<object>().ToArray());
+            if (protocol != null)
+                comboBoxSelectedProtocol.SelectedItem = comboBoxSelectedProtocol.Items.Cast<Protocol>().FirstOrDefault(n => n.Guid == protocol.Guid);
+            loadingProtocol = false;
+        }
+
+        private void LoadProtocol(Protocol shown)
+        {
+            loadingProtocol = true;
+            protocol = shown;
+            comboBoxSelectedProtocol.SelectedItem = comboBoxSelectedProtocol.Items.Cast<Protocol>().FirstOrDefault(n => n.Guid == shown.Guid);
+            buttonPrintSelect.Tag = shown.PrintTemplateID;
+            InitializeSettingsList(shown);
+            settingsChanged = false;
+            buttonApply.Enabled = false;
+            loadingProtocol = false;
+        }
+
+        private void comboBoxSelectedProtocol_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Protocol chosen = comboBoxSelectedProtocol.SelectedItem as Protocol;
+            if (loadingProtocol || chosen == null || chosen == protocol)
+                return;
+            if (settingsChanged && MessageBox.Show(this, Resource.textWarning, Resource.textWarning, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                SaveData();
+            if (!isTemporarySettings)
+                mainLogic.ProtocolManager.CurrentProtocol = chosen;
+            LoadProtocol(chosen);
+        }
+
+        private void treeViewSettingsList_SettingSelected(UserControl selectedUserControl)
+        {
+            OnSettingSelected(selectedUserControl);
+        }
+
+        private void buttonApply_Click(object sender, EventArgs e)
+        {
+            SaveData();
+        }
+
+        private void buttonExport_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new SaveFileDialog { Filter = "*.xml|*.xml", FileName = protocol.ProtocolName + ".xml" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    protocol.Save(dialog.FileName);
+            }
+        }
+
+        private void buttonImport_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { Filter = "*.xml|*.xml" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                Protocol imported = Protocol.Load(dialog.FileName);
+                mainLogic.ProtocolManager.InsertProtocolSetup(imported);
+                FillProtocolList();
+                LoadProtocol(imported);
+            }
+        }
+
+        private void buttonPrintSelect_Click(object sender, EventArgs e)
+        {
+            buttonPrintSelect.Tag = mainLogic.Suite.ChoosePrintTemplate((string)buttonPrintSelect.Tag);
+            OnSettingsChangedEvent();
+        }
+
+        private void InitializeComponent()
+        {
+            comboBoxSelectedProtocol = new ComboBox();
+            treeViewSettingsList = new TreeViewSettingsList();
+            panelPage = new Panel();
+            buttonApply = NewButton("buttonApply", "Apply", buttonApply_Click);
+            buttonNew = NewButton("buttonNew", "New", (s, e) => CreateProtocol());
+            buttonRename = NewButton("buttonRename", "Rename", (s, e) => RenameProtocol());
+            buttonDelete = NewButton("buttonDelete", "Delete", (s, e) => DeleteProtocol());
+            buttonShowHide = NewButton("buttonShowHide", "Show/Hide", (s, e) => ShowHideProtocols());
+            buttonImport = NewButton("buttonImport", "Import", buttonImport_Click);
+            buttonExport = NewButton("buttonExport", "Export", buttonExport_Click);
+            buttonPrintSelect = NewButton("buttonPrintSelect", "Print", buttonPrintSelect_Click);
+            buttonClose = NewButton("buttonClose", "Close", (s, e) => Close());
+            SuspendLayout();
+            comboBoxSelectedProtocol.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBoxSelectedProtocol.Location = new Point(12, 12);
+            comboBoxSelectedProtocol.Size = new Size(260, 24);
+            comboBoxSelectedProtocol.SelectedIndexChanged += comboBoxSelectedProtocol_SelectedIndexChanged;
+            var protocolButtons = new FlowLayoutPanel { Location = new Point(280, 8), Size = new Size(520, 34), FlowDirection = FlowDirection.LeftToRight };
+            protocolButtons.Controls.AddRange(new Control[] { buttonNew, buttonRename, buttonDelete, buttonShowHide, buttonImport, buttonExport });
+            treeViewSettingsList.Location = new Point(12, 48);
+            treeViewSettingsList.Size = new Size(220, 520);
+            treeViewSettingsList.SettingSelected += treeViewSettingsList_SettingSelected;
+            panelPage.Location = new Point(240, 48);
+            panelPage.Size = new Size(560, 520);
+            var windowButtons = new FlowLayoutPanel { Location = new Point(440, 574), Size = new Size(360, 34), FlowDirection = FlowDirection.RightToLeft };
+            windowButtons.Controls.AddRange(new Control[] { buttonClose, buttonApply, buttonPrintSelect });
+            Controls.Add(comboBoxSelectedProtocol);
+            Controls.Add(protocolButtons);
+            Controls.Add(treeViewSettingsList);
+            Controls.Add(panelPage);
+            Controls.Add(windowButtons);
+            ClientSize = new Size(812, 614);
+            Name = "MainSetup";
+            Text = Resource.TEXT_SettingsForCreatingAndChanging;
+            StartPosition = FormStartPosition.CenterParent;
+            ResumeLayout(false);
+        }
+
+        private static Button NewButton(string name, string text, EventHandler click)
+        {
+            var button = new Button { Name = name, Text = text, Size = new Size(82, 28) };
+            button.Click += click;
+            return button;
+        }
+    }
+}
