@@ -75,10 +75,9 @@ namespace ZALNERO.AUD.SettingsUI.KeyboardSetup
             // Keys are rebuilt on every call so they reflect the settings just passed in, while
             // the command list further down is rebuilt only when the hardware type changes.
             keyPanel.Children.Clear();
-            // The first entry is taken whenever the OR with hardwareType is non-zero, so with a
-            // single entry it is used for every hardware type except when both values are zero; an
-            // empty dictionary would throw here.
-            var keys = defaultKeys.First(p => (p.Key | hardwareType) != 0);
+            // The first entry whose hardware types include hardwareType is taken (the test was an
+            // OR, true for every entry); a hardware type no entry has throws here.
+            var keys = defaultKeys.First(p => (p.Key & hardwareType) != 0);
             foreach (var key in keys.Value.Select(key => new KeyControl(key, settings)))
             {
                 keyPanel.Children.Add(key);
@@ -145,7 +144,9 @@ namespace ZALNERO.AUD.SettingsUI.KeyboardSetup
             var data = new DataObject();
             // A fresh Command with only the id is dragged, so the palette entry's own sub-option
             // list is not shared with the drop target.
-            data.SetData(DataFormats.Serializable, new Command(commandControl.Command.Id));
+            // Set under the Command type, the format the keys test for and read (it was set as
+            // Serializable and read as "PeakOperatedButton", so no drop took).
+            data.SetData(typeof(Command), new Command(commandControl.Command.Id));
             DragDrop.DoDragDrop(commandControl, data, DragDropEffects.Copy);
         }
 

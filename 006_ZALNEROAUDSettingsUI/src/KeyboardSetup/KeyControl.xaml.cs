@@ -63,7 +63,7 @@ namespace ZALNERO.AUD.SettingsUI.KeyboardSetup
 
         private void BorderDrop(object sender, DragEventArgs e)
         {
-            var command = (Command)e.Data.GetData("PeakOperatedButton");
+            var command = (Command)e.Data.GetData(typeof(Command));
             this.settings.AddCommand(this.Key, command);
         }
 
