@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using REMCommon;
 using SessionStore;
 using Xunit;
@@ -10,7 +11,9 @@ using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.TestData;
 using ZenveNo.DatabaseInterface;
 using ZenveNo.FittingPrescription;
+using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZALNERO.Landetor.Common.Hardware;
 
 namespace Suite.Tests
 {
@@ -66,7 +69,7 @@ namespace Suite.Tests
             TargetData third = logic.SessionLogic.GetTargetDataToShow().Single();
 
             Assert.Equal(new[] { 20d, 30d, 40d }, half.TargetDataList.Select(p => p.Y));
-            Assert.Equal(FittingPrescriptionType.Third_Gain, third.TargetType);
+            Assert.Equal(FittingPrescriptionType.Third_Gain, third.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
             Assert.NotEqual(half.TargetDataList.Select(p => p.Y), third.TargetDataList.Select(p => p.Y));
             // The stored protocol keeps its own prescription.
             Assert.Equal(FittingPrescriptionType.NAL_NL2, logic.ProtocolManager.CurrentProtocol.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
@@ -153,6 +156,58 @@ namespace Suite.Tests
             Assert.True(stored.ReadOnly);
         }
 
+        /// <summary>
+        /// The module connected to the unit, with a protocol of one REIG test.
+        /// </summary>
+        private MainLogic MeasuringLogic(IGeneralHardware hardware)
+        {
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder), hardware);
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            return logic;
+        }
+
+        [Fact]
+        public void AidedResponseIsMeasuredOnTheUnit()
+        {
+            MainLogic logic = MeasuringLogic(new HitTests.GrantedUnit());
+            ManualResetEvent done = new ManualResetEvent(false);
+            logic.SessionLogic.MeasurementEndedEvent += () => done.Set();
+
+            logic.SessionLogic.Start(EarSide.Right);
+
+            Assert.True(done.WaitOne(10000));
+            REARTest curve = Assert.IsType<REARTest>(logic.SessionLogic.CurrentTestLogic.TestDataSet.CurrentTest);
+            Assert.Equal(EarSide.Right, curve.EarSide);
+            Assert.Equal(161, curve.MeasurementData.Count);
+            Assert.Equal(1000d, curve.MeasurementData[80].X);
+            Assert.All(curve.MeasurementData, p => Assert.Equal(curve.InputLevel, p.Y, 3));
+        }
+
+        [Fact]
+        public void UnlicensedUnitRefusesTheTestWithItsMessage()
+        {
+            IGeneralHardware hardware = LandetorHardwareCreator.CreateHardware();
+            Assert.True(hardware.Connect(0));
+            try
+            {
+                MainLogic logic = MeasuringLogic(hardware);
+                string message = null;
+                logic.ShowWarningEvent += text => message = text;
+
+                logic.SessionLogic.Start(EarSide.Left);
+
+                Assert.Equal(new ZenveNo.License.NotLicensedException().Message, message);
+                Assert.Empty(logic.SessionLogic.CurrentTestLogic.TestDataSet.Tests);
+                Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.CurrentTestLogic.TestRunningState);
+            }
+            finally
+            {
+                hardware.Disconnect();
+            }
+        }
+
         [Fact]
         public void WithoutAUnitAStartEndsAtOnceWithoutACurve()
         {
@@ -168,5 +223,49 @@ namespace Suite.Tests
             Assert.Empty(logic.SessionLogic.CurrentTestLogic.TestDataSet.Tests);
             Assert.Equal(TestRunningState.NotRunning, logic.SessionLogic.CurrentTestLogic.TestRunningState);
         }
-    }
+    
+
+        [Fact]
+        public void CurveLabelMenuTransfersACurveToTheOtherEarAsANewCurveOfTheTest()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            REARTest left = new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65 };
+            reig.TestDataSet.Add(left);
+            reig.AddMeasurementData(new[] { new XYPoint(1000, 80) });
+
+            logic.SessionLogic.TransferToOppositeEar(left);
+
+            TestData right = reig.TestDataSet.GetTestDataByEarSide(EarSide.Right).Single();
+            Assert.IsType<REARTest>(right);
+            Assert.Equal(65, right.InputLevel);
+            Assert.Equal(new[] { 80d }, right.MeasurementData.Select(p => p.Y));
+            Assert.Same(left, reig.TestDataSet.GetTestDataByEarSide(EarSide.Left).Single());
+        }
+
+        [Fact]
+        public void ResettingAnEditedTargetBringsBackThePrescriptionsTarget()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60) }, null);
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            TargetData computed = logic.SessionLogic.GetTargetDataToShow().Single();
+            reig.TestDataSet.AddNewTarget(EarSide.Left, REMTestType.REIG, new List<XYPoint> { new XYPoint(500, 5), new XYPoint(1000, 5) },
+                computed.TargetSettings, computed.InputLevel);
+            TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
+
+            logic.SessionLogic.ResetTarget(edited);
+
+            TargetData shown = logic.SessionLogic.GetTargetDataToShow().Single();
+            Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+            Assert.Equal(RecordedMethod.CalculatedTarget, shown.TargetType);
+            Assert.Equal(new[] { 20d, 30d }, shown.TargetDataList.Select(p => p.Y));
+        }
+}
 }
