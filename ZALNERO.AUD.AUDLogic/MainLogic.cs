@@ -54,7 +54,31 @@ namespace ZALNERO.AUD.AUDLogic
             {
                 foreach (Func<IEnumerable<ISession>, IPrintable> create in PrintElementCreators)
                     printWizard.AddElementCreator(create);
+                if (printWizard.GetTemplate(DefaultPrintTemplateId).Length == 0)
+                    printWizard.AddTemplate(ZenveNo.UI.Logic.Serializer.XmlSerialize(DefaultPrintTemplate()));
             }
+        }
+
+        /// <summary>
+        /// The template a protocol without one of its own prints with.
+        /// </summary>
+        public const string DefaultPrintTemplateId = "AUD";
+
+        /// <summary>
+        /// The AUD page the suite's print wizard is given when it has none: the client and the
+        /// date at the top, the audiogram with the symbol legend beside it, the audiogram table
+        /// and the speech table below.
+        /// </summary>
+        public static PrintTemplate DefaultPrintTemplate()
+        {
+            var template = new PrintTemplate { Id = DefaultPrintTemplateId, Name = DefaultPrintTemplateId };
+            template.Elements.Add(new TemplateElement { Name = new ZenveNo.PrintWizard.GeneralPrintElements.ClientInfo(null).PrintName, X = 75, Y = 60, Width = 450, Height = 150 });
+            template.Elements.Add(new TemplateElement { Name = new ZenveNo.PrintWizard.GeneralPrintElements.DateTime().PrintName, X = 550, Y = 60, Width = 200, Height = 40 });
+            template.Elements.Add(new TemplateElement { Name = AUDTestUIPrint.PrintElements.AUDGRAPH, X = 75, Y = 230, Width = 450, Height = 450 });
+            template.Elements.Add(new TemplateElement { Name = new PrintUISymbols().PrintName, X = 550, Y = 230, Width = 200, Height = 250 });
+            template.Elements.Add(new TemplateElement { Name = new PrintUIAudiogramTable().PrintName, X = 75, Y = 700, Width = 675, Height = 200 });
+            template.Elements.Add(new TemplateElement { Name = new PrintUISpeechTable().PrintName, X = 75, Y = 920, Width = 675, Height = 180 });
+            return template;
         }
 
         /// <summary>
