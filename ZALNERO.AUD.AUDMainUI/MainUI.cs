@@ -191,18 +191,23 @@ namespace ZALNERO.AUD.AUDMainUI
         }
 
         /// <summary>
-        /// Writes the session into the store and shows the protocol's print template (the AUD
-        /// page without one) with it in the suite's print preview.
+        /// Shows the protocol's print template (the AUD page without one) with the session in
+        /// progress, written into a temporary session of the store, in the suite's print preview.
         /// </summary>
         private void Print()
         {
             string templateId = mainLogic.ProtocolManager.CurrentProtocol.PrintTemplateID ?? MainLogic.DefaultPrintTemplateId;
-            ISession saved = mainLogic.SessionManager.SaveCurrentSession();
+            IDatabase database = mainLogic.Suite == null ? null : mainLogic.Suite.Database;
+            IExportHelpers store = database == null ? null : database.GetInterface<IExportHelpers>();
             PrintWizard wizard = mainLogic.Suite == null ? null : mainLogic.Suite.GetInterface<PrintWizard>();
-            if (saved != null && wizard != null)
-                wizard.ShowPreview(templateId, new[] { saved });
-            else
+            if (store == null || wizard == null)
+            {
                 mainLogic.RequestPrint(PrintMode.PreviewAndPrint, templateId);
+                return;
+            }
+            ISession printed = store.NewSession(ModuleId.AUD, true, database.CurrentClient);
+            mainLogic.SessionManager.CurrentSession.Save(printed);
+            wizard.ShowPreview(templateId, new[] { printed });
         }
 
         private void InitializeComponent()

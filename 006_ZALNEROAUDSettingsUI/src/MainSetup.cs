@@ -356,7 +356,7 @@ namespace ZALNERO.AUD.SettingsUI
 
         private static Button NewButton(string name, string text, EventHandler click)
         {
-            var button = new Button { Name = name, Text = text, Size = new Size(82, 28) };
+            var button = new Button { Name = name, Text = text, Size = new Size(78, 28) };
             button.Click += click;
             return button;
         }
