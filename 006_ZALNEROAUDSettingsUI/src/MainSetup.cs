@@ -8,6 +8,7 @@ using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDLogic;
 using ZALNERO.AUD.AUDLogic.FeatureStrategies;
 using ZALNERO.AUD.SettingsData;
+using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.UI;
 using Button = ZenveNo.UI.Button;
@@ -42,18 +43,21 @@ namespace ZALNERO.AUD.SettingsUI
         protected bool settingsChanged;
         protected bool isTemporarySettings;
         private MixedSettingsPage mixedSettingsPage;
+        private WeberStartupSetup weberStartupSetup;
+        private WeberCommonSetup weberCommonSetup;
+        private SISIStartupSetup sisiStartupSetup;
+        private SISICommonSetup sisiCommonSetup;
         private bool loadingProtocol;
 
         /// <summary>
         /// The settings of the module's current protocol; a temporary setup changes only the
-        /// session's copy of it.
+        /// session's copy of it. Without an availability the module's own is used.
         /// </summary>
         public MainSetup(bool temporary, IAvailability availability, MainLogic mainLogic)
         {
             this.mainLogic = mainLogic;
             isTemporarySettings = temporary;
-            if (availability != null)
-                ParentControl.AvailabilityInfo = availability;
+            ParentControl.AvailabilityInfo = availability ?? mainLogic.FeatureAvailability;
             InitializeComponent();
             FillProtocolList();
             LoadProtocol(mainLogic.ProtocolManager.CurrentProtocol);
@@ -105,8 +109,24 @@ namespace ZALNERO.AUD.SettingsUI
             mixedSettingsPage = new MixedSettingsPage(setup);
             mixedSettingsPage.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddChild(mixedSettingsPage);
+            treeViewSettingsList.AddHeader(TestType.Weber.ToString(), null);
+            weberStartupSetup = AddPage(new WeberStartupSetup(this, setup.WeberSettings));
+            weberStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            weberCommonSetup = AddPage(new WeberCommonSetup(setup.WeberSettings));
+            weberCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.SISI.ToString(), null);
+            sisiStartupSetup = AddPage(new SISIStartupSetup(this, setup.SISISettings));
+            sisiStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            sisiCommonSetup = AddPage(new SISICommonSetup(setup.SISISettings));
+            sisiCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.ExpandAll();
             OnSettingSelected(mixedSettingsPage);
+        }
+
+        private T AddPage<T>(T page) where T : UserControl
+        {
+            treeViewSettingsList.AddChild(page);
+            return page;
         }
 
         protected virtual void OnSettingsChangedEvent()
@@ -136,6 +156,32 @@ namespace ZALNERO.AUD.SettingsUI
                 protocol.ToneSettings.HideUnselectedFrequencies = page.HideUnselectedFrequencies;
                 protocol.SpeechSettings.ShowSRTonSpeechAudiogram = page.ShowSRTonSpeechAudiogram;
                 protocol.SpeechSettings.SpeechTableMode = page.SpeechTableMode;
+            }
+            if (weberStartupSetup != null && weberStartupSetup.DataChanged)
+            {
+                protocol.WeberSettings.TalkBack = weberStartupSetup.DefaultTalk;
+                protocol.WeberSettings.DefaultTalkBackLevel = weberStartupSetup.DefaultTalkBackLevel;
+            }
+            if (weberCommonSetup != null && weberCommonSetup.DataChanged)
+            {
+                protocol.WeberSettings.MonitorChannel1 = weberCommonSetup.MonitorChannel1;
+                protocol.WeberSettings.MonitorChannel2 = weberCommonSetup.MonitorChannel2;
+                protocol.WeberSettings.MonitorIndexLevel = weberCommonSetup.MonitorIndexLevel;
+            }
+            if (sisiStartupSetup != null && sisiStartupSetup.DataChanged)
+            {
+                protocol.SISISettings.TalkBack = sisiStartupSetup.DefaultTalk;
+                protocol.SISISettings.DefaultTalkBackLevel = sisiStartupSetup.DefaultTalkBackLevel;
+            }
+            if (sisiCommonSetup != null && sisiCommonSetup.DataChanged)
+            {
+                protocol.SISISettings.MonitorChannel1 = sisiCommonSetup.MonitorChannel1;
+                protocol.SISISettings.MonitorChannel2 = sisiCommonSetup.MonitorChannel2;
+                protocol.SISISettings.MonitorIndexLevel = sisiCommonSetup.MonitorIndexLevel;
+                protocol.SISISettings.InputChannel1 = sisiCommonSetup.DefaultInputChannel1;
+                protocol.SISISettings.InputChannel2 = sisiCommonSetup.DefaultInputChannel2;
+                protocol.SISISettings.OutputChannel1 = sisiCommonSetup.DefaultOutputChannel1;
+                protocol.SISISettings.OutputChannel2 = sisiCommonSetup.DefaultOutputChannel2;
             }
             protocol.PrintTemplateID = (string)buttonPrintSelect.Tag;
             protocol.Temporary = isTemporarySettings;

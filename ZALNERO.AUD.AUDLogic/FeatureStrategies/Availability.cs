@@ -28,6 +28,16 @@ namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
             }
         }
 
+        public IEnumerable<OutputChannel> BaseOutputs(TestType testType, Channel channel)
+        {
+            return mainLogic.GetTestLogic(testType).AvailebelOutputs(channel == Channel.Right ? Channel.Channel2 : Channel.Channel1);
+        }
+
+        public IEnumerable<InputChannel> BaseInputs(TestType testType, Channel channel)
+        {
+            return mainLogic.GetTestLogic(testType).AvailebelSignals(channel == Channel.Right ? Channel.Channel2 : Channel.Channel1);
+        }
+
         public bool FeatureSupported(FeatureType featureType)
         {
             IGeneralHardware hardware = mainLogic.InternalHardware;
