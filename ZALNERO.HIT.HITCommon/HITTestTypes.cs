@@ -5,7 +5,8 @@ namespace ZALNERO.HIT.HITCommon
     /// <summary>
     /// The kinds of test a HIT protocol holds. The names the protocol manager lists are the tests a protocol is built of; the others are the names the curve views and settings panels test for.
     /// The combined screen masks its five curve kinds against each other, so each of them has a bit of
-    /// its own; every other kind is a multiple of 64 and masks to none of them.
+    /// its own; every other kind is a multiple of 64 and masks to none of them. Undefined is the
+    /// zero a new list's test type starts at (the main screen's designer code sets it before the list is initialized).
     /// </summary>
     [Flags]
     public enum HITTestTypes
@@ -17,7 +18,7 @@ namespace ZALNERO.HIT.HITCommon
         TestImdResponseLoopLow = 8,
         GenericResponse = 16,
         GenericResponseGainDuallScreen = 32,
-        Undefined = 64,
+        Undefined = 0,
         ImpedanceMode = 128,
         CurrentMode = 192,
         AmplifierMode = 256,
