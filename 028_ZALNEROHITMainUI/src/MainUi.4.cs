@@ -133,8 +133,29 @@ namespace ZALNERO.HIT.MainUI
 
         private void InitializeTestControls()
         {
+            contentArea = new ZALNERO.HIT.TestUI.ContentArea();
+            responseGainPanel = new ZALNERO.HIT.TestUI.ResponseGainInputOutput();
+            ApplyLayoutStyles();
             cursorCheckBox.Checked = false;
             autoRunCheckBox.Checked = mainLogic.SessionLogic.EndlessLoop;
+        }
+
+        /// <summary>
+        /// The table panels' column and row styles, which the designer resources hold as
+        /// LayoutSettings (Mono reads none from text): the button column beside the graph, and the
+        /// button column's rows, of which OnLayoutCellPaint swaps rows 7 and 10.
+        /// </summary>
+        private void ApplyLayoutStyles()
+        {
+            mainLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 220F));
+            mainLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            mainLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            buttonLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            for (int row = 0; row < buttonLayoutPanel.RowCount; row++)
+            {
+                buttonLayoutPanel.RowStyles.Add(row == 7 ? new RowStyle(SizeType.Absolute, 54F)
+                    : row == 10 ? new RowStyle(SizeType.Percent, 100F) : new RowStyle(SizeType.AutoSize));
+            }
         }
 
         private void InitializeSessionPanel()
