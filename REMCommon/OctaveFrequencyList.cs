@@ -57,6 +57,21 @@ namespace REMCommon
         /// <summary>
         /// The number of grid indices one band of the analysis spans (a third octave without one).
         /// </summary>
+        /// <summary>
+        /// The grid frequencies from the one nearest to lowest up to highest, in the method's
+        /// steps (e.g. third-octave steps from 125 Hz: 125, 157, 198 ...).
+        /// </summary>
+        public System.Collections.Generic.IList<double> GetValidFrequencies(int lowest, int highest, RecordingMethod method)
+        {
+            System.Collections.Generic.List<double> frequencies = new System.Collections.Generic.List<double>();
+            int step = GetOctavestep(method);
+            for (int index = GetIndexForFrequency(lowest); index <= LastIndex && GetFrequency(index) <= highest; index += step)
+            {
+                frequencies.Add(GetFrequency(index));
+            }
+            return frequencies;
+        }
+
         public int GetOctavestep(RecordingMethod method)
         {
             switch (method)

@@ -1,7 +1,7 @@
 namespace ZALNERO.REM.MainLogic
 {
     /// <summary>
-    /// The RECD the coupler targets are computed with changed.
+    /// Curves are now measured in the coupler (true) or in the ear.
     /// </summary>
-    public delegate void CouplerChangedDelegate();
+    public delegate void CouplerChangedDelegate(bool coupler);
 }

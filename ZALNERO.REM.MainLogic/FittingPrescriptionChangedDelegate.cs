@@ -1,7 +1,8 @@
 namespace ZALNERO.REM.MainLogic
 {
     /// <summary>
-    /// Another fitting prescription was chosen for the session.
+    /// Another fitting prescription, or one of its client values, was chosen for the session
+    /// (the screens pass true).
     /// </summary>
-    public delegate void FittingPrescriptionChangedDelegate();
+    public delegate void FittingPrescriptionChangedDelegate(bool changed);
 }

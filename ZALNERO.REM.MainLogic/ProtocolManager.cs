@@ -173,7 +173,7 @@ namespace ZALNERO.REM.MainLogic
         public DialogResult SelectFittingPrescription(Point centerPosition)
         {
             using (FittingPrescriptionSettings dialog = new FittingPrescriptionSettings(true, false,
-                CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings, centerPosition))
+                CurrentProtocol.TemporaryTargetSettings, centerPosition))
             {
                 DialogResult result = dialog.ShowDialog();
                 if (result == DialogResult.OK)
@@ -189,11 +189,11 @@ namespace ZALNERO.REM.MainLogic
         /// </summary>
         public void SetTemporaryTarget(TargetSettingsCommon target)
         {
-            CurrentProtocol.TemporaryTargetSettings = new TargetSettings(target);
+            CurrentProtocol.TemporaryTargetSettings = target;
             FittingPrescriptionChangedDelegate handler = FittingPrescriptionChanged;
             if (handler != null)
             {
-                handler();
+                handler(true);
             }
             mainLogic.SessionLogic.UpdateTargets();
         }

@@ -276,7 +276,7 @@ namespace ZALNERO.REM.MainLogic
                 CouplerChangedDelegate handler = CouplerChangedEvent;
                 if (handler != null)
                 {
-                    handler();
+                    handler(value);
                 }
             }
         }

@@ -27,10 +27,10 @@ namespace ZALNERO.REM.MainLogic
 
         public FittingPrescriptionType FittingPrescriptionType
         {
-            get { return CurrentTargetSettings.FittingPrescriptionSettings.FittingPrescriptionType; }
+            get { return CurrentTargetSettings.FittingPrescriptionType; }
         }
 
-        private TargetSettings CurrentTargetSettings
+        private TargetSettingsCommon CurrentTargetSettings
         {
             get { return mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings; }
         }
@@ -65,9 +65,9 @@ namespace ZALNERO.REM.MainLogic
             {
                 return null;
             }
-            TargetSettings settings = CurrentTargetSettings;
-            IFittingPrescription prescription = FittingPrescriptionCreator.GetFittingPrescriptionInterface(settings.FittingPrescriptionSettings.FittingPrescriptionType, mainLogic.ApplicationPath);
-            FittingPrescriptionCommonSettings setting = settings.FittingPrescriptionSettings.GetPrescriptionSetting();
+            TargetSettingsCommon settings = CurrentTargetSettings;
+            IFittingPrescription prescription = FittingPrescriptionCreator.GetFittingPrescriptionInterface(settings.FittingPrescriptionType, mainLogic.ApplicationPath);
+            FittingPrescriptionCommonSettings setting = (FittingPrescriptionCommonSettings)settings.FittingPrescriptionSettings.Clone();
             setting.Age = mainLogic.ClientAge;
             prescription.PrescriptionSetting = setting;
             prescription.ACAudiogram = audiogram;

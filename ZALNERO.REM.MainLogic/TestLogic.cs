@@ -120,6 +120,15 @@ namespace ZALNERO.REM.MainLogic
             temporaryInputLevel = inputLevel;
         }
 
+        /// <summary>
+        /// The input-level key: the level of the next measurements one dB up or down from the
+        /// current one.
+        /// </summary>
+        public void SetTemporaryInputLevel(bool increase)
+        {
+            temporaryInputLevel = CurrentInputLevelToMeasure() + (increase ? 1 : -1);
+        }
+
         public void ResetTemporaryInputLevel()
         {
             temporaryInputLevel = -1;

@@ -20,7 +20,7 @@ namespace ZALNERO.REM.SettingsData
             ProtocolName = string.Empty;
             Tests = new List<TestSetup>();
             PrintTemplateID = string.Empty;
-            TargetSettings = new TargetSettings(new TargetSettingsNAL_NL2());
+            TargetSettings = new TargetSettingsNAL_NL2();
             Visible = true;
         }
 
@@ -44,19 +44,19 @@ namespace ZALNERO.REM.SettingsData
 
         public bool IsCurrentProtocol { get; set; }
 
-        public TargetSettings TargetSettings { get; set; }
+        public TargetSettingsCommon TargetSettings { get; set; }
 
         /// <summary>
         /// The target settings in use: the stored ones until a prescription is chosen for the
         /// session only.
         /// </summary>
-        public TargetSettings TemporaryTargetSettings
+        public TargetSettingsCommon TemporaryTargetSettings
         {
             get { return temporaryTargetSettings ?? TargetSettings; }
             set { temporaryTargetSettings = value; }
         }
 
-        private TargetSettings temporaryTargetSettings;
+        private TargetSettingsCommon temporaryTargetSettings;
 
         /// <summary>
         /// The setup of the protocol's test of that name (null when there is none).
@@ -97,7 +97,7 @@ namespace ZALNERO.REM.SettingsData
             element.SetAttribute("FactoryProtocol", FactoryProtocol.ToString());
             element.SetAttribute("DisplayCombinedScreen", DisplayCombinedScreen.ToString());
             XmlElement target = doc.CreateElement("TargetSettings");
-            TargetSettings.FittingPrescriptionSettings.SaveSettings(target);
+            TargetSettings.SaveSettings(target);
             element.AppendChild(target);
             foreach (TestSetup test in Tests)
             {
@@ -119,7 +119,7 @@ namespace ZALNERO.REM.SettingsData
             XmlElement target = (XmlElement)element.SelectSingleNode("TargetSettings");
             if (target != null)
             {
-                TargetSettings = new TargetSettings(TargetSettingsCommon.CreateTargetSettings(target));
+                TargetSettings = TargetSettingsCommon.CreateTargetSettings(target);
             }
             Tests = new List<TestSetup>();
             foreach (XmlElement child in element.SelectNodes("TestSetup"))

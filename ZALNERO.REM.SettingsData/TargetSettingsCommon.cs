@@ -35,6 +35,17 @@ namespace ZALNERO.REM.SettingsData
         public bool TransducerManuallyChanged { get; set; }
 
         /// <summary>
+        /// The prescription's own settings object for these settings, made once on first use; the
+        /// screens set the client's age, gender and experience on it.
+        /// </summary>
+        public FittingPrescriptionCommonSettings FittingPrescriptionSettings
+        {
+            get { return fittingPrescriptionSettings ?? (fittingPrescriptionSettings = GetPrescriptionSetting()); }
+        }
+
+        private FittingPrescriptionCommonSettings fittingPrescriptionSettings;
+
+        /// <summary>
         /// The settings object the prescription engine of this type reads.
         /// </summary>
         public virtual FittingPrescriptionCommonSettings GetPrescriptionSetting()

@@ -45,5 +45,25 @@ namespace ZALNERO.REM.TestData
         public bool ShowPredictedCurve { get; set; }
 
         public CurveTypeFocused CurveInFocus { get; set; }
+
+        /// <summary>
+        /// The labels of the ear, coupler and RECD curves: the curve's label for each of them
+        /// that holds points, else left as they are.
+        /// </summary>
+        public void GetCurveHandleString(ref string earText, ref string couplerText, ref string recdText)
+        {
+            if (EarMeasurementData.Count > 0)
+            {
+                earText = CurveHandleString + " " + EarSide;
+            }
+            if (CouplerMeasurementData.Count > 0)
+            {
+                couplerText = CurveHandleString + " " + Settings.TestName;
+            }
+            if (MeasurementData.Count > 0)
+            {
+                recdText = CurveHandleString;
+            }
+        }
     }
 }

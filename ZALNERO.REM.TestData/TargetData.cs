@@ -11,7 +11,7 @@ namespace ZALNERO.REM.TestData
     /// </summary>
     public class TargetData
     {
-        public TargetData(EarSide earSide, List<XYPoint> targetDataList, TargetSettings targetSettings, int inputLevel, REMTestType testType)
+        public TargetData(EarSide earSide, List<XYPoint> targetDataList, TargetSettingsCommon targetSettings, int inputLevel, REMTestType testType)
         {
             EarSide = earSide;
             TargetDataList = targetDataList;
@@ -25,7 +25,7 @@ namespace ZALNERO.REM.TestData
 
         public List<XYPoint> TargetDataList { get; set; }
 
-        public TargetSettings TargetSettings { get; private set; }
+        public TargetSettingsCommon TargetSettings { get; private set; }
 
         public int InputLevel { get; private set; }
 
@@ -51,8 +51,8 @@ namespace ZALNERO.REM.TestData
         /// </summary>
         public string TargetHandle()
         {
-            string prescription = TargetSettings != null && TargetSettings.FittingPrescriptionSettings != null
-                ? TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType.ToString()
+            string prescription = TargetSettings != null
+                ? TargetSettings.FittingPrescriptionType.ToString()
                 : TargetType.ToString();
             return prescription + " " + InputLevel.ToString(System.Globalization.CultureInfo.CurrentCulture);
         }

@@ -123,7 +123,7 @@ namespace ZALNERO.REM.TestData
         /// <summary>
         /// Keeps a target the user drew or edited (replacing one of the same ear, level and test).
         /// </summary>
-        public void AddNewTarget(EarSide earSide, REMTestType testType, List<XYPoint> targetDataList, TargetSettings targetSettings, int inputLevel)
+        public void AddNewTarget(EarSide earSide, REMTestType testType, List<XYPoint> targetDataList, TargetSettingsCommon targetSettings, int inputLevel)
         {
             TargetData target = new TargetData(earSide, new List<XYPoint>(targetDataList), targetSettings, inputLevel, testType);
             target.ManualTarget = true;

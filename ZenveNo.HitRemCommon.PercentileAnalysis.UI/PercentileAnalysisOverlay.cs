@@ -32,10 +32,42 @@ namespace ZenveNo.HitRemCommon.PercentileAnalysis.UI
 
         public ViewType View { get; set; }
 
+        /// <summary>
+        /// The SPL to HL conversion values the band is drawn with while ShowAsHL is set.
+        /// </summary>
+        public double[] ConversionSPLtoHL { get; set; }
+
+        /// <summary>
+        /// The band is drawn in dB HL (converted with ConversionSPLtoHL) instead of dB SPL.
+        /// </summary>
+        public bool ShowAsHL
+        {
+            get { return showAsHL; }
+            set
+            {
+                showAsHL = value;
+                if (band != null)
+                {
+                    band.LineCurveData = BandData();
+                }
+            }
+        }
+
+        private bool showAsHL;
+
+        private List<XYPoint>[] BandData()
+        {
+            if (!showAsHL)
+            {
+                return new List<XYPoint>[] { data.LowerPercentile, data.UpperPercentile };
+            }
+            return new List<XYPoint>[] { HITREMTools.ConvertSPLtoHL(data.LowerPercentile, ConversionSPLtoHL), HITREMTools.ConvertSPLtoHL(data.UpperPercentile, ConversionSPLtoHL) };
+        }
+
         public void Attach(Chart chart, CoordinateSystem coordinateSystem, FilledCurveExtendedManager manager)
         {
             band = chart.NewCurve<FilledCurveExtended>();
-            band.Initialize(2, coordinateSystem, new List<XYPoint>[] { data.LowerPercentile, data.UpperPercentile });
+            band.Initialize(2, coordinateSystem, BandData());
             band.Color = Color.FromArgb(data.CurveColor);
             manager.AddCurve(band);
             chart.AddCurve(band);

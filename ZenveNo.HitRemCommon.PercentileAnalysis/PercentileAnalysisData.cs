@@ -13,7 +13,24 @@ namespace ZenveNo.HitRemCommon.PercentileAnalysis
         {
             LowerPercentile = new List<XYPoint>();
             UpperPercentile = new List<XYPoint>();
+            DataMeasurement = new PercentileAnalysisCurves();
+            DataReference = new PercentileAnalysisCurves();
         }
+
+        /// <summary>
+        /// The analysis of the measured signal (REM speech map and REAR).
+        /// </summary>
+        public PercentileAnalysisCurves DataMeasurement { get; private set; }
+
+        /// <summary>
+        /// The analysis of the reference microphone's signal (REM speech map).
+        /// </summary>
+        public PercentileAnalysisCurves DataReference { get; private set; }
+
+        /// <summary>
+        /// The settings the REM analysis was made with; null where none was made.
+        /// </summary>
+        public ZALNERO.REM.SettingsData.PercentileAnalysisSettings PercentileAnalysisSettings { get; set; }
 
         public List<XYPoint> LowerPercentile { get; private set; }
 

@@ -166,7 +166,7 @@ namespace ZALNERO.REM.TestUI
                 // In HL mode the output points are replaced by a converted list before display.
                 if (IsHlModeActive())
                 {
-                    genericCurve.DataList = MbgbThuxP8(genericCurve.DataList);
+                    genericCurve.DataList = ConvertSplToHl(genericCurve.DataList);
                 }
 
                 Color color;
@@ -403,7 +403,7 @@ namespace ZALNERO.REM.TestUI
                     var hidePeaksVallies = new MenuItem(ResourceString.textHidePeaksValleys);
                     hidePeaksVallies.Click += new EventHandler(TogglePeaksValleysClicked);
                     contextMenu.MenuItems.Add(hidePeaksVallies);
-                    if (((FilledCurve)currentTestUI.GetAdditionalCurves()[0]).HideLine)
+                    if (((FilledCurve)currentTestUI.GetAdditionalCurves()[0]).Hidden)
                         hidePeaksVallies.Checked = true;
                 }
 
@@ -462,7 +462,7 @@ namespace ZALNERO.REM.TestUI
             LineCurve curve = null;
             // The target curve whose marker was clicked is looked up; if none matches, curve stays
             // null.
-            foreach (LineCurve situI in Io6bGeBuos)
+            foreach (LineCurve situI in targetCurves)
             {
                 if (situI.CurveTextMarker == textMarker)
                 {

@@ -579,7 +579,7 @@ namespace ZALNERO.REM.TestUI
                             pointsCurve.DataList = item.DataList;
                             if (IsHlModeActive())
                             {
-                                pointsCurve.DataList = ConvertToHearingLevel(pointsCurve.DataList);
+                                pointsCurve.DataList = ConvertSplToHl(pointsCurve.DataList);
                             }
                             pointsCurve.PointType = PointType.DefaultActive;
                             chart.AddCurve(pointsCurve);
@@ -603,7 +603,7 @@ namespace ZALNERO.REM.TestUI
                                 pointsCurve.DataList = item.DataList;
                                 if (IsHlModeActive())
                                 {
-                                    pointsCurve.DataList = ConvertToHearingLevel(pointsCurve.DataList);
+                                    pointsCurve.DataList = ConvertSplToHl(pointsCurve.DataList);
                                 }
                                 pointsCurve.PointType = PointType.DefaultActive;
                                 chart.AddCurve(pointsCurve);
@@ -627,7 +627,7 @@ namespace ZALNERO.REM.TestUI
                     lineCurve.DataList = target.TargetDataList;
                     if (IsHlModeActive())
                     {
-                        lineCurve.DataList = ConvertToHearingLevel(lineCurve.DataList);
+                        lineCurve.DataList = ConvertSplToHl(lineCurve.DataList);
                     }
 
                     targetCurves.Add(lineCurve);
@@ -643,7 +643,7 @@ namespace ZALNERO.REM.TestUI
                     pointsCurve.DataList = lineCurve.DataList;
                     if (IsHlModeActive())
                     {
-                        pointsCurve.DataList = ConvertToHearingLevel(pointsCurve.DataList);
+                        pointsCurve.DataList = ConvertSplToHl(pointsCurve.DataList);
                     }
                     pointsCurve.PointType = PointType.DefaultActive;
                     chart.AddCurve(pointsCurve);

@@ -76,7 +76,7 @@ namespace ZALNERO.REM.TestUI {
                 dataUcl = mainLogic.SessionManager.SelectedSession.UCLCurveInSPL(mainLogic.CurrentEarSide);
 
                 if (IsHlModeActive()) {
-                    dataUcl = ConvertDbLevelToDbHlDecibel(dataUcl);
+                    dataUcl = ConvertSplToHl(dataUcl);
                 }
 
                 //build filledCurveLeft curve
@@ -116,7 +116,7 @@ namespace ZALNERO.REM.TestUI {
                     //data for filledCurveRight
                     IList<XYPoint> dataHl = mainLogic.SessionManager.SelectedSession.HLCurveInSPL(mainLogic.CurrentEarSide);
                     if (IsHlModeActive()) {
-                        dataHl = ConvertDbLevelToDbHlDecibel(dataHl);
+                        dataHl = ConvertSplToHl(dataHl);
                     }
                     if (dataHl != null && dataHl.Count > 0) {
                         filledCurveRight = c.NewCurve<FilledCurve>();
@@ -181,10 +181,10 @@ namespace ZALNERO.REM.TestUI {
                         List<XYPoint> convertedData;
                         if (IsHlModeActive()) {
                             //decibel HL Mode
-                            convertedData = ConvertDbLevelToDbHlDecibel(filledCurveBoth.DataList);
+                            convertedData = ConvertSplToHl(filledCurveBoth.DataList);
                             filledCurveBoth.DataList = convertedData;
 
-                            convertedData = ConvertDbLevelToDbHlDecibel(filledCurveBoth.DataList2);
+                            convertedData = ConvertSplToHl(filledCurveBoth.DataList2);
                             filledCurveBoth.DataList2 = convertedData;
                         }
                         filledCurveBoth.DataList = speechBananaMin;
@@ -278,7 +278,7 @@ namespace ZALNERO.REM.TestUI {
                         //Apply target data to curve point list
                         currentTargetCurve.DataList = targetData.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         currentTargetCurve.CurveTextMarker.Font = new Font(StringLookup2.ResourceStrings.GetString(9396), 8f, FontStyle.Regular, GraphicsUnit.Pixel);
                         //Update point list
@@ -313,7 +313,7 @@ namespace ZALNERO.REM.TestUI {
                         c.AddCurve(currentTargetCurve);
                         currentTargetCurve.DataList = testLogic.TemporaryTarget.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         targetCurves.Add(currentTargetCurve);
                         currentTargetCurve.TextMarkerVisible = true;
@@ -337,7 +337,7 @@ namespace ZALNERO.REM.TestUI {
                         c.AddCurve(currentTargetCurve);
                         currentTargetCurve.DataList = testLogic.TemporaryTargetLeft.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         targetCurves.Add(currentTargetCurve);
                         currentTargetCurve.TextMarkerVisible = true;
@@ -360,7 +360,7 @@ namespace ZALNERO.REM.TestUI {
                         c.AddCurve(currentTargetCurve);
                         currentTargetCurve.DataList = testLogic.TemporaryTargetRight.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         targetCurves.Add(currentTargetCurve);
                         currentTargetCurve.TextMarkerVisible = true;

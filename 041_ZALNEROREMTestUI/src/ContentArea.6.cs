@@ -50,7 +50,7 @@ namespace ZALNERO.REM.TestUI
                 if(test.TestCurve.GetType() == typeof(LineCurve))
                 {
                     ((LineCurve)test.TestCurve).CurveTextMarker.MouseClicked -= ShowCurveMenu;
-                    ((LineCurve)test.TestCurve).CurveTextMarker.MouseEnter -= ShowToolTipOnEnter;
+                    ((LineCurve)test.TestCurve).CurveTextMarker.MouseEnter -= ShowCurveToolTip;
                     ((LineCurve)test.TestCurve).CurveTextMarker.MouseLeave -= HideToolTipOnLeave;
 
                     if (test.TestData.Settings.TestType == REMTestType.RECD)
@@ -130,7 +130,7 @@ namespace ZALNERO.REM.TestUI
                     selectedTest.GetCurveInformation(info1, info2);
                     UpdateInformations(info1, info2);
 
-                    testInformations.WaZutrpRiC(!mainLogic.SessionManager.SelectedSession.IsCurrentSession);
+                    testInformations.HideMeasurementUncertainty(!mainLogic.SessionManager.SelectedSession.IsCurrentSession);
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace ZALNERO.REM.TestUI
                 testUi.TestData.GetCurveInformation(info1, info2);
                 UpdateInformations(info1, info2);
 
-                testInformations.WaZutrpRiC(!mainLogic.SessionManager.SelectedSession.IsCurrentSession);
+                testInformations.HideMeasurementUncertainty(!mainLogic.SessionManager.SelectedSession.IsCurrentSession);
             }
 
             currentTestUI = testUi;
@@ -608,7 +608,7 @@ namespace ZALNERO.REM.TestUI
                 return;
             
             disableDataCurve.CurveTextMarker.MouseClicked += new MarkerMouseClickedDelegate(ShowCurveMenu);
-            disableDataCurve.CurveTextMarker.MouseEnter += new MarkerMouseEnter(ShowToolTipOnEnter);
+            disableDataCurve.CurveTextMarker.MouseEnter += new MarkerMouseEnter(ShowCurveToolTip);
             disableDataCurve.CurveTextMarker.MouseLeave += new MarkerMouseLeave(HideToolTipOnLeave);
         }
 

@@ -541,7 +541,7 @@ namespace ZALNERO.REM.TestUI
                 || (this.testLogic.TestDataSet.HasData(e)
                     && ((e.EarSide == this.mainLogic.CurrentEarSide) || (this.mainLogic.CurrentEarSide == EarSide.Both))))
             {
-                TestUI item = CreateTestUI(e, this.chart);
+                TestUI item = CreateTestUi(e, this.chart);
 
                 this.testUIs.Add(item);
 
@@ -569,7 +569,7 @@ namespace ZALNERO.REM.TestUI
             }
             // A frozen curve always gets its own TestUI, whatever ear or screen is shown, and the
             // target curves are redrawn around it.
-            this.testUIs.Add(CreateTestUI(e, this.chart));
+            this.testUIs.Add(CreateTestUi(e, this.chart));
             BuildAllTargetCurves();
         }
 
@@ -629,7 +629,7 @@ namespace ZALNERO.REM.TestUI
             {
                 ContextMenu menu = new ContextMenu();
                 MenuItem deleteTestMenu = new MenuItem(REMCommon.Properties.Resource.textDelete);
-                deleteTestMenu.Click += new EventHandler(OnDeleteTestClicked);
+                deleteTestMenu.Click += new EventHandler(DeleteCurveClicked);
                 menu.MenuItems.Add(deleteTestMenu);
                 menu.Show(this, o.Location);
             }
@@ -664,7 +664,7 @@ namespace ZALNERO.REM.TestUI
                     if (ui.TestCurve.GetType() == typeof(LineCurve))
                     {
                         ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseClicked -= new MarkerMouseClickedDelegate(ShowCurveMenu);
-                        ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseEnter -= new MarkerMouseEnter(ShowToolTipOnEnter);
+                        ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseEnter -= new MarkerMouseEnter(ShowCurveToolTip);
                         ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseLeave -= new MarkerMouseLeave(HideToolTipOnLeave);
 
                         if (ui.TestData.Settings.TestType == REMCommon.REMTestType.OPMMeasurement)
@@ -773,7 +773,7 @@ namespace ZALNERO.REM.TestUI
                 // when the curve is created and when it is updated, so it matches the other
                 // curves.
                 if (IsHlModeActive())
-                    uclCurve.DataList = ConvertToHearingLevel(uclCurve.DataList);
+                    uclCurve.DataList = ConvertSplToHl(uclCurve.DataList);
                 uclCurve.Color = Color.Red;
                 chart.AddCurve(uclCurve);
             }
@@ -781,7 +781,7 @@ namespace ZALNERO.REM.TestUI
             {
                 uclCurve.DataList = listUCLCurve;
                 if (IsHlModeActive())
-                    uclCurve.DataList = ConvertToHearingLevel(uclCurve.DataList);
+                    uclCurve.DataList = ConvertSplToHl(uclCurve.DataList);
             }
             chart.UpdateUi();
         }

@@ -11,6 +11,7 @@ namespace ZALNERO.REM.TestUI
     using ZALNERO.REM.MainLogic;
     using ZALNERO.REM.TestData;
     using REMCommon;
+    using MessageBox = ZenveNo.UI.MessageBox;
 
 
 

@@ -11,6 +11,7 @@ using REMCommon.Properties;
 
 namespace ZALNERO.REM.TestUI
 {
+	using Transducers = ZenveNo.FittingPrescription.Transducers;
 	/// <summary>
 	/// Panel that shows the current protocol's fitting prescription. For DSL_MIO and NAL_NL1 it
 	/// also offers transducer, hearing-aid style and vent choices. Every other prescription is

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace ZALNERO.REM.TestUI
 {
-    public class REMChart : Chart {
+    public partial class REMChart : Chart {
         private bool _allowResetZoom = true;
 
         private int inputlevelValue = 70;

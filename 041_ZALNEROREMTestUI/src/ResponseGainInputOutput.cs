@@ -418,8 +418,8 @@ namespace ZALNERO.REM.TestUI
 			lastTestState = state;
 			if( state == TestRunningState.Running )
 			{
-				this.chartResponse.udp548AVXe( false );
-				this.chart.udp548AVXe( false );
+				this.chartResponse.SetInteractionEnabled( false );
+				this.chart.SetInteractionEnabled( false );
 
 				// Disables both option panels while measuring.
 				panelInputOutput.Enabled = this.panelTestCombo.Enabled = false;
@@ -448,8 +448,8 @@ namespace ZALNERO.REM.TestUI
 			}
 			else
 			{
-				this.chartResponse.udp548AVXe( true );
-                this.chart.udp548AVXe( true );
+				this.chartResponse.SetInteractionEnabled( true );
+                this.chart.SetInteractionEnabled( true );
 
 				panelInputOutput.Enabled = this.panelTestCombo.Enabled = true;
                 rbLL.Enabled = true;
@@ -1118,11 +1118,11 @@ namespace ZALNERO.REM.TestUI
 					// one.
 					if( mainlogic.SessionManager.SelectedSession.IsCurrentSession )
 					{
-						testInformationControl.WaZutrpRiC( false );
+						testInformationControl.HideMeasurementUncertainty( false );
 					}
 					else
 					{
-						testInformationControl.WaZutrpRiC( true );
+						testInformationControl.HideMeasurementUncertainty( true );
 					}
 				}
 			}
@@ -1158,11 +1158,11 @@ namespace ZALNERO.REM.TestUI
 				ShowTestInformation( labels, values );
 				if( mainlogic.SessionManager.SelectedSession.IsCurrentSession )
 				{
-					testInformationControl.WaZutrpRiC( false );
+					testInformationControl.HideMeasurementUncertainty( false );
 				}
 				else
 				{
-					testInformationControl.WaZutrpRiC( true );
+					testInformationControl.HideMeasurementUncertainty( true );
 				}
 			}
 			targetsTestUI = testUI;
@@ -1210,11 +1210,11 @@ namespace ZALNERO.REM.TestUI
 							ShowTestInformation( labels, values );
 							if( mainlogic.SessionManager.SelectedSession.IsCurrentSession )
 							{
-								testInformationControl.WaZutrpRiC( false );
+								testInformationControl.HideMeasurementUncertainty( false );
 							}
 							else
 							{
-								testInformationControl.WaZutrpRiC( true );
+								testInformationControl.HideMeasurementUncertainty( true );
 							}
 							break;
 						}
@@ -2705,7 +2705,7 @@ namespace ZALNERO.REM.TestUI
 				if( value != null )
 				{
 					testInformationControl.FittingPrescriptionChangedEvent += new ZALNERO.REM.MainLogic.FittingPrescriptionChangedDelegate(onFittingPrescriptionChanged);
-					testInformationControl.JuquN1LLiE += new mVCXltXNR8AP3Q2Zek.InfoTextHandler(onEditTextChangedForTestInformation);
+					testInformationControl.CurveCommentChanged += new mVCXltXNR8AP3Q2Zek.InfoTextHandler(onEditTextChangedForTestInformation);
 				}
 			}
 		}

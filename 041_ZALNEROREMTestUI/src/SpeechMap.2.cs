@@ -164,7 +164,7 @@ namespace ZALNERO.REM.TestUI
 				{
 					this.leftChart.ScrollBarInputLevelEnabled = false;
 				}
-				this.leftChart.udp548AVXe(false);
+				this.leftChart.SetInteractionEnabled(false);
 				this.testInformations.Enabled = false;
 				this.controlPanel.Enabled = false;
 			}
@@ -176,7 +176,7 @@ namespace ZALNERO.REM.TestUI
 				this.Cursor = Cursors.Default;
 				this.volumeIndicator.ValueLeft = 0;
 				this.volumeIndicator.ValueRight = 0;
-				this.leftChart.udp548AVXe(true);
+				this.leftChart.SetInteractionEnabled(true);
 				this.leftChart.ScrollBarInputLevelEnabled = true;
 				this.testInformations.Enabled = true;
 				this.controlPanel.Enabled = true;
@@ -689,13 +689,13 @@ namespace ZALNERO.REM.TestUI
 					this.AddTestLabels(labels, values);
 					if (this.mainLogic.SessionManager.SelectedSession.IsCurrentSession)
 					{
-						// In WaZutrpRiC, true is passed only when the selected session is not the
+						// In HideMeasurementUncertainty, true is passed only when the selected session is not the
 						// current session.
-						this.testInformations.WaZutrpRiC(false);
+						this.testInformations.HideMeasurementUncertainty(false);
 					}
 					else
 					{
-						this.testInformations.WaZutrpRiC(true);
+						this.testInformations.HideMeasurementUncertainty(true);
 					}
 				}
 			}
@@ -729,7 +729,7 @@ namespace ZALNERO.REM.TestUI
 			List<string> values = new List<string>();
 			testUi.TestData.GetCurveInformation(labels, values);
 			this.AddTestLabels(labels, values);
-			this.testInformations.WaZutrpRiC(!this.mainLogic.SessionManager.SelectedSession.IsCurrentSession);
+			this.testInformations.HideMeasurementUncertainty(!this.mainLogic.SessionManager.SelectedSession.IsCurrentSession);
 			this.activeTestUi = testUi;
 			if (testUi.TestData.EarSide == EarSide.Left)
 			{

@@ -65,7 +65,7 @@ namespace ZALNERO.REM.TestUI
 				if (value != null)
 				{
 					testInformations.FittingPrescriptionChangedEvent += OnFittingPrescriptionChanged;
-					testInformations.JuquN1LLiE += OnCurveCommentChanged;
+					testInformations.CurveCommentChanged += OnCurveCommentChanged;
 				}
 			}
 		}

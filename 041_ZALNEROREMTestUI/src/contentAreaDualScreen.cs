@@ -14,7 +14,6 @@ using App.Measurement;
 using REMCommon;
 
 namespace ZALNERO.REM.TestUI {
-	public delegate void UpdateCurveListDelegate();
 	public partial class ContentAreaDualScreen : UserControl, IContentClient, ICurveUpdates {
 
 		#region Instance Variables
@@ -460,7 +459,7 @@ namespace ZALNERO.REM.TestUI {
 				{
 					leftChart.ScrollBarInputLevelEnabled = false;
 				}
-				leftChart.SetControlsEnabled(false);
+				leftChart.SetInteractionEnabled(false);
 				testInformationPanel.Enabled = false;
 				rightControlPanel.Enabled = inputPanel.Enabled = false;
 				// While measuring, the method returns here, so the default range and the enabled
@@ -470,7 +469,7 @@ namespace ZALNERO.REM.TestUI {
 			// Outside measurement the scroll bar range goes back to 40 to 100.
 			leftChart.ScrollBarInputLevelMinMax(40, 100);
 			this.Cursor = Cursors.Default;
-			leftChart.SetControlsEnabled(true);
+			leftChart.SetInteractionEnabled(true);
 			leftChart.ScrollBarInputLevelEnabled = true;
 			testInformationPanel.Enabled = true;
 			// The right panel stays disabled while selection is not allowed, as set by the

@@ -102,7 +102,7 @@ namespace Suite.Tests
             TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGain) { TestName = "RG" };
             combined.InputOutputSetup.EndInputLevel = 85;
             ProtocolSetup protocol = Protocol(reig, speech, combined);
-            protocol.TargetSettings = new TargetSettings(new TargetSettingsNAL_NL2 { Tubing = TubingNAL_NL2.ThinTube, WideBandCompressionThresshold = 45 });
+            protocol.TargetSettings = new TargetSettingsNAL_NL2 { Tubing = TubingNAL_NL2.ThinTube, WideBandCompressionThresshold = 45 };
             logic.ProtocolManager.Protocols.Add(protocol);
             logic.ProtocolManager.Save();
 
@@ -120,7 +120,7 @@ namespace Suite.Tests
             Assert.Equal(new[] { overlay }, readSpeech.ListOverlays);
             Assert.Equal(new[] { 30, 99 }, readSpeech.PercentileAnalysisSettings.Percentiles);
             Assert.Equal(85, ((TestSetupResponseGainInputOutput)read.Tests[2]).InputOutputSetup.EndInputLevel);
-            TargetSettingsNAL_NL2 target = (TargetSettingsNAL_NL2)read.TargetSettings.FittingPrescriptionSettings;
+            TargetSettingsNAL_NL2 target = (TargetSettingsNAL_NL2)read.TargetSettings;
             Assert.Equal(TubingNAL_NL2.ThinTube, target.Tubing);
             Assert.Equal(45, target.WideBandCompressionThresshold);
         }

@@ -57,9 +57,9 @@ namespace RecdTestUi
 			{
 				curve.Color = Color.FromArgb(testData.CurveColor);
 			}
-			EarCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.8);
-			CouplerCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.7);
-			PredictedCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.5);
+			EarCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.8);
+			CouplerCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.7);
+			PredictedCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.5);
 			((LineCurve)EarCurve).CurveTextMarker.Font = new Font(StringLookup2.ResourceStrings.GetString(52806), 8f, FontStyle.Bold, GraphicsUnit.Pixel);
 			((LineCurve)EarCurve).TextMarkerVisible = false;
 			((LineCurve)CouplerCurve).CurveTextMarker.Font = new Font(StringLookup2.ResourceStrings.GetString(52822), 8f, FontStyle.Bold, GraphicsUnit.Pixel);
@@ -116,8 +116,8 @@ namespace RecdTestUi
 			{
 				curve.Color = Color.FromArgb(testData.CurveColor);
 			}
-			EarCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.8);
-			CouplerCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.7);
+			EarCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.8);
+			CouplerCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.7);
 			if (testData.MeasurementData.Count > 0 || ((RECDTest)data).CouplerMeasurementData.Count > 0)
 			{
 				string earText = "";
@@ -182,8 +182,8 @@ namespace RecdTestUi
 					{
 						curve.Color = Color.FromArgb(testData.CurveColor);
 					}
-					EarCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.8);
-					CouplerCurve.Color = RGBHSL.SetBrightness(curve.Color, 0.7);
+					EarCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.8);
+					CouplerCurve.Color = ZALNERO.HIT.HITCommon.ColorExtensions.SetBrightness(curve.Color, 0.7);
 					HITREMTools.SmoothData(testData.Settings.SmoothingIndex, testData.MeasurementData, ref recdData);
 					HITREMTools.SmoothData(testData.Settings.SmoothingIndex, ((RECDTest)testData).EarMeasurementData, ref earData);
 					HITREMTools.SmoothData(testData.Settings.SmoothingIndex, ((RECDTest)testData).CouplerMeasurementData, ref couplerData);

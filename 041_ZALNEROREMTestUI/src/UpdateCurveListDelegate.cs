@@ -1,0 +1,3 @@
+namespace ZALNERO.REM.TestUI {
+	public delegate void UpdateCurveListDelegate();
+}
