@@ -17,6 +17,16 @@ namespace ZenveNo.UI
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
+        /// <summary>
+        /// Under Mono the list's inner item area takes no see-through colour (setting one throws),
+        /// so a see-through colour is drawn as white there.
+        /// </summary>
+        public override System.Drawing.Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value.A < 255 && System.Type.GetType("Mono.Runtime") != null ? System.Drawing.Color.White : value; }
+        }
+
         public bool DoubleClickDoesCheck
         {
             get { return doubleClickDoesCheck; }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Reflection;
+using System.Windows.Forms;
 using REMCommon;
 using SessionStore;
 using Xunit;
@@ -14,6 +16,9 @@ using ZenveNo.FittingPrescription;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZALNERO.Landetor.Common.Hardware;
+using ZALNERO.REM.TestUI;
+using ZenveNo.HitRemCommon;
+using ZenveNo.MelleFen;
 
 namespace Suite.Tests
 {
@@ -267,5 +272,59 @@ namespace Suite.Tests
             Assert.Equal(RecordedMethod.CalculatedTarget, shown.TargetType);
             Assert.Equal(new[] { 20d, 30d }, shown.TargetDataList.Select(p => p.Y));
         }
-}
+
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void SingleChartShowsTheTargetOfThePrescriptionChosenInItsPanel()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60), new ThressholdPoint(2000, 80) }, null);
+            TestInformations panel = new TestInformations();
+            ContentArea area = new ContentArea();
+            IContentClient screen = area;
+            screen.TestInformationControl = panel;
+            screen.Initialize();
+            screen.Enable();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(area);
+                form.Show();
+                screen.Show();
+                logic.CurrentEarSide = EarSide.Left;
+
+                // The user picks Half Gain in the panel's prescription list.
+                ZenveNo.UI.ComboBox prescriptions = Field<ZenveNo.UI.ComboBox>(panel, "cbPreset1");
+                prescriptions.SelectedIndex = prescriptions.Items.IndexOf("Half Gain");
+                typeof(System.Windows.Forms.ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(prescriptions, new object[] { EventArgs.Empty });
+
+                Assert.Equal(FittingPrescriptionType.Half_Gain, logic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionType);
+                LineCurve target = Field<List<LineCurve>>(area, "targetCurves").Single();
+                Assert.Equal(new[] { 20d, 30d, 40d }, target.DataList.Select(p => p.Y));
+            }
+        }
+
+        [Fact]
+        public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
+        {
+            List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
+            List<XYPoint> smoothed = new List<XYPoint>();
+
+            HITREMTools.SmoothData(1, curve, ref smoothed);
+            // 1000 Hz: the mean of the curve at every hertz from 985 up to 1014 (one band each side).
+            Assert.Equal(new[] { 970d, 985d, 1000d, 1015d, 1030d }, smoothed.Select(p => p.X));
+            Assert.Equal(15d, smoothed[2].Y, 6);
+
+            HITREMTools.SmoothData(0, curve, ref smoothed);
+            Assert.Equal(curve, smoothed);
+        }
+    }
 }

@@ -605,6 +605,8 @@ namespace Charts.Rendering.Gdi
         {
             switch (lineStyle)
             {
+                // The REM grid lines come as style -1, which the Direct3D host draws solid too.
+                case (LineStyle)(-1):
                 case LineStyle.Continuous:
                     dashPattern = null;
                     return DashStyle.Solid;
