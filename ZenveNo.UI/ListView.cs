@@ -1,5 +1,6 @@
 namespace ZenveNo.UI
 {
+    using System.Drawing;
     using System.Windows.Forms;
 
     /// <summary>
@@ -11,6 +12,7 @@ namespace ZenveNo.UI
 
         private bool doubleClickDoesCheck = true;
         private bool inDoubleClick;
+        private Color seeThroughBackColor = Color.Empty;
 
         public ListView()
         {
@@ -18,13 +20,22 @@ namespace ZenveNo.UI
         }
 
         /// <summary>
-        /// Under Mono the list's inner item area takes no see-through colour (setting one throws),
-        /// so a see-through colour is drawn as white there.
+        /// A see-through colour (such as Transparent) is kept here only, as Mono's list view hands
+        /// its colour to an inner control that can't take one; an opaque colour goes to both.
         /// </summary>
-        public override System.Drawing.Color BackColor
+        public override Color BackColor
         {
-            get { return base.BackColor; }
-            set { base.BackColor = value.A < 255 && System.Type.GetType("Mono.Runtime") != null ? System.Drawing.Color.White : value; }
+            get { return seeThroughBackColor.IsEmpty ? base.BackColor : seeThroughBackColor; }
+            set
+            {
+                if (!value.IsEmpty && value.A < 255)
+                {
+                    seeThroughBackColor = value;
+                    return;
+                }
+                seeThroughBackColor = Color.Empty;
+                base.BackColor = value;
+            }
         }
 
         public bool DoubleClickDoesCheck

@@ -1,12 +1,15 @@
 namespace ZenveNo.UI
 {
     using System.ComponentModel;
+    using System.Drawing;
 
     /// <summary>
     /// The tool tip of the suite's controls.
     /// </summary>
     public class ToolTip : System.Windows.Forms.ToolTip
     {
+        private Color seeThroughBackColor = Color.Empty;
+
         public ToolTip()
         {
         }
@@ -17,13 +20,22 @@ namespace ZenveNo.UI
         }
 
         /// <summary>
-        /// Under Mono the tip's window takes no see-through colour (setting one throws), so a
-        /// see-through colour is drawn as the usual tip colour there.
+        /// A see-through colour (such as Transparent) is kept here only, as the tip's window can't
+        /// take one; an opaque colour goes to the window.
         /// </summary>
-        public new System.Drawing.Color BackColor
+        public new Color BackColor
         {
-            get { return base.BackColor; }
-            set { base.BackColor = value.A < 255 && System.Type.GetType("Mono.Runtime") != null ? System.Drawing.SystemColors.Info : value; }
+            get { return seeThroughBackColor.IsEmpty ? base.BackColor : seeThroughBackColor; }
+            set
+            {
+                if (!value.IsEmpty && value.A < 255)
+                {
+                    seeThroughBackColor = value;
+                    return;
+                }
+                seeThroughBackColor = Color.Empty;
+                base.BackColor = value;
+            }
         }
     }
 }
