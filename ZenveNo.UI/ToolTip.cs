@@ -8,7 +8,7 @@ namespace ZenveNo.UI
     /// </summary>
     public class ToolTip : System.Windows.Forms.ToolTip
     {
-        private Color backColor = SystemColors.Info;
+        private Color seeThroughBackColor = Color.Empty;
 
         public ToolTip()
         {
@@ -20,18 +20,21 @@ namespace ZenveNo.UI
         }
 
         /// <summary>
-        /// The tip's background. The forms set a transparent one for owner-drawn tips, which the
-        /// tip window of some platforms (Mono) refuses: such a colour is kept here and the window
-        /// keeps its own.
+        /// A see-through colour (such as Transparent) is kept here only, as the tip's window can't
+        /// take one; an opaque colour goes to the window.
         /// </summary>
         public new Color BackColor
         {
-            get { return backColor; }
+            get { return seeThroughBackColor.IsEmpty ? base.BackColor : seeThroughBackColor; }
             set
             {
-                backColor = value;
-                if (value.A == 255)
-                    base.BackColor = value;
+                if (!value.IsEmpty && value.A < 255)
+                {
+                    seeThroughBackColor = value;
+                    return;
+                }
+                seeThroughBackColor = Color.Empty;
+                base.BackColor = value;
             }
         }
     }

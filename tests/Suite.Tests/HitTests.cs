@@ -29,13 +29,19 @@ namespace Suite.Tests
     public class HitTests : IDisposable
     {
         /// <summary>
-        /// A suite with a settings folder of its own and no database.
+        /// A suite with a settings folder of its own and the store given (or none).
         /// </summary>
         internal class TestSuiteLogic : ISuiteLogic
         {
             public TestSuiteLogic(string folder)
+                : this(folder, null)
+            {
+            }
+
+            public TestSuiteLogic(string folder, IDatabase database)
             {
                 SuiteSettingsPath = folder + Path.DirectorySeparatorChar;
+                Database = database;
             }
 
             public string SuiteSettingsPath { get; private set; }
@@ -45,10 +51,7 @@ namespace Suite.Tests
                 get { return null; }
             }
 
-            public IDatabase Database
-            {
-                get { return null; }
-            }
+            public IDatabase Database { get; private set; }
 
             public event EventHandler SessionsChanged;
 
@@ -159,13 +162,13 @@ namespace Suite.Tests
 
         private MainLogic NewLogic()
         {
-            return NewLogic(null);
+            return NewLogic(null, null);
         }
 
-        private MainLogic NewLogic(IGeneralHardware hardware)
+        private MainLogic NewLogic(IGeneralHardware hardware, IDatabase database = null)
         {
             MainLogic logic = new MainLogic();
-            logic.Initialize(new TestSuiteLogic(folder), hardware);
+            logic.Initialize(new TestSuiteLogic(folder, database), hardware);
             return logic;
         }
 
@@ -260,9 +263,11 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void SavedSessionIsListedAndShowsItsCurvesReadOnly()
+        public void SavedSessionIsStoredListedAndShowsItsCurvesReadOnly()
         {
-            MainLogic logic = NewLogic();
+            var db = new SessionStore.FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            MainLogic logic = NewLogic(null, db);
             logic.CurrentProtocol = NewProtocol("Session");
             logic.SessionLogic.InitializeSessions();
             TestData curve = new TestData(logic.CurrentProtocol.Tests[0], EarSide.Left);
@@ -270,15 +275,35 @@ namespace Suite.Tests
             logic.SessionLogic.TestLogics[0].TestDataSet.Add(curve);
 
             logic.SaveSession(logic.SessionLogic.SelectedSession);
-            logic.SessionLogic.InitializeSessions();
+            logic.SaveSession(logic.SessionLogic.SelectedSession);
+            var reopened = new SessionStore.FileDatabase(folder, DatabaseType.ia_pro_q);
+            reopened.CurrentClient = reopened.GetClients()[0];
+            Assert.Equal(ModuleId.HIT, Assert.Single(reopened.GetSessions(reopened.CurrentClient)).Module);
+            MainLogic again = NewLogic(null, reopened);
+            again.SessionLogic.InitializeSessions();
 
-            Assert.Equal(2, logic.SessionLogic.Sessions.Count);
-            SessionData stored = logic.SessionLogic.Sessions[1];
+            Assert.Equal(2, again.SessionLogic.Sessions.Count);
+            SessionData stored = again.SessionLogic.Sessions[1];
             Assert.False(stored.IsActualSession);
-            logic.SessionLogic.SelectSession(stored);
-            TestData read = logic.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
+            again.SessionLogic.SelectSession(stored);
+            TestData read = again.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
             Assert.Equal(95.5, read.MeasurementData[0].Y);
             Assert.True(read.ReadOnly);
+        }
+
+        [Fact]
+        public void ChartAreaShowsTheCurrentTestOfTheSelectedSession()
+        {
+            MainLogic logic = NewLogic();
+            logic.CurrentProtocol = NewProtocol("Chart");
+            using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
+            {
+                area.TestInformationControl = new ZALNERO.HIT.TestUI.TestInformations();
+                area.Initialize();
+                logic.SessionLogic.InitializeSessions();
+
+                Assert.Equal("Response", area.HITGraph.TitleText);
+            }
         }
 
         [Fact]
