@@ -61,7 +61,7 @@ namespace REMCommon
         /// The grid frequencies from the one nearest to lowest up to highest, in the method's
         /// steps (e.g. third-octave steps from 125 Hz: 125, 157, 198 ...).
         /// </summary>
-        public System.Collections.Generic.IList<double> GetValidFrequencies(int lowest, int highest, RecordingMethod method)
+        public System.Collections.Generic.List<double> GetValidFrequencies(int lowest, int highest, RecordingMethod method)
         {
             System.Collections.Generic.List<double> frequencies = new System.Collections.Generic.List<double>();
             int step = GetOctavestep(method);

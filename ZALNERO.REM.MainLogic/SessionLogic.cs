@@ -213,21 +213,50 @@ namespace ZALNERO.REM.MainLogic
             List<TargetData> result = new List<TargetData>();
             foreach (TestLogic logic in LogicsShown())
             {
-                TargetData target = logic.TestDataSet.GetTarget(mainLogic.CurrentEarSide, logic.CurrentInputLevelToMeasure(), logic.TestType);
-                if (target == null)
-                {
-                    target = TargetLogic.GetTarget(mainLogic.CurrentEarSide, logic.CurrentInputLevelToMeasure(), logic.TestType);
-                    if (target != null)
-                    {
-                        logic.TestDataSet.SetTarget(target);
-                    }
-                }
-                if (target != null)
-                {
-                    result.Add(target);
-                }
+                result.AddRange(GetTargetDataToShow(logic));
             }
             return result;
+        }
+
+        /// <summary>
+        /// The target of one test for the ear at its input level (none without a target).
+        /// </summary>
+        public IList<TargetData> GetTargetDataToShow(TestLogic logic)
+        {
+            List<TargetData> result = new List<TargetData>();
+            TargetData target = logic.TestDataSet.GetTarget(mainLogic.CurrentEarSide, logic.CurrentInputLevelToMeasure(), logic.TestType);
+            if (target == null)
+            {
+                target = TargetLogic.GetTarget(mainLogic.CurrentEarSide, logic.CurrentInputLevelToMeasure(), logic.TestType);
+                if (target != null)
+                {
+                    logic.TestDataSet.SetTarget(target);
+                }
+            }
+            if (target != null)
+            {
+                result.Add(target);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The measured RECD curve of the ear (null without a RECD measured).
+        /// </summary>
+        public IList<XYPoint> GetRECDData(EarSide earSide)
+        {
+            foreach (TestLogic logic in TestLogics)
+            {
+                foreach (TestData.TestData testData in logic.TestDataSet.GetTestDataByEarSide(earSide))
+                {
+                    RECDTest recd = testData as RECDTest;
+                    if (recd != null && recd.MeasurementData.Count > 0)
+                    {
+                        return recd.MeasurementData;
+                    }
+                }
+            }
+            return null;
         }
 
         /// <summary>

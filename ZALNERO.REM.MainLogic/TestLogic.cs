@@ -359,7 +359,7 @@ namespace ZALNERO.REM.MainLogic
             SingleFrequencyDelegate handler = SingleFrequencyEvent;
             if (handler != null)
             {
-                handler(started, true, SingleFrequencyInput, SingleFrequencyOutput);
+                handler(started, true, singleFrequencyInput, singleFrequencyOutput);
             }
         }
 
@@ -372,22 +372,23 @@ namespace ZALNERO.REM.MainLogic
         /// <summary>
         /// The input and output levels measured at the single frequency (X frequency, Y level).
         /// </summary>
-        public List<XYPoint> SingleFrequencyInput
+        public XYPoint[] SingleFrequencyInput
         {
-            get { return singleFrequencyInput; }
+            get { return singleFrequencyInput.ToArray(); }
         }
 
-        public List<XYPoint> SingleFrequencyOutput
+        public XYPoint[] SingleFrequencyOutput
         {
-            get { return singleFrequencyOutput; }
+            get { return singleFrequencyOutput.ToArray(); }
         }
 
         /// <summary>
         /// The frequency of the single-frequency measurement (for the chart's X axis).
         /// </summary>
-        public double SingleFrequencyFrequencyLevel
+        public int SingleFrequencyFrequencyLevel
         {
             get { return SingleFrequencyFrequency; }
+            set { SingleFrequencyFrequency = value; }
         }
 
         public double SingleFrequencyOutputLevel
@@ -472,6 +473,19 @@ namespace ZALNERO.REM.MainLogic
         public string GetSingleFrequencyCurveText()
         {
             return SingleFrequencyOutputLevel.ToString("0", CultureInfo.CurrentCulture) + " dB";
+        }
+
+        /// <summary>
+        /// The text of the single-frequency marker: as gain, output less input; else the output
+        /// level.
+        /// </summary>
+        public string GetSingleFrequencyCurveText(bool asGain)
+        {
+            if (!asGain)
+            {
+                return GetSingleFrequencyCurveText();
+            }
+            return (SingleFrequencyOutputLevel - SingleFrequencyIntputLevel).ToString("0", CultureInfo.CurrentCulture) + " dB";
         }
 
         /// <summary>
@@ -563,6 +577,15 @@ namespace ZALNERO.REM.MainLogic
         /// A level picked on the chart's input-level bar for the ear.
         /// </summary>
         public void SetTemporaryInputLevel(int inputLevel, EarSide earSide)
+        {
+            SetTemporaryInputLevel(inputLevel);
+        }
+
+        /// <summary>
+        /// The level of the next measurements, given for the kind of stimulus it is read as
+        /// (the test keeps one temporary level).
+        /// </summary>
+        public void SetTemporaryInputLevel(int inputLevel, REMTestType levelType)
         {
             SetTemporaryInputLevel(inputLevel);
         }

@@ -87,7 +87,7 @@ namespace ZALNERO.REM.TestUI
                 }//if(ui.TestCurve.GetType() == typeof(LineCurve))
             }//foreach(TestUI ui in testUIs)
 
-            SelectTestUI(clickedControl);
+            SelectTestUi(clickedControl);
 
             // Read after SelectTestUI so that it reflects the test UI just selected.
             TestData.TestData currentTest = activeTestUI.TestData;

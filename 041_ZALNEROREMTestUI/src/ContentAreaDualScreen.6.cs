@@ -1,4 +1,3 @@
-using Common = ZenveNo;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -194,7 +193,7 @@ namespace ZALNERO.REM.TestUI
                                     pointsCurve.DataList =
                             (IList<XYPoint>)ConvertSplToHl(pointsCurve.DataList);
                                 }
-                                pointsCurve.PointType = Common.MelleFen.PointType.FilledCircle;
+                                pointsCurve.PointType = ZenveNo.MelleFen.PointType.FilledCircle;
                                 leftChart.AddCurve(pointsCurve);
                                 pointsCurve.DataChanged();
                                 break;
@@ -222,7 +221,7 @@ namespace ZALNERO.REM.TestUI
                                         pointsCurve.DataList =
                 (IList<XYPoint>)ConvertSplToHl(pointsCurve.DataList);
                                     }
-                                    pointsCurve.PointType = Common.MelleFen.PointType.FilledCircle;
+                                    pointsCurve.PointType = ZenveNo.MelleFen.PointType.FilledCircle;
                                     leftChart.AddCurve(pointsCurve);
                                     pointsCurve.DataChanged();
                                     break;
@@ -266,7 +265,7 @@ namespace ZALNERO.REM.TestUI
                             pointsCurve.DataList =
                 (IList<XYPoint>)ConvertSplToHl(pointsCurve.DataList);
                         }
-                        pointsCurve.PointType = Common.MelleFen.PointType.FilledCircle;
+                        pointsCurve.PointType = ZenveNo.MelleFen.PointType.FilledCircle;
                         leftChart.AddCurve(pointsCurve);
                         return;
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenveNo.UI;
@@ -29,6 +30,62 @@ namespace ZALNERO.REM.TestUI
                 return gainTestLogic;
             }
         }
+		#endregion
+
+		#region ClientName
+		public string ClientName
+		{
+			set
+			{
+				testInformationPanel.SetClientName(value);
+			}
+		}
+		#endregion
+
+		#region TestInformationControl
+		/// <summary>
+		/// The host's information panel replaces the screen's own; it shows the target and the
+		/// curve comment, and the prescription and comment edits made in it come back here.
+		/// </summary>
+		public TestInformations TestInformationControl
+		{
+			set
+			{
+				if (value == null)
+				{
+					return;
+				}
+				testInformationPanel = value;
+				testInformationPanel.FittingPrescriptionChangedEvent += RefreshAfterFitting;
+				testInformationPanel.CurveCommentChanged += SetCurveComment;
+			}
+		}
+		#endregion
+
+		#region CursorVisible
+		public bool CursorVisible
+		{
+			set
+			{
+				cursorVisible = value;
+				ShowCursors(cursorVisible);
+			}
+		}
+		#endregion
+
+		#region ReversedCoordinateSystem
+		/// <summary>
+		/// Turns the Y axes of both charts (HL view downward); the scales are laid out anew.
+		/// </summary>
+		public bool ReversedCoordinateSystem
+		{
+			set
+			{
+				leftChart.SetReverseYAxis(value);
+				primaryChart.SetReverseYAxis(value);
+				UpdateAxisScales();
+			}
+		}
 		#endregion
 
 		#region Target
@@ -293,6 +350,51 @@ namespace ZALNERO.REM.TestUI
 		public void SetClientType(ClientType clienttype)
 		{
 			testInformationPanel.InformationClientType = clienttype;
+		}
+		#endregion
+
+		#region UpdateClientTypeFromAge
+		public void UpdateClientTypeFromAge()
+		{
+			testInformationPanel.UpdateClientTypeFromAge();
+		}
+		#endregion
+
+		#region SetClientGender
+		public void SetClientGender(Gender gender)
+		{
+			testInformationPanel.SetClientGender(gender);
+		}
+		#endregion
+
+		#region SetUserLevel
+		public void SetUserLevel(HearingAidExperience hearingAidExperience)
+		{
+			testInformationPanel.SetUserLevel(hearingAidExperience);
+		}
+		#endregion
+
+		#region UpdateCurveLabel
+		/// <summary>
+		/// The information panel shows the label and information of the current test's curve.
+		/// </summary>
+		public void UpdateCurveLabel()
+		{
+			if (testLogic == null || testLogic.TestDataSet.CurrentTest == null)
+			{
+				return;
+			}
+			List<string> label = new List<string>();
+			List<string> info = new List<string>();
+			testLogic.TestDataSet.CurrentTest.GetCurveInformation(label, info);
+			testInformationPanel.AddLabels(label, info, testLogic.TestDataSet.CurrentTest.CurveComment);
+		}
+		#endregion
+
+		#region UpdateCurves
+		public void UpdateCurves()
+		{
+			RebuildTestCharts();
 		}
 		#endregion
 

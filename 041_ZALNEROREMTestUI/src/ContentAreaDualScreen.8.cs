@@ -36,7 +36,7 @@ namespace ZALNERO.REM.TestUI
             this.frequencySlider = new ZenveNo.UI.Slider();
             this.chartHostPanel = new ZenveNo.UI.Panel();
             this.primaryChart = new REMChart();
-            this.EdX6DactUF = new ZenveNo.UI.Panel();
+            this.leftChartPanel = new ZenveNo.UI.Panel();
             this.leftChart = new REMChart();
             this.inputPanel = new ZenveNo.UI.Panel();
             this.curveRadioButton = new ZenveNo.UI.RadioButton();
@@ -46,7 +46,7 @@ namespace ZALNERO.REM.TestUI
             this.layoutPanel.SuspendLayout();
             this.rightControlPanel.SuspendLayout();
             this.chartHostPanel.SuspendLayout();
-            this.EdX6DactUF.SuspendLayout();
+            this.leftChartPanel.SuspendLayout();
             this.inputPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -58,9 +58,18 @@ namespace ZALNERO.REM.TestUI
             // layoutPanel
             // 
             resources.ApplyResources(this.layoutPanel, StringLookup2.ResourceStrings.I8ugfGSjRn(12528));
+            // The two columns and rows the designer's layout settings held (a resource Mono cannot
+            // apply); UpdateColumnWidths sets the column widths.
+            if (this.layoutPanel.ColumnStyles.Count == 0)
+            {
+                this.layoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+                this.layoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+                this.layoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 90F));
+                this.layoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 10F));
+            }
             this.layoutPanel.Controls.Add(this.rightControlPanel, 1, 1);
             this.layoutPanel.Controls.Add(this.chartHostPanel, 1, 0);
-            this.layoutPanel.Controls.Add(this.EdX6DactUF, 0, 0);
+            this.layoutPanel.Controls.Add(this.leftChartPanel, 0, 0);
             this.layoutPanel.Controls.Add(this.inputPanel, 0, 1);
             this.layoutPanel.Name = StringLookup2.ResourceStrings.I8ugfGSjRn(12566);
             // 
@@ -166,14 +175,14 @@ namespace ZALNERO.REM.TestUI
             this.primaryChart.MouseLeave += new EventHandler(this.OnAltTestReset);
             this.primaryChart.MouseUp += new MouseEventHandler(this.OnWheelMouseLeave);
             // 
-            // EdX6DactUF
+            // leftChartPanel
             // 
-            this.EdX6DactUF.BackColor = Color.White;
-            this.EdX6DactUF.Controls.Add(this.leftChart);
-            resources.ApplyResources(this.EdX6DactUF, StringLookup2.ResourceStrings.I8ugfGSjRn(13272));
-            this.EdX6DactUF.DropShadow = true;
-            this.EdX6DactUF.Name = StringLookup2.ResourceStrings.I8ugfGSjRn(13306);
-            this.EdX6DactUF.RoundCorners = ZenveNo.UI.Corners.All;
+            this.leftChartPanel.BackColor = Color.White;
+            this.leftChartPanel.Controls.Add(this.leftChart);
+            resources.ApplyResources(this.leftChartPanel, StringLookup2.ResourceStrings.I8ugfGSjRn(13272));
+            this.leftChartPanel.DropShadow = true;
+            this.leftChartPanel.Name = StringLookup2.ResourceStrings.I8ugfGSjRn(13306);
+            this.leftChartPanel.RoundCorners = ZenveNo.UI.Corners.All;
             // 
             // leftChart
             // 
@@ -257,7 +266,7 @@ namespace ZALNERO.REM.TestUI
             this.rightControlPanel.ResumeLayout(false);
             this.rightControlPanel.PerformLayout();
             this.chartHostPanel.ResumeLayout(false);
-            this.EdX6DactUF.ResumeLayout(false);
+            this.leftChartPanel.ResumeLayout(false);
             this.inputPanel.ResumeLayout(false);
             this.inputPanel.PerformLayout();
             this.ResumeLayout(false);

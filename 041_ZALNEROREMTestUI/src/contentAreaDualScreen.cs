@@ -50,7 +50,7 @@ namespace ZALNERO.REM.TestUI {
 		bool informationVisible;
 
         private FilledCurve markerFillCurve;
-        private FilledCurve overlayFillCurve;
+        private FilledCurve levelFillCurve;
         private FilledCurve baseFillCurve;
 
 		PointsCurve pointsCurveOverlay;

@@ -313,6 +313,28 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void DualScreenShowsItsTwoChartsFollowingTheCurrentTest()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            ContentAreaDualScreen dual = new ContentAreaDualScreen();
+            IContentClient screen = dual;
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(dual);
+                form.Show();
+                screen.Show();
+
+                Assert.True(Field<REMChart>(dual, "leftChart").Visible);
+                Assert.True(Field<REMChart>(dual, "primaryChart").Visible);
+                Assert.Same(logic.SessionLogic.TestLogics[0], Field<TestLogic>(dual, "testLogic"));
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };

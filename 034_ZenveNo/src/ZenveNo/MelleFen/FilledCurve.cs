@@ -66,6 +66,15 @@ namespace ZenveNo.MelleFen
             }
         }
 
+        /// <summary>
+        /// Gets or sets an indicator whether the filled area will be hidden.
+        /// </summary>
+        public bool HideLine
+        {
+            get { return Hidden; }
+            set { Hidden = value; }
+        }
+
         internal override void UpdateUi(Graphics2.DrawingStrategy drawingStrategy)
         {
             lock (this)
