@@ -3,6 +3,7 @@ using GroupBox = ZenveNo.UI.GroupBox;
 using Label = ZenveNo.UI.Label;
 using TextBox = ZenveNo.UI.TextBox;
 using Button = ZenveNo.UI.Button;
+using ComboBox = ZenveNo.UI.ComboBox;
 using ZenveNo.UI;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZALNERO.AUD.AUDLogic;
@@ -129,7 +130,7 @@ namespace ZALNERO.AUD.SettingsUI
             newProtocol = (Protocol)((Protocol)comboBoxSelectedProtocol.SelectedItem).Clone();
             newProtocol.FactoryProtocol = false;
             newProtocol.Visible = true;
-            newProtocol.Market = RegionCode.RegionCode_All;
+            newProtocol.Market = RegionCode.All;
             // A fresh Guid keeps the copy distinct from its source.
             newProtocol.Guid = Guid.NewGuid();
             newProtocol.Readonly = false;
