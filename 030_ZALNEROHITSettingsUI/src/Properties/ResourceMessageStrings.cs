@@ -12,9 +12,13 @@ namespace ZALNERO.HIT.SettingsUI.Properties
             get { return "textCouldNotSaveFile"; }
         }
 
+        /// <summary>
+        /// The root name of an exported protocol, in lower case: the import compares the file's
+        /// root name, lowered, with this text.
+        /// </summary>
         public static string textFilterProtocol
         {
-            get { return "textFilterProtocol"; }
+            get { return "textfilterprotocol"; }
         }
 
         public static string textMessageBoxCopyProtocol
