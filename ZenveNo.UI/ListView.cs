@@ -44,6 +44,31 @@ namespace ZenveNo.UI
             set { doubleClickDoesCheck = value; }
         }
 
+        /// <summary>
+        /// Selection changes are raised once the list has its window, as Windows does (Mono raises
+        /// them at once, also for an item added already selected); the items selected by then are
+        /// raised when the window is made.
+        /// </summary>
+        protected override void OnItemSelectionChanged(ListViewItemSelectionChangedEventArgs e)
+        {
+            if (IsHandleCreated)
+            {
+                base.OnItemSelectionChanged(e);
+            }
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (ListViewItem item in Items)
+            {
+                if (item.Selected)
+                {
+                    base.OnItemSelectionChanged(new ListViewItemSelectionChangedEventArgs(item, item.Index, true));
+                }
+            }
+        }
+
         protected override void OnItemCheck(ItemCheckEventArgs ice)
         {
             if (inDoubleClick && !doubleClickDoesCheck)

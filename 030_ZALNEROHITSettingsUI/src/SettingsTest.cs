@@ -466,11 +466,8 @@ namespace ZALNERO.HIT.SettingsUI
             foreach (ListViewItem item in itemCollection)
             {
                 // Each item is cloned because a ListViewItem can belong to only one ListView at a
-                // time, and adding the original would throw. Mono's clone keeps the selection, which
-                // would select the item before its settings panel exists: the copy starts unselected.
-                ListViewItem copy = (ListViewItem)item.Clone();
-                copy.Selected = false;
-                mainListControl.Items.Add(copy);
+                // time, and adding the original would throw.
+                mainListControl.Items.Add((ListViewItem)item.Clone());
             }
         }
 

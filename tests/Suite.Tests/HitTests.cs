@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.IO;
 using System.Threading;
 using MeasuringUnit;
@@ -366,6 +368,59 @@ namespace Suite.Tests
             {
                 hardware.Disconnect();
             }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void ProtocolManagerTakesTheProtocolTypeChosenLast()
+        {
+            NewLogic();
+            using (ZALNERO.HIT.SettingsUI.ProtocolManager manager = new ZALNERO.HIT.SettingsUI.ProtocolManager(false))
+            {
+                manager.Show();
+                System.Windows.Forms.ComboBox types = Field<System.Windows.Forms.ComboBox>(manager, "comboBoxProtocolType");
+
+                types.SelectedIndex = types.Items.Count - 1;
+
+                Assert.Equal(ProtocolType.IEC60118_7_2005, Field<ProtocolType>(manager, "currentProtocol"));
+            }
+        }
+
+        [Fact]
+        public void ProtocolManagerHandsTheCurveToTheTestsLimitEditor()
+        {
+            MainLogic logic = NewLogic();
+            logic.InsertNewProtocol(NewProtocol("Limits"));
+            logic.CurrentProtocol = logic.GetProtocolByName("Limits");
+            List<XYPoint> curve = new List<XYPoint> { new XYPoint(1000, 90d) };
+            IList<XYPoint> handed = null;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form is ZALNERO.HIT.SettingsUI.SettingsTest)
+                    {
+                        handed = Field<IList<XYPoint>>(Field<object>(form, "selectedControl"), "limitCurve");
+                        form.Close();
+                        closer.Stop();
+                        return;
+                    }
+                }
+            };
+            closer.Start();
+            using (ZALNERO.HIT.SettingsUI.ProtocolManager manager = new ZALNERO.HIT.SettingsUI.ProtocolManager(0, HITTestTypes.ResponseCurve, false, false, curve))
+            {
+                manager.Show();
+                manager.GetType().GetMethod("ProtocolManagerMenu_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { manager, EventArgs.Empty });
+            }
+            closer.Dispose();
+
+            Assert.Same(curve, handed);
         }
 
         [Fact]
