@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
 using ZALNERO.AUD.AUDLogic.FeatureStrategies;
+using ZALNERO.AUD.AUDTestUIPrint;
 using ZALNERO.AUD.AUDLogic.TestLogic;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.AudiometerCore.Calibration;
+using ZenveNo.DatabaseInterface;
 using ZenveNo.GeneralHardware;
 using ZenveNo.ModuleControlInterface;
 using ZenveNo.PrintWizard;
@@ -26,6 +31,7 @@ namespace ZALNERO.AUD.AUDLogic
             ProtocolManager = new ProtocolManager(null);
             SessionManager = new SessionManager(this);
             FeatureAvailability = new Availability(this);
+            GeneralSettings = new GeneralSettingsData();
         }
 
         /// <summary>
@@ -37,12 +43,60 @@ namespace ZALNERO.AUD.AUDLogic
             Suite = suiteLogic;
             ProtocolManager = new ProtocolManager(suiteLogic == null ? null : suiteLogic.SuiteSettingsPath);
             SessionManager = new SessionManager(this);
+            GeneralSettings = GeneralSettingsData.Load(suiteLogic == null ? null : suiteLogic.SuiteSettingsPath);
             testLogics.Clear();
             currentTestLogic = null;
             if (EventHasBeenReset != null)
                 EventHasBeenReset();
             Hardware = hardware;
+            PrintWizard printWizard = suiteLogic == null ? null : suiteLogic.GetInterface<PrintWizard>();
+            if (printWizard != null)
+            {
+                foreach (Func<IEnumerable<ISession>, IPrintable> create in PrintElementCreators)
+                    printWizard.AddElementCreator(create);
+                if (printWizard.GetTemplate(DefaultPrintTemplateId).Length == 0)
+                    printWizard.AddTemplate(ZenveNo.UI.Logic.Serializer.XmlSerialize(DefaultPrintTemplate()));
+            }
         }
+
+        /// <summary>
+        /// The template a protocol without one of its own prints with.
+        /// </summary>
+        public const string DefaultPrintTemplateId = "AUD";
+
+        /// <summary>
+        /// The AUD page the suite's print wizard is given when it has none: the client and the
+        /// date at the top, the audiogram with the symbol legend beside it, the audiogram table
+        /// and the speech table below.
+        /// </summary>
+        public static PrintTemplate DefaultPrintTemplate()
+        {
+            var template = new PrintTemplate { Id = DefaultPrintTemplateId, Name = DefaultPrintTemplateId };
+            template.Elements.Add(new TemplateElement { Name = new ZenveNo.PrintWizard.GeneralPrintElements.ClientInfo(null).PrintName, X = 75, Y = 60, Width = 450, Height = 150 });
+            template.Elements.Add(new TemplateElement { Name = new ZenveNo.PrintWizard.GeneralPrintElements.DateTime().PrintName, X = 550, Y = 60, Width = 200, Height = 40 });
+            template.Elements.Add(new TemplateElement { Name = AUDTestUIPrint.PrintElements.AUDGRAPH, X = 75, Y = 230, Width = 450, Height = 450 });
+            template.Elements.Add(new TemplateElement { Name = new PrintUISymbols().PrintName, X = 550, Y = 230, Width = 200, Height = 250 });
+            template.Elements.Add(new TemplateElement { Name = new PrintUIAudiogramTable().PrintName, X = 75, Y = 700, Width = 675, Height = 200 });
+            template.Elements.Add(new TemplateElement { Name = new PrintUISpeechTable().PrintName, X = 75, Y = 920, Width = 675, Height = 180 });
+            return template;
+        }
+
+        /// <summary>
+        /// The AUD page elements (part 007) the suite's print wizard can lay on a page.
+        /// </summary>
+        public static readonly Func<IEnumerable<ISession>, IPrintable>[] PrintElementCreators =
+        {
+            sessions => new PrintUIAudiogram(sessions),
+            sessions => new PrintUIAudiogramTable(sessions),
+            sessions => new PrintUISpeech(sessions),
+            sessions => new PrintUISpeechTable(sessions),
+            sessions => new PrintUISISI(sessions),
+            sessions => new PrintUIMLD(sessions),
+            sessions => new PrintUIQuickSin(sessions),
+            sessions => new PrintUIWRComments(sessions),
+            sessions => new PrintUISymbols(true),
+            sessions => new PrintUIReport(sessions)
+        };
 
         public ISuiteLogic Suite { get; private set; }
 
@@ -51,6 +105,31 @@ namespace ZALNERO.AUD.AUDLogic
         public SessionManager SessionManager { get; private set; }
 
         public IAvailability FeatureAvailability { get; private set; }
+
+        /// <summary>
+        /// The settings that hold for every protocol (standards, shortcuts, ...).
+        /// </summary>
+        public GeneralSettingsData GeneralSettings { get; private set; }
+
+        /// <summary>
+        /// The names of the audiometric standards of the tone or the speech test, as the unit's
+        /// standards document lists them.
+        /// </summary>
+        public IEnumerable<string> GetStandards(TestType testType)
+        {
+            XmlDocument standards = AudiometerStandard.LoadAudiometerStandard();
+            foreach (XmlAttribute name in standards.SelectNodes(testType == TestType.Speech ? "/AudiometerStandards/SpeechStandard/@Name" : "/AudiometerStandards/ToneStandard/@Name"))
+                yield return name.Value;
+        }
+
+        /// <summary>
+        /// The standard chosen for the tone or the speech test; the first one until one is chosen.
+        /// </summary>
+        public string GetStandard(TestType testType)
+        {
+            string chosen = testType == TestType.Speech ? GeneralSettings.SpeechStandard : GeneralSettings.ToneStandard;
+            return chosen ?? GetStandards(testType).FirstOrDefault();
+        }
 
         /// <summary>
         /// The unit the tests play on; null without one.

@@ -54,7 +54,7 @@ namespace ZALNERO.REM.TestUI {
             if (testLogic.TestSetup.TestType != REMTestType.SRT) {
                 return;
             }
-            if (this.mainLogic.CurrentEarSide == EarSide.Binaural) {
+            if (this.mainLogic.CurrentEarSide == EarSide.Both) {
                 return;
             }
             // In combined screen mode, one non-SRT test among the shown tests is enough to
@@ -76,7 +76,7 @@ namespace ZALNERO.REM.TestUI {
                 dataUcl = mainLogic.SessionManager.SelectedSession.UCLCurveInSPL(mainLogic.CurrentEarSide);
 
                 if (IsHlModeActive()) {
-                    dataUcl = ConvertDbLevelToDbHlDecibel(dataUcl);
+                    dataUcl = ConvertSplToHl(dataUcl);
                 }
 
                 //build filledCurveLeft curve
@@ -116,7 +116,7 @@ namespace ZALNERO.REM.TestUI {
                     //data for filledCurveRight
                     IList<XYPoint> dataHl = mainLogic.SessionManager.SelectedSession.HLCurveInSPL(mainLogic.CurrentEarSide);
                     if (IsHlModeActive()) {
-                        dataHl = ConvertDbLevelToDbHlDecibel(dataHl);
+                        dataHl = ConvertSplToHl(dataHl);
                     }
                     if (dataHl != null && dataHl.Count > 0) {
                         filledCurveRight = c.NewCurve<FilledCurve>();
@@ -181,10 +181,10 @@ namespace ZALNERO.REM.TestUI {
                         List<XYPoint> convertedData;
                         if (IsHlModeActive()) {
                             //decibel HL Mode
-                            convertedData = ConvertDbLevelToDbHlDecibel(filledCurveBoth.DataList);
+                            convertedData = ConvertSplToHl(filledCurveBoth.DataList);
                             filledCurveBoth.DataList = convertedData;
 
-                            convertedData = ConvertDbLevelToDbHlDecibel(filledCurveBoth.DataList2);
+                            convertedData = ConvertSplToHl(filledCurveBoth.DataList2);
                             filledCurveBoth.DataList2 = convertedData;
                         }
                         filledCurveBoth.DataList = speechBananaMin;
@@ -229,7 +229,7 @@ namespace ZALNERO.REM.TestUI {
             // Highlighting runs after all curves exist, so the current test's curve can be found
             // among them.
             if (testLogic != null)
-                HighlightTestData(testLogic.LogicTestDataSet.CurrentTest);
+                HighlightTestData(testLogic.TestDataSet.CurrentTest);
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace ZALNERO.REM.TestUI {
                         //Apply target data to curve point list
                         currentTargetCurve.DataList = targetData.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         currentTargetCurve.CurveTextMarker.Font = new Font(StringLookup2.ResourceStrings.GetString(9396), 8f, FontStyle.Regular, GraphicsUnit.Pixel);
                         //Update point list
@@ -313,7 +313,7 @@ namespace ZALNERO.REM.TestUI {
                         c.AddCurve(currentTargetCurve);
                         currentTargetCurve.DataList = testLogic.TemporaryTarget.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         targetCurves.Add(currentTargetCurve);
                         currentTargetCurve.TextMarkerVisible = true;
@@ -337,7 +337,7 @@ namespace ZALNERO.REM.TestUI {
                         c.AddCurve(currentTargetCurve);
                         currentTargetCurve.DataList = testLogic.TemporaryTargetLeft.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         targetCurves.Add(currentTargetCurve);
                         currentTargetCurve.TextMarkerVisible = true;
@@ -360,7 +360,7 @@ namespace ZALNERO.REM.TestUI {
                         c.AddCurve(currentTargetCurve);
                         currentTargetCurve.DataList = testLogic.TemporaryTargetRight.TargetDataList;
                         if (IsHlModeActive()) {
-                            currentTargetCurve.DataList = ConvertDbLevelToDbHlDecibel(currentTargetCurve.DataList);
+                            currentTargetCurve.DataList = ConvertSplToHl(currentTargetCurve.DataList);
                         }
                         targetCurves.Add(currentTargetCurve);
                         currentTargetCurve.TextMarkerVisible = true;
@@ -474,7 +474,7 @@ namespace ZALNERO.REM.TestUI {
             // The tint is red for the left ear and blue for the right ear, and binaural falls back
             // to white. At alpha 30 the tint stays faint behind the curves.
             blurringColor = this.mainLogic.CurrentEarSide == EarSide.Left ? Color.Red : Color.Blue;
-            if (this.mainLogic.CurrentEarSide == EarSide.Binaural) {
+            if (this.mainLogic.CurrentEarSide == EarSide.Both) {
                 blurringColor = Color.White;
             }
             backgroundCurve.Color = Color.FromArgb(30, blurringColor);

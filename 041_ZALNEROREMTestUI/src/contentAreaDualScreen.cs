@@ -14,7 +14,6 @@ using App.Measurement;
 using REMCommon;
 
 namespace ZALNERO.REM.TestUI {
-	public delegate void UpdateCurveListDelegate();
 	public partial class ContentAreaDualScreen : UserControl, IContentClient, ICurveUpdates {
 
 		#region Instance Variables
@@ -133,7 +132,7 @@ namespace ZALNERO.REM.TestUI {
 
 			comboBox = new ZenveNo.UI.ComboBox();
 
-			runningState = TestRunningState.Stopped;
+			runningState = TestRunningState.NotRunning;
 			testInformationPanel = new TestInformations();
 			isSelectionAllowed = true;
 
@@ -216,7 +215,7 @@ namespace ZALNERO.REM.TestUI {
 		/// </summary>
 		void ApplyFMMode(REMCommon.FMMode fmMode)
 		{
-			if (leftChart.FMMode == REMCommon.FMMode.NoFM)
+			if (leftChart.FMMode == REMCommon.FMMode.Off)
 			{
 				savedInputLevel = InputLevel;
 			}
@@ -251,7 +250,7 @@ namespace ZALNERO.REM.TestUI {
 		{
             // In FM mode the shown level comes from the response gain logic's FM mode, not from
             // the level the test logic would measure.
-            if (testLogic.UseFMMode && ResponseGainTestLogic != null && ResponseGainTestLogic.FMMode != REMCommon.FMMode.NoFM)
+            if (testLogic.UseFMMode && ResponseGainTestLogic != null && ResponseGainTestLogic.FMMode != REMCommon.FMMode.Off)
             {
                 leftChart.InputlevelValue = ResponseGainTestLogic.FMMode.InputLevel();
             }
@@ -442,7 +441,7 @@ namespace ZALNERO.REM.TestUI {
 				return;
 			}
 			runningState = state;
-			if (state == TestRunningState.Measuring)
+			if (state == TestRunningState.Running)
 			{
 				// Speech-type stimuli limit the input level scroll bar to the vocal effort range
 				// of the test logic.
@@ -460,7 +459,7 @@ namespace ZALNERO.REM.TestUI {
 				{
 					leftChart.ScrollBarInputLevelEnabled = false;
 				}
-				leftChart.SetControlsEnabled(false);
+				leftChart.SetInteractionEnabled(false);
 				testInformationPanel.Enabled = false;
 				rightControlPanel.Enabled = inputPanel.Enabled = false;
 				// While measuring, the method returns here, so the default range and the enabled
@@ -470,7 +469,7 @@ namespace ZALNERO.REM.TestUI {
 			// Outside measurement the scroll bar range goes back to 40 to 100.
 			leftChart.ScrollBarInputLevelMinMax(40, 100);
 			this.Cursor = Cursors.Default;
-			leftChart.SetControlsEnabled(true);
+			leftChart.SetInteractionEnabled(true);
 			leftChart.ScrollBarInputLevelEnabled = true;
 			testInformationPanel.Enabled = true;
 			// The right panel stays disabled while selection is not allowed, as set by the
@@ -541,7 +540,7 @@ namespace ZALNERO.REM.TestUI {
 			List<string> headerList, textList, columnHeaders, columnHeaderData;
 			// With no data for the current ear, test information is shown, except for the Curves
 			// group, which returns without updating the frequency controls.
-			if (testLogic.LogicTestDataSet.HasData(mainLogic.CurrentEarSide) == false)
+			if (testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide) == false)
 			{
 				if (testLogic.TestGroup() == MeasurementGroup.Curves)
 				{
@@ -556,14 +555,14 @@ namespace ZALNERO.REM.TestUI {
 				SetTestInformation(headerList, textList);
 				UpdateInputLevelDisplay();
 			}
-			else if (testLogic.LogicTestDataSet.CurrentTest != null)
+			else if (testLogic.TestDataSet.CurrentTest != null)
 			{
 				RebuildTestCharts();
 
 				//Get the test information
 				columnHeaders = new List<string>();
 				columnHeaderData = new List<string>();
-				testLogic.LogicTestDataSet.CurrentTest.GetCurveInformation(columnHeaders, columnHeaderData);
+				testLogic.TestDataSet.CurrentTest.GetCurveInformation(columnHeaders, columnHeaderData);
 
 				//Test Information
 				SetTestInformation(columnHeaders, columnHeaderData);
@@ -664,7 +663,7 @@ namespace ZALNERO.REM.TestUI {
             }
 
 			//Only update the values if the measurement is not ongoing...
-			if (this.runningState != TestRunningState.Measuring)
+			if (this.runningState != TestRunningState.Running)
 			{
                 TestLogic logic = mainLogic.SessionLogic.FindLogic(REMTestType.Audiometry);
                 if (logic != null)
