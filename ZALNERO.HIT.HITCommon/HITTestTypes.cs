@@ -136,7 +136,6 @@ namespace ZALNERO.HIT.HITCommon
         UCL = 7424,
         StartDisorderSession = 7488,
         ManualMeasurement = 7552,
-        ThreeStepMeasurement = 7616,
-        ExtraNormType = 7680
+        ThreeStepMeasurement = 7616
     }
 }

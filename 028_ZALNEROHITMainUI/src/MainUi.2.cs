@@ -379,7 +379,7 @@ namespace ZALNERO.HIT.MainUI
 
                 // In endless loop mode a pause test is skipped, and the index wraps again if the
                 // skip passes the end.
-                if (previousTestLogic.TestSetup.TestType == HITTestTypes.ExtraNormType && mainLogic.SessionLogic.EndlessLoop)
+                if (previousTestLogic.TestSetup.TestType == HITTestTypes.Pause && mainLogic.SessionLogic.EndlessLoop)
                 {
                     retryCount++;
                     if (retryCount == mainLogic.SessionLogic.TestLogics.Count)
@@ -397,7 +397,7 @@ namespace ZALNERO.HIT.MainUI
                     // The index is advanced before the test starts. OnMeasurementEnded therefore
                     // finds the test that just ran at retryCount - 1.
                     retryCount++;
-                    if (previousTestLogic.TestSetup.TestType == HITTestTypes.ExtraNormType)
+                    if (previousTestLogic.TestSetup.TestType == HITTestTypes.Pause)
                     {
                         // A pause test measures nothing. After its modal dialog closes, a worker
                         // thread reports a measurement end so the queue moves on.
