@@ -1,3 +1,4 @@
+using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
@@ -10,6 +11,17 @@ namespace ZALNERO.AUD.SettingsData
         public KnasterSetup()
             : base(TestType.Knaster)
         {
+            NormalHearingLevel = KnasterNormalHearingLevel.SixtydB;
         }
+
+        public string WaveFileLocation { get; set; }
+
+        public int WaveFileLevel { get; set; }
+
+        public KnasterNormalHearingLevel NormalHearingLevel { get; set; }
+
+        public KnasterLevels KnasterLevelChannel1HighPass { get; set; }
+
+        public KnasterLevels KnasterLevelChannel1LowPass { get; set; }
     }
 }

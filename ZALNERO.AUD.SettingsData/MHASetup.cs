@@ -1,3 +1,4 @@
+using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
@@ -11,5 +12,13 @@ namespace ZALNERO.AUD.SettingsData
             : base(TestType.MHA)
         {
         }
+
+        public string MhaWaveFileLocation { get; set; }
+
+        public int MhaWaveFileInputLevel { get; set; }
+
+        public MHALevels MhaLevelChannel1 { get; set; }
+
+        public MHALevels MhaLevelChannel2 { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 
 namespace ZALNERO.AUD.SettingsData
@@ -14,7 +15,15 @@ namespace ZALNERO.AUD.SettingsData
             TestFrequency2 = 500;
             TestFrequency3 = 1000;
             TestFrequency4 = 2000;
+            MLDOutputChannel1 = OutputChannel.Left;
+            MLDOutputChannel2 = OutputChannel.None;
         }
+
+        public MLDDifference MldDifference { get; set; }
+
+        public OutputChannel MLDOutputChannel1 { get; set; }
+
+        public OutputChannel MLDOutputChannel2 { get; set; }
 
         public int TestFrequency1 { get; set; }
 

@@ -30,6 +30,8 @@ namespace ZALNERO.AUD.SettingsData
             HLSSettings = new HLSSetup();
             MHASettings = new MHASetup();
             KnasterSettings = new KnasterSetup();
+            MultifrequencySettings = new MultifrequencySetup();
+            HighfrequencySettings = new HighfrequencySetup();
         }
 
         public Guid Guid { get; set; }
@@ -76,6 +78,10 @@ namespace ZALNERO.AUD.SettingsData
         public MHASetup MHASettings { get; set; }
 
         public KnasterSetup KnasterSettings { get; set; }
+
+        public MultifrequencySetup MultifrequencySettings { get; set; }
+
+        public HighfrequencySetup HighfrequencySettings { get; set; }
 
         /// <summary>
         /// A deep copy with a new Guid.

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using Logic = ZALNERO.AUD.AUDLogic;
+using ZALNERO.AUD.AUDLogic.FeatureStrategies;
 using Data = ZALNERO.AUD.SettingsData;
 using ZenveNo.UI;
 using ZenveNo.Logic.Tools;

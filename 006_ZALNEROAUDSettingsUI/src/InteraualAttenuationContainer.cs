@@ -210,7 +210,7 @@ namespace ZALNERO.AUD.SettingsUI
         /// </summary>
         /// <param name="s">Control que ha canviat</param>
         /// <param name="expanded">Si el control s'ha desplegat o no</param>
-        void onExpand(InterauralAttenuationSelector s,Boolean expanded)
+        void onExpand(object s,Boolean expanded)
         { 
 
             // This keeps at most one selector expanded. The expanded argument is not checked, so a

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Common = ZALNERO.AUD.AUDCommon.Common;
+using Common = ZALNERO.AUD.AUDCommon;
 using Resource = ZALNERO.AUD.AUDCommon.Resource;
 using ZALNERO.AUD.SettingsData;
 using ZALNERO.AUD.AUDCommon.Enums;

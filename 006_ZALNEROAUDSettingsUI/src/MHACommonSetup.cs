@@ -12,6 +12,7 @@ using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.Logic;
 using ZenveNo.Logic.Tools;
 using ZenveNo.UI;
+using MessageBox = ZenveNo.UI.MessageBox;
 
 namespace ZALNERO.AUD.SettingsUI
 {

@@ -4,14 +4,7 @@ using System.Windows.Forms;
 
 using ZALNERO.AUD.SettingsData;
 using ZALNERO.AUD.AUDCommon;
-using ZALNERO.AUD.Logic;
-using ZALNERO.AUD.UI.CustomControls.PictureControls;
-using ZALNERO.AUD.SettingsData.Generic;
-using ZALNERO.AUD.Headset.Logic.Port;
-using ZALNERO.AUD.UI.CustomControls;
 using Resource = ZALNERO.AUD.AUDCommon.Resource;
-using ZALNERO.AUD.SettingsLogic;
-using ZALNERO.AUD.Common;
 
 using ZenveNo.UI;
 using GroupBox = ZenveNo.UI.GroupBox;

@@ -29,6 +29,25 @@ namespace ZALNERO.AUD.AUDLogic.CommonLogic
             }
         }
 
+        /// <summary>
+        /// The talk-forward microphone's input calibration in dB, set from the settings page.
+        /// </summary>
+        public double InputCalibration { get; set; }
+
         public event Action<bool> TalkForwardEnabledChanged;
+
+        /// <summary>
+        /// The microphone's level in dB while talk forward is on, for a level bar.
+        /// </summary>
+        public event Action<double> TalkForwardVumeterData;
+
+        /// <summary>
+        /// Passes a measured microphone level to the level bars.
+        /// </summary>
+        public void OnTalkForwardLevel(double level)
+        {
+            if (TalkForwardVumeterData != null)
+                TalkForwardVumeterData(level);
+        }
     }
 }

@@ -38,6 +38,14 @@ namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
             return mainLogic.GetTestLogic(testType).AvailebelSignals(channel == Channel.Right ? Channel.Channel2 : Channel.Channel1);
         }
 
+        /// <summary>
+        /// The suite runs on a PC and reaches the unit over USB.
+        /// </summary>
+        public HardwareType HardwareType
+        {
+            get { return HardwareType.AUDFLightUsb; }
+        }
+
         public bool FeatureSupported(FeatureType featureType)
         {
             IGeneralHardware hardware = mainLogic.InternalHardware;

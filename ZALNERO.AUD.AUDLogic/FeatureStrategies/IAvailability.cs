@@ -11,6 +11,8 @@ namespace ZALNERO.AUD.AUDLogic.FeatureStrategies
     {
         bool FeatureSupported(FeatureType featureType);
 
+        HardwareType HardwareType { get; }
+
         /// <summary>
         /// The tests the module runs.
         /// </summary>

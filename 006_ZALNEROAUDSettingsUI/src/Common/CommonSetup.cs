@@ -200,9 +200,8 @@ namespace ZALNERO.AUD.SettingsUI.Common
                 comboboxBoneMaskOutput.Items.Add(new ZenveNo.Logic.Tools.EnumWrapper<BoneMasking>(BoneMasking.Off));
             }
             comboboxBoneMaskOutput.SelectedItem = (this._commonsetupData.BoneMaskingOutput);
-            // The enum value is used directly as the item index. This assumes IntensitySteps
-            // values run 0..n-1 in declaration order, as the combo was filled in that order.
-            comboBoxIntensityStep.SelectedIndex = (int)_commonsetupData.IntensitySteps;
+            // The item index is the step's position in declaration order, as the combo was filled.
+            comboBoxIntensityStep.SelectedIndex = Array.IndexOf(Enum.GetValues(typeof(IntensitySteps)), _commonsetupData.IntensitySteps);
             
             // Get intensitylevels for dropdowns for outputs
             SetupStartResponseLevelDropDownBox();

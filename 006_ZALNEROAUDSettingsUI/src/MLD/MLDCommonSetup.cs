@@ -4,14 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
-using ZALNERO.AUD.Logic.DataController;
 using ZALNERO.AUD.SettingsData;
 using ZALNERO.AUD.SettingsUI.Common;
 using ZenveNo.Logic.Tools;
-using ZenveNoControls = ZenveNo.UI;
 
 namespace ZALNERO.AUD.SettingsUI.MLD
 {
+    using ZenveNoControls = ZenveNo.UI;
+
     /// <summary>
     /// Settings panel for the shared MLD options. It reads its starting values from an MLDSetup and
     /// exposes the current choices through read-only properties. The four frequency boxes are kept
@@ -197,11 +197,11 @@ namespace ZALNERO.AUD.SettingsUI.MLD
             cmboTestFrequency4.Items.Add(Resource.TestFrequency_6kHz_List);
             cmboTestFrequency4.Items.Add(Resource.TestFrequency_12kHz_List);
 
-            cmboMLDOutputChannel1.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.left));
-            cmboMLDOutputChannel1.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.right));
+            cmboMLDOutputChannel1.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.Left));
+            cmboMLDOutputChannel1.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.Right));
 
             cmboMLDOutputChannel2.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.BC));
-            cmboMLDOutputChannel2.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.none));
+            cmboMLDOutputChannel2.Items.Add(new EnumWrapper<OutputChannel>(OutputChannel.None));
         }
 
         /// <summary>

@@ -4,10 +4,6 @@ using System.Drawing;
 
 using ZALNERO.AUD.SettingsData;
 using ZALNERO.AUD.AUDCommon;
-using ZALNERO.AUD.SettingsLogic;
-using ZALNERO.AUD.Logic;
-using ZALNERO.AUD.UI.CustomControls.PictureControls;
-using ZALNERO.AUD.Common;
 using ZenveNo.UI;
 using Resource = ZALNERO.AUD.AUDCommon.Resource;
 using GroupBox = ZenveNo.UI.GroupBox;
