@@ -12,6 +12,8 @@ namespace ZALNERO.AUD.SettingsData
             : base(TestType.Knaster)
         {
             NormalHearingLevel = KnasterNormalHearingLevel.SixtydB;
+            InputChannel1 = InputChannel.Channel_5;
+            OutputChannel1 = OutputChannel.Channel_1;
         }
 
         public string WaveFileLocation { get; set; }

@@ -47,6 +47,16 @@ namespace ZALNERO.AUD.SettingsUI
         private WeberCommonSetup weberCommonSetup;
         private SISIStartupSetup sisiStartupSetup;
         private SISICommonSetup sisiCommonSetup;
+        private ZALNERO.AUD.SettingsUI.Common.CommonSetup commonSetup;
+        private MultifrequencySetup multifrequencySetup;
+        private MLD.MLDStartupSetup mldStartupSetup;
+        private MLD.MLDCommonSetup mldCommonSetup;
+        private HLSStartupSetup hlsStartupSetup;
+        private HLSCommonSetup hlsCommonSetup;
+        private MHAStartupSetup mhaStartupSetup;
+        private MHACommonSetup mhaCommonSetup;
+        private KnasterStartupSetup knasterStartupSetup;
+        private KnasterCommonSetup knasterCommonSetup;
         private bool loadingProtocol;
 
         /// <summary>
@@ -109,6 +119,13 @@ namespace ZALNERO.AUD.SettingsUI
             mixedSettingsPage = new MixedSettingsPage(setup);
             mixedSettingsPage.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddChild(mixedSettingsPage);
+            if (mainLogic != null)
+            {
+                commonSetup = AddPage(new ZALNERO.AUD.SettingsUI.Common.CommonSetup(setup.CommonSettings, mainLogic.GetTestLogic(TestType.Tone)));
+                commonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            }
+            multifrequencySetup = AddPage(new MultifrequencySetup(setup.MultifrequencySettings));
+            multifrequencySetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddHeader(TestType.Weber.ToString(), null);
             weberStartupSetup = AddPage(new WeberStartupSetup(this, setup.WeberSettings));
             weberStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
@@ -119,6 +136,26 @@ namespace ZALNERO.AUD.SettingsUI
             sisiStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             sisiCommonSetup = AddPage(new SISICommonSetup(setup.SISISettings));
             sisiCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.MLD.ToString(), null);
+            mldStartupSetup = AddPage(new MLD.MLDStartupSetup(this, setup.MLDSettings));
+            mldStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            // MLD's common page is left out of the tree: its frequency lists hold four rows each
+            // but it places the protocol's frequencies by an eleven-row table (1000 Hz on row 4).
+            treeViewSettingsList.AddHeader(TestType.HLS.ToString(), null);
+            hlsStartupSetup = AddPage(new HLSStartupSetup(this, setup.HLSSettings));
+            hlsStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            hlsCommonSetup = AddPage(new HLSCommonSetup(setup.HLSSettings, ParentControl.AvailabilityInfo));
+            hlsCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.MHA.ToString(), null);
+            mhaStartupSetup = AddPage(new MHAStartupSetup(this, setup.MHASettings));
+            mhaStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            mhaCommonSetup = AddPage(new MHACommonSetup(setup.MHASettings, null, ParentControl.AvailabilityInfo));
+            mhaCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.Knaster.ToString(), null);
+            knasterStartupSetup = AddPage(new KnasterStartupSetup(this, setup.KnasterSettings));
+            knasterStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            knasterCommonSetup = AddPage(new KnasterCommonSetup(setup.KnasterSettings));
+            knasterCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.ExpandAll();
             OnSettingSelected(mixedSettingsPage);
         }
@@ -183,12 +220,118 @@ namespace ZALNERO.AUD.SettingsUI
                 protocol.SISISettings.OutputChannel1 = sisiCommonSetup.DefaultOutputChannel1;
                 protocol.SISISettings.OutputChannel2 = sisiCommonSetup.DefaultOutputChannel2;
             }
+            StoreTestPages();
             protocol.PrintTemplateID = (string)buttonPrintSelect.Tag;
             protocol.Temporary = isTemporarySettings;
             mainLogic.ProtocolManager.InsertProtocolSetup(protocol);
             settingsChanged = false;
             buttonApply.Enabled = false;
             return true;
+        }
+
+        /// <summary>
+        /// Stores the values of the common, multi-frequency, MLD, HLS, MHA and Knaster pages that
+        /// were changed in the protocol's setups.
+        /// </summary>
+        private void StoreTestPages()
+        {
+            if (commonSetup != null && commonSetup.DataChanged)
+            {
+                CommonSetup common = protocol.CommonSettings;
+                common.StartScreen = commonSetup.StartScreen;
+                common.IntensitySteps = commonSetup.IntensitySteps;
+                common.DefaultIntensityWhenChangingOutputTONE = commonSetup.DefaultIntendityWhenChangingOutput;
+                common.Ch2StartIntensity = commonSetup.Ch2StartIntensity;
+                common.BoneMaskingOutput = commonSetup.BoneMaskingOutput;
+                common.BoneMaskingInsertMasking = commonSetup.BoneMaskingInsertMasking;
+                common.DefaultTalkForwardLevel = commonSetup.DefaultTalkForwardLevel;
+                common.TalkForwardInputLevel = commonSetup.TalkForwardInputLevel;
+                common.AllowTalkFwdInFF = commonSetup.AllowTalkFwdInFF;
+                common.Ch2OppositeCh1Output = commonSetup.Ch2OppositeCh1Output;
+                common.OffsetBCSymbolsOnScreen = commonSetup.OffsetBCSymbolsOnScreen;
+                common.UseBSASymbols = commonSetup.UseBSASymbols;
+                common.ShowMaximumIntensities = commonSetup.ShowMaximumIntensities;
+                common.SinglePulseLength = commonSetup.SinglePulseLength;
+                common.MultiPulseLength = commonSetup.MultiPulseLength;
+                common.DirectAccessButton = commonSetup.DirectAccessButtons;
+                common.OnlyShowInputOutputOnMouseOver = commonSetup.OnlyShowInputOutputOnMouseover;
+                common.DefaultIntensityWhenChangingFrequencyCh2 = commonSetup.DefaultIntensityWhenChangingFrequencyCh2;
+                common.AllowMonitorOnLiveVoiceSpeech = commonSetup.AllowMonitorOnLiveVoiceSpeech;
+                common.ActivteExtendedRangeAutomatic = commonSetup.ActivateExtendedRangeAuctomatic;
+            }
+            if (multifrequencySetup != null && multifrequencySetup.DataChanged)
+            {
+                protocol.MultifrequencySettings.SetMultiFrequenciesAsDefaultEnabled = multifrequencySetup.MultiFrequenciesAsDefaultEnabled;
+                protocol.MultifrequencySettings.MultiFrequencyResolution = multifrequencySetup.MultifrequencyResolution;
+            }
+            StoreStartup(mldStartupSetup != null && mldStartupSetup.DataChanged, protocol.MLDSettings, () => mldStartupSetup.DefaultTalk, () => mldStartupSetup.DefaultTalkBackLevel);
+            StoreStartup(hlsStartupSetup != null && hlsStartupSetup.DataChanged, protocol.HLSSettings, () => hlsStartupSetup.DefaultTalk, () => hlsStartupSetup.DefaultTalkBackLevel);
+            StoreStartup(mhaStartupSetup != null && mhaStartupSetup.DataChanged, protocol.MHASettings, () => mhaStartupSetup.DefaultTalk, () => mhaStartupSetup.DefaultTalkBackLevel);
+            StoreStartup(knasterStartupSetup != null && knasterStartupSetup.DataChanged, protocol.KnasterSettings, () => knasterStartupSetup.DefaultTalk, () => knasterStartupSetup.DefaultTalkBackLevel);
+            if (mldCommonSetup != null && mldCommonSetup.DataChanged)
+            {
+                MLDSetup mld = protocol.MLDSettings;
+                StoreMonitor(mld, mldCommonSetup.MonitorChannel1, mldCommonSetup.MonitorChannel2, mldCommonSetup.MonitorIndexLevel);
+                mld.TestFrequency1 = mldCommonSetup.TestFrequency1;
+                mld.TestFrequency2 = mldCommonSetup.TestFrequency2;
+                mld.TestFrequency3 = mldCommonSetup.TestFrequency3;
+                mld.TestFrequency4 = mldCommonSetup.TestFrequency4;
+                mld.MldDifference = mldCommonSetup.MldDifference;
+                mld.MLDOutputChannel1 = mldCommonSetup.MLDOutChannel1;
+                mld.MLDOutputChannel2 = mldCommonSetup.MLDOutChannel2;
+            }
+            if (hlsCommonSetup != null && hlsCommonSetup.DataChanged)
+            {
+                HLSSetup hls = protocol.HLSSettings;
+                StoreMonitor(hls, hlsCommonSetup.MonitorChannel1, hlsCommonSetup.MonitorChannel2, hlsCommonSetup.MonitorIndexLevel);
+                hls.InputChannel1 = hlsCommonSetup.DefaultInputChannel1;
+                hls.InputChannel2 = hlsCommonSetup.DefaultInputChannel2;
+                hls.WaveFileLocation = hlsCommonSetup.WaveFile;
+                hls.WaveFileInputLevel = hlsCommonSetup.WaveFileInputLevel;
+                hls.DisplayText = hlsCommonSetup.DisplayText;
+                hls.RightHLSEnabled = hlsCommonSetup.RightHLSEnabled;
+                hls.LeftHLSEnabled = hlsCommonSetup.LeftHLSEnabled;
+                hls.HlsDefaultHeadset = hlsCommonSetup.HlsDefaultHeadset;
+            }
+            if (mhaCommonSetup != null && mhaCommonSetup.DataChanged)
+            {
+                MHASetup mha = protocol.MHASettings;
+                StoreMonitor(mha, mhaCommonSetup.MonitorChannel1, mhaCommonSetup.MonitorChannel2, mhaCommonSetup.MonitorIndexLevel);
+                mha.InputChannel1 = mhaCommonSetup.MhaInputChannel1;
+                mha.InputChannel2 = mhaCommonSetup.MhaInputChannel2;
+                mha.OutputChannel1 = mhaCommonSetup.MhaOutputChannel1;
+                mha.MhaLevelChannel1 = mhaCommonSetup.MhaLevelChannel1;
+                mha.MhaLevelChannel2 = mhaCommonSetup.MhaLevelChannel2;
+                mha.MhaWaveFileLocation = mhaCommonSetup.MhaWaveFile;
+                mha.MhaWaveFileInputLevel = mhaCommonSetup.MhaWaveFileInputLevel;
+            }
+            if (knasterCommonSetup != null && knasterCommonSetup.DataChanged)
+            {
+                KnasterSetup knaster = protocol.KnasterSettings;
+                StoreMonitor(knaster, knasterCommonSetup.MonitorChannel1, knasterCommonSetup.MonitorChannel2, knasterCommonSetup.MonitorIndexLevel);
+                knaster.InputChannel1 = knasterCommonSetup.InputChannel1;
+                knaster.OutputChannel1 = knasterCommonSetup.OutputChannel1;
+                knaster.WaveFileLocation = knasterCommonSetup.WaveFileLocation;
+                knaster.WaveFileLevel = knasterCommonSetup.WaveFileLevel;
+                knaster.NormalHearingLevel = knasterCommonSetup.NormalHearingLevel;
+                knaster.KnasterLevelChannel1HighPass = knasterCommonSetup.KnasterLevelChannel1HighPass;
+                knaster.KnasterLevelChannel1LowPass = knasterCommonSetup.KnasterLevelChannel1LowPass;
+            }
+        }
+
+        private static void StoreStartup(bool changed, TestSetup setup, Func<bool> talkBack, Func<int> talkBackLevel)
+        {
+            if (!changed)
+                return;
+            setup.TalkBack = talkBack();
+            setup.DefaultTalkBackLevel = talkBackLevel();
+        }
+
+        private static void StoreMonitor(TestSetup setup, bool channel1, bool channel2, int level)
+        {
+            setup.MonitorChannel1 = channel1;
+            setup.MonitorChannel2 = channel2;
+            setup.MonitorIndexLevel = level;
         }
 
         /// <summary>

@@ -375,5 +375,25 @@ namespace Suite.Tests
             Assert.Equal(Keys.F7, NewModule(folder).GeneralSettings.CurrentShortCutManager.GetShortcutList(TestType.Tone)
                 .Single(n => n.Key == CommandIds.CommandToolAuto).GetUsedShortcutKey);
         }
+        // The Knaster settings chosen on its page are stored by the settings window's
+        // Apply in the protocol's setups, and the saved protocol file reads them back.
+        [Fact]
+        public void KnasterPageIsStoredInTheProtocol()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var knaster = Field<KnasterCommonSetup>(setup, "knasterCommonSetup");
+                Field<ZenveNo.UI.ComboBox>(knaster, "cboNormalHearingLevel").SelectedIndex = 4;
+                Field<ZenveNo.UI.RadioButton>(knaster, "rdoHighPassHigh").Checked = true;
+                Assert.True(knaster.DataChanged);
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            Protocol saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml"));
+            Assert.Equal(KnasterNormalHearingLevel.SeventydB, saved.KnasterSettings.NormalHearingLevel);
+            Assert.Equal(KnasterLevels.Two, saved.KnasterSettings.KnasterLevelChannel1HighPass);
+        }
     }
 }
