@@ -51,6 +51,7 @@ namespace ZALNERO.AUD.SettingsUI
         private MultifrequencySetup multifrequencySetup;
         private MLD.MLDStartupSetup mldStartupSetup;
         private MLD.MLDCommonSetup mldCommonSetup;
+        private ToneStartupSetup toneStartupSetup;
         private HLSStartupSetup hlsStartupSetup;
         private HLSCommonSetup hlsCommonSetup;
         private MHAStartupSetup mhaStartupSetup;
@@ -126,6 +127,9 @@ namespace ZALNERO.AUD.SettingsUI
             }
             multifrequencySetup = AddPage(new MultifrequencySetup(setup.MultifrequencySettings));
             multifrequencySetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.Tone.ToString(), null);
+            toneStartupSetup = AddPage(new ToneStartupSetup(this, setup.ToneSettings));
+            toneStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddHeader(TestType.Weber.ToString(), null);
             weberStartupSetup = AddPage(new WeberStartupSetup(this, setup.WeberSettings));
             weberStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
@@ -193,6 +197,13 @@ namespace ZALNERO.AUD.SettingsUI
                 protocol.ToneSettings.HideUnselectedFrequencies = page.HideUnselectedFrequencies;
                 protocol.SpeechSettings.ShowSRTonSpeechAudiogram = page.ShowSRTonSpeechAudiogram;
                 protocol.SpeechSettings.SpeechTableMode = page.SpeechTableMode;
+            }
+            if (toneStartupSetup != null && toneStartupSetup.DataChanged)
+            {
+                protocol.ToneSettings.TalkBack = toneStartupSetup.TalkBack;
+                protocol.ToneSettings.DefaultTalkBackLevel = toneStartupSetup.DefaultTalkBackLevel;
+                protocol.ToneSettings.OutputChannel1 = toneStartupSetup.OutputChannel1;
+                protocol.ToneSettings.OutputChannel2 = toneStartupSetup.OutputChannel2;
             }
             if (weberStartupSetup != null && weberStartupSetup.DataChanged)
             {

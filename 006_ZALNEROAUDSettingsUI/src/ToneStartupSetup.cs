@@ -150,12 +150,12 @@ namespace ZALNERO.AUD.SettingsUI
     {
       // Each OutputChannel is wrapped so the list shows the wrapper's text. The OutputChannel1 and
       // OutputChannel2 getters cast back through EnumWrapper.
-      foreach (OutputChannel tempOut in ParentControl.AvailabilityInfo.BaseOutputs(TestType.Monaural, Channel.Right))
+      foreach (OutputChannel tempOut in ParentControl.AvailabilityInfo.BaseOutputs(ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Tone, Channel.Right))
       {
         cmbAcRight.Items.Add(new EnumWrapper<OutputChannel>(tempOut));
       }
 
-      foreach (OutputChannel tempOut in ParentControl.AvailabilityInfo.BaseOutputs(TestType.Monaural, Channel.Left))
+      foreach (OutputChannel tempOut in ParentControl.AvailabilityInfo.BaseOutputs(ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Tone, Channel.Left))
       {
         cmbAcLeft.Items.Add(new EnumWrapper<OutputChannel>(tempOut));
       }
@@ -174,14 +174,14 @@ namespace ZALNERO.AUD.SettingsUI
       {
         findIndex = 0;
       }
-      cmbAcRight.SelectedItem = ToneData.OutputChannel1;
+      cmbAcRight.SelectedIndex = findIndex;
 
       findIndex = cmbAcLeft.FindStringExact(new EnumWrapper<OutputChannel>(ToneData.OutputChannel2).ToString());
       if (findIndex < 0)
       {
         findIndex = 0;
       }
-      cmbAcLeft.SelectedItem = ToneData.OutputChannel2;
+      cmbAcLeft.SelectedIndex = findIndex;
 
       // Assigning the checkbox and the slider here can raise their change handlers; the
       // constructor clears the resulting flag afterwards.

@@ -395,5 +395,35 @@ namespace Suite.Tests
             Assert.Equal(KnasterNormalHearingLevel.SeventydB, saved.KnasterSettings.NormalHearingLevel);
             Assert.Equal(KnasterLevels.Two, saved.KnasterSettings.KnasterLevelChannel1HighPass);
         }
+
+        // The tone test's start-up settings chosen on its page (talk back, its level, the
+        // outputs of both channels) are stored by the settings window's Apply in the protocol,
+        // and the saved protocol file reads them back.
+        [Fact]
+        public void TonePageIsStoredInTheProtocol()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            OutputChannel right, left;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var tone = Field<ToneStartupSetup>(setup, "toneStartupSetup");
+                Assert.False(tone.DataChanged);
+                var outputs = Field<ZenveNo.UI.ComboBox>(tone, "cmbAcLeft");
+                outputs.SelectedIndex = outputs.Items.Count - 1;
+                Field<ZenveNo.UI.CheckBox>(tone, "chkTalkBack").Checked = !protocol.ToneSettings.TalkBack;
+                Field<ZenveNo.UI.Slider>(tone, "LevelSlider").Value = 45;
+                Assert.True(tone.DataChanged);
+                right = tone.OutputChannel1;
+                left = tone.OutputChannel2;
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            Protocol saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml"));
+            Assert.Equal(!new ToneSetup().TalkBack, saved.ToneSettings.TalkBack);
+            Assert.Equal(45, saved.ToneSettings.DefaultTalkBackLevel);
+            Assert.Equal(right, saved.ToneSettings.OutputChannel1);
+            Assert.Equal(left, saved.ToneSettings.OutputChannel2);
+        }
     }
 }
