@@ -10,6 +10,8 @@ namespace ZALNERO.AUD.SettingsUI
     using System.Windows.Controls;
     using System.Windows.Forms;
     using System.Windows.Forms.Integration;
+    using ZALNERO.AUD.AUDCommon.Enums;
+    using Enums = ZALNERO.AUD.AUDCommon.Enums;
 
     public partial class ToneCommonSetup : ParentControl
     {

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using ZALNERO.AUD.AUDLogic;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
-using ZALNERO.AUD.SettingsData.Enum;
 using ZALNERO.AUD.SettingsUI.Properties;
 using ZALNERO.AUD.SettingsUI.UITools;
-using DeviceType = ZALNERO.AUD.AUDLogic.DeviceType;
 using Font = System.Drawing.Font;
 using ZenveNo.UI;
 using CheckBox = ZenveNo.UI.CheckBox;
-using LayerType = ZALNERO.AUD.AUDCommon.Enums.LayerType;
 using TextBox = ZenveNo.UI.TextBox;
 
 namespace ZALNERO.AUD.SettingsUI

@@ -1,3 +1,5 @@
+using AudUIControls = ZALNERO.AUD.AUDUIControls.Controls;
+
 namespace ZALNERO.AUD.SettingsUI {
     partial class ToneCommonSetup {
 

@@ -13,6 +13,7 @@ using ZenveNo.UI;
 using iULFirmware.Audio.EchoAndVoicePrompt;
 using Enums = ZALNERO.AUD.AUDCommon.Enums;
 using uT = ZALNERO.AUD.SettingsUI.Properties.Settings;
+using AudUIControls = ZALNERO.AUD.AUDUIControls.Controls;
 
 namespace ZALNERO.AUD.SettingsUI
 {
