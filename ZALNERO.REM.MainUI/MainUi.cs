@@ -17,7 +17,8 @@ namespace ZALNERO.REM.MainUI
     /// <summary>
     /// The REM module's main view, as the suite's start creates it (part 001 ModuleUiCreator): a
     /// bar to choose the protocol, its test and the ear and to start the test, above the
-    /// measurement screen (041's single-chart ContentArea, reached through IContentClient) with its
+    /// measurement screen (041's single-chart ContentArea, or its dual chart ContentAreaDualScreen
+    /// when the general settings say RunAsDualScreen, reached through IContentClient) with its
     /// information panel (TestInformations: the prescription and the test's information). When it
     /// is shown it takes the client's audiogram from the AUD module's session, so the chart shows
     /// it and the targets of the prescription chosen.
@@ -26,7 +27,7 @@ namespace ZALNERO.REM.MainUI
     {
         private readonly MainLogic.MainLogic mainLogic;
         private readonly ISuiteUi suiteUi;
-        private readonly ContentArea contentArea;
+        private readonly UserControl contentArea;
         private readonly IContentClient contentClient;
         private readonly TestInformations testInformations;
         private readonly ComboBox protocolSelector;
@@ -50,8 +51,18 @@ namespace ZALNERO.REM.MainUI
             bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton });
 
             testInformations = new TestInformations();
-            contentArea = new ContentArea();
-            contentClient = contentArea;
+            if (GeneralSettings.Instance.RunAsDualScreen)
+            {
+                ContentAreaDualScreen dualScreen = new ContentAreaDualScreen();
+                contentArea = dualScreen;
+                contentClient = dualScreen;
+            }
+            else
+            {
+                ContentArea singleScreen = new ContentArea();
+                contentArea = singleScreen;
+                contentClient = singleScreen;
+            }
             contentClient.TestInformationControl = testInformations;
             contentClient.Dock = DockStyle.Fill;
             contentClient.Initialize();
@@ -60,6 +71,7 @@ namespace ZALNERO.REM.MainUI
             Controls.Add(contentArea);
             Controls.Add(bar);
 
+            (mainLogic.CurrentEarSide == EarSide.Right ? rightEar : leftEar).Checked = true;
             protocolSelector.SelectedIndexChanged += OnProtocolSelected;
             testSelector.SelectedIndexChanged += OnTestSelected;
             leftEar.CheckedChanged += OnEarChecked;
@@ -69,7 +81,6 @@ namespace ZALNERO.REM.MainUI
             mainLogic.ProtocolManager.FittingPrescriptionChanged += changed => contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
 
             FillProtocols();
-            (mainLogic.CurrentEarSide == EarSide.Right ? rightEar : leftEar).Checked = true;
         }
 
         /// <summary>
@@ -79,7 +90,14 @@ namespace ZALNERO.REM.MainUI
         {
             base.OnVisibleChanged(e);
             mainLogic.Activated = Visible;
-            contentArea.IsActivated = Visible;
+            if (contentArea is ContentAreaDualScreen)
+            {
+                ((ContentAreaDualScreen)contentArea).IsActivated = Visible;
+            }
+            else
+            {
+                ((ContentArea)contentArea).IsActivated = Visible;
+            }
             if (Visible)
             {
                 ReadClientAudiogram();

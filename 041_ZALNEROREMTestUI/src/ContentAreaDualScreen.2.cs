@@ -136,7 +136,17 @@ namespace ZALNERO.REM.TestUI
             switch (testType)
             {
                 case REMTestType.LoudnessCompairison:
+                case REMTestType.AC:
                     return primaryChart;
+                case REMTestType.BC:
+                case REMTestType.HFSPL:
+                case REMTestType.LFSPL:
+                case REMTestType.RECD:
+                case REMTestType.REIG:
+                case REMTestType.SFSPL:
+                case REMTestType.SRT:
+                case REMTestType.SSPL:
+                case REMTestType.UCL:
                 case REMTestType.HearingThreshold:
                 case REMTestType.ImmittanceAudiometry:
                 case REMTestType.Sisi:
@@ -157,7 +167,10 @@ namespace ZALNERO.REM.TestUI
             switch (group)
             {
                 case MeasurementGroup.TimFTest:
+                case MeasurementGroup.InputOutput:
                     return primaryChart;
+                case MeasurementGroup.Response:
+                case MeasurementGroup.Gain:
                 case MeasurementGroup.ComfortTest:
                 case MeasurementGroup.HearTest:
                     return leftChart;

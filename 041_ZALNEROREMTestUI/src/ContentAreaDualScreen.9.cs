@@ -92,7 +92,7 @@ namespace ZALNERO.REM.TestUI
 		/// </summary>
 		private CoordinateSystem GetCoordinateSystem(MeasurementGroup group)
 		{
-			if (group == MeasurementGroup.Spl2 || group == MeasurementGroup.TimFTest)
+			if (group == MeasurementGroup.Spl2 || group == MeasurementGroup.TimFTest || group == MeasurementGroup.InputOutput)
 			{
 				return primaryCoordinates;
 			}

@@ -335,6 +335,36 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void MainScreenRunAsDualScreenDrawsEachTestOnTheChartOfItsGroup()
+        {
+            MainLogic logic = new MainLogic();
+            TestSetupInputOutput inputOutput = new TestSetupInputOutput(REMTestType.AC);
+            inputOutput.TestName = "IO";
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), inputOutput);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = true;
+            try
+            {
+                using (Form form = new Form())
+                {
+                    ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                    form.Controls.Add(mainUi);
+                    form.Show();
+                    ContentAreaDualScreen dual = Field<ContentAreaDualScreen>(mainUi, "contentArea");
+
+                    Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector").SelectedIndex = 1;
+                    Assert.Equal("IO", Field<REMChart>(dual, "primaryChart").TitleText);
+                    Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector").SelectedIndex = 0;
+                    Assert.Equal("REIG", Field<REMChart>(dual, "leftChart").TitleText);
+                }
+            }
+            finally
+            {
+                ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = false;
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
