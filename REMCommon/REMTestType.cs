@@ -19,7 +19,6 @@ namespace REMCommon
         VSP,
         SpeechMap,
         Language_Preference,
-        ResponseGain,
         Pause,
         AudiometricMeasurements,
         DistortionProductAudiogram,
@@ -55,9 +54,7 @@ namespace REMCommon
         Immittance,
         ImmittanceAudiometry,
         InputOutput,
-        InputOutputIndependentTest,
         InsertionGain,
-        InsertionGainContinuous,
         LoudnessComfortable,
         LoudnessCompairison,
         LoudnessDischarge,
@@ -93,8 +90,6 @@ namespace REMCommon
         ReflectanceTest,
         ReflectometerTest,
         Reflex,
-        ResponseContinuous,
-        ResponseGainContinuous,
         ResponseGainInputOutput,
         SCALE_MAP,
         SN_CURVE,
@@ -122,6 +117,13 @@ namespace REMCommon
         UclUcl,
         UnaidedResponseTest,
         UncomfortableLoudnessLevel,
-        VRATest
+        VRATest,
+        // The curve kinds of the combined response/gain and input/output screen (041): the screen
+        // keeps the ones chosen as bits of one value, so each has a bit of its own above the
+        // values of the other test types.
+        ResponseContinuous = 0x1000,
+        ResponseGainContinuous = 0x2000,
+        InsertionGainContinuous = 0x4000,
+        InputOutputIndependentTest = 0x8000
     }
 }

@@ -56,10 +56,12 @@ namespace REMCommon
             switch (testType)
             {
                 case REMTestType.REIG:
+                case REMTestType.InsertionGainContinuous:
                     return MeasurementGroup.Gain;
                 case REMTestType.AC:
+                case REMTestType.InputOutputIndependentTest:
                     return MeasurementGroup.InputOutput;
-                case REMTestType.ResponseGain:
+                case REMTestType.ResponseGainInputOutput:
                     return MeasurementGroup.ResponseGainInputOutput;
                 case REMTestType.SpeechMap:
                     return MeasurementGroup.SpeechMap;
@@ -75,7 +77,7 @@ namespace REMCommon
         /// </summary>
         public static bool TestTypeIsInDualScreen(REMTestType testType)
         {
-            return testType != REMTestType.Pause && testType != REMTestType.None && testType != REMTestType.ResponseGain;
+            return testType != REMTestType.Pause && testType != REMTestType.None && testType != REMTestType.ResponseGainInputOutput;
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace ZALNERO.REM.MainLogic
         {
         }
 
+        /// <summary>
+        /// The combined screen shows the gain values beside the response curves (its LL choice).
+        /// </summary>
+        public bool ShowGainValue { get; set; }
+
         protected override TestData.TestData CreateTestData(EarSide earSide)
         {
             return new REARTest(TestSetup, earSide);

@@ -5,8 +5,9 @@ using ZenveNo.GeneralSuiteAndModuleInterface;
 namespace ZALNERO.REM.MainLogic
 {
     /// <summary>
-    /// Runs the combined test: a response/gain part and an input/output part, each with its own
-    /// logic; the screen picks which curve kind the next start measures (ActiveGroup).
+    /// Runs the combined test: a response/gain part, an insertion gain part and an input/output
+    /// part, each with its own logic; the screen picks the curve kinds the next start measures
+    /// (ActiveTestType, the kinds as bits of one value).
     /// </summary>
     public class ResponseGainInputOutputLogic : TestLogic
     {
@@ -14,24 +15,32 @@ namespace ZALNERO.REM.MainLogic
             : base(mainLogic, testSetup)
         {
             ResponseLogic = new REARLogic(mainLogic, testSetup.ResponseSetup);
+            InsertionGainLogic = new REIGLogic(mainLogic, new TestSetupCommon(REMTestType.InsertionGainContinuous));
             InputOutputLogic = new InputOutputLogic(mainLogic, testSetup.InputOutputSetup);
-            ActiveGroup = MeasurementGroup.Response;
+            ActiveTestType = REMTestType.ResponseGainContinuous;
         }
 
         public REARLogic ResponseLogic { get; private set; }
 
+        public REIGLogic InsertionGainLogic { get; private set; }
+
         public InputOutputLogic InputOutputLogic { get; private set; }
 
-        public MeasurementGroup ActiveGroup { get; set; }
+        public REMTestType ActiveTestType { get; set; }
 
         /// <summary>
-        /// Starts the part the active curve kind belongs to.
+        /// Starts the part the active curve kinds belong to: input/output wins, insertion gain
+        /// alone runs the insertion gain part, any other choice the response part.
         /// </summary>
         public override void Start(EarSide earSide)
         {
-            if (ActiveGroup == MeasurementGroup.InputOutput)
+            if ((ActiveTestType & REMTestType.InputOutputIndependentTest) > 0)
             {
                 InputOutputLogic.Start(earSide);
+            }
+            else if (ActiveTestType == REMTestType.InsertionGainContinuous)
+            {
+                InsertionGainLogic.Start(earSide);
             }
             else
             {

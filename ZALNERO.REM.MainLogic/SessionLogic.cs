@@ -98,7 +98,7 @@ namespace ZALNERO.REM.MainLogic
                     return new VisibleSpeechLogic(mainLogic, setup);
                 case REMTestType.AC:
                     return new InputOutputLogic(mainLogic, setup);
-                case REMTestType.ResponseGain:
+                case REMTestType.ResponseGainInputOutput:
                     return new ResponseGainInputOutputLogic(mainLogic, (TestSetupResponseGainInputOutput)setup);
                 case REMTestType.HFSPL:
                 case REMTestType.LFSPL:

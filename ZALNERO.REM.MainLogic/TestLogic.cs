@@ -377,9 +377,9 @@ namespace ZALNERO.REM.MainLogic
             get { return singleFrequencyInput.ToArray(); }
         }
 
-        public XYPoint[] SingleFrequencyOutput
+        public List<XYPoint> SingleFrequencyOutput
         {
-            get { return singleFrequencyOutput.ToArray(); }
+            get { return new List<XYPoint>(singleFrequencyOutput); }
         }
 
         /// <summary>

@@ -246,7 +246,7 @@ namespace ZALNERO.REM.SettingsUI
                             return false;
                         }
                         break;
-                    case REMCommon.REMTestType.ResponseGain:
+                    case REMCommon.REMTestType.ResponseGainInputOutput:
                         if (((SettingsResponseGainInputOutput)controls[i]).ValidateData())
                             ((SettingsResponseGainInputOutput)controls[i]).Save(false);
                         else
@@ -382,7 +382,7 @@ namespace ZALNERO.REM.SettingsUI
                     v.SettingsChangedEvent += new TestSetupChangeddelegate(SettingsControl_SettingsChangedEvent);
                     controls.Add(v);
                     break;
-                case REMCommon.REMTestType.ResponseGain:
+                case REMCommon.REMTestType.ResponseGainInputOutput:
                     SettingsResponseGainInputOutput ic = new SettingsResponseGainInputOutput(t, temp, featureAvailability);
                     ic.Dock = DockStyle.Fill;
                     ic.Visible = false;
@@ -435,7 +435,7 @@ namespace ZALNERO.REM.SettingsUI
                 images[REMCommon.REMTestType.VSP] = Resource.imageResourcesVSP;
                 images[REMCommon.REMTestType.SpeechMap] = Resource.imageResourceSpeechMap;
                 images[REMCommon.REMTestType.Language_Preference] = Resource.imageResourceLanguage_Preference;
-                images[REMCommon.REMTestType.ResponseGain] = Resource.imageResourceResponceGain;
+                images[REMCommon.REMTestType.ResponseGainInputOutput] = Resource.imageResourceResponceGain;
                 images[REMCommon.REMTestType.Pause] = Resource.imageResourcePause;
             }
         }

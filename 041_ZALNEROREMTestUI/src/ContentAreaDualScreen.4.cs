@@ -208,7 +208,7 @@ namespace ZALNERO.REM.TestUI
                 return;
             }
             TestLogic testLogic = this.testLogic;
-            if (testLogic.TestType == REMTestType.ResponseGain)
+            if (testLogic.TestType == REMTestType.ResponseGainInputOutput)
             {
                 testLogic = this.ResponseGainTestLogic;
             }
@@ -237,7 +237,7 @@ namespace ZALNERO.REM.TestUI
             // Hearing curves are drawn only outside the response gain test, only when the curve
             // radio button is not checked, only for the UCL-UCL test setup, and only for a single
             // ear side.
-            if (testLogic.TestType == REMTestType.ResponseGain)
+            if (testLogic.TestType == REMTestType.ResponseGainInputOutput)
             {
                 return;
             }
@@ -448,7 +448,7 @@ namespace ZALNERO.REM.TestUI
             // When a response gain logic exists, its stimulus frequency sets up the output slider,
             // and its data is used only if no input/output test is shown yet. When it does not
             // exist, the slider and its label are hidden.
-            TestLogic preTestLogic = this.mainLogic.SessionLogic.FindLogic(REMTestType.ResponseGain);
+            TestLogic preTestLogic = this.mainLogic.SessionLogic.FindLogic(REMTestType.ResponseGainInputOutput);
             if (preTestLogic != null)
             {
                 this.SetupOutputSlider(((TestSetupInputOutput)preTestLogic.TestSetup).StimulusFrequencey);
@@ -479,7 +479,7 @@ namespace ZALNERO.REM.TestUI
                 // take response gain data also into account in response gain post test
                 if ((this.mainLogic.SessionLogic.CurrentTestLogic != null)
                     && (this.mainLogic.SessionLogic.CurrentTestLogic.TestType ==
-                    REMTestType.ResponseGain))
+                    REMTestType.ResponseGainInputOutput))
                 {
                     testDataLogic = this.mainLogic.SessionLogic.FindLogic(this.baseTestType);
                 }
@@ -532,7 +532,7 @@ namespace ZALNERO.REM.TestUI
                 return;
             }
             TestLogic testLogic = this.testLogic;
-            if (this.testLogic.TestType == REMTestType.ResponseGain)
+            if (this.testLogic.TestType == REMTestType.ResponseGainInputOutput)
             {
                 testLogic = this.ResponseGainTestLogic;
             }

@@ -3154,7 +3154,7 @@ namespace ZALNERO.REM.TestUI
 			// 
 			// toolTip
 			// 
-			((System.Windows.Forms.ToolTip)this.toolTip).BackColor = System.Drawing.Color.Transparent;
+			this.toolTip.BackColor = System.Drawing.Color.Transparent;
 			((System.Windows.Forms.ToolTip)this.toolTip).OwnerDraw = true;
 			// 
 			// ResponseGainInputOutput

@@ -104,7 +104,7 @@ namespace Suite.Tests
             Guid overlay = Guid.NewGuid();
             speech.ListOverlays.Add(overlay);
             speech.PercentileAnalysisSettings.Percentiles.AddRange(new[] { 30, 99 });
-            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGain) { TestName = "RG" };
+            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGainInputOutput) { TestName = "RG" };
             combined.InputOutputSetup.EndInputLevel = 85;
             ProtocolSetup protocol = Protocol(reig, speech, combined);
             protocol.TargetSettings = new TargetSettingsNAL_NL2 { Tubing = TubingNAL_NL2.ThinTube, WideBandCompressionThresshold = 45 };
@@ -361,6 +361,31 @@ namespace Suite.Tests
             finally
             {
                 ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = false;
+            }
+        }
+
+        [Fact]
+        public void CombinedScreenMeasuresTheResponseUntilItsInputOutputChartIsClicked()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(new TestSetupResponseGainInputOutput(REMTestType.ResponseGainInputOutput) { TestName = "RG" });
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            ResponseGainInputOutputLogic combined = (ResponseGainInputOutputLogic)logic.SessionLogic.TestLogics[0];
+            ResponseGainInputOutput screen = new ResponseGainInputOutput();
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                logic.SessionLogic.CurrentTestLogic = combined;
+                Assert.Same(combined.ResponseLogic, Field<TestLogic>(screen, "logic"));
+
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Field<REMChart>(screen, "chart"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+
+                Assert.Equal(REMTestType.InputOutputIndependentTest, combined.ActiveTestType);
+                Assert.Same(combined.InputOutputLogic, Field<TestLogic>(screen, "logic"));
             }
         }
 
