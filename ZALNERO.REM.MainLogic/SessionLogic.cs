@@ -26,6 +26,7 @@ namespace ZALNERO.REM.MainLogic
             TestLogics = new List<TestLogic>();
             DiagnosisLogic = new DiagnosisLogic(mainLogic);
             TargetLogic = new TargetLogic(mainLogic);
+            TubeCalibration = new TubeCalibrationLogic(mainLogic, new TestSetupCommon(REMTestType.None));
         }
 
         public event CurrentTestLogicChangedDelegate CurrentTestLogicEvent;
@@ -47,6 +48,11 @@ namespace ZALNERO.REM.MainLogic
         public DiagnosisLogic DiagnosisLogic { get; private set; }
 
         public TargetLogic TargetLogic { get; private set; }
+
+        /// <summary>
+        /// The probe tube's calibration, outside the protocol's tests.
+        /// </summary>
+        public TubeCalibrationLogic TubeCalibration { get; private set; }
 
         public TestLogic CurrentTestLogic
         {

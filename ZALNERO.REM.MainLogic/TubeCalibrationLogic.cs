@@ -12,6 +12,21 @@ namespace ZALNERO.REM.MainLogic
         public TubeCalibrationLogic(MainLogic mainLogic, TestSetup testSetup)
             : base(mainLogic, testSetup)
         {
+            UpdateTestCurveEvent += OnTubeCurveUpdated;
+        }
+
+        /// <summary>
+        /// The tube's measured curve changed (the calibration screen draws it over its tolerance band).
+        /// </summary>
+        public event TubeCalibrationChangedDelegate TubeCalibrationChanged;
+
+        private void OnTubeCurveUpdated(TestData.TestData testData)
+        {
+            TubeCalibrationChangedDelegate handler = TubeCalibrationChanged;
+            if (handler != null)
+            {
+                handler(testData.MeasurementData, testData.EarSide);
+            }
         }
 
         protected override TestData.TestData CreateTestData(EarSide earSide)

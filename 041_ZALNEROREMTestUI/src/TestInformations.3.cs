@@ -226,6 +226,19 @@ namespace ZALNERO.REM.TestUI
         }
 
         /// <summary>
+        /// The calibration screens, which measure no test of the protocol, switch the test's
+        /// parameter rows off when they are shown: the rows of the last test are cleared; the
+        /// next test's information (AddLabels) fills them again.
+        /// </summary>
+        public void ToggleShowParameters(bool show)
+        {
+            if (!show)
+            {
+                tableLayoutPanel4.Controls.Clear();
+            }
+        }
+
+        /// <summary>
         /// Shows the test's information (a caption and a value a row) and its comment.
         /// </summary>
         public void AddLabels(List<string> labels, List<string> values, string comment)

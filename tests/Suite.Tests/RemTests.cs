@@ -390,6 +390,28 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TubeCalibrationScreenDrawsTheMeasuredTubeCurveInTheEarsColour()
+        {
+            MainLogic logic = new MainLogic();
+            TubeCalibration screen = new TubeCalibration();
+            screen.TestInformationControl = new TestInformations();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                TubeCalibrationLogic tube = logic.SessionLogic.TubeCalibration;
+                tube.AddCopy(new ZALNERO.REM.TestData.TestData(tube.TestSetup, EarSide.Left), EarSide.Left);
+                tube.AddMeasurementData(new[] { new XYPoint(1000, 2), new XYPoint(2000, -3) });
+
+                TubeCalibrationOverlay overlay = Field<TubeCalibrationOverlay>(screen, "m_overlay");
+                LineCurve curve = Field<LineCurve>(overlay, "tubeCurve");
+                Assert.Equal(new[] { 2d, -3d }, curve.DataList.Select(p => p.Y));
+                Assert.Equal(System.Drawing.Color.Red, curve.Color);
+                Assert.False(curve.Hidden);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
