@@ -27,6 +27,8 @@ namespace ZALNERO.REM.MainLogic
             DiagnosisLogic = new DiagnosisLogic(mainLogic);
             TargetLogic = new TargetLogic(mainLogic);
             TubeCalibration = new TubeCalibrationLogic(mainLogic, new TestSetupCommon(REMTestType.None));
+            PropeMeasurement = new PropeMeasurementLogic(mainLogic, new TestSetupCommon(REMTestType.None));
+            PropeMeasurement.TestRunningStateChangedEvent += OnPropeMeasurementRunningStateChanged;
         }
 
         public event CurrentTestLogicChangedDelegate CurrentTestLogicEvent;
@@ -53,6 +55,13 @@ namespace ZALNERO.REM.MainLogic
         /// The probe tube's calibration, outside the protocol's tests.
         /// </summary>
         public TubeCalibrationLogic TubeCalibration { get; private set; }
+
+        /// <summary>
+        /// The probe placement measurement, outside the protocol's tests.
+        /// </summary>
+        public PropeMeasurementLogic PropeMeasurement { get; private set; }
+
+        public event PropeMeasurementStateChangedDelegate PropeMeasurementStateChangedEvent;
 
         public TestLogic CurrentTestLogic
         {
@@ -495,6 +504,18 @@ namespace ZALNERO.REM.MainLogic
             return combinedScreen && currentTestLogic.TestSetup.CombinedScreenIndex > 0
                 ? GetTestLogicsForCombinedScreenIndex(currentTestLogic.TestSetup.CombinedScreenIndex)
                 : new List<TestLogic>(new TestLogic[] { currentTestLogic });
+        }
+
+        /// <summary>
+        /// A running probe measurement is ready to give readings (Prepared).
+        /// </summary>
+        private void OnPropeMeasurementRunningStateChanged(TestRunningState state)
+        {
+            PropeMeasurementStateChangedDelegate handler = PropeMeasurementStateChangedEvent;
+            if (handler != null)
+            {
+                handler(state == TestRunningState.Running ? TestRunningState.Prepared : state);
+            }
         }
 
         private void OnTestRunningStateChanged(TestRunningState state)

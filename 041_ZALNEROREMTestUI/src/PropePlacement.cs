@@ -119,7 +119,7 @@ namespace ZALNERO.REM.TestUI
       this.ChangeViewMode(this.simplified);
 
       if (informations != null && this.Visible)
-        informations.SetProtocol(false);
+        informations.ToggleShowParameters(false);
     }
 
     public bool CurveLabelsMovable

@@ -412,6 +412,34 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ProbePlacementScreenShowsTheLevelMeasuredAtTheProbe()
+        {
+            MainLogic logic = MeasuringLogic(new HitTests.GrantedUnit());
+            PropePlacement screen = new PropePlacement();
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                ManualResetEvent done = new ManualResetEvent(false);
+                logic.SessionLogic.PropeMeasurement.MesurementEndedEvent += () => done.Set();
+
+                logic.SessionLogic.PropeMeasurement.Start(EarSide.Right);
+                Assert.True(done.WaitOne(10000));
+                for (int i = 0; i < 20 && Field<Curve>(screen, "curve") == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+
+                BarCurve bar = Assert.IsType<BarCurve>(Field<Curve>(screen, "curve"));
+                Assert.NotEmpty(bar.DataList);
+                Assert.Equal(logic.SessionLogic.PropeMeasurement.GetCurveText(), bar.CurveTextMarker.Text);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
