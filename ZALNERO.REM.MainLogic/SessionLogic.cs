@@ -26,6 +26,9 @@ namespace ZALNERO.REM.MainLogic
             TestLogics = new List<TestLogic>();
             DiagnosisLogic = new DiagnosisLogic(mainLogic);
             TargetLogic = new TargetLogic(mainLogic);
+            TubeCalibration = new TubeCalibrationLogic(mainLogic, new TestSetupCommon(REMTestType.None));
+            PropeMeasurement = new PropeMeasurementLogic(mainLogic, new TestSetupCommon(REMTestType.None));
+            PropeMeasurement.TestRunningStateChangedEvent += OnPropeMeasurementRunningStateChanged;
         }
 
         public event CurrentTestLogicChangedDelegate CurrentTestLogicEvent;
@@ -47,6 +50,18 @@ namespace ZALNERO.REM.MainLogic
         public DiagnosisLogic DiagnosisLogic { get; private set; }
 
         public TargetLogic TargetLogic { get; private set; }
+
+        /// <summary>
+        /// The probe tube's calibration, outside the protocol's tests.
+        /// </summary>
+        public TubeCalibrationLogic TubeCalibration { get; private set; }
+
+        /// <summary>
+        /// The probe placement measurement, outside the protocol's tests.
+        /// </summary>
+        public PropeMeasurementLogic PropeMeasurement { get; private set; }
+
+        public event PropeMeasurementStateChangedDelegate PropeMeasurementStateChangedEvent;
 
         public TestLogic CurrentTestLogic
         {
@@ -98,7 +113,7 @@ namespace ZALNERO.REM.MainLogic
                     return new VisibleSpeechLogic(mainLogic, setup);
                 case REMTestType.AC:
                     return new InputOutputLogic(mainLogic, setup);
-                case REMTestType.ResponseGain:
+                case REMTestType.ResponseGainInputOutput:
                     return new ResponseGainInputOutputLogic(mainLogic, (TestSetupResponseGainInputOutput)setup);
                 case REMTestType.HFSPL:
                 case REMTestType.LFSPL:
@@ -489,6 +504,18 @@ namespace ZALNERO.REM.MainLogic
             return combinedScreen && currentTestLogic.TestSetup.CombinedScreenIndex > 0
                 ? GetTestLogicsForCombinedScreenIndex(currentTestLogic.TestSetup.CombinedScreenIndex)
                 : new List<TestLogic>(new TestLogic[] { currentTestLogic });
+        }
+
+        /// <summary>
+        /// A running probe measurement is ready to give readings (Prepared).
+        /// </summary>
+        private void OnPropeMeasurementRunningStateChanged(TestRunningState state)
+        {
+            PropeMeasurementStateChangedDelegate handler = PropeMeasurementStateChangedEvent;
+            if (handler != null)
+            {
+                handler(state == TestRunningState.Running ? TestRunningState.Prepared : state);
+            }
         }
 
         private void OnTestRunningStateChanged(TestRunningState state)

@@ -104,7 +104,7 @@ namespace Suite.Tests
             Guid overlay = Guid.NewGuid();
             speech.ListOverlays.Add(overlay);
             speech.PercentileAnalysisSettings.Percentiles.AddRange(new[] { 30, 99 });
-            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGain) { TestName = "RG" };
+            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGainInputOutput) { TestName = "RG" };
             combined.InputOutputSetup.EndInputLevel = 85;
             ProtocolSetup protocol = Protocol(reig, speech, combined);
             protocol.TargetSettings = new TargetSettingsNAL_NL2 { Tubing = TubingNAL_NL2.ThinTube, WideBandCompressionThresshold = 45 };
@@ -331,6 +331,111 @@ namespace Suite.Tests
                 Assert.True(Field<REMChart>(dual, "leftChart").Visible);
                 Assert.True(Field<REMChart>(dual, "primaryChart").Visible);
                 Assert.Same(logic.SessionLogic.TestLogics[0], Field<TestLogic>(dual, "testLogic"));
+            }
+        }
+
+        [Fact]
+        public void MainScreenRunAsDualScreenDrawsEachTestOnTheChartOfItsGroup()
+        {
+            MainLogic logic = new MainLogic();
+            TestSetupInputOutput inputOutput = new TestSetupInputOutput(REMTestType.AC);
+            inputOutput.TestName = "IO";
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), inputOutput);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = true;
+            try
+            {
+                using (Form form = new Form())
+                {
+                    ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                    form.Controls.Add(mainUi);
+                    form.Show();
+                    ContentAreaDualScreen dual = Field<ContentAreaDualScreen>(mainUi, "contentArea");
+
+                    Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector").SelectedIndex = 1;
+                    Assert.Equal("IO", Field<REMChart>(dual, "primaryChart").TitleText);
+                    Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector").SelectedIndex = 0;
+                    Assert.Equal("REIG", Field<REMChart>(dual, "leftChart").TitleText);
+                }
+            }
+            finally
+            {
+                ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = false;
+            }
+        }
+
+        [Fact]
+        public void CombinedScreenMeasuresTheResponseUntilItsInputOutputChartIsClicked()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(new TestSetupResponseGainInputOutput(REMTestType.ResponseGainInputOutput) { TestName = "RG" });
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            ResponseGainInputOutputLogic combined = (ResponseGainInputOutputLogic)logic.SessionLogic.TestLogics[0];
+            ResponseGainInputOutput screen = new ResponseGainInputOutput();
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                logic.SessionLogic.CurrentTestLogic = combined;
+                Assert.Same(combined.ResponseLogic, Field<TestLogic>(screen, "logic"));
+
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Field<REMChart>(screen, "chart"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+
+                Assert.Equal(REMTestType.InputOutputIndependentTest, combined.ActiveTestType);
+                Assert.Same(combined.InputOutputLogic, Field<TestLogic>(screen, "logic"));
+            }
+        }
+
+        [Fact]
+        public void TubeCalibrationScreenDrawsTheMeasuredTubeCurveInTheEarsColour()
+        {
+            MainLogic logic = new MainLogic();
+            TubeCalibration screen = new TubeCalibration();
+            screen.TestInformationControl = new TestInformations();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                TubeCalibrationLogic tube = logic.SessionLogic.TubeCalibration;
+                tube.AddCopy(new ZALNERO.REM.TestData.TestData(tube.TestSetup, EarSide.Left), EarSide.Left);
+                tube.AddMeasurementData(new[] { new XYPoint(1000, 2), new XYPoint(2000, -3) });
+
+                TubeCalibrationOverlay overlay = Field<TubeCalibrationOverlay>(screen, "m_overlay");
+                LineCurve curve = Field<LineCurve>(overlay, "tubeCurve");
+                Assert.Equal(new[] { 2d, -3d }, curve.DataList.Select(p => p.Y));
+                Assert.Equal(System.Drawing.Color.Red, curve.Color);
+                Assert.False(curve.Hidden);
+            }
+        }
+
+        [Fact]
+        public void ProbePlacementScreenShowsTheLevelMeasuredAtTheProbe()
+        {
+            MainLogic logic = MeasuringLogic(new HitTests.GrantedUnit());
+            PropePlacement screen = new PropePlacement();
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                ManualResetEvent done = new ManualResetEvent(false);
+                logic.SessionLogic.PropeMeasurement.MesurementEndedEvent += () => done.Set();
+
+                logic.SessionLogic.PropeMeasurement.Start(EarSide.Right);
+                Assert.True(done.WaitOne(10000));
+                for (int i = 0; i < 20 && Field<Curve>(screen, "curve") == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+
+                BarCurve bar = Assert.IsType<BarCurve>(Field<Curve>(screen, "curve"));
+                Assert.NotEmpty(bar.DataList);
+                Assert.Equal(logic.SessionLogic.PropeMeasurement.GetCurveText(), bar.CurveTextMarker.Text);
             }
         }
 
