@@ -1342,7 +1342,7 @@ namespace ZALNERO.REM.TestUI
             // this screen starts receiving events. Calling it twice attaches each handler twice.
             this.uiController.EarSideChangedEvent += new MainLogic.EarSideChanged(EarSideChanged);
             this.uiController.SessionLogic.CurrentTestLogicEvent += new CurrentTestLogicChangedDelegate(reactOnCurrentTestLogicChange);
-            this.uiController.ProtocolManager.CurrentProtocolChanged += new CurrentProtocolChangedDelegate(reactOnCurrentProtocolChange);
+            this.uiController.ProtocolManager.CurrentProtocolChanged += new NewProtocolSelectedDelegate(reactOnCurrentProtocolChange);
         }
 
         private bool _CurveLabelsMovable;

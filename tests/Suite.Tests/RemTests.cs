@@ -440,6 +440,38 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void VisibleSpeechScreenShowsTheAidedSpectrumLeftAndTheUnaidedRight()
+        {
+            MainLogic logic = new MainLogic();
+            logic.CurrentEarSide = EarSide.Right;
+            TestSetupVisibleSpeech setup = new TestSetupVisibleSpeech(REMTestType.VSP);
+            setup.DisplayStyle = DisplayStyle.FillStyle;
+            VisibleSpeechLogic speech = new VisibleSpeechLogic(logic, setup);
+            logic.SessionLogic.TestLogics.Add(speech);
+            VisibleSpeech screen = new VisibleSpeech();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                logic.SessionLogic.CurrentTestLogic = speech;
+                VisibleSpeechTest source = new VisibleSpeechTest(setup, EarSide.Right);
+                speech.AddCopy(source, EarSide.Right);
+                VisibleSpeechTest test = (VisibleSpeechTest)speech.GetTestData(EarSide.Right);
+                test.UnAidedData.Add(new XYPoint(1000, 30));
+                test.AudibilityAided = 0.657;
+                test.AudibilityUnAided = 0.2;
+                speech.AddMeasurementData(new[] { new XYPoint(1000, 55) });
+
+                Curve aided = Field<TestCurveBinding>(screen, "leftCurveMethods").AllCurves().Single();
+                Curve unaided = Field<TestCurveBinding>(screen, "rightCurveMethods").AllCurves().Single();
+                Assert.Equal(new[] { 55d }, aided.DataList.Select(p => p.Y));
+                Assert.Equal(new[] { 30d }, unaided.DataList.Select(p => p.Y));
+                Assert.EndsWith(": 65%", Field<Chart>(screen, "Chart_Left").TitleText);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
