@@ -44,6 +44,10 @@ namespace ZALNERO.REM.SettingsData
 
         public bool ShowSII { get; set; }
 
+        public bool ShowPhonemes { get; set; }
+
+        public bool ShowExamples { get; set; }
+
         public bool ShowAidedSpeechBanana { get; set; }
 
         public PercentileAnalysisSettings PercentileAnalysisSettings { get; set; }

@@ -64,6 +64,49 @@ namespace ZALNERO.REM.TestData
 
         public List<XYPoint> SpeechBananaNormalMax { get; set; }
 
+        /// <summary>
+        /// The speech banana of the ear with its hearing loss: each point of the normal banana
+        /// raised to the ear's threshold where the threshold lies above it.
+        /// </summary>
+        public List<XYPoint> SpeechBananaWithHearingLossMinLeft
+        {
+            get { return SpeechBananaWithHearingLoss(SpeechBananaNormalMin, EarSide.Left); }
+        }
+
+        public List<XYPoint> SpeechBananaWithHearingLossMaxLeft
+        {
+            get { return SpeechBananaWithHearingLoss(SpeechBananaNormalMax, EarSide.Left); }
+        }
+
+        public List<XYPoint> SpeechBananaWithHearingLossMinRight
+        {
+            get { return SpeechBananaWithHearingLoss(SpeechBananaNormalMin, EarSide.Right); }
+        }
+
+        public List<XYPoint> SpeechBananaWithHearingLossMaxRight
+        {
+            get { return SpeechBananaWithHearingLoss(SpeechBananaNormalMax, EarSide.Right); }
+        }
+
+        private List<XYPoint> SpeechBananaWithHearingLoss(List<XYPoint> normal, EarSide earSide)
+        {
+            List<XYPoint> threshold = HLCurveInSPL(earSide);
+            List<XYPoint> result = new List<XYPoint>();
+            foreach (XYPoint point in normal)
+            {
+                double level = point.Y;
+                foreach (XYPoint hl in threshold)
+                {
+                    if (hl.X == point.X && hl.Y > level)
+                    {
+                        level = hl.Y;
+                    }
+                }
+                result.Add(new XYPoint(point.X, level));
+            }
+            return result;
+        }
+
         public bool SPLtoHLExists
         {
             get
@@ -109,7 +152,7 @@ namespace ZALNERO.REM.TestData
         /// <summary>
         /// The curve in dB HL: each point minus the SPL of 0 dB HL at the nearest frequency.
         /// </summary>
-        public List<XYPoint> ConvertSPLtoHL(List<XYPoint> curve)
+        public List<XYPoint> ConvertSPLtoHL(IList<XYPoint> curve)
         {
             List<XYPoint> result = new List<XYPoint>();
             foreach (XYPoint point in curve)

@@ -22,6 +22,23 @@ namespace ZALNERO.REM.TestData
 
         public double SIIUnaided { get; set; }
 
+        /// <summary>
+        /// The overall level of the speech (the level meter's value).
+        /// </summary>
+        public float RMSValue { get; set; }
+
+        /// <summary>
+        /// Where the curve's label was placed on the chart.
+        /// </summary>
+        public XYPoint LabelReferenceCoordinates { get; set; }
+
+        public bool HidePeaksValeys { get; set; }
+
+        /// <summary>
+        /// The curve whose SII is printed.
+        /// </summary>
+        public bool UsedForSII { get; set; }
+
         public PercentileAnalysisData PercentileAnalysisData { get; set; }
 
         /// <summary>

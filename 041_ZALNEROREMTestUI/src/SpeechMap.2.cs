@@ -123,8 +123,8 @@ namespace ZALNERO.REM.TestUI
 				BeginInvoke(new TestRunningStateChangedDelagate(OnTestRunningStateChanged), new object[] { e });
 				return;
 			}
-			// Ignored until the q3s7BKyoni flag is set.
-			if (!this.q3s7BKyoni)
+			// Ignored until the isEnabled flag is set.
+			if (!this.isEnabled)
 			{
 				return;
 			}
@@ -750,7 +750,7 @@ namespace ZALNERO.REM.TestUI
 			// Every target curve is reset to width 1, then those whose data list is the same
 			// object as a matching target (same ear, input level and test type) are drawn at width
 			// 3.
-			foreach (LineCurve curve in this.Ssu7Dkag7H)
+			foreach (LineCurve curve in this.targetLineCurves)
 			{
 				curve.LineWidth = 1f;
 			}
@@ -758,7 +758,7 @@ namespace ZALNERO.REM.TestUI
 			{
 				if (target.EarSide == testData.EarSide && target.InputLevel == testData.InputLevel && target.TestType == testData.Settings.TestType)
 				{
-					foreach (LineCurve curve in this.Ssu7Dkag7H)
+					foreach (LineCurve curve in this.targetLineCurves)
 					{
 						if ((object)curve.DataList == (object)target.TargetDataList)
 						{
@@ -771,8 +771,8 @@ namespace ZALNERO.REM.TestUI
 
 		private void OnTemporaryInputLevelChanged(object sender, int level)
 		{
-			// Ignored until the q3s7BKyoni flag is set or when there is no current logic.
-			if (!this.q3s7BKyoni || this.mainLogic.SessionLogic.CurrentTestLogic == null)
+			// Ignored until the isEnabled flag is set or when there is no current logic.
+			if (!this.isEnabled || this.mainLogic.SessionLogic.CurrentTestLogic == null)
 			{
 				return;
 			}
@@ -792,16 +792,16 @@ namespace ZALNERO.REM.TestUI
 
 		private void RefreshAllDisplays()
 		{
-			this.TkTHaqunWK();
+			this.UpdateUclContours();
 			this.AddTargetCurves();
 			this.RebuildCurves();
 			this.UpdateEarTitlesAndIcons();
-			this.QZ4Hexd336();
+			this.UpdateCurveFourVisibility();
 		}
 
 		private void OnFittingPrescriptionChanged(bool changed)
 		{
-			if (!this.q3s7BKyoni)
+			if (!this.isEnabled)
 			{
 				return;
 			}
@@ -814,7 +814,7 @@ namespace ZALNERO.REM.TestUI
 			}
 			this.RebuildCurves();
 			this.AddTargetCurves();
-			this.QZ4Hexd336();
+			this.UpdateCurveFourVisibility();
 		}
 
 		private void OnCurveCommentChanged(string comment)

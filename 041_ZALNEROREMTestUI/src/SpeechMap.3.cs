@@ -109,7 +109,7 @@ namespace ZALNERO.REM.TestUI
 				{
 					// The dialog is reopened only if the module is enabled and the dialog is not
 					// already visible.
-					if (curveInfoDialog != null && !curveInfoDialog.Visible && q3s7BKyoni)
+					if (curveInfoDialog != null && !curveInfoDialog.Visible && isEnabled)
 					{
 						curveInfoDialog.Show(Parent);
 					}
@@ -145,11 +145,11 @@ namespace ZALNERO.REM.TestUI
 		{
 			// Guard against enabling twice, which would re-add the controls and run the test logic
 			// setup again.
-			if (q3s7BKyoni)
+			if (isEnabled)
 			{
 				return;
 			}
-			q3s7BKyoni = true;
+			isEnabled = true;
 			// The panel is rebuilt so that testInformations is docked right and added before the
 			// chart.
 			chartPanel.Controls.Clear();
@@ -174,9 +174,9 @@ namespace ZALNERO.REM.TestUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Disable()
 		{
-			if (q3s7BKyoni)
+			if (isEnabled)
 			{
-				q3s7BKyoni = false;
+				isEnabled = false;
 				Hide();
 				chartPanel.Controls.Remove(testInformations);
 				curveInfoDialog?.Hide();
@@ -575,21 +575,21 @@ namespace ZALNERO.REM.TestUI
 				}
 				if (leftEarTest != null && leftEarTest.GetTestType() == REMTestType.SpeechMap)
 				{
-					double sIIValueAided = ((SpeechMapTest)leftEarTest.TestData).SIIValueAided;
+					double sIIValueAided = ((SpeechMapTest)leftEarTest.TestData).SII;
 					// SII is shown only within 0..1; a value outside that range is left off the
 					// title. Example: 0.734 becomes 73% because the cast truncates.
 					if (sIIValueAided >= 0.0 && sIIValueAided <= 1.0)
 					{
-						int leftPercent = (int)(((SpeechMapTest)leftEarTest.TestData).SIIValueAided * 100.0);
+						int leftPercent = (int)(((SpeechMapTest)leftEarTest.TestData).SII * 100.0);
 						leftChart.TitleText = leftChart.TitleText + "SII-Left: " + leftPercent + "%";
 					}
 				}
 				if (leftEarTestUi != null && leftEarTestUi.GetTestType() == REMTestType.SpeechMap)
 				{
-					double sIIValueAided2 = ((SpeechMapTest)leftEarTestUi.TestData).SIIValueAided;
+					double sIIValueAided2 = ((SpeechMapTest)leftEarTestUi.TestData).SII;
 					if (sIIValueAided2 >= 0.0 && sIIValueAided2 <= 1.0)
 					{
-						int rightPercent = (int)(((SpeechMapTest)leftEarTestUi.TestData).SIIValueAided * 100.0);
+						int rightPercent = (int)(((SpeechMapTest)leftEarTestUi.TestData).SII * 100.0);
 						rightChart.TitleText = rightChart.TitleText + "SII-Right: " + rightPercent + "%";
 					}
 				}
@@ -609,16 +609,16 @@ namespace ZALNERO.REM.TestUI
 				UpdateEarTitlesAndIcons();
 				// The titles are refreshed before this range check, so an aided value outside 0..1
 				// leaves them without any SII text.
-				if (test.SIIValueAided < 0.0 || test.SIIValueAided > 1.0)
+				if (test.SII < 0.0 || test.SII > 1.0)
 				{
 					return;
 				}
-				int aidedPercent = (int)(test.SIIValueAided * 100.0);
+				int aidedPercent = (int)(test.SII * 100.0);
 				int unaidedPercent = 0;
 				// An out-of-range unaided value is shown as 0% rather than hiding the right title.
-				if (0.0 <= test.SIIValueUnAided && test.SIIValueUnAided <= 1.0)
+				if (0.0 <= test.SIIUnaided && test.SIIUnaided <= 1.0)
 				{
-					unaidedPercent = (int)(test.SIIValueUnAided * 100.0);
+					unaidedPercent = (int)(test.SIIUnaided * 100.0);
 				}
 				leftChart.TitleText = leftChart.TitleText + "SII: " + aidedPercent + "%";
 				rightChart.TitleText = rightChart.TitleText + "SII: " + unaidedPercent + "%";
@@ -647,10 +647,10 @@ namespace ZALNERO.REM.TestUI
 			{
 				testLogic.TestCreatedEvent -= OnTestCreated;
 				testLogic.UpdateTestCurveEvent -= UpdateTestCurve;
-				testLogic.FreezeCurveEvent -= RVTHoairDW;
+				testLogic.FreezeCurveEvent -= FreezeCurve;
 				testLogic.SingleFrequencyEvent -= SetSingleFrequencyCurves;
 				testLogic.UCLValueChangedEvent -= SetCurvePair;
-				testLogic.TestDeletedEvent -= ub8HTIcff5;
+				testLogic.TestDeletedEvent -= DeviceStatusChangedTrigger;
 				testLogic.TestsDeletedEvent -= OnTestsDeleted;
 				testLogic.MesurementEndedEvent -= OnMeasurementEnded;
 				testLogic.FMModeChanged -= ApplyFMMode;
@@ -672,15 +672,15 @@ namespace ZALNERO.REM.TestUI
 				OnCouplerChanged(couplerInUse);
 				testLogic.TestCreatedEvent += OnTestCreated;
 				testLogic.UpdateTestCurveEvent += UpdateTestCurve;
-				testLogic.FreezeCurveEvent += RVTHoairDW;
+				testLogic.FreezeCurveEvent += FreezeCurve;
 				testLogic.SingleFrequencyEvent += SetSingleFrequencyCurves;
 				testLogic.UCLValueChangedEvent += SetCurvePair;
-				testLogic.TestDeletedEvent += ub8HTIcff5;
+				testLogic.TestDeletedEvent += DeviceStatusChangedTrigger;
 				testLogic.TestsDeletedEvent += OnTestsDeleted;
 				testLogic.MesurementEndedEvent += OnMeasurementEnded;
 				testLogic.FMModeChanged += ApplyFMMode;
 				testLogic.TestSetup.PropertyChanged += OnTestSetupPropertyChanged;
-				if (DFu7EdygPH != null || lineCurveTwo != null)
+				if (lineCurveOne != null || lineCurveTwo != null)
 				{
 					SetCurvePair(false, null);
 				}

@@ -68,8 +68,8 @@ namespace ZALNERO.REM.TestUI
             {
                 rightChart.RemoveCurve(lineCurveTwo);
                 lineCurveTwo = null;
-                leftChart.RemoveCurve(DFu7EdygPH);
-                DFu7EdygPH = null;
+                leftChart.RemoveCurve(lineCurveOne);
+                lineCurveOne = null;
             }
 
             else if (lineCurveTwo == null)
@@ -81,11 +81,11 @@ namespace ZALNERO.REM.TestUI
                 rightChart.AddCurve(lineCurveTwo);
 
 
-                DFu7EdygPH = leftChart.NewCurve<LineCurve>();
-                DFu7EdygPH.CoordinateSystem = primaryCoordinates;
-                DFu7EdygPH.DataList = newCurve;
-                DFu7EdygPH.Color = Color.Red;
-                leftChart.AddCurve(DFu7EdygPH);
+                lineCurveOne = leftChart.NewCurve<LineCurve>();
+                lineCurveOne.CoordinateSystem = primaryCoordinates;
+                lineCurveOne.DataList = newCurve;
+                lineCurveOne.Color = Color.Red;
+                leftChart.AddCurve(lineCurveOne);
             }
 
             else
@@ -96,7 +96,7 @@ namespace ZALNERO.REM.TestUI
                 if (alternateCurve)
                     lineCurveTwo.DataList = newCurve;
                 else
-                    DFu7EdygPH.DataList = newCurve;
+                    lineCurveOne.DataList = newCurve;
             }
             // The toggle is flipped on every path, including create and remove, so the side
             // updated next depends on the whole call history.
@@ -422,24 +422,24 @@ namespace ZALNERO.REM.TestUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClearTargetCurves()
         {
-            // The curve is removed from both charts because Ssu7Dkag7H holds curves from either
+            // The curve is removed from both charts because targetLineCurves holds curves from either
             // chart. Unhooking the marker handler keeps removed curves from opening the context
             // menu.
-            foreach (LineCurve curve in Ssu7Dkag7H)
+            foreach (LineCurve curve in targetLineCurves)
             {
                 curve.CurveTextMarker.MouseClicked -= ShowCurveContextMenu;
                 leftChart.RemoveCurve(curve);
                 rightChart.RemoveCurve(curve);
             }
-            Ssu7Dkag7H.Clear();
+            targetLineCurves.Clear();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddTargetCurves()
         {
-            // Nothing is drawn or cleared while q3s7BKyoni is false, so existing target curves
+            // Nothing is drawn or cleared while isEnabled is false, so existing target curves
             // stay as they are.
-            if (!q3s7BKyoni)
+            if (!isEnabled)
                 return;
 
             // All earlier target curves and their click handlers are removed first. Without this,
@@ -499,7 +499,7 @@ namespace ZALNERO.REM.TestUI
                         }
 
                         curveLine.CurveTextMarker.Font = new Font("Times New Roman", 8, FontStyle.Regular, GraphicsUnit.Pixel);
-                        Ssu7Dkag7H.Add(curveLine);
+                        targetLineCurves.Add(curveLine);
                         curveLine.TextMarkerVisible = true;
 
                         // Under the BBModel prescription, targets of type BBModel or
@@ -533,7 +533,7 @@ namespace ZALNERO.REM.TestUI
                 {
                     temporaryCurve.DataList = mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL((List<XYPoint>)temporaryCurve.DataList);
                 }
-                Ssu7Dkag7H.Add(temporaryCurve);
+                targetLineCurves.Add(temporaryCurve);
                 temporaryCurve.TextMarkerVisible = true;
                 temporaryCurve.CurveTextMarker.Font = new Font("Times New Roman", 8, FontStyle.Regular, GraphicsUnit.Pixel);
                 temporaryCurve.CurveTextMarker.Text = testLogic.TemporaryTarget.TargetHandle();
@@ -555,7 +555,7 @@ namespace ZALNERO.REM.TestUI
                 {
                     temporaryCurve.DataList = mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL((List<XYPoint>)temporaryCurve.DataList);
                 }
-                Ssu7Dkag7H.Add(temporaryCurve);
+                targetLineCurves.Add(temporaryCurve);
                 temporaryCurve.TextMarkerVisible = true;
                 temporaryCurve.CurveTextMarker.Font = new Font("Times New Roman", 8, FontStyle.Regular, GraphicsUnit.Pixel);
                 temporaryCurve.CurveTextMarker.Text = testLogic.TemporaryTargetLeft.TargetHandle();
@@ -577,7 +577,7 @@ namespace ZALNERO.REM.TestUI
                 {
                     temporaryCurve.DataList = mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL((List<XYPoint>)temporaryCurve.DataList);
                 }
-                Ssu7Dkag7H.Add(temporaryCurve);
+                targetLineCurves.Add(temporaryCurve);
                 temporaryCurve.TextMarkerVisible = true;
                 temporaryCurve.CurveTextMarker.Font = new Font("Times New Roman", 8, FontStyle.Regular, GraphicsUnit.Pixel);
                 temporaryCurve.CurveTextMarker.Text = testLogic.TemporaryTargetRight.TargetHandle();

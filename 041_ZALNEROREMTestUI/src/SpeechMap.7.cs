@@ -353,9 +353,9 @@ namespace ZALNERO.REM.TestUI
 		[SuppressMessage( "Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes" )]
 		private void UpdateCurveFourVisibility()
 		{
-			// Everything is skipped unless q3s7BKyoni is set. The call is moved to the UI thread,
+			// Everything is skipped unless isEnabled is set. The call is moved to the UI thread,
 			// because it changes a control's visibility.
-			if( q3s7BKyoni )
+			if( isEnabled )
 			{
 				if( InvokeRequired )
 				{
@@ -419,7 +419,7 @@ namespace ZALNERO.REM.TestUI
 			// back.
 			ApplyChartIntensityRange( MeasurementGroup.RespondGain );
 			AddTestDataCurves();
-			TkTHaqunWK();
+			UpdateUclContours();
 			testLogic.GainResponseViewChanged();
 			AddTargetCurves();
 
@@ -456,7 +456,7 @@ namespace ZALNERO.REM.TestUI
 				ApplyChartIntensityRange( MeasurementGroup.DiscomfortResponse );
 
 			AddTestDataCurves();
-			TkTHaqunWK();
+			UpdateUclContours();
 			testLogic.GainResponseViewChanged();
 			AddTargetCurves();
 
@@ -525,9 +525,9 @@ namespace ZALNERO.REM.TestUI
 				rightChart.ApplyYAxisRange( mainLogic.SessionManager.SelectedSession.MinimumResponseChartIntensity - chartIntensityMargin, mainLogic.SessionManager.SelectedSession.MaximumResponseChartIntensity + chartIntensityMargin );
 			}
 
-			// For OutsideTarget, TkTHaqunWK is called again after the new range has been applied.
+			// For OutsideTarget, UpdateUclContours is called again after the new range has been applied.
 			if( testLogic != null && testLogic.TestSetup.TestType == REMTestType.OutsideTarget )
-				TkTHaqunWK();
+				UpdateUclContours();
 
 			// Curves are rebuilt after the axis range changes.
 			RebuildCurves();

@@ -149,6 +149,7 @@ namespace ZALNERO.REM.TestUI
         {
             mainLogic = MainLogic.MainLogic.Instance;
             InitializeComponent();
+            ApplyLayoutStyles();
 
             leftChart.MouseLeave += OnPrimaryChartLeave;
             leftChart.MouseMove += OnPrimaryChartMouseMove;

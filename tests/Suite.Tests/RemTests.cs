@@ -472,6 +472,35 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void SpeechMapScreenShowsTheTargetAndTheMeasuredSpeech()
+        {
+            MainLogic logic = new MainLogic();
+            logic.CurrentEarSide = EarSide.Right;
+            TestSetupSpeechMap setup = new TestSetupSpeechMap(REMTestType.SpeechMap);
+            logic.ProtocolManager.CurrentProtocol = Protocol(setup);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            TestLogic speech = logic.SessionLogic.FindLogic(REMTestType.SpeechMap);
+            List<XYPoint> targetPoints = new List<XYPoint> { new XYPoint(1000, 60), new XYPoint(2000, 58) };
+            speech.TestDataSet.SetTarget(new TargetData(EarSide.Right, targetPoints, null, speech.CurrentInputLevelToMeasure(), REMTestType.SpeechMap));
+            SpeechMap screen = new SpeechMap();
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                logic.SessionLogic.CurrentTestLogic = speech;
+                screen.Enable();
+                SpeechMapTest source = new SpeechMapTest(setup, EarSide.Right);
+                source.MeasurementData.Add(new XYPoint(1000, 55));
+                speech.AddCopy(source, EarSide.Right);
+
+                Assert.Contains(Field<List<LineCurve>>(screen, "targetLineCurves"), c => c.DataList.Select(p => p.Y).SequenceEqual(new[] { 60d, 58d }));
+                Assert.Contains(Field<List<TestUI>>(screen, "testUis"), t => t.TestCurve.DataList.Select(p => p.Y).SequenceEqual(new[] { 55d }));
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
