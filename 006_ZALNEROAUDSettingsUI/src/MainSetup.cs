@@ -52,6 +52,7 @@ namespace ZALNERO.AUD.SettingsUI
         private MLD.MLDStartupSetup mldStartupSetup;
         private MLD.MLDCommonSetup mldCommonSetup;
         private ToneStartupSetup toneStartupSetup;
+        private ToneCommonSetup toneCommonSetup;
         private HLSStartupSetup hlsStartupSetup;
         private HLSCommonSetup hlsCommonSetup;
         private MHAStartupSetup mhaStartupSetup;
@@ -130,6 +131,8 @@ namespace ZALNERO.AUD.SettingsUI
             treeViewSettingsList.AddHeader(TestType.Tone.ToString(), null);
             toneStartupSetup = AddPage(new ToneStartupSetup(this, setup.ToneSettings));
             toneStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            toneCommonSetup = AddPage(new ToneCommonSetup(setup.ToneSettings, ParentControl.AvailabilityInfo));
+            toneCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddHeader(TestType.Weber.ToString(), null);
             weberStartupSetup = AddPage(new WeberStartupSetup(this, setup.WeberSettings));
             weberStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
@@ -205,6 +208,8 @@ namespace ZALNERO.AUD.SettingsUI
                 protocol.ToneSettings.OutputChannel1 = toneStartupSetup.OutputChannel1;
                 protocol.ToneSettings.OutputChannel2 = toneStartupSetup.OutputChannel2;
             }
+            if (toneCommonSetup != null && toneCommonSetup.DataChanged)
+                protocol.ToneSettings.AutoMasking = toneCommonSetup.AutoMaskingOn;
             if (weberStartupSetup != null && weberStartupSetup.DataChanged)
             {
                 protocol.WeberSettings.TalkBack = weberStartupSetup.DefaultTalk;

@@ -425,5 +425,31 @@ namespace Suite.Tests
             Assert.Equal(right, saved.ToneSettings.OutputChannel1);
             Assert.Equal(left, saved.ToneSettings.OutputChannel2);
         }
+
+        // The tone test's common settings chosen on its page (auto masking, a classification
+        // area added in its editor) are stored by the settings window's Apply in the protocol,
+        // and the saved protocol file reads them back.
+        [Fact]
+        public void ToneCommonPageIsStoredInTheProtocol()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            bool autoMasking = !protocol.ToneSettings.AutoMasking;
+            int areas = protocol.ToneSettings.ClassificationsAreasList.Count;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var tone = Field<ToneCommonSetup>(setup, "toneCommonSetup");
+                Assert.False(tone.DataChanged);
+                tone.AutoMaskingOn = autoMasking;
+                var editor = Field<ZALNERO.AUD.AUDUIControls.Controls.ClassificationContainer>(tone, "classificationContainer");
+                editor.GetType().GetMethod("buttonAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { null, EventArgs.Empty });
+                Assert.True(tone.DataChanged);
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            Protocol saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml"));
+            Assert.Equal(autoMasking, saved.ToneSettings.AutoMasking);
+            Assert.Equal(areas + 1, saved.ToneSettings.ClassificationsAreasList.Count);
+        }
     }
 }
