@@ -11,7 +11,7 @@ namespace ZALNERO.AUD.AUDUIControls.Controls
     public class PhonemesSoundOverlayItem : UserControl
     {
         private readonly TextBox textBoxText = new TextBox();
-        private readonly NumericUpDown numericFrequency = new NumericUpDown { Minimum = 125, Maximum = 16000, Width = 70 };
+        private readonly NumericUpDown numericFrequency = new NumericUpDown { Minimum = 0, Maximum = 20000, Width = 70 };
         private readonly NumericUpDown numericLevel = new NumericUpDown { Minimum = -20, Maximum = 130, Width = 60 };
         private readonly Button buttonRemove = new Button();
 
