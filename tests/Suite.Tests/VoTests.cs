@@ -439,20 +439,34 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void ThePrintOptionDialogsKeepTheirControlsAndPropertiesInStep()
+        public void ThePrintOptionDialogsOpenOnTheirInputAndHandBackWhatIsChosen()
         {
-            using (GraphType graph = new GraphType())
+            using (GraphType graph = new GraphType { EarSide = EarSide.Right, ImageCount = 3 })
             using (CommentsProperties comments = new CommentsProperties())
             {
-                graph.EarSide = EarSide.Right;
-                graph.ImageCount = 3;
-                NumericUpDown count = graph.Controls.Find("rHoB44bvCO", true).OfType<NumericUpDown>().Single();
-                RadioButton right = graph.Controls.Find("iNxBIrtA1J", true).OfType<RadioButton>().Single();
-                comments.Controls.Find("rbLeft", true).OfType<RadioButton>().Single().Checked = true;
-                comments.Controls.Find("tbComments", true).OfType<TextBox>().Single().Text = "Both ears normal";
+                decimal shownCount = 0;
+                bool shownRight = false;
+                Answer(dialog =>
+                {
+                    shownCount = dialog.Controls.Find("rHoB44bvCO", true).OfType<NumericUpDown>().Single().Value;
+                    shownRight = dialog.Controls.Find("iNxBIrtA1J", true).OfType<RadioButton>().Single().Checked;
+                    dialog.Controls.Find("S7RBrAIYgH", true).OfType<RadioButton>().Single().Checked = true;
+                    dialog.AcceptButton.PerformClick();
+                });
+                DialogResult graphResult = graph.ShowDialog();
+                Answer(dialog =>
+                {
+                    dialog.Controls.Find("rbLeft", true).OfType<RadioButton>().Single().Checked = true;
+                    dialog.Controls.Find("tbComments", true).OfType<TextBox>().Single().Text = "Both ears normal";
+                    dialog.AcceptButton.PerformClick();
+                });
+                DialogResult commentsResult = comments.ShowDialog();
 
-                Assert.Equal(3m, count.Value);
-                Assert.True(right.Checked);
+                Assert.Equal(3m, shownCount);
+                Assert.True(shownRight);
+                Assert.Equal(DialogResult.OK, graphResult);
+                Assert.Equal(EarSide.Left, graph.EarSide);
+                Assert.Equal(DialogResult.OK, commentsResult);
                 Assert.Equal(EarSide.Left, comments.EarSide);
                 Assert.Equal("Both ears normal", comments.Header);
             }
