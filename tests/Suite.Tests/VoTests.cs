@@ -268,6 +268,23 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void AfterTheFullScreenViewASelectedThumbnailHasTheKeyboardAgain()
+        {
+            Open();
+            Press("buttonCapture");
+            Press("buttonCapture");
+            SelectThumbnail(0);
+            Field<ToolStripMenuItem>(screen.TestUI, "menuItemEnlarge").PerformClick();
+            Pump(300);
+            Field<FullScreenView>(screen.TestUI, "view").Hide();
+            Pump(300);
+
+            SelectThumbnail(1);
+
+            Assert.True(screen.TestUI.ContainsFocus);
+        }
+
+        [Fact]
         public void ACommentIsKeptWithTheCapture()
         {
             Open();

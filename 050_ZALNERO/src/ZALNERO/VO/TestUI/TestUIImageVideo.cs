@@ -618,6 +618,9 @@ namespace ZALNERO.VO.TestUI
             // The selection is stored before the click type is checked, so a right click also
             // changes the selected item.
             voLogic.SelectedData = data;
+            // A click hands the keyboard back to the strip, so Delete reaches ProcessCmdKey also
+            // after the full-screen view has had it.
+            SetFocus();
             if (type == MouseButtons.Right)
             {
                 // Comment and delete are only allowed on the current session. Enlarge is only
