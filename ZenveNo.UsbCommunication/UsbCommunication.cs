@@ -9,9 +9,9 @@ namespace ZenveNo.UsbCommunication
     /// <summary>
     /// The USB link to the units of one product id. It hands every call on to the unit's link
     /// named, assembly-qualified, by the program's setting LandetorCommunication (appSettings of its
-    /// .config file) and created through its parameterless constructor: the same setting and way the
-    /// unit's control (044's link factory) takes, so both programs reach the same unit (on this
-    /// machine the measuring unit's stand-in in stubs/MeasuringUnit). Without the setting, or when
+    /// .config file) and created through its parameterless constructor; 044's link factory hands out
+    /// this link too, so every program reaches the same unit (on this machine the measuring unit's
+    /// stand-in in stubs/MeasuringUnit). Without the setting, or when
     /// the type can't be loaded, the constructor throws and callers fall back to VoidCommunication,
     /// as they do without a driver.
     /// </summary>
