@@ -53,6 +53,10 @@ namespace ZALNERO.AUD.SettingsUI
         private MLD.MLDCommonSetup mldCommonSetup;
         private ToneStartupSetup toneStartupSetup;
         private ToneCommonSetup toneCommonSetup;
+        private SpeechStartupSetup speechStartupSetup;
+        private SpeechCommonSetup speechCommonSetup;
+        private QuickSin.QuickSinStartupSetup quickSinStartupSetup;
+        private QuickSinCommonSetup quickSinCommonSetup;
         private HLSStartupSetup hlsStartupSetup;
         private HLSCommonSetup hlsCommonSetup;
         private MHAStartupSetup mhaStartupSetup;
@@ -133,6 +137,16 @@ namespace ZALNERO.AUD.SettingsUI
             toneStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             toneCommonSetup = AddPage(new ToneCommonSetup(setup.ToneSettings, ParentControl.AvailabilityInfo));
             toneCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.Speech.ToString(), null);
+            speechStartupSetup = AddPage(new SpeechStartupSetup(this, setup.SpeechSettings));
+            speechStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            speechCommonSetup = AddPage(new SpeechCommonSetup(setup.SpeechSettings));
+            speechCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            treeViewSettingsList.AddHeader(TestType.QuickSIN.ToString(), null);
+            quickSinStartupSetup = AddPage(new QuickSin.QuickSinStartupSetup(this, setup.QuickSinSettings));
+            quickSinStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            quickSinCommonSetup = AddPage(new QuickSinCommonSetup(setup.QuickSinSettings));
+            quickSinCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddHeader(TestType.Weber.ToString(), null);
             weberStartupSetup = AddPage(new WeberStartupSetup(this, setup.WeberSettings));
             weberStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
@@ -210,6 +224,23 @@ namespace ZALNERO.AUD.SettingsUI
             }
             if (toneCommonSetup != null && toneCommonSetup.DataChanged)
                 protocol.ToneSettings.AutoMasking = toneCommonSetup.AutoMaskingOn;
+            StoreSpeech(speechStartupSetup, speechCommonSetup, protocol.SpeechSettings);
+            StoreSpeech(quickSinStartupSetup, quickSinCommonSetup, protocol.QuickSinSettings);
+            if (quickSinCommonSetup != null && quickSinCommonSetup.DataChanged)
+            {
+                QuickSinSetup quickSin = protocol.QuickSinSettings;
+                quickSin.QuickSINShowCol4 = quickSinCommonSetup.IsShowen;
+                quickSin.TextTop = quickSinCommonSetup.TextTop;
+                quickSin.Text1 = quickSinCommonSetup.Text1;
+                quickSin.Text2 = quickSinCommonSetup.Text2;
+                quickSin.Text3 = quickSinCommonSetup.Text3;
+                quickSin.Text4 = quickSinCommonSetup.Text4;
+                quickSin.ColorTop = quickSinCommonSetup.ColorTop;
+                quickSin.Color1 = quickSinCommonSetup.Color1;
+                quickSin.Color2 = quickSinCommonSetup.Color2;
+                quickSin.Color3 = quickSinCommonSetup.Color3;
+                quickSin.Color4 = quickSinCommonSetup.Color4;
+            }
             if (weberStartupSetup != null && weberStartupSetup.DataChanged)
             {
                 protocol.WeberSettings.TalkBack = weberStartupSetup.DefaultTalk;
@@ -333,6 +364,57 @@ namespace ZALNERO.AUD.SettingsUI
                 knaster.KnasterLevelChannel1HighPass = knasterCommonSetup.KnasterLevelChannel1HighPass;
                 knaster.KnasterLevelChannel1LowPass = knasterCommonSetup.KnasterLevelChannel1LowPass;
             }
+        }
+
+        /// <summary>
+        /// Stores the values of a speech (or QuickSIN) start-up and common page that were
+        /// changed in the test's setup.
+        /// </summary>
+        private static void StoreSpeech(SpeechStartupSetup startup, SpeechCommonSetup common, SpeechSetup speech)
+        {
+            if (startup != null && startup.DataChanged)
+            {
+                speech.TalkBack = startup.TalkBack;
+                speech.DefaultTalkBackLevel = startup.DefaultTalkBackLevel;
+                speech.OutputChannel1 = startup.OutputChannel1;
+                speech.OutputChannel2 = startup.OutputChannel2;
+            }
+            if (common == null || !common.DataChanged)
+                return;
+            StoreMonitor(speech, common.MonitorChannel1, common.MonitorChannel2, common.MonitorIndexLevel);
+            speech.PresentationModeCh1 = common.PresentationModeCh1;
+            speech.PresentationModeCh2 = common.PresentationModeCh2;
+            speech.PulseTypeCh1 = common.PulseTypeCh1;
+            speech.GraphMeasurementType = common.GraphMeasurementType;
+            speech.ShowAsTable = common.ShowAsTable;
+            speech.ShowSRTonSpeechAudiogram = common.ShowSRTonSpeechAudiogram;
+            speech.TableMeasurementType = common.TableMeasurementType;
+            speech.TableLevelType = common.TableLevelType;
+            speech.Binaural = common.Binaural;
+            speech.Aided = common.Aided;
+            speech.Synchrone = common.Synchrone;
+            speech.MicLevel1 = common.MicLevel1;
+            speech.MicLevel2 = common.MicLevel2;
+            speech.CDLevel1 = common.CDLevel1;
+            speech.CDLevel2 = common.CDLevel2;
+            speech.InputChannel1 = common.InputChannel1;
+            speech.InputChannel2 = common.InputChannel2;
+            speech.MaskingCh2 = common.MaskingCh2;
+            speech.StopWhenNumberOfWordsIsReached = common.StopWhenNumberOfWordsIsReached;
+            speech.JumpToNextTrackOnStore = common.JumpToNextTrackOnStore;
+            speech.AlwaysShowWavefilePresentation = common.AlwaysShowWavefilePresentation;
+            speech.FamiliarizationIndex = common.FamiliarizationIndex;
+            speech.WordsPerList = common.WordsPerList;
+            speech.FirstWord = common.FirstWord;
+            speech.PhonemeScoring = common.PhonemeScoring;
+            speech.ResetHLtoUCL = common.ResetHLtoUCL;
+            speech.ResetIntensity = common.ResetIntensity;
+            speech.Incorrect = common.Incorrect;
+            speech.Ignore = common.Ignore;
+            speech.SRTStimulusTypes = common.SRTStimulusTypes;
+            speech.SDS1StimulusTypes = common.SDS1StimulusTypes;
+            speech.SDS2StimulusTypes = common.SDS2StimulusTypes;
+            speech.SDS3StimulusTypes = common.SDS3StimulusTypes;
         }
 
         private static void StoreStartup(bool changed, TestSetup setup, Func<bool> talkBack, Func<int> talkBackLevel)

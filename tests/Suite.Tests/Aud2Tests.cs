@@ -451,5 +451,89 @@ namespace Suite.Tests
             Assert.Equal(autoMasking, saved.ToneSettings.AutoMasking);
             Assert.Equal(areas + 1, saved.ToneSettings.ClassificationsAreasList.Count);
         }
+
+        // The speech test's pages show the protocol's values; what the user changes on them
+        // (the start-up outputs and talk back, the common page's input level, words a list and
+        // a stimulus type linked to the SRT) is stored by the settings window's Apply in the
+        // protocol, and a settings window opened again shows it.
+        [Fact]
+        public void SpeechPagesAreStoredInTheProtocolAndShownAgain()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            protocol.SpeechSettings.WordsPerList = 20;
+            OutputChannel left;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var startup = Field<SpeechStartupSetup>(setup, "speechStartupSetup");
+                var common = Field<SpeechCommonSetup>(setup, "speechCommonSetup");
+                Assert.Equal("20", Field<ZenveNo.UI.TextBox>(common, "textBoxNumberOfWords").Text);
+                Assert.False(common.DataChanged);
+                var outputs = Field<ZenveNo.UI.ComboBox>(startup, "comboBoxChannelL");
+                outputs.SelectedIndex = outputs.Items.Count - 1;
+                left = startup.OutputChannel1;
+                Field<ZenveNo.UI.CheckBox>(startup, "checkBoxUseTalkBack").Checked = !protocol.SpeechSettings.TalkBack;
+                Field<ZenveNo.UI.Slider>(common, "sliderMic1").Value = -12;
+                Field<ZenveNo.UI.TextBox>(common, "textBoxNumberOfWords").Text = "50";
+                Field<ZenveNo.UI.ListBox>(common, "listBoxStimulus").SelectedIndex = 1;
+                Click(common, "buttonAddSRT_Click");
+                Assert.True(startup.DataChanged && common.DataChanged);
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            SpeechSetup saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml")).SpeechSettings;
+            Assert.Equal(left, saved.OutputChannel1);
+            Assert.Equal(!new SpeechSetup().TalkBack, saved.TalkBack);
+            Assert.Equal(-12, saved.MicLevel1);
+            Assert.Equal(50, saved.WordsPerList);
+            Assert.Equal(WaveSpeechStimulusType.Sentences, Assert.Single(saved.SRTStimulusTypes));
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, NewModule(folder)))
+            {
+                var common = Field<SpeechCommonSetup>(setup, "speechCommonSetup");
+                Assert.Equal(-12, Field<ZenveNo.UI.Slider>(common, "sliderMic1").Value);
+                Assert.Equal("-12", Field<ZenveNo.UI.Label>(common, "labelMic1Level").Text);
+                Assert.Equal(1, Field<ZenveNo.UI.ListBox>(common, "listBoxSRT").Items.Count);
+            }
+        }
+
+        // The QuickSIN page shows the protocol's result-table captions; a caption edited in its
+        // editor (shown, as its text box only opens on a visible page) and the fourth column switched on are stored by Apply in the protocol, and a
+        // settings window opened again shows them.
+        [Fact]
+        public void QuickSinPageIsStoredInTheProtocolAndShownAgain()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            protocol.QuickSinSettings.TextTop = "SNR loss";
+            protocol.QuickSinSettings.Color1 = Color.Yellow;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var page = Field<QuickSinCommonSetup>(setup, "quickSinCommonSetup");
+                var editor = Field<QuickSINTextEditUserControl>(page, "quickSINTextEditUserControl1");
+                Assert.Equal("SNR loss", Field<ZenveNo.UI.Label>(editor, "labelTop").Text);
+                Assert.False(page.DataChanged);
+                setup.Show();
+                typeof(MainSetup).GetMethod("OnSettingSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, new object[] { page });
+                MethodInfo editClick = editor.GetType().GetMethod("CheckBox_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                object[] edit = { Field<ZenveNo.UI.CheckBox>(editor, "checkBoxEditTop"), EventArgs.Empty };
+                editClick.Invoke(editor, edit);
+                Field<ZenveNo.UI.TextBox>(editor, "textBoxTop").Text = "Normal";
+                editClick.Invoke(editor, edit);
+                Field<ZenveNo.UI.CheckBox>(editor, "checkBoxShow").Checked = true;
+                Assert.True(page.DataChanged);
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            QuickSinSetup saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml")).QuickSinSettings;
+            Assert.Equal("Normal", saved.TextTop);
+            Assert.True(saved.QuickSINShowCol4);
+            Assert.Equal(Color.Yellow.ToArgb(), saved.Color1.ToArgb());
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, NewModule(folder)))
+            {
+                var editor = Field<QuickSINTextEditUserControl>(Field<QuickSinCommonSetup>(setup, "quickSinCommonSetup"), "quickSINTextEditUserControl1");
+                Assert.Equal("Normal", editor.TextTop);
+                Assert.True(editor.IsShowen);
+            }
+        }
     }
 }
