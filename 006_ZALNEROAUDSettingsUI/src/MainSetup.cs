@@ -387,7 +387,8 @@ namespace ZALNERO.AUD.SettingsUI
             speech.PulseTypeCh1 = common.PulseTypeCh1;
             speech.GraphMeasurementType = common.GraphMeasurementType;
             speech.ShowAsTable = common.ShowAsTable;
-            speech.ShowSRTonSpeechAudiogram = common.ShowSRTonSpeechAudiogram;
+            if (common.ShowSRTChanged)
+                speech.ShowSRTonSpeechAudiogram = common.ShowSRTonSpeechAudiogram;
             speech.TableMeasurementType = common.TableMeasurementType;
             speech.TableLevelType = common.TableLevelType;
             speech.Binaural = common.Binaural;

@@ -139,10 +139,12 @@ namespace ZALNERO.AUD.SettingsUI
 
         #endregion
 
+        // Cleared by the static constructor; nothing else in the part reads or sets it.
         private static bool? cachedSetupFlag;
         private readonly SpeechSetup speechSetup;
         private bool dataChanged;
         private bool loading;
+        private bool speechSetupShowSRT;
 
         public event TestSettingsChangedDelegate SettingsChangedEvent;
 
@@ -233,7 +235,7 @@ namespace ZALNERO.AUD.SettingsUI
 
             radioButtonTableMode.Checked = speechSetup.ShowAsTable;
             radioButtonGraphMode.Checked = !speechSetup.ShowAsTable;
-            checkBoxShowSRT.Checked = speechSetup.ShowSRTonSpeechAudiogram;
+            checkBoxShowSRT.Checked = speechSetupShowSRT = speechSetup.ShowSRTonSpeechAudiogram;
             radioButtonSRT_tablemode.Checked = speechSetup.TableMeasurementType == SpeechMeasurementTypes.SpeechRecognitionThreshold;
             radioButtonWR1_tablemode.Checked = speechSetup.TableMeasurementType == SpeechMeasurementTypes.WRS;
             radioButtonWR2_tablemode.Checked = speechSetup.TableMeasurementType == SpeechMeasurementTypes.WR2;
@@ -412,6 +414,14 @@ namespace ZALNERO.AUD.SettingsUI
         public bool ShowSRTonSpeechAudiogram
         {
             get { return checkBoxShowSRT.Checked; }
+        }
+
+        /// <summary>
+        /// True when the SRT mark was switched on this page (the shared page shows it too).
+        /// </summary>
+        public bool ShowSRTChanged
+        {
+            get { return checkBoxShowSRT.Checked != speechSetupShowSRT; }
         }
 
         public SpeechMeasurementTypes TableMeasurementType
