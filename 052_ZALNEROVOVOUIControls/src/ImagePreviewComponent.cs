@@ -435,6 +435,7 @@ namespace ZALNERO.VO.VOUIControls
                     // End shows the last full page. Home returns to the start. Both need at least
                     // one item and a nonzero visible count.
                     index = ItemCount - CurrentlyDisplayedItemCount;
+                    if (index < 0) index = 0;
                     InsertDataInImageList(testDataList, index);
                 }
             }

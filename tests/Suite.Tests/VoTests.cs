@@ -321,6 +321,29 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TheEndKeyWithFewerCapturesThanTheStripHoldsStaysOnTheFirstPage()
+        {
+            Open();
+            Press("buttonCapture");
+            SelectThumbnail(0);
+
+            Message key = Message.Create(Thumbnails.Handle, WM_KEYDOWN, (IntPtr)Keys.End, IntPtr.Zero);
+            Thumbnails.PreProcessMessage(ref key);
+
+            Assert.Equal(1, Thumbnails.Items.Count);
+        }
+
+        [Fact]
+        public void TheThumbnailStripLiesWithinTheSuitesModuleArea()
+        {
+            Open();
+            window.ClientSize = new Size(1024, 660);
+            Pump(300);
+
+            Assert.True(screen.RectangleToClient(Thumbnails.RectangleToScreen(Thumbnails.ClientRectangle)).Bottom <= screen.ClientSize.Height);
+        }
+
+        [Fact]
         public void AStrokeDrawnOnAnImageIsKeptAndClearStrokesRemovesIt()
         {
             File.WriteAllText(folder + Path.DirectorySeparatorChar + StringTable.StringLookup.Get(0), "");
