@@ -22,7 +22,7 @@ namespace ZALNERO.VO.Logic
 
         private readonly SessionLogic sessionLogic;
         private ProtocolSetup protocol;
-        private EarSide currentEarSide = EarSide.Left;
+        private EarSide currentEarSide = EarSide.Right;
 
         public MainLogic()
         {

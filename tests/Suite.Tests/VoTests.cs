@@ -117,6 +117,7 @@ namespace Suite.Tests
         {
             logic = new MainLogic();
             logic.Initialize(suite);
+            logic.CurrentEarSide = EarSide.Left;
             screen = new MainUIVO(logic, suite) { Dock = DockStyle.Fill };
             window = new Form { Size = new Size(1000, 760) };
             window.Controls.Add(screen);
