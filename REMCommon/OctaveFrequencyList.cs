@@ -1,24 +1,18 @@
 using System;
+using Grid = ZALNERO.HIT.HITCommon.OctaveFrequencyList;
 
 namespace REMCommon
 {
     /// <summary>
-    /// The frequency grid the REM settings' frequency scroll bars move through: 1/24-octave steps
-    /// from 62.5 Hz over nine octaves, each rounded to whole hertz (index 16 is 100 Hz, 96 is
-    /// 1000 Hz, 176 is 10 kHz). An analysis band width moves them in steps of its own width.
+    /// The frequency grid the REM settings' frequency scroll bars move through: HIT's 1/24-octave
+    /// grid (index 16 is 100 Hz, 96 is 1000 Hz, 176 is 10 kHz), with the steps as numbers of
+    /// indices. An analysis band width moves them in steps of its own width.
     /// </summary>
     public class OctaveFrequencyList
     {
-        private const double BaseFrequency = 62.5d;
-
-        private const int StepsPerOctave = 24;
-
-        private const int LastIndex = 9 * StepsPerOctave;
-
         public int GetFrequency(int index)
         {
-            index = Math.Max(0, Math.Min(LastIndex, index));
-            return (int)Math.Round(BaseFrequency * Math.Pow(2d, (double)index / StepsPerOctave));
+            return Grid.GetFrequency(index);
         }
 
         /// <summary>
@@ -26,12 +20,7 @@ namespace REMCommon
         /// </summary>
         public int GetIndexForFrequency(double frequency)
         {
-            if (frequency <= BaseFrequency)
-            {
-                return 0;
-            }
-            int index = (int)Math.Round(Math.Log(frequency / BaseFrequency, 2d) * StepsPerOctave);
-            return Math.Min(LastIndex, index);
+            return Grid.GetIndexForFrequency(frequency);
         }
 
         /// <summary>
@@ -39,24 +28,19 @@ namespace REMCommon
         /// </summary>
         public int GetNearestFrequencyIndex(double frequency, int step)
         {
-            int index = GetIndexForFrequency(frequency);
-            step = Math.Max(1, step);
-            return Math.Min(LastIndex - LastIndex % step, (int)Math.Round((double)index / step) * step);
+            return Grid.GetNearestFrequencyIndex(frequency, (Grid.OctaveStep)Math.Max(1, step));
         }
 
         public int GetNextFrequency(double frequency, int step)
         {
-            return GetFrequency(GetIndexForFrequency(frequency) + step);
+            return Grid.GetNextFrequency(frequency, (Grid.OctaveStep)step);
         }
 
         public int GetPreviousFrequency(double frequency, int step)
         {
-            return GetFrequency(GetIndexForFrequency(frequency) - step);
+            return Grid.GetPreviousFrequency(frequency, (Grid.OctaveStep)step);
         }
 
-        /// <summary>
-        /// The number of grid indices one band of the analysis spans (a third octave without one).
-        /// </summary>
         /// <summary>
         /// The grid frequencies from the one nearest to lowest up to highest, in the method's
         /// steps (e.g. third-octave steps from 125 Hz: 125, 157, 198 ...).
@@ -65,7 +49,7 @@ namespace REMCommon
         {
             System.Collections.Generic.List<double> frequencies = new System.Collections.Generic.List<double>();
             int step = GetOctavestep(method);
-            for (int index = GetIndexForFrequency(lowest); index <= LastIndex && GetFrequency(index) <= highest; index += step)
+            for (int index = GetIndexForFrequency(lowest); index <= Grid.LastIndex && GetFrequency(index) <= highest; index += step)
             {
                 frequencies.Add(GetFrequency(index));
             }

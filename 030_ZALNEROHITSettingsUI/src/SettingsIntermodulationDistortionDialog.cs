@@ -459,7 +459,7 @@ namespace ZALNERO.HIT.SettingsUI
                 }
             }
 
-            SettingsHarmonicDistortionGraph settingsHarmonicDistortionGraph = new SettingsHarmonicDistortionGraph(frequencies, percentTHDs, HITTestTypes.IntermodulationDistortion);
+            SettingsHarmonicDistortionGraph settingsHarmonicDistortionGraph = new SettingsHarmonicDistortionGraph(frequencies, percentTHDs, HITTestTypes.IMD);
             if (this.isCurveData)
             { 
                 settingsHarmonicDistortionGraph.SetMeasurementLimit(this.limitData);

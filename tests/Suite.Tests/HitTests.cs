@@ -265,7 +265,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void SavedSessionIsStoredListedAndShowsItsCurvesReadOnly()
+        public void SavedSessionIsStoredListedAndShowsItsCurvesAndCommentsReadOnly()
         {
             var db = new SessionStore.FileDatabase(folder, DatabaseType.ia_pro_q);
             db.CurrentClient = db.NewClient("Ada", "Lovelace");
@@ -275,6 +275,12 @@ namespace Suite.Tests
             TestData curve = new TestData(logic.CurrentProtocol.Tests[0], EarSide.Left);
             curve.MeasurementData.Add(new XYPoint(1000, 95.5));
             logic.SessionLogic.TestLogics[0].TestDataSet.Add(curve);
+            using (ZALNERO.HIT.TestUI.CurveCommentDialog comment = new ZALNERO.HIT.TestUI.CurveCommentDialog(curve))
+            {
+                comment.Show();
+                Field<System.Windows.Forms.TextBox>(comment, "CommentTextBox").Text = "left aid";
+                Field<System.Windows.Forms.Button>(comment, "m_okButton").PerformClick();
+            }
 
             logic.SaveSession(logic.SessionLogic.SelectedSession);
             logic.SaveSession(logic.SessionLogic.SelectedSession);
@@ -290,6 +296,7 @@ namespace Suite.Tests
             again.SessionLogic.SelectSession(stored);
             TestData read = again.SessionLogic.TestLogics[0].TestDataSet.CurrentTest;
             Assert.Equal(95.5, read.MeasurementData[0].Y);
+            Assert.Equal("left aid", read.CurveComment);
             Assert.True(read.ReadOnly);
         }
 
@@ -421,6 +428,43 @@ namespace Suite.Tests
             closer.Dispose();
 
             Assert.Same(curve, handed);
+        }
+
+        [Fact]
+        public void DistortionEditorHandsTheMovedLevelBackToTheTestsLimits()
+        {
+            NewLogic();
+            TestSetupHarmonicDistortion distortion = new TestSetupHarmonicDistortion(HITTestTypes.HarmonicDistortion, ProtocolType.Manual);
+            distortion.TestName = "Distortion";
+            System.Windows.Forms.Timer mover = new System.Windows.Forms.Timer { Interval = 200 };
+            mover.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form is ZALNERO.HIT.SettingsUI.SettingsHarmonicDistortionGraph)
+                    {
+                        mover.Stop();
+                        ZenveNo.MelleFen.PointMarker marker = Field<ZenveNo.MelleFen.PointMarker[]>(form, "markers")[0];
+                        marker.ScreenPosition = marker.CoordinateSystem.ToScreen(new XYPoint(500, 4));
+                        form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { distortion }, distortion))
+            {
+                settings.Show();
+                object panel = Field<object>(settings, "selectedControl");
+                Field<System.Windows.Forms.ComboBox>(panel, "comboxHarmonicDistortion500Hz").SelectedIndex = 2;
+                mover.Start();
+                panel.GetType().GetMethod("OnDBButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
+                mover.Dispose();
+
+                FrequencyLimit limit = Assert.Single(Field<List<FrequencyLimit>>(panel, "limitsInDb"));
+                Assert.Equal(500, limit.Frequency);
+                Assert.Equal(4d, limit.PercentTHD);
+                Assert.Equal(65d, limit.Level);
+            }
         }
 
         [Fact]
