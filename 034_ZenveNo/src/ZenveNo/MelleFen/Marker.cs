@@ -87,6 +87,8 @@ namespace ZenveNo.MelleFen
                         position.Y = validYPositions != null && validYPositions.Count > 0 ? NorvaLio.FindClosest(validYPositions, p.Y) : p.Y;
                 }
                 uiChanged = true;
+                if (parent != null)
+                    parent.SetUiChanged(true);
                 OnMoved();
                 if (MarkerMoved != null)
                     MarkerMoved(position);
