@@ -254,7 +254,7 @@ namespace ZALNERO.HIT.MainLogic
         /// <summary>
         /// The caption/value pairs of the test for the information panel and the printout.
         /// </summary>
-        public void GetTestInformation(HITPrintTable table, List<string> values, List<string> captions)
+        public void GetTestInformation(HITPrintTable table, List<string> captions, List<string> values)
         {
             captions.Add(ZALNERO.HIT.HITCommon.Properties.Resource.textTest);
             values.Add(TestSetup.TestName);

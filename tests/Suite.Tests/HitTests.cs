@@ -301,17 +301,21 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void ChartAreaShowsTheCurrentTestOfTheSelectedSession()
+        public void ChartAreaShowsTheCurrentTestOfTheSelectedSessionAndItsInformation()
         {
             MainLogic logic = NewLogic();
             logic.CurrentProtocol = NewProtocol("Chart");
             using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
             {
-                area.TestInformationControl = new ZALNERO.HIT.TestUI.TestInformations();
+                ZALNERO.HIT.TestUI.TestInformations information = new ZALNERO.HIT.TestUI.TestInformations();
+                area.TestInformationControl = information;
                 area.Initialize();
                 logic.SessionLogic.InitializeSessions();
 
                 Assert.Equal("Response", area.HITGraph.TitleText);
+                System.Windows.Forms.Control details = Field<System.Windows.Forms.Control>(information, "tableLayoutPanel2");
+                Assert.Equal("textTest:", details.Controls[0].Text);
+                Assert.Equal("Response:", details.Controls[1].Text);
             }
         }
 
