@@ -11,123 +11,31 @@ namespace ZALNERO.HIT.SettingsUI
     /// The settings panel of the input/output test: test name, stimulus frequency, smoothing,
     /// continuous measurement and whether the gain values are shown.
     /// </summary>
-    public class SettingsInputOutputDialog : UserControl
+    public class SettingsInputOutputDialog : TestSettingsPanel
     {
-        internal ZenveNo.UI.Label labelName;
-        internal ZenveNo.UI.TextBox textBoxName;
         private readonly NumericUpDown stimulusFrequency;
         private readonly NumericUpDown smoothing;
         private readonly ZenveNo.UI.CheckBox continuous;
         private readonly ZenveNo.UI.CheckBox showGainValues;
         private readonly TestSetupInputOutput testSetup;
-        private bool dataChanged;
-
-        public event TestSetupChangedDelegate SettingsChangedEvent;
 
         public SettingsInputOutputDialog(TestSetup test, bool showAdvancedSettings)
+            : base(test, 170)
         {
             testSetup = (TestSetupInputOutput)test;
-            Size = new Size(420, 170);
-            labelName = NewLabel(Properties.Resource.textTestName, 10);
-            textBoxName = new ZenveNo.UI.TextBox();
-            textBoxName.Location = new Point(180, 10);
-            textBoxName.Size = new Size(220, 20);
-            textBoxName.Text = testSetup.TestName;
-            textBoxName.Enabled = !testSetup.TemporaryMode;
             stimulusFrequency = NewNumber(Properties.Resource.textStimulusFrequency, 40, 100, 10000, testSetup.StimulusFrequency);
             smoothing = NewNumber(Properties.Resource.textSmoothingIndex, 70, 0, 10, testSetup.SmoothingIndex);
             continuous = NewCheck(Properties.Resource.textContinuousMeasurement, 100, testSetup.Continuous);
             showGainValues = NewCheck(Properties.Resource.textShowGainValues, 130, testSetup.ShowGainValues);
             smoothing.Visible = showAdvancedSettings;
-            Controls.AddRange(new Control[] { labelName, textBoxName });
-            textBoxName.TextChanged += OnDataChanged;
-            Enabled = !testSetup.Readonly;
         }
 
-        public bool ValidateData()
+        protected override void WriteValues()
         {
-            if (textBoxName.Text.Length <= 0)
-            {
-                ZenveNo.UI.MessageBox.Show(ResourceMessageBoxText.textTestNameIsEmpty, Properties.Resource.textCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                textBoxName.Focus();
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Writes the changed values into the test setup (asking first when askUser); false when
-        /// the user cancels or the name is empty.
-        /// </summary>
-        public bool Save(bool askUser)
-        {
-            if (!dataChanged)
-            {
-                return true;
-            }
-            DialogResult result = askUser
-                ? ZenveNo.UI.MessageBox.Show(Properties.Resource.textSaveChanges, Properties.Resource.textCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question)
-                : DialogResult.Yes;
-            if (result == DialogResult.No)
-            {
-                dataChanged = false;
-                return true;
-            }
-            if (result == DialogResult.Cancel || !ValidateData())
-            {
-                return false;
-            }
-            testSetup.TestName = textBoxName.Text;
             testSetup.StimulusFrequency = (int)stimulusFrequency.Value;
             testSetup.SmoothingIndex = (int)smoothing.Value;
             testSetup.Continuous = continuous.Checked;
             testSetup.ShowGainValues = showGainValues.Checked;
-            return true;
-        }
-
-        private void OnDataChanged(object sender, EventArgs e)
-        {
-            dataChanged = true;
-            TestSetupChangedDelegate handler = SettingsChangedEvent;
-            if (handler != null)
-            {
-                handler();
-            }
-        }
-
-        private ZenveNo.UI.Label NewLabel(string text, int y)
-        {
-            ZenveNo.UI.Label label = new ZenveNo.UI.Label();
-            label.Text = text;
-            label.Location = new Point(10, y);
-            label.Size = new Size(165, 20);
-            return label;
-        }
-
-        private NumericUpDown NewNumber(string text, int y, int minimum, int maximum, double value)
-        {
-            NumericUpDown number = new NumericUpDown();
-            number.Minimum = minimum;
-            number.Maximum = maximum;
-            number.Value = (decimal)Math.Max(minimum, Math.Min(maximum, value));
-            number.Location = new Point(180, y);
-            number.Size = new Size(70, 20);
-            number.ValueChanged += OnDataChanged;
-            Controls.Add(NewLabel(text, y));
-            Controls.Add(number);
-            return number;
-        }
-
-        private ZenveNo.UI.CheckBox NewCheck(string text, int y, bool value)
-        {
-            ZenveNo.UI.CheckBox check = new ZenveNo.UI.CheckBox();
-            check.Text = text;
-            check.Checked = value;
-            check.Location = new Point(10, y);
-            check.Size = new Size(390, 22);
-            check.CheckedChanged += OnDataChanged;
-            Controls.Add(check);
-            return check;
         }
     }
 }
