@@ -85,7 +85,11 @@ namespace IA.SuiteCommon.SuiteUi
             switch (moduleId)
             {
                 case ModuleId.AUD:
-                    ((ZALNERO.AUD.AUDLogic.MainLogic)module).Initialize(suiteLogic, hardware);
+                    ZALNERO.AUD.AUDLogic.MainLogic audLogic = (ZALNERO.AUD.AUDLogic.MainLogic)module;
+                    audLogic.Initialize(suiteLogic, hardware);
+                    // Closing stores the session in progress (the unit's save command, part 004:
+                    // saved, then its backup deleted).
+                    suiteLogic.ExitRequested += delegate { new ZALNERO.AUD.AUDControl.CommandControls.MainCommandControl(audLogic).ExecuteCommand(ZALNERO.AUD.AUDCommon.Enums.CommandIds.SaveSession); };
                     break;
                 case ModuleId.REM:
                     ((ZALNERO.REM.MainLogic.MainLogic)module).Initialize(suiteLogic, hardware);

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
+using ZALNERO.AUD.AUDControl.CommandControls;
 using ZALNERO.AUD.AUDData;
 using ZALNERO.AUD.AUDLogic;
 using ZALNERO.AUD.AUDLogic.TestLogic;
@@ -12,6 +14,7 @@ using ZALNERO.AUD.SettingsUI;
 using ZALNERO.AUD.TestUI;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.DatabaseInterface;
+using ZenveNo.DatabaseInterface.Session.QueryObjects;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.MelleFen;
 using ZenveNo.ModuleControlInterface;
@@ -23,12 +26,32 @@ namespace ZALNERO.AUD.AUDMainUI
     /// The AUD module's main view, as the suite's start creates it (part 001 ModuleUiCreator):
     /// the pure-tone test. The tester chooses the ear, the transducer, the frequency and the
     /// level, presents the tone, masks the other ear and stores the threshold (or no response);
-    /// the audiogram beside shows the session's thresholds with their symbols. Buttons open the
-    /// settings window, the general settings, the shortcut editor and the print preview.
+    /// the audiogram beside shows the session's thresholds with their symbols. The other tests
+    /// the unit offers are chosen above; their keys run the unit's commands through part 004's
+    /// command controls. A stored session of the client is picked to be shown; at the start a
+    /// backup of a session not saved is offered in the recovery dialog (part 005). Buttons open
+    /// the settings window, the general settings, the shortcut editor and the print preview.
     /// </summary>
     public class MainUI : UserControl, IModuleUi
     {
         private static readonly int[] displayFrequencies = { 125, 250, 500, 750, 1000, 1500, 2000, 3000, 4000, 6000, 8000 };
+
+        /// <summary>
+        /// The keys of each test beside the level and the tone switch: a caption and the unit's
+        /// command it runs.
+        /// </summary>
+        private static readonly Dictionary<TestType, KeyValuePair<string, CommandIds>[]> testCommands = new Dictionary<TestType, KeyValuePair<string, CommandIds>[]>
+        {
+            { TestType.Tone, new[] { Key("Multi-frequency", CommandIds.MultiFrequencySwitch), Key("High frequency", CommandIds.HighFrequenceModeSwitch) } },
+            { TestType.Speech, new[] { Key("Word correct", CommandIds.WordCorrect), Key("Word incorrect", CommandIds.WordIncorrect), Key("Store score", CommandIds.StoreNotHeard), Key("Play word list", CommandIds.PlayStopWave) } },
+            { TestType.Weber, new[] { Key("Same level", CommandIds.StoreAll), Key("Louder", CommandIds.StoreAllLouder), Key("No response", CommandIds.StoreNoResponse), Key("Next frequency", CommandIds.FrequencyDown) } },
+            { TestType.SISI, new[] { Key("Start / stop", CommandIds.SISIStartStop), Key("Next frequency", CommandIds.FrequencyDown) } },
+            { TestType.MLD, new[] { Key("Start / stop", CommandIds.MLDStartStop), Key("Store threshold", CommandIds.StoreThreshold), Key("Next frequency", CommandIds.FrequencyDown) } },
+            { TestType.QuickSIN, new[] { Key("Start / stop", CommandIds.QuickSINStartStop), Key("Score 0", CommandIds.ResultPageScore_0), Key("Score 3", CommandIds.ResultPageScore_3), Key("Score 5", CommandIds.ResultPageScore_5) } },
+            { TestType.HLS, new[] { Key("Play", CommandIds.PlayWaveFile), Key("Stop", CommandIds.StopWaveFile) } },
+            { TestType.MHA, new[] { Key("Play", CommandIds.PlayWaveFile), Key("Stop", CommandIds.StopWaveFile) } },
+            { TestType.Knaster, new[] { Key("Play", CommandIds.PlayWaveFile), Key("Stop", CommandIds.StopWaveFile) } }
+        };
 
         private readonly ISuiteUi suiteUi;
         private readonly MainLogic mainLogic;
@@ -42,6 +65,12 @@ namespace ZALNERO.AUD.AUDMainUI
         private Label labelLevel;
         private Button buttonPresent;
         private Label labelMasking;
+        private ComboBox comboTest;
+        private ComboBox comboSessions;
+        private FlowLayoutPanel panelCommands;
+        private Label labelResults;
+        private readonly List<ISession> storedSessions = new List<ISession>();
+        private readonly HashSet<TestLogicBase> watched = new HashSet<TestLogicBase>();
 
         public MainUI(ISuiteUi suiteUi, IModule moduleLogic)
         {
@@ -49,11 +78,112 @@ namespace ZALNERO.AUD.AUDMainUI
             this.mainLogic = (MainLogic)moduleLogic;
             InitializeComponent();
             InitializeChart();
-            Tone.FrequencyChanged += n => UpdateTestState();
-            Tone.IntensityChannel1Changed += n => UpdateTestState();
-            Tone.SoundChangedChannel1 += n => UpdateTestState();
+            foreach (TestType testType in mainLogic.FeatureAvailability.SupportedTests)
+                comboTest.Items.Add(testType);
+            comboTest.SelectedItem = TestType.Tone;
+            comboTest.SelectedIndexChanged += (s, e) => SelectTest((TestType)comboTest.SelectedItem);
+            comboSessions.DropDown += (s, e) => ListSessions();
+            comboSessions.SelectionChangeCommitted += (s, e) => ShowSession(comboSessions.SelectedIndex);
+            ListSessions();
+            Load += (s, e) => BeginInvoke(new Action(OfferBackUp));
+            SelectTest(TestType.Tone);
+            RefreshAudiogram();
+        }
+
+        private TestLogicBase Current
+        {
+            get { return mainLogic.CurrentTestLogic; }
+        }
+
+        /// <summary>
+        /// Makes the test the current one and shows its keys.
+        /// </summary>
+        public void SelectTest(TestType testType)
+        {
+            mainLogic.SetCurrentTestLogic(testType);
+            if (watched.Add(Current))
+            {
+                Current.FrequencyChanged += n => UpdateTestState();
+                Current.IntensityChannel1Changed += n => UpdateTestState();
+                Current.SoundChangedChannel1 += n => UpdateTestState();
+            }
+            panelCommands.Controls.Clear();
+            KeyValuePair<string, CommandIds>[] keys;
+            if (testCommands.TryGetValue(testType, out keys))
+                foreach (KeyValuePair<string, CommandIds> key in keys)
+                {
+                    CommandIds commandId = key.Value;
+                    panelCommands.Controls.Add(NewButton(key.Key, (s, e) => RunCommand(commandId)));
+                }
             SelectOutput();
+        }
+
+        /// <summary>
+        /// Runs the unit's command in the current test as its key on the unit does (part 004):
+        /// the test's command control, then the commands of all tests. An error of the unit or
+        /// of the test shows its message.
+        /// </summary>
+        public void RunCommand(CommandIds commandId)
+        {
+            try
+            {
+                BaseCommandControl control = CommandControlFactory.CreateCommandControl(Current.TestType, mainLogic);
+                if (control == null || !control.ExecuteCommand(commandId))
+                    new MainCommandControl(mainLogic).ExecuteCommand(commandId);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Current.TestType.ToString());
+            }
+            RefreshAudiogram();
             UpdateTestState();
+        }
+
+        /// <summary>
+        /// The list of sessions: the one in progress, then the client's stored AUD sessions.
+        /// </summary>
+        private void ListSessions()
+        {
+            IDatabase database = mainLogic.Suite == null ? null : mainLogic.Suite.Database;
+            ISessionQuery query = database == null ? null : database.GetInterface<ISessionQuery>();
+            storedSessions.Clear();
+            if (query != null && database.CurrentClient != null)
+                foreach (ISession session in query.GetSessions(database.CurrentClient))
+                    if (session.Module == ModuleId.AUD && session.Tests.Any())
+                        storedSessions.Add(session);
+            int selected = Math.Max(0, comboSessions.SelectedIndex);
+            comboSessions.Items.Clear();
+            comboSessions.Items.Add("Session in progress");
+            foreach (ISession session in storedSessions)
+                comboSessions.Items.Add(session.CreateDate.ToString("g", CultureInfo.CurrentCulture));
+            comboSessions.SelectedIndex = Math.Min(selected, comboSessions.Items.Count - 1);
+        }
+
+        /// <summary>
+        /// Shows the stored session of the list on the audiogram; 0 is the session in progress.
+        /// </summary>
+        public void ShowSession(int index)
+        {
+            mainLogic.SessionManager.SelectedSession = index > 0 ? mainLogic.SessionManager.LoadSession(storedSessions[index - 1]) : null;
+            RefreshAudiogram();
+        }
+
+        /// <summary>
+        /// Offers the backup of a session left unsaved (the suite ended without saving it) in the
+        /// recovery dialog: the ticked results come into the session in progress; the backup is
+        /// deleted when the dialog asks to.
+        /// </summary>
+        public void OfferBackUp()
+        {
+            SessionManager sessions = mainLogic.SessionManager;
+            Session backup = sessions.HasBackUpFile() ? sessions.LoadBackUpSession() : null;
+            if (backup == null)
+                return;
+            using (var dialog = new RecoveryManger(sessions.CurrentSession, backup, sessions.GetBackUpClientInformation()))
+            {
+                dialog.DeleteRecoveryData += sessions.DeleteBackUpFile;
+                dialog.ShowDialog(this);
+            }
             RefreshAudiogram();
         }
 
@@ -84,7 +214,10 @@ namespace ZALNERO.AUD.AUDMainUI
             foreach (ToneUILogic curve in curves)
                 curve.ClearAll();
             curves.Clear();
-            foreach (ToneData data in mainLogic.SessionManager.CurrentSession.TestDataSet.ToneDataSet)
+            TestDataSet results = mainLogic.SessionManager.SelectedSession.TestDataSet;
+            labelResults.Text = string.Format(CultureInfo.CurrentCulture, "Tone {0}, speech {1}, Weber {2}, MLD {3}, SISI {4}, QuickSIN {5}",
+                results.ToneDataSet.Count, results.SpeechDataSet.Count, results.WeberDataSet.Count, results.MLDDataSet.Count, results.SisiDataSet.Count, results.QuickSinDataList.Count);
+            foreach (ToneData data in results.ToneDataSet)
             {
                 var curve = new ToneUILogic(data, coordinateSystem, chart, true, false);
                 curves.Add(curve);
@@ -99,13 +232,13 @@ namespace ZALNERO.AUD.AUDMainUI
             switch (comboTransducer.SelectedIndex)
             {
                 case 1:
-                    Tone.OutputChannel1 = right ? OutputChannel.BoneRight : OutputChannel.BoneLeft;
+                    Current.OutputChannel1 = right ? OutputChannel.BoneRight : OutputChannel.BoneLeft;
                     break;
                 case 2:
-                    Tone.OutputChannel1 = right ? OutputChannel.InsertRight : OutputChannel.InsertLeft;
+                    Current.OutputChannel1 = right ? OutputChannel.InsertRight : OutputChannel.InsertLeft;
                     break;
                 default:
-                    Tone.OutputChannel1 = right ? OutputChannel.Right : OutputChannel.Left;
+                    Current.OutputChannel1 = right ? OutputChannel.Right : OutputChannel.Left;
                     break;
             }
             UpdateTestState();
@@ -113,10 +246,10 @@ namespace ZALNERO.AUD.AUDMainUI
 
         private void UpdateTestState()
         {
-            labelFrequency.Text = Tone.Frequency.ToString(CultureInfo.CurrentCulture) + " Hz";
-            labelLevel.Text = Tone.IntensityChannel1.ToString(CultureInfo.CurrentCulture) + " dB HL";
-            buttonPresent.BackColor = Tone.ToneSwitchChannel1 ? Color.Orange : SystemColors.Control;
-            labelMasking.Text = Tone.MaskingNeeded ? "Masking needed" : string.Empty;
+            labelFrequency.Text = Current.Frequency.ToString(CultureInfo.CurrentCulture) + " Hz";
+            labelLevel.Text = Current.IntensityChannel1.ToString(CultureInfo.CurrentCulture) + " dB HL";
+            buttonPresent.BackColor = Current.ToneSwitchChannel1 ? Color.Orange : SystemColors.Control;
+            labelMasking.Text = Current.TestType == TestType.Tone && Tone.MaskingNeeded ? "Masking needed" : string.Empty;
         }
 
         private void InitializeChart()
@@ -218,15 +351,24 @@ namespace ZALNERO.AUD.AUDMainUI
             comboTransducer = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
             labelFrequency = new Label { AutoSize = false, Size = new Size(90, 28), TextAlign = ContentAlignment.MiddleCenter };
             labelLevel = new Label { AutoSize = false, Size = new Size(90, 28), TextAlign = ContentAlignment.MiddleCenter };
-            buttonPresent = NewButton("Present tone", (s, e) => { Tone.ToneSwitchChannel1 = !Tone.ToneSwitchChannel1; UpdateTestState(); });
+            buttonPresent = NewButton("Present tone", (s, e) => { Current.ToneSwitchChannel1 = !Current.ToneSwitchChannel1; UpdateTestState(); });
             labelMasking = new Label { AutoSize = true, ForeColor = Color.DarkRed };
+            comboTest = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180 };
+            comboSessions = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180 };
+            panelCommands = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, Margin = new Padding(0) };
+            labelResults = new Label { AutoSize = false, Size = new Size(180, 44) };
             SuspendLayout();
             comboTransducer.Items.AddRange(new object[] { "Air", "Bone", "Insert" });
             comboTransducer.SelectedIndex = 0;
             radioRight.CheckedChanged += (s, e) => SelectOutput();
             comboTransducer.SelectedIndexChanged += (s, e) => SelectOutput();
 
-            var panel = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 210, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(8) };
+            var panel = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 210, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(8), AutoScroll = true };
+            panel.Controls.Add(NewCaption("Session"));
+            panel.Controls.Add(comboSessions);
+            panel.Controls.Add(labelResults);
+            panel.Controls.Add(NewCaption("Test"));
+            panel.Controls.Add(comboTest);
             panel.Controls.Add(NewCaption("Ear"));
             panel.Controls.Add(Row(radioRight, radioLeft));
             panel.Controls.Add(NewCaption("Transducer"));
@@ -234,12 +376,13 @@ namespace ZALNERO.AUD.AUDMainUI
             panel.Controls.Add(NewCaption("Frequency"));
             panel.Controls.Add(Row(NewSmallButton("<", (s, e) => Tone.PreviousFrequency()), labelFrequency, NewSmallButton(">", (s, e) => Tone.NextFrequency())));
             panel.Controls.Add(NewCaption("Level"));
-            panel.Controls.Add(Row(NewSmallButton("-", (s, e) => Tone.DecreaseIntensityChannel1()), labelLevel, NewSmallButton("+", (s, e) => Tone.IncreaseIntensityChannel1())));
+            panel.Controls.Add(Row(NewSmallButton("-", (s, e) => Current.DecreaseIntensityChannel1()), labelLevel, NewSmallButton("+", (s, e) => Current.IncreaseIntensityChannel1())));
             panel.Controls.Add(buttonPresent);
             panel.Controls.Add(NewButton("Mask other ear", (s, e) => { Tone.ApplyMasking(); UpdateTestState(); }));
             panel.Controls.Add(labelMasking);
             panel.Controls.Add(NewButton("Store threshold", (s, e) => StoreThreshold(true)));
             panel.Controls.Add(NewButton("No response", (s, e) => StoreThreshold(false)));
+            panel.Controls.Add(panelCommands);
             panel.Controls.Add(NewCaption(string.Empty));
             panel.Controls.Add(NewButton("Settings", (s, e) => OpenSettings()));
             panel.Controls.Add(NewButton("General settings", (s, e) => OpenGeneralSettings()));
@@ -254,6 +397,11 @@ namespace ZALNERO.AUD.AUDMainUI
             Name = "MainUI";
             Size = new Size(900, 640);
             ResumeLayout(false);
+        }
+
+        private static KeyValuePair<string, CommandIds> Key(string caption, CommandIds commandId)
+        {
+            return new KeyValuePair<string, CommandIds>(caption, commandId);
         }
 
         private static Label NewCaption(string text)
