@@ -451,5 +451,102 @@ namespace Suite.Tests
             Assert.Equal(autoMasking, saved.ToneSettings.AutoMasking);
             Assert.Equal(areas + 1, saved.ToneSettings.ClassificationsAreasList.Count);
         }
-    }
+    
+        /// <summary>
+        /// The AUD module as the suite's start joins it: the suite logic on the store, the module's
+        /// logic initialized by the start (with its closing save) and its main screen.
+        /// </summary>
+        private static ZALNERO.AUD.AUDMainUI.MainUI StartAud(string folder, FileDatabase db, out IA.SuiteCommon.SuiteLogic.SuiteLogic suite)
+        {
+            suite = new IA.SuiteCommon.SuiteLogic.SuiteLogic(Path.Combine(folder, "Settings"), db);
+            var logic = new MainLogic();
+            typeof(IA.SuiteCommon.SuiteUi.SuiteStarter).GetMethod("InitializeModule", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { ModuleId.AUD, logic, suite, null });
+            suite.AddModule(ModuleId.AUD, logic);
+            var window = new IA.SuiteCommon.SuiteUi.MainForm(suite);
+            var view = new ZALNERO.AUD.AUDMainUI.MainUI(window, logic);
+            window.AddModule(ModuleId.AUD, view);
+            return view;
+        }
+
+        private static MainLogic Logic(IA.SuiteCommon.SuiteLogic.SuiteLogic suite)
+        {
+            return (MainLogic)suite.GetModuleLogic(ModuleId.AUD);
+        }
+
+        // A threshold stored on the main screen is saved with the session when the suite closes;
+        // after a new start the session is in the screen's list and shown again.
+        [Fact]
+        public void SessionSavedOnClosingIsListedAndShownAfterANewStart()
+        {
+            string folder = NewFolder();
+            var db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suite;
+            StartAud(folder, db, out suite).StoreThreshold(true);
+            suite.SaveAndExit();
+
+            db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.GetClients().Single();
+            ZALNERO.AUD.AUDMainUI.MainUI view = StartAud(folder, db, out suite);
+            Assert.False(Logic(suite).SessionManager.HasBackUpFile());
+            view.ShowSession(1);
+            Assert.Single(Logic(suite).SessionManager.SelectedSession.TestDataSet.ToneDataSet);
+            Assert.Empty(Logic(suite).SessionManager.CurrentSession.TestDataSet.ToneDataSet);
+        }
+
+        // A suite ended without closing leaves the backup of its session: the next start offers it
+        // in the recovery dialog, whose OK brings the ticked results back; Cancel deletes it.
+        [Fact]
+        public void BackupOfASessionLeftUnsavedIsRecoveredOrDeletedAtTheNextStart()
+        {
+            string folder = NewFolder();
+            FileDatabase db = NewStore();
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suite;
+            StartAud(folder, db, out suite).StoreThreshold(true);
+
+            foreach (string handler in new[] { "Ok_Click", "Cancel_Click" })
+            {
+                ZALNERO.AUD.AUDMainUI.MainUI view = StartAud(folder, db, out suite);
+                bool answered = false;
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (ZALNERO.AUD.AUDMainUI.RecoveryManger dialog in Application.OpenForms.OfType<ZALNERO.AUD.AUDMainUI.RecoveryManger>().ToList())
+                    {
+                        answer.Stop();
+                        Click(dialog, handler);
+                        answered = true;
+                    }
+                };
+                answer.Start();
+                Form window = view.FindForm();
+                window.Show();
+                for (int wait = 0; wait < 100 && !answered; wait++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                window.Hide();
+                Assert.True(answered);
+                Assert.Equal(handler == "Ok_Click" ? 1 : 0, Logic(suite).SessionManager.CurrentSession.TestDataSet.ToneDataSet.Count);
+            }
+            Assert.False(Logic(suite).SessionManager.HasBackUpFile());
+        }
+
+        // The main screen's keys of the speech test run the unit's commands in the speech logic
+        // (part 004): a word repeated and the score stored at the level.
+        [Fact]
+        public void SpeechScoreIsStoredThroughTheUnitsCommandsFromTheMainScreen()
+        {
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suite;
+            ZALNERO.AUD.AUDMainUI.MainUI view = StartAud(NewFolder(), NewStore(), out suite);
+            view.SelectTest(TestType.Speech);
+            view.RunCommand(ZALNERO.AUD.AUDCommon.Enums.CommandIds.WordCorrect);
+            view.RunCommand(ZALNERO.AUD.AUDCommon.Enums.CommandIds.StoreNotHeard);
+
+            SpeechData speech = Logic(suite).SessionManager.CurrentSession.TestDataSet.SpeechDataSet.Single();
+            Assert.Equal(100d, speech.Curve.Single().Score);
+        }
+}
 }
