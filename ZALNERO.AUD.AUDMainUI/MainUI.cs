@@ -69,8 +69,10 @@ namespace ZALNERO.AUD.AUDMainUI
         private ComboBox comboSessions;
         private FlowLayoutPanel panelCommands;
         private Label labelResults;
+        private Label labelState;
         private readonly List<ISession> storedSessions = new List<ISession>();
         private readonly HashSet<TestLogicBase> watched = new HashSet<TestLogicBase>();
+        private readonly List<Control> toneKeys = new List<Control>();
 
         public MainUI(ISuiteUi suiteUi, IModule moduleLogic)
         {
@@ -107,7 +109,10 @@ namespace ZALNERO.AUD.AUDMainUI
                 Current.IntensityChannel1Changed += n => UpdateTestState();
                 Current.SoundChangedChannel1 += n => UpdateTestState();
             }
-            panelCommands.Controls.Clear();
+            foreach (Control key in toneKeys)
+                key.Visible = testType == TestType.Tone;
+            while (panelCommands.Controls.Count > 0)
+                panelCommands.Controls[0].Dispose();
             KeyValuePair<string, CommandIds>[] keys;
             if (testCommands.TryGetValue(testType, out keys))
                 foreach (KeyValuePair<string, CommandIds> key in keys)
@@ -135,7 +140,7 @@ namespace ZALNERO.AUD.AUDMainUI
             {
                 MessageBox.Show(this, ex.Message, Current.TestType.ToString());
             }
-            RefreshAudiogram();
+            ShowSession(0);
             UpdateTestState();
         }
 
@@ -160,10 +165,12 @@ namespace ZALNERO.AUD.AUDMainUI
         }
 
         /// <summary>
-        /// Shows the stored session of the list on the audiogram; 0 is the session in progress.
+        /// Shows the stored session of the list on the audiogram; 0 is the session in progress,
+        /// which a test's key brings back into view.
         /// </summary>
         public void ShowSession(int index)
         {
+            comboSessions.SelectedIndex = index;
             mainLogic.SessionManager.SelectedSession = index > 0 ? mainLogic.SessionManager.LoadSession(storedSessions[index - 1]) : null;
             RefreshAudiogram();
         }
@@ -202,7 +209,7 @@ namespace ZALNERO.AUD.AUDMainUI
                 Tone.Store(false);
             else
                 Tone.NotHeard(false);
-            RefreshAudiogram();
+            ShowSession(0);
             UpdateTestState();
         }
 
@@ -250,6 +257,30 @@ namespace ZALNERO.AUD.AUDMainUI
             labelLevel.Text = Current.IntensityChannel1.ToString(CultureInfo.CurrentCulture) + " dB HL";
             buttonPresent.BackColor = Current.ToneSwitchChannel1 ? Color.Orange : SystemColors.Control;
             labelMasking.Text = Current.TestType == TestType.Tone && Tone.MaskingNeeded ? "Masking needed" : string.Empty;
+            labelState.Text = StateText();
+        }
+
+        /// <summary>
+        /// What the current test's logic holds beside the level: its mode, count or run.
+        /// </summary>
+        private string StateText()
+        {
+            var tone = Current as ToneLogic;
+            if (tone != null)
+                return (tone.MultiFrequency ? "Multi-frequency, " : string.Empty) + "high frequency: " + tone.HighFrequencyState;
+            var quickSin = Current as QuickSinLogic;
+            if (quickSin != null)
+                return (quickSin.IsRunning ? "Running, " : string.Empty) + "score " + quickSin.TotalScore;
+            var speech = Current as SpeechLogic;
+            if (speech != null)
+                return speech.Score + " % of " + speech.CurrentSpeechPoint.WordCount + " words";
+            var sisi = Current as SISILogic;
+            if (sisi != null)
+                return sisi.IsRunning ? "Running" : string.Empty;
+            var mld = Current as MLDLogic;
+            if (mld != null)
+                return mld.IsRunning ? "Running" : string.Empty;
+            return string.Empty;
         }
 
         private void InitializeChart()
@@ -357,6 +388,7 @@ namespace ZALNERO.AUD.AUDMainUI
             comboSessions = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180 };
             panelCommands = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, Margin = new Padding(0) };
             labelResults = new Label { AutoSize = false, Size = new Size(180, 44) };
+            labelState = new Label { AutoSize = true };
             SuspendLayout();
             comboTransducer.Items.AddRange(new object[] { "Air", "Bone", "Insert" });
             comboTransducer.SelectedIndex = 0;
@@ -374,15 +406,21 @@ namespace ZALNERO.AUD.AUDMainUI
             panel.Controls.Add(NewCaption("Transducer"));
             panel.Controls.Add(comboTransducer);
             panel.Controls.Add(NewCaption("Frequency"));
-            panel.Controls.Add(Row(NewSmallButton("<", (s, e) => Tone.PreviousFrequency()), labelFrequency, NewSmallButton(">", (s, e) => Tone.NextFrequency())));
+            toneKeys.Add(NewSmallButton("<", (s, e) => Tone.PreviousFrequency()));
+            toneKeys.Add(NewSmallButton(">", (s, e) => Tone.NextFrequency()));
+            panel.Controls.Add(Row(toneKeys[0], labelFrequency, toneKeys[1]));
             panel.Controls.Add(NewCaption("Level"));
             panel.Controls.Add(Row(NewSmallButton("-", (s, e) => Current.DecreaseIntensityChannel1()), labelLevel, NewSmallButton("+", (s, e) => Current.IncreaseIntensityChannel1())));
             panel.Controls.Add(buttonPresent);
-            panel.Controls.Add(NewButton("Mask other ear", (s, e) => { Tone.ApplyMasking(); UpdateTestState(); }));
+            toneKeys.Add(NewButton("Mask other ear", (s, e) => { Tone.ApplyMasking(); UpdateTestState(); }));
+            panel.Controls.Add(toneKeys[2]);
             panel.Controls.Add(labelMasking);
-            panel.Controls.Add(NewButton("Store threshold", (s, e) => StoreThreshold(true)));
-            panel.Controls.Add(NewButton("No response", (s, e) => StoreThreshold(false)));
+            toneKeys.Add(NewButton("Store threshold", (s, e) => StoreThreshold(true)));
+            toneKeys.Add(NewButton("No response", (s, e) => StoreThreshold(false)));
+            panel.Controls.Add(toneKeys[3]);
+            panel.Controls.Add(toneKeys[4]);
             panel.Controls.Add(panelCommands);
+            panel.Controls.Add(labelState);
             panel.Controls.Add(NewCaption(string.Empty));
             panel.Controls.Add(NewButton("Settings", (s, e) => OpenSettings()));
             panel.Controls.Add(NewButton("General settings", (s, e) => OpenGeneralSettings()));
