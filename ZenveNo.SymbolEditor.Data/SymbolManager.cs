@@ -22,6 +22,8 @@ namespace ZenveNo.SymbolEditor.Data
 
         private const string DefaultSymbolList = "Standard";
 
+        private const string DefaultSymbolListResource = "ZenveNo.SymbolEditor.Data.Standard.xml";
+
         private static readonly SymbolManager instance = new SymbolManager();
 
         private readonly string symbolsDirectory;
@@ -55,20 +57,24 @@ namespace ZenveNo.SymbolEditor.Data
         public string SelectedSymbolList { get; set; }
 
         /// <summary>
-        /// Reads the lists folder again and forgets the loaded lists. A folder without any list
-        /// gets an empty default list, whose symbols are then created blank as they are asked for.
+        /// Reads the lists folder again and forgets the loaded lists. A folder without any list,
+        /// or whose default list has no symbols (as an earlier start listed it), gets the default
+        /// list the suite ships (Standard.xml, built in): saved as the list's symbols and added to
+        /// the lists folder.
         /// </summary>
         public void ReLoadeSymbolLists()
         {
             symbolLists.Clear();
             availableSymbolLists.Clear();
             Directory.CreateDirectory(listsDirectory);
-            if (Directory.GetFiles(listsDirectory, "*.iasymbin").Length == 0)
+            if (Directory.GetFiles(listsDirectory, "*.iasymbin").Length == 0 || IsEmptyDefaultList())
             {
-                using (Stream empty = new SymbolList(DefaultSymbolList, symbolsDirectory).GetAsStream())
+                SymbolList standard = ShippedDefaultList();
+                standard.Save();
+                using (Stream symbols = standard.GetAsStream())
                 using (FileStream file = new FileStream(listsDirectory + DefaultSymbolList + ".iasymbin", FileMode.Create, FileAccess.Write))
                 {
-                    empty.CopyTo(file);
+                    symbols.CopyTo(file);
                 }
             }
             foreach (string file in Directory.GetFiles(listsDirectory, "*.iasymbin"))
@@ -80,6 +86,37 @@ namespace ZenveNo.SymbolEditor.Data
             {
                 SelectedSymbolList = availableSymbolLists[0];
             }
+        }
+
+        private bool IsEmptyDefaultList()
+        {
+            if (!File.Exists(listsDirectory + DefaultSymbolList + ".iasymbin"))
+            {
+                return false;
+            }
+            SymbolList list = new SymbolList(DefaultSymbolList, symbolsDirectory);
+            list.Load();
+            return list.symbols.Count == 0;
+        }
+
+        /// <summary>
+        /// The default list as the suite ships it: one "Symbol" element per symbol, the form
+        /// ConvertImagesToVector writes.
+        /// </summary>
+        private SymbolList ShippedDefaultList()
+        {
+            SymbolList list = new SymbolList(DefaultSymbolList, symbolsDirectory);
+            XmlDocument document = new XmlDocument();
+            using (Stream stream = typeof(SymbolManager).Assembly.GetManifestResourceStream(DefaultSymbolListResource))
+            {
+                document.Load(stream);
+            }
+            foreach (XmlNode node in document.DocumentElement.ChildNodes)
+            {
+                IASymbol symbol = new IASymbol(node);
+                list.symbols.Add(symbol.SymbolKey, symbol);
+            }
+            return list;
         }
 
         /// <summary>

@@ -631,5 +631,65 @@ namespace Suite.Tests
             SpeechData speech = Logic(suite).SessionManager.CurrentSession.TestDataSet.SpeechDataSet.Single();
             Assert.Equal(100d, speech.Curve.Single().Score);
         }
+
+        private static Bitmap RenderChart(ZALNERO.AUD.AUDMainUI.MainUI view)
+        {
+            var chart = Field<ZALNERO.AUD.TestUI.AUDChart>(view, "chart");
+            Form window = view.FindForm();
+            window.Show();
+            Application.DoEvents();
+            var image = new Bitmap(chart.Width, chart.Height);
+            chart.DrawToBitmap(image, chart.ClientRectangle);
+            window.Hide();
+            return image;
+        }
+
+        // A threshold stored from the main screen is drawn on the audiogram with its symbol from
+        // the default symbol list the suite ships (the left ear's air-conduction mark is blue).
+        [Fact]
+        public void StoredThresholdIsDrawnWithItsSymbolFromTheShippedList()
+        {
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suite;
+            ZALNERO.AUD.AUDMainUI.MainUI view = StartAud(NewFolder(), NewStore(), out suite);
+            Field<RadioButton>(view, "radioLeft").Checked = true;
+            Assert.Null(Centre(RenderChart(view), Color.Blue));
+
+            view.StoreThreshold(true);
+
+            Assert.NotNull(Centre(RenderChart(view), Color.Blue));
+        }
+
+        // The general settings dialog opens laid out (its groups one below the other) from the
+        // main screen; the filter mode chosen and confirmed with OK is saved and shown on reopening.
+        [Fact]
+        public void GeneralSettingsChosenAreSavedAndShownAgain()
+        {
+            string folder = NewFolder();
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suite;
+            ZALNERO.AUD.AUDMainUI.MainUI view = StartAud(folder, NewStore(), out suite);
+            var shown = new List<int>();
+            bool laidOut = true;
+            var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (GeneralSettings dialog in Application.OpenForms.OfType<GeneralSettings>().ToList())
+                {
+                    laidOut &= Field<Control>(dialog, "grp_toneStandard").Top >= Field<Control>(dialog, "grp_symSchemes").Bottom
+                        && dialog.ClientRectangle.Contains(Field<Control>(dialog, "btnOk").Bounds);
+                    var filter = Field<System.Windows.Forms.ComboBox>(dialog, "cboFilterMode");
+                    shown.Add(filter.SelectedIndex);
+                    filter.SelectedIndex = (int)FilterMode.Non_Linear;
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                }
+            };
+            answer.Start();
+            for (int open = 0; open < 2; open++)
+                view.GetType().GetMethod("OpenGeneralSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
+            answer.Stop();
+
+            Assert.True(laidOut);
+            Assert.Equal(new[] { (int)FilterMode.Linear, (int)FilterMode.Non_Linear }, shown);
+            Assert.Equal(FilterMode.Non_Linear, NewModule(Path.Combine(folder, "Settings")).GeneralSettings.FilterMode);
+        }
 }
 }
