@@ -69,14 +69,15 @@ namespace ZALNERO.AUD.AUDLogic
         /// date at the top, the audiogram with the symbol legend and the speech table beside it,
         /// the audiogram table below. The audiogram element holds the two masking tables under
         /// its chart, which get their room first (PrintUIAudiogram.Resize): its height leaves the
-        /// chart about as high as the element is wide.
+        /// chart about as high as the element is wide. It is given its settings (the defaults):
+        /// without any, it prints no threshold marks.
         /// </summary>
         public static PrintTemplate DefaultPrintTemplate()
         {
             var template = new PrintTemplate { Id = DefaultPrintTemplateId, Name = DefaultPrintTemplateId };
             template.Elements.Add(new TemplateElement { Name = new ZenveNo.PrintWizard.GeneralPrintElements.ClientInfo(null).PrintName, X = 75, Y = 40, Width = 450, Height = 120 });
             template.Elements.Add(new TemplateElement { Name = new ZenveNo.PrintWizard.GeneralPrintElements.DateTime().PrintName, X = 550, Y = 40, Width = 200, Height = 40 });
-            template.Elements.Add(new TemplateElement { Name = AUDTestUIPrint.PrintElements.AUDGRAPH, X = 75, Y = 170, Width = 450, Height = 760 });
+            template.Elements.Add(new TemplateElement { Name = AUDTestUIPrint.PrintElements.AUDGRAPH, X = 75, Y = 170, Width = 450, Height = 760, Settings = ZenveNo.UI.Logic.Serializer.XmlSerialize(new PrintElementSettings()) });
             template.Elements.Add(new TemplateElement { Name = new PrintUISymbols().PrintName, X = 550, Y = 170, Width = 200, Height = 250 });
             template.Elements.Add(new TemplateElement { Name = new PrintUISpeechTable().PrintName, X = 550, Y = 440, Width = 200, Height = 490 });
             template.Elements.Add(new TemplateElement { Name = new PrintUIAudiogramTable().PrintName, X = 75, Y = 940, Width = 675, Height = 150 });

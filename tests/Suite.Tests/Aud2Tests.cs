@@ -91,12 +91,17 @@ namespace Suite.Tests
                 Name = kind, X = Area.X, Y = Area.Y, Width = Area.Width, Height = Area.Height,
                 Settings = settings == null ? null : Serializer.XmlSerialize(settings)
             });
+            return PrintPage(template, sessions);
+        }
+
+        private static Bitmap PrintPage(PrintTemplate template, IEnumerable<ISession> sessions)
+        {
             var wizard = new PrintWizard(NewFolder(), null);
             foreach (Func<IEnumerable<ISession>, IPrintable> create in MainLogic.PrintElementCreators)
                 wizard.AddElementCreator(create);
             wizard.AddTemplate(Serializer.XmlSerialize(template));
             var page = new Bitmap(827, 1169);
-            using (PrintDocument document = wizard.CreateDocument("aud", sessions))
+            using (PrintDocument document = wizard.CreateDocument(template.Id, sessions))
             using (Graphics g = Graphics.FromImage(page))
             {
                 g.Clear(Color.White);
@@ -176,6 +181,25 @@ namespace Suite.Tests
             Assert.True(blue.X > red.X + 10);
             Assert.True(blue.Y > red.Y + 10);
             Assert.InRange((blue.Y - red.Y) / (blue.X - red.X) * 20 / 25, 0.9, 1.1);
+        }
+
+        // The AUD page the print wizard is given (the protocol's template until one is chosen)
+        // leaves the audiogram room for its chart under the masking tables, and it prints the
+        // stored thresholds with their symbols: 0 and 120 dB lie far apart.
+        [Fact]
+        public void DefaultPagePrintsTheThresholdsOnAnAudiogramAsHighAsWide()
+        {
+            var session = new Session();
+            ToneDataSet tone = session.TestDataSet.ToneDataSet;
+            tone.StoreThreshold(EarSide.Right, ConductionTypes.AirConduction, THCondidtion.None, SubMeasurementTypes.None, 1000, 0, ThresholdStatus.Threshold, false, 0);
+            tone.StoreThreshold(EarSide.Left, ConductionTypes.AirConduction, THCondidtion.None, SubMeasurementTypes.None, 1000, 120, ThresholdStatus.Threshold, false, 0);
+            PrintTemplate template = MainLogic.DefaultPrintTemplate();
+            Rectangle audiogram = template.Elements.Single(n => n.Name == PrintElements.AUDGRAPH).Bounds;
+
+            Bitmap page = PrintPage(template, new[] { StoredSession(NewStore(), session) });
+
+            Bitmap chart = page.Clone(audiogram, page.PixelFormat);
+            Assert.InRange(Centre(chart, Color.Blue).Value.Y - Centre(chart, Color.Red).Value.Y, audiogram.Width * 0.6, audiogram.Width);
         }
 
         // Each AUD page element prints its part of a session into its area on the page through
