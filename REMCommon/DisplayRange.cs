@@ -8,7 +8,7 @@ namespace REMCommon
         Range1,
         Range2,
         DoNotCare,
-        // Names the measurement screens (041) use.
-        NotSet
+        // The name the measurement screens (041) use for no range chosen.
+        NotSet = DoNotCare
     }
 }

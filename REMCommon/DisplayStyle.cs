@@ -8,9 +8,11 @@ namespace REMCommon
         DisplayCount,
         DisplayPercentage,
         DisplayCountAndPercentage,
-        // Names the measurement screens (041) use.
-        FillStyle,
-        Graph,
-        Line
+        // The names the measurement screens (041) read the same setting under: the settings
+        // panel (040) allows only the percentage with an adjusted range, where the screen fills
+        // the curve; count and count-and-percentage are drawn as a line.
+        FillStyle = DisplayPercentage,
+        Graph = DisplayCountAndPercentage,
+        Line = DisplayCount
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using REMCommon;
 using ZALNERO.AUD.AUDData;
 using ZALNERO.REM.MainLogic;
 using ZALNERO.REM.SettingsData;
@@ -21,7 +22,11 @@ namespace ZALNERO.REM.MainUI
     /// when the general settings say RunAsDualScreen, reached through IContentClient) with its
     /// information panel (TestInformations: the prescription and the test's information). When it
     /// is shown it takes the client's audiogram from the AUD module's session, so the chart shows
-    /// it and the targets of the prescription chosen.
+    /// it and the targets of the prescription chosen. A test of the combined response/gain and
+    /// input/output kind, of the speech map or of visible speech is shown on its own screen instead;
+    /// the tube calibration and the probe placement, which are no tests of the protocol, are
+    /// chosen after the tests in the same list and show theirs. The screens share the
+    /// information panel, which Enable moves into the one shown.
     /// </summary>
     public class MainUi : UserControl, IModuleUi
     {
@@ -29,6 +34,12 @@ namespace ZALNERO.REM.MainUI
         private readonly ISuiteUi suiteUi;
         private readonly UserControl contentArea;
         private readonly IContentClient contentClient;
+        private readonly ResponseGainInputOutput responseGainInputOutput;
+        private readonly SpeechMap speechMap;
+        private readonly VisibleSpeech visibleSpeech;
+        private readonly TubeCalibration tubeCalibration;
+        private readonly PropePlacement propePlacement;
+        private Control shownScreen;
         private readonly TestInformations testInformations;
         private readonly ComboBox protocolSelector;
         private readonly ComboBox testSelector;
@@ -67,6 +78,21 @@ namespace ZALNERO.REM.MainUI
             contentClient.Dock = DockStyle.Fill;
             contentClient.Initialize();
             contentClient.Enable();
+            shownScreen = contentArea;
+
+            responseGainInputOutput = new ResponseGainInputOutput { Dock = DockStyle.Fill, Visible = false };
+            responseGainInputOutput.TestInformationControl = new TestInformations();
+            responseGainInputOutput.Initialize();
+            speechMap = new SpeechMap { Dock = DockStyle.Fill, Visible = false };
+            speechMap.TestInformationControl = testInformations;
+            speechMap.Initialize();
+            visibleSpeech = new VisibleSpeech { Dock = DockStyle.Fill, Visible = false };
+            visibleSpeech.Initialize();
+            tubeCalibration = new TubeCalibration { Dock = DockStyle.Fill, Visible = false };
+            tubeCalibration.TestInformationControl = testInformations;
+            propePlacement = new PropePlacement { Dock = DockStyle.Fill, Visible = false };
+            propePlacement.TestInformationControl = testInformations;
+            propePlacement.Initialize();
 
             Controls.Add(contentArea);
             Controls.Add(bar);
@@ -76,11 +102,13 @@ namespace ZALNERO.REM.MainUI
             testSelector.SelectedIndexChanged += OnTestSelected;
             leftEar.CheckedChanged += OnEarChecked;
             rightEar.CheckedChanged += OnEarChecked;
-            startButton.Click += (sender, e) => mainLogic.SessionLogic.Start(mainLogic.CurrentEarSide);
+            startButton.Click += OnStart;
+            mainLogic.SessionLogic.CurrentTestLogicEvent += logic => ShowScreen(ScreenFor(logic));
             mainLogic.ShowWarningEvent += OnShowWarning;
             mainLogic.ProtocolManager.FittingPrescriptionChanged += changed => contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
 
             FillProtocols();
+            ShowScreen(ScreenFor(mainLogic.SessionLogic.CurrentTestLogic));
         }
 
         /// <summary>
@@ -102,7 +130,7 @@ namespace ZALNERO.REM.MainUI
             {
                 ReadClientAudiogram();
                 contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
-                contentClient.Show();
+                ShowScreen(shownScreen);
                 contentClient.UpdateUI();
             }
         }
@@ -128,6 +156,8 @@ namespace ZALNERO.REM.MainUI
             {
                 testSelector.Items.Add(logic.TestSetup.TestName);
             }
+            testSelector.Items.Add("Tube calibration");
+            testSelector.Items.Add("Probe placement");
             testSelector.SelectedIndex = mainLogic.SessionLogic.TestLogics.IndexOf(mainLogic.SessionLogic.CurrentTestLogic);
             filling = false;
         }
@@ -153,7 +183,87 @@ namespace ZALNERO.REM.MainUI
             {
                 return;
             }
+            int tools = testSelector.SelectedIndex - mainLogic.SessionLogic.TestLogics.Count;
+            if (tools >= 0)
+            {
+                ShowScreen(tools == 0 ? (Control)tubeCalibration : propePlacement);
+                return;
+            }
             mainLogic.SessionLogic.CurrentTestLogic = mainLogic.SessionLogic.TestLogics[testSelector.SelectedIndex];
+            ShowScreen(ScreenFor(mainLogic.SessionLogic.CurrentTestLogic));
+        }
+
+        /// <summary>
+        /// Start measures the chosen test, or the tube calibration or probe placement when shown.
+        /// </summary>
+        private void OnStart(object sender, EventArgs e)
+        {
+            if (shownScreen == tubeCalibration)
+            {
+                mainLogic.SessionLogic.TubeCalibration.Start(mainLogic.CurrentEarSide);
+            }
+            else if (shownScreen == propePlacement)
+            {
+                mainLogic.SessionLogic.PropeMeasurement.Start(mainLogic.CurrentEarSide);
+            }
+            else
+            {
+                mainLogic.SessionLogic.Start(mainLogic.CurrentEarSide);
+            }
+        }
+
+        /// <summary>
+        /// The screen of the test's kind: the single or dual chart for every kind without its own.
+        /// </summary>
+        private Control ScreenFor(TestLogic logic)
+        {
+            switch (logic == null ? MeasurementGroup.Response : REMUtility.GetTestGroup(logic.TestType))
+            {
+                case MeasurementGroup.ResponseGainInputOutput:
+                    return responseGainInputOutput;
+                case MeasurementGroup.SpeechMap:
+                    return speechMap;
+                case MeasurementGroup.VisibleSpeech:
+                    return visibleSpeech;
+                default:
+                    return contentArea;
+            }
+        }
+
+        /// <summary>
+        /// Hides the screen shown and shows the other one, each through its own Disable/Enable.
+        /// </summary>
+        private void ShowScreen(Control screen)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<Control>(ShowScreen), screen);
+                return;
+            }
+            if (screen == shownScreen && screen.Visible)
+            {
+                return;
+            }
+            if (shownScreen is IContentClient)
+            {
+                ((IContentClient)shownScreen).Disable();
+            }
+            else
+            {
+                shownScreen.Hide();
+            }
+            Controls.Remove(shownScreen);
+            shownScreen = screen;
+            Controls.Add(screen);
+            screen.BringToFront();
+            if (screen is IContentClient)
+            {
+                ((IContentClient)screen).Enable();
+            }
+            else
+            {
+                screen.Show();
+            }
         }
 
         private void OnEarChecked(object sender, EventArgs e)

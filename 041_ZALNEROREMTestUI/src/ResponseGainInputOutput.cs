@@ -2969,6 +2969,8 @@ namespace ZALNERO.REM.TestUI
 			// tableLayoutMain
 			// 
 			resources.ApplyResources( this.tableLayoutMain, StringLookup2.ResourceStrings.I8ugfGSjRn( 16772 ) );
+			this.tableLayoutMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle( System.Windows.Forms.SizeType.Percent, 60F ) );
+			this.tableLayoutMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle( System.Windows.Forms.SizeType.Percent, 40F ) );
 			this.tableLayoutMain.Controls.Add( this.panelInputOutput, 1, 1 );
 			this.tableLayoutMain.Controls.Add( this.panelChart, 1, 0 );
 			this.tableLayoutMain.Controls.Add( this.panelChartResponse, 0, 0 );

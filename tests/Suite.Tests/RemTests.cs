@@ -501,6 +501,44 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void MainScreenShowsEachTestOnTheScreenOfItsKindAndTheToolsAfterTheTests()
+        {
+            MainLogic logic = new MainLogic();
+            logic.CurrentEarSide = EarSide.Right;
+            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGainInputOutput) { TestName = "RG" };
+            TestSetupVisibleSpeech speech = new TestSetupVisibleSpeech(REMTestType.VSP) { TestName = "VSP" };
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), combined, speech);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
+                Assert.Equal(new object[] { "REIG", "RG", "VSP", "Tube calibration", "Probe placement" }, tests.Items.Cast<object>());
+
+                tests.SelectedIndex = 1;
+                Assert.True(Field<ResponseGainInputOutput>(mainUi, "responseGainInputOutput").Visible);
+                Assert.False(Field<UserControl>(mainUi, "contentArea").Visible);
+
+                // A new visible-speech test keeps its default display: its curve is drawn as a line.
+                tests.SelectedIndex = 2;
+                VisibleSpeech screen = Field<VisibleSpeech>(mainUi, "visibleSpeech");
+                Assert.True(screen.Visible);
+                logic.SessionLogic.CurrentTestLogic.AddCopy(new VisibleSpeechTest(speech, EarSide.Right), EarSide.Right);
+                Assert.IsType<LineCurve>(Field<TestCurveBinding>(screen, "leftCurveMethods").AllCurves().Single());
+
+                tests.SelectedIndex = 3;
+                Assert.True(Field<TubeCalibration>(mainUi, "tubeCalibration").Visible);
+                Assert.False(screen.Visible);
+                tests.SelectedIndex = 4;
+                Assert.True(Field<PropePlacement>(mainUi, "propePlacement").Visible);
+                tests.SelectedIndex = 0;
+                Assert.True(Field<UserControl>(mainUi, "contentArea").Visible);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
