@@ -9,9 +9,12 @@ using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.TestUI;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.DatabaseInterface;
+using ZenveNo.DatabaseInterface.Session.QueryObjects;
 using ZenveNo.FittingPrescription;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.ModuleControlInterface;
+using ZenveNo.PrintWizard;
+using ZALNERO.REM.TestData;
 
 namespace ZALNERO.REM.MainUI
 {
@@ -26,7 +29,10 @@ namespace ZALNERO.REM.MainUI
     /// input/output kind, of the speech map or of visible speech is shown on its own screen instead;
     /// the tube calibration and the probe placement, which are no tests of the protocol, are
     /// chosen after the tests in the same list and show theirs. The screens share the
-    /// information panel, which Enable moves into the one shown.
+    /// information panel, which Enable moves into the one shown. The bar's buttons open the
+    /// protocol manager's dialogs (test settings, combined screen, general settings), save the
+    /// session to the store, list the client's stored REM sessions to reopen one, and print
+    /// the session shown through the suite's print wizard.
     /// </summary>
     public class MainUi : UserControl, IModuleUi
     {
@@ -40,6 +46,9 @@ namespace ZALNERO.REM.MainUI
         private readonly TubeCalibration tubeCalibration;
         private readonly PropePlacement propePlacement;
         private Control shownScreen;
+        private readonly ComboBox sessionSelector;
+        private readonly List<SessionData> sessions = new List<SessionData>();
+        private SessionData currentSession;
         private readonly TestInformations testInformations;
         private readonly ComboBox protocolSelector;
         private readonly ComboBox testSelector;
@@ -58,8 +67,14 @@ namespace ZALNERO.REM.MainUI
             leftEar = new RadioButton { Name = "leftEar", Text = EarSide.Left.ToString(), AutoSize = true };
             rightEar = new RadioButton { Name = "rightEar", Text = EarSide.Right.ToString(), AutoSize = true };
             startButton = new Button { Name = "startButton", Text = "Start", AutoSize = true };
-            FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
-            bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton });
+            sessionSelector = new ComboBox { Name = "sessionSelector", DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
+            FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton,
+                BarButton("testSettingsButton", "Test settings", OnTestSettings),
+                BarButton("combinedScreenButton", "Combined screen", OnCombinedScreen),
+                BarButton("generalSettingsButton", "General settings", (sender, e) => mainLogic.ProtocolManager.EditGeneralSettings(new List<Control>())),
+                BarButton("saveButton", "Save session", OnSave), sessionSelector,
+                BarButton("printButton", "Print", OnPrint) });
 
             testInformations = new TestInformations();
             if (GeneralSettings.Instance.RunAsDualScreen)
@@ -103,12 +118,21 @@ namespace ZALNERO.REM.MainUI
             leftEar.CheckedChanged += OnEarChecked;
             rightEar.CheckedChanged += OnEarChecked;
             startButton.Click += OnStart;
+            sessionSelector.SelectedIndexChanged += OnSessionSelected;
             mainLogic.SessionLogic.CurrentTestLogicEvent += logic => ShowScreen(ScreenFor(logic));
             mainLogic.ShowWarningEvent += OnShowWarning;
             mainLogic.ProtocolManager.FittingPrescriptionChanged += changed => contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
 
             FillProtocols();
+            FillSessions();
             ShowScreen(ScreenFor(mainLogic.SessionLogic.CurrentTestLogic));
+        }
+
+        private static Button BarButton(string name, string text, EventHandler click)
+        {
+            Button button = new Button { Name = name, Text = text, AutoSize = true };
+            button.Click += click;
+            return button;
         }
 
         /// <summary>
@@ -191,6 +215,103 @@ namespace ZALNERO.REM.MainUI
             }
             mainLogic.SessionLogic.CurrentTestLogic = mainLogic.SessionLogic.TestLogics[testSelector.SelectedIndex];
             ShowScreen(ScreenFor(mainLogic.SessionLogic.CurrentTestLogic));
+        }
+
+        /// <summary>
+        /// The test-settings dialog on the protocol's tests, the test chosen shown; the session
+        /// takes the changes applied.
+        /// </summary>
+        private void OnTestSettings(object sender, EventArgs e)
+        {
+            TestLogic current = mainLogic.SessionLogic.CurrentTestLogic;
+            mainLogic.ProtocolManager.EditTests(mainLogic.ProtocolManager.CurrentProtocol, current == null ? null : current.TestSetup);
+            FillTests();
+            FillSessions();
+        }
+
+        private void OnCombinedScreen(object sender, EventArgs e)
+        {
+            mainLogic.ProtocolManager.EditCombinedScreen(mainLogic.ProtocolManager.CurrentProtocol);
+            FillTests();
+            FillSessions();
+        }
+
+        /// <summary>
+        /// The session in progress is written into a new session of the current client in the store.
+        /// </summary>
+        private void OnSave(object sender, EventArgs e)
+        {
+            if (mainLogic.SessionLogic.SelectedSession.IsCurrentSession && mainLogic.SessionManager.SaveCurrentSession() != null)
+            {
+                FillSessions();
+            }
+        }
+
+        /// <summary>
+        /// The session in progress first, then the current client's stored REM sessions.
+        /// </summary>
+        private void FillSessions()
+        {
+            SessionData shown = mainLogic.SessionLogic.SelectedSession;
+            if (shown != null && shown.IsCurrentSession)
+            {
+                currentSession = shown;
+            }
+            sessions.Clear();
+            sessions.Add(currentSession);
+            IDatabase database = mainLogic.SuiteLogic == null ? null : mainLogic.SuiteLogic.Database;
+            ISessionQuery query = database == null || database.CurrentClient == null ? null : database.GetInterface<ISessionQuery>();
+            if (query != null)
+            {
+                foreach (ISession stored in query.GetSessions(database.CurrentClient).Where(stored => stored.Module == ModuleId.REM))
+                {
+                    sessions.Add(SessionManager.Read(stored));
+                }
+            }
+            filling = true;
+            sessionSelector.Items.Clear();
+            sessionSelector.Items.Add("Session in progress");
+            foreach (SessionData stored in sessions.Skip(1))
+            {
+                sessionSelector.Items.Add(stored.ToString());
+            }
+            sessionSelector.SelectedIndex = Math.Max(0, sessions.IndexOf(shown));
+            filling = false;
+        }
+
+        /// <summary>
+        /// Shows the session chosen, its tests and curves (a stored one read-only).
+        /// </summary>
+        private void OnSessionSelected(object sender, EventArgs e)
+        {
+            if (filling || sessionSelector.SelectedIndex < 0 || sessions[sessionSelector.SelectedIndex] == mainLogic.SessionLogic.SelectedSession)
+            {
+                return;
+            }
+            mainLogic.SessionManager.SelectSession(sessions[sessionSelector.SelectedIndex]);
+            FillTests();
+        }
+
+        /// <summary>
+        /// The session shown, written into a temporary session of the store, in the print
+        /// wizard's preview with the protocol's print template.
+        /// </summary>
+        private void OnPrint(object sender, EventArgs e)
+        {
+            IDatabase database = mainLogic.SuiteLogic == null ? null : mainLogic.SuiteLogic.Database;
+            IExportHelpers store = database == null ? null : database.GetInterface<IExportHelpers>();
+            PrintWizard wizard = mainLogic.SuiteLogic == null ? null : mainLogic.SuiteLogic.GetInterface<PrintWizard>();
+            if (store == null || wizard == null)
+            {
+                return;
+            }
+            if (mainLogic.SessionLogic.SelectedSession.IsCurrentSession)
+            {
+                mainLogic.SessionLogic.CollectTestData();
+            }
+            ISession printed = store.NewSession(ModuleId.REM, true, database.CurrentClient);
+            SessionManager.Write(printed, mainLogic.SessionLogic.SelectedSession);
+            wizard.ShowPreview(mainLogic.ProtocolManager.CurrentProtocol.PrintTemplateID, new[] { printed });
         }
 
         /// <summary>

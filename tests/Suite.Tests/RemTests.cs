@@ -539,6 +539,37 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void SessionSavedFromTheMainScreenIsListedAndReopenedReadOnly()
+        {
+            FileDatabase db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder, db), null);
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            reig.TestDataSet.Add(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65 });
+            reig.AddMeasurementData(new[] { new XYPoint(1000, 70) });
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                SessionData inProgress = logic.SessionLogic.SelectedSession;
+
+                ((Button)mainUi.Controls.Find("saveButton", true).Single()).PerformClick();
+                System.Windows.Forms.ComboBox sessionList = Field<System.Windows.Forms.ComboBox>(mainUi, "sessionSelector");
+                Assert.Equal(2, sessionList.Items.Count);
+                sessionList.SelectedIndex = 1;
+
+                TestData reopened = logic.SessionLogic.TestLogics[0].TestDataSet.Tests.Single();
+                Assert.False(logic.SessionLogic.SelectedSession.IsCurrentSession);
+                Assert.True(reopened.ReadOnly);
+                Assert.Equal(new[] { 70d }, reopened.MeasurementData.Select(p => p.Y));
+                sessionList.SelectedIndex = 0;
+                Assert.Same(inProgress, logic.SessionLogic.SelectedSession);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
