@@ -2969,8 +2969,12 @@ namespace ZALNERO.REM.TestUI
 			// tableLayoutMain
 			// 
 			resources.ApplyResources( this.tableLayoutMain, StringLookup2.ResourceStrings.I8ugfGSjRn( 16772 ) );
+			// The two columns and rows the designer's layout settings held (a resource Mono cannot
+			// apply); tchart_OnSizeChanged sets the column widths.
 			this.tableLayoutMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle( System.Windows.Forms.SizeType.Percent, 60F ) );
 			this.tableLayoutMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle( System.Windows.Forms.SizeType.Percent, 40F ) );
+			this.tableLayoutMain.RowStyles.Add( new System.Windows.Forms.RowStyle( System.Windows.Forms.SizeType.Percent, 100F ) );
+			this.tableLayoutMain.RowStyles.Add( new System.Windows.Forms.RowStyle( System.Windows.Forms.SizeType.AutoSize ) );
 			this.tableLayoutMain.Controls.Add( this.panelInputOutput, 1, 1 );
 			this.tableLayoutMain.Controls.Add( this.panelChart, 1, 0 );
 			this.tableLayoutMain.Controls.Add( this.panelChartResponse, 0, 0 );

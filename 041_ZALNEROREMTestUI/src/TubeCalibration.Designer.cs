@@ -30,6 +30,10 @@ namespace ZALNERO.REM.TestUI
             // tableLayoutPanel
             // 
             resources.ApplyResources(this.tableLayoutPanel, "tableLayoutPanel");
+            // The graph's and the information panel's columns the designer's layout settings held (a
+            // resource Mono cannot apply).
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 70F));
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
             this.tableLayoutPanel.Controls.Add(this.graphContainer, 0, 0);
             this.tableLayoutPanel.Name = "tableLayoutPanel";
             // 
