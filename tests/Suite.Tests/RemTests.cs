@@ -570,6 +570,40 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void CurveLabelMenuHidesTheCurveWhoseLabelWasClicked()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            ContentArea area = new ContentArea();
+            IContentClient screen = area;
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            screen.Enable();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(area);
+                form.Show();
+                screen.Show();
+                TestLogic reig = logic.SessionLogic.TestLogics[0];
+                reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65, MeasurementData = { new XYPoint(1000, 20) } }, EarSide.Left);
+                TestUI shown = Field<List<TestUI>>(area, "testUIs").Single();
+                CurveTextMarker label = ((LineCurve)shown.TestCurve).CurveTextMarker;
+
+                // A click on the curve's label selects it; the menu's Hide entry marks it hidden.
+                typeof(Marker).GetMethod("OnMouseClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(label, new object[] { label, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                MenuItem hide = new MenuItem("Hide") { Tag = shown.TestCurve };
+                typeof(ContentArea).GetMethod("ToggleCurveHiddenClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(area, new object[] { hide, EventArgs.Empty });
+
+                Assert.Same(shown.TestData, reig.TestDataSet.CurrentTest);
+                Assert.True(shown.TestData.HideCurve);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
