@@ -604,6 +604,37 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TestSettingsDialogAppliesTheEditedPanelToTheProtocolAndTheSession()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            System.Windows.Forms.Timer editor = new System.Windows.Forms.Timer { Interval = 200 };
+            editor.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ZALNERO.REM.SettingsUI.SettingsTest)
+                    {
+                        editor.Stop();
+                        object panel = Field<List<UserControl>>(form, "controls").Single();
+                        Field<ZenveNo.UI.TextBox>(panel, "testNameTextBox").Text = "REIG aided";
+                        Field<Button>(form, "btnOk").PerformClick();
+                        return;
+                    }
+                }
+            };
+            editor.Start();
+
+            DialogResult result = logic.ProtocolManager.EditTests(logic.ProtocolManager.CurrentProtocol, logic.ProtocolManager.CurrentProtocol.Tests[0]);
+            editor.Dispose();
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("REIG aided", logic.ProtocolManager.CurrentProtocol.Tests[0].TestName);
+            Assert.Equal("REIG aided", logic.SessionLogic.CurrentTestLogic.TestSetup.TestName);
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
