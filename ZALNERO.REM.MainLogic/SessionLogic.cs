@@ -413,13 +413,19 @@ namespace ZALNERO.REM.MainLogic
 
         /// <summary>
         /// A target of the current test the user can draw: the shown target's points (none
-        /// without one) as the ear's temporary target.
+        /// without one) as the ear's temporary target. While one is being drawn (the screens ask
+        /// again when editing ends, to keep it) that one is returned.
         /// </summary>
         public TargetData ManualTarget(int inputLevel, EarSide earSide)
         {
             if (currentTestLogic == null)
             {
                 return null;
+            }
+            TargetData drawn = currentTestLogic.TemporaryTarget;
+            if (drawn != null && drawn.ManualTarget && drawn.EarSide == earSide && drawn.InputLevel == inputLevel)
+            {
+                return drawn;
             }
             TargetData shown = currentTestLogic.TestDataSet.GetTarget(earSide, inputLevel, currentTestLogic.TestType);
             List<XYPoint> points = shown != null ? new List<XYPoint>(shown.TargetDataList) : new List<XYPoint>();

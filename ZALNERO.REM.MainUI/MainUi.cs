@@ -29,10 +29,11 @@ namespace ZALNERO.REM.MainUI
     /// input/output kind, of the speech map or of visible speech is shown on its own screen instead;
     /// the tube calibration and the probe placement, which are no tests of the protocol, are
     /// chosen after the tests in the same list and show theirs. The screens share the
-    /// information panel, which Enable moves into the one shown. The bar's buttons open the
-    /// protocol manager's dialogs (test settings, combined screen, general settings), save the
-    /// session to the store, list the client's stored REM sessions to reopen one, and print
-    /// the session shown through the suite's print wizard.
+    /// information panel, which Enable moves into the one shown. The bar's buttons turn the
+    /// shown screen's target editing on and off, open the protocol manager's dialogs (test
+    /// settings, combined screen, general settings), save the session to the store, list the
+    /// client's stored REM sessions to reopen one, and print the session shown through the
+    /// suite's print wizard.
     /// </summary>
     public class MainUi : UserControl, IModuleUi
     {
@@ -47,6 +48,7 @@ namespace ZALNERO.REM.MainUI
         private readonly PropePlacement propePlacement;
         private Control shownScreen;
         private readonly ComboBox sessionSelector;
+        private readonly CheckBox editTargetButton;
         private readonly List<SessionData> sessions = new List<SessionData>();
         private SessionData currentSession;
         private readonly TestInformations testInformations;
@@ -67,9 +69,11 @@ namespace ZALNERO.REM.MainUI
             leftEar = new RadioButton { Name = "leftEar", Text = EarSide.Left.ToString(), AutoSize = true };
             rightEar = new RadioButton { Name = "rightEar", Text = EarSide.Right.ToString(), AutoSize = true };
             startButton = new Button { Name = "startButton", Text = "Start", AutoSize = true };
+            editTargetButton = new CheckBox { Name = "editTargetButton", Text = "Edit target", Appearance = Appearance.Button, AutoSize = true };
             sessionSelector = new ComboBox { Name = "sessionSelector", DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
             FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton,
+                editTargetButton,
                 BarButton("testSettingsButton", "Test settings", OnTestSettings),
                 BarButton("combinedScreenButton", "Combined screen", OnCombinedScreen),
                 BarButton("generalSettingsButton", "General settings", (sender, e) => mainLogic.ProtocolManager.EditGeneralSettings(new List<Control>())),
@@ -119,6 +123,13 @@ namespace ZALNERO.REM.MainUI
             rightEar.CheckedChanged += OnEarChecked;
             startButton.Click += OnStart;
             sessionSelector.SelectedIndexChanged += OnSessionSelected;
+            editTargetButton.CheckedChanged += (sender, e) =>
+            {
+                if (shownScreen is IContentClient)
+                {
+                    ((IContentClient)shownScreen).EditTarget(editTargetButton.Checked);
+                }
+            };
             mainLogic.SessionLogic.CurrentTestLogicEvent += logic => ShowScreen(ScreenFor(logic));
             mainLogic.ShowWarningEvent += OnShowWarning;
             mainLogic.ProtocolManager.FittingPrescriptionChanged += changed => contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;

@@ -635,6 +635,33 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TargetEditedOnTheChartFromTheMainScreenIsKeptAsTheUsersTarget()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                ContentArea area = Field<ContentArea>(mainUi, "contentArea");
+                CheckBox edit = (CheckBox)mainUi.Controls.Find("editTargetButton", true).Single();
+
+                // Edit on, a click on the chart sets the point under the marker (1 kHz), edit off.
+                edit.Checked = true;
+                typeof(ContentArea).GetMethod("OnChartMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(area, new object[] { area, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                edit.Checked = false;
+
+                TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
+                Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+                Assert.Equal(new[] { 1000d }, edited.TargetDataList.Select(p => p.X));
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
@@ -650,3 +677,4 @@ namespace Suite.Tests
         }
     }
 }
+
