@@ -662,6 +662,55 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TestSettingsDialogAsksBeforeDroppingAnEditAndKeepsItOnYes()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            bool asked = false;
+            // The user answers the question with Yes (the question runs inside the Cancel click).
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        asked = true;
+                        answer.Stop();
+                        form.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                }
+            };
+            // The user renames the test and cancels.
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ZALNERO.REM.SettingsUI.SettingsTest)
+                    {
+                        user.Stop();
+                        Field<ZenveNo.UI.TextBox>(Field<List<UserControl>>(form, "controls").Single(), "testNameTextBox").Text = "REIG open fit";
+                        answer.Start();
+                        Field<Button>(form, "btnCancel").PerformClick();
+                        return;
+                    }
+                }
+            };
+            user.Start();
+
+            DialogResult result = logic.ProtocolManager.EditTests(logic.ProtocolManager.CurrentProtocol, logic.ProtocolManager.CurrentProtocol.Tests[0]);
+            user.Dispose();
+            answer.Dispose();
+
+            Assert.True(asked);
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal("REIG open fit", logic.ProtocolManager.CurrentProtocol.Tests[0].TestName);
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
