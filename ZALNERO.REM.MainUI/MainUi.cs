@@ -210,6 +210,7 @@ namespace ZALNERO.REM.MainUI
             contentClient.ProtocolChanged();
             contentClient.Target = protocol.TemporaryTargetSettings;
             FillTests();
+            FillSessions();
         }
 
         private void OnTestSelected(object sender, EventArgs e)
