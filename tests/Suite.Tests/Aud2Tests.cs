@@ -610,7 +610,7 @@ namespace Suite.Tests
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
                 }
-                window.Hide();
+                window.Dispose();
                 Assert.True(answered);
                 Assert.Equal(handler == "Ok_Click" ? 1 : 0, Logic(suite).SessionManager.CurrentSession.TestDataSet.ToneDataSet.Count);
             }
