@@ -2,15 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using REMCommon;
 using ZALNERO.AUD.AUDData;
 using ZALNERO.REM.MainLogic;
 using ZALNERO.REM.SettingsData;
 using ZALNERO.REM.TestUI;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 using ZenveNo.DatabaseInterface;
+using ZenveNo.DatabaseInterface.Session.QueryObjects;
 using ZenveNo.FittingPrescription;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.ModuleControlInterface;
+using ZenveNo.PrintWizard;
+using ZALNERO.REM.TestData;
 
 namespace ZALNERO.REM.MainUI
 {
@@ -21,7 +25,15 @@ namespace ZALNERO.REM.MainUI
     /// when the general settings say RunAsDualScreen, reached through IContentClient) with its
     /// information panel (TestInformations: the prescription and the test's information). When it
     /// is shown it takes the client's audiogram from the AUD module's session, so the chart shows
-    /// it and the targets of the prescription chosen.
+    /// it and the targets of the prescription chosen. A test of the combined response/gain and
+    /// input/output kind, of the speech map or of visible speech is shown on its own screen instead;
+    /// the tube calibration and the probe placement, which are no tests of the protocol, are
+    /// chosen after the tests in the same list and show theirs. The screens share the
+    /// information panel, which Enable moves into the one shown. The bar's buttons turn the
+    /// shown screen's target editing on and off, open the protocol manager's dialogs (test
+    /// settings, combined screen, general settings), save the session to the store, list the
+    /// client's stored REM sessions to reopen one, and print the session shown through the
+    /// suite's print wizard.
     /// </summary>
     public class MainUi : UserControl, IModuleUi
     {
@@ -29,6 +41,16 @@ namespace ZALNERO.REM.MainUI
         private readonly ISuiteUi suiteUi;
         private readonly UserControl contentArea;
         private readonly IContentClient contentClient;
+        private readonly ResponseGainInputOutput responseGainInputOutput;
+        private readonly SpeechMap speechMap;
+        private readonly VisibleSpeech visibleSpeech;
+        private readonly TubeCalibration tubeCalibration;
+        private readonly PropePlacement propePlacement;
+        private Control shownScreen;
+        private readonly ComboBox sessionSelector;
+        private readonly CheckBox editTargetButton;
+        private readonly List<SessionData> sessions = new List<SessionData>();
+        private SessionData currentSession;
         private readonly TestInformations testInformations;
         private readonly ComboBox protocolSelector;
         private readonly ComboBox testSelector;
@@ -47,8 +69,16 @@ namespace ZALNERO.REM.MainUI
             leftEar = new RadioButton { Name = "leftEar", Text = EarSide.Left.ToString(), AutoSize = true };
             rightEar = new RadioButton { Name = "rightEar", Text = EarSide.Right.ToString(), AutoSize = true };
             startButton = new Button { Name = "startButton", Text = "Start", AutoSize = true };
-            FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
-            bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton });
+            editTargetButton = new CheckBox { Name = "editTargetButton", Text = "Edit target", Appearance = Appearance.Button, AutoSize = true };
+            sessionSelector = new ComboBox { Name = "sessionSelector", DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
+            FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton,
+                editTargetButton,
+                BarButton("testSettingsButton", "Test settings", OnTestSettings),
+                BarButton("combinedScreenButton", "Combined screen", OnCombinedScreen),
+                BarButton("generalSettingsButton", "General settings", (sender, e) => mainLogic.ProtocolManager.EditGeneralSettings(new List<Control>())),
+                BarButton("saveButton", "Save session", OnSave), sessionSelector,
+                BarButton("printButton", "Print", OnPrint) });
 
             testInformations = new TestInformations();
             if (GeneralSettings.Instance.RunAsDualScreen)
@@ -67,6 +97,21 @@ namespace ZALNERO.REM.MainUI
             contentClient.Dock = DockStyle.Fill;
             contentClient.Initialize();
             contentClient.Enable();
+            shownScreen = contentArea;
+
+            responseGainInputOutput = new ResponseGainInputOutput { Dock = DockStyle.Fill, Visible = false };
+            responseGainInputOutput.TestInformationControl = new TestInformations();
+            responseGainInputOutput.Initialize();
+            speechMap = new SpeechMap { Dock = DockStyle.Fill, Visible = false };
+            speechMap.TestInformationControl = testInformations;
+            speechMap.Initialize();
+            visibleSpeech = new VisibleSpeech { Dock = DockStyle.Fill, Visible = false };
+            visibleSpeech.Initialize();
+            tubeCalibration = new TubeCalibration { Dock = DockStyle.Fill, Visible = false };
+            tubeCalibration.TestInformationControl = testInformations;
+            propePlacement = new PropePlacement { Dock = DockStyle.Fill, Visible = false };
+            propePlacement.TestInformationControl = testInformations;
+            propePlacement.Initialize();
 
             Controls.Add(contentArea);
             Controls.Add(bar);
@@ -76,11 +121,29 @@ namespace ZALNERO.REM.MainUI
             testSelector.SelectedIndexChanged += OnTestSelected;
             leftEar.CheckedChanged += OnEarChecked;
             rightEar.CheckedChanged += OnEarChecked;
-            startButton.Click += (sender, e) => mainLogic.SessionLogic.Start(mainLogic.CurrentEarSide);
+            startButton.Click += OnStart;
+            sessionSelector.SelectedIndexChanged += OnSessionSelected;
+            editTargetButton.CheckedChanged += (sender, e) =>
+            {
+                if (shownScreen is IContentClient)
+                {
+                    ((IContentClient)shownScreen).EditTarget(editTargetButton.Checked);
+                }
+            };
+            mainLogic.SessionLogic.CurrentTestLogicEvent += logic => ShowScreen(ScreenFor(logic));
             mainLogic.ShowWarningEvent += OnShowWarning;
             mainLogic.ProtocolManager.FittingPrescriptionChanged += changed => contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
 
             FillProtocols();
+            FillSessions();
+            ShowScreen(ScreenFor(mainLogic.SessionLogic.CurrentTestLogic));
+        }
+
+        private static Button BarButton(string name, string text, EventHandler click)
+        {
+            Button button = new Button { Name = name, Text = text, AutoSize = true };
+            button.Click += click;
+            return button;
         }
 
         /// <summary>
@@ -102,7 +165,7 @@ namespace ZALNERO.REM.MainUI
             {
                 ReadClientAudiogram();
                 contentClient.Target = mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings;
-                contentClient.Show();
+                ShowScreen(shownScreen);
                 contentClient.UpdateUI();
             }
         }
@@ -128,6 +191,8 @@ namespace ZALNERO.REM.MainUI
             {
                 testSelector.Items.Add(logic.TestSetup.TestName);
             }
+            testSelector.Items.Add("Tube calibration");
+            testSelector.Items.Add("Probe placement");
             testSelector.SelectedIndex = mainLogic.SessionLogic.TestLogics.IndexOf(mainLogic.SessionLogic.CurrentTestLogic);
             filling = false;
         }
@@ -145,6 +210,7 @@ namespace ZALNERO.REM.MainUI
             contentClient.ProtocolChanged();
             contentClient.Target = protocol.TemporaryTargetSettings;
             FillTests();
+            FillSessions();
         }
 
         private void OnTestSelected(object sender, EventArgs e)
@@ -153,7 +219,184 @@ namespace ZALNERO.REM.MainUI
             {
                 return;
             }
+            int tools = testSelector.SelectedIndex - mainLogic.SessionLogic.TestLogics.Count;
+            if (tools >= 0)
+            {
+                ShowScreen(tools == 0 ? (Control)tubeCalibration : propePlacement);
+                return;
+            }
             mainLogic.SessionLogic.CurrentTestLogic = mainLogic.SessionLogic.TestLogics[testSelector.SelectedIndex];
+            ShowScreen(ScreenFor(mainLogic.SessionLogic.CurrentTestLogic));
+        }
+
+        /// <summary>
+        /// The test-settings dialog on the protocol's tests, the test chosen shown; the session
+        /// takes the changes applied.
+        /// </summary>
+        private void OnTestSettings(object sender, EventArgs e)
+        {
+            TestLogic current = mainLogic.SessionLogic.CurrentTestLogic;
+            mainLogic.ProtocolManager.EditTests(mainLogic.ProtocolManager.CurrentProtocol, current == null ? null : current.TestSetup);
+            FillTests();
+            FillSessions();
+        }
+
+        private void OnCombinedScreen(object sender, EventArgs e)
+        {
+            mainLogic.ProtocolManager.EditCombinedScreen(mainLogic.ProtocolManager.CurrentProtocol);
+            FillTests();
+            FillSessions();
+        }
+
+        /// <summary>
+        /// The session in progress is written into a new session of the current client in the store.
+        /// </summary>
+        private void OnSave(object sender, EventArgs e)
+        {
+            if (mainLogic.SessionLogic.SelectedSession.IsCurrentSession && mainLogic.SessionManager.SaveCurrentSession() != null)
+            {
+                FillSessions();
+            }
+        }
+
+        /// <summary>
+        /// The session in progress first, then the current client's stored REM sessions.
+        /// </summary>
+        private void FillSessions()
+        {
+            SessionData shown = mainLogic.SessionLogic.SelectedSession;
+            if (shown != null && shown.IsCurrentSession)
+            {
+                currentSession = shown;
+            }
+            sessions.Clear();
+            sessions.Add(currentSession);
+            IDatabase database = mainLogic.SuiteLogic == null ? null : mainLogic.SuiteLogic.Database;
+            ISessionQuery query = database == null || database.CurrentClient == null ? null : database.GetInterface<ISessionQuery>();
+            if (query != null)
+            {
+                foreach (ISession stored in query.GetSessions(database.CurrentClient).Where(stored => stored.Module == ModuleId.REM))
+                {
+                    sessions.Add(SessionManager.Read(stored));
+                }
+            }
+            filling = true;
+            sessionSelector.Items.Clear();
+            sessionSelector.Items.Add("Session in progress");
+            foreach (SessionData stored in sessions.Skip(1))
+            {
+                sessionSelector.Items.Add(stored.ToString());
+            }
+            sessionSelector.SelectedIndex = Math.Max(0, sessions.IndexOf(shown));
+            filling = false;
+        }
+
+        /// <summary>
+        /// Shows the session chosen, its tests and curves (a stored one read-only).
+        /// </summary>
+        private void OnSessionSelected(object sender, EventArgs e)
+        {
+            if (filling || sessionSelector.SelectedIndex < 0 || sessions[sessionSelector.SelectedIndex] == mainLogic.SessionLogic.SelectedSession)
+            {
+                return;
+            }
+            mainLogic.SessionManager.SelectSession(sessions[sessionSelector.SelectedIndex]);
+            FillTests();
+        }
+
+        /// <summary>
+        /// The session shown, written into a temporary session of the store, in the print
+        /// wizard's preview with the protocol's print template.
+        /// </summary>
+        private void OnPrint(object sender, EventArgs e)
+        {
+            IDatabase database = mainLogic.SuiteLogic == null ? null : mainLogic.SuiteLogic.Database;
+            IExportHelpers store = database == null ? null : database.GetInterface<IExportHelpers>();
+            PrintWizard wizard = mainLogic.SuiteLogic == null ? null : mainLogic.SuiteLogic.GetInterface<PrintWizard>();
+            if (store == null || wizard == null)
+            {
+                return;
+            }
+            if (mainLogic.SessionLogic.SelectedSession.IsCurrentSession)
+            {
+                mainLogic.SessionLogic.CollectTestData();
+            }
+            ISession printed = store.NewSession(ModuleId.REM, true, database.CurrentClient);
+            SessionManager.Write(printed, mainLogic.SessionLogic.SelectedSession);
+            wizard.ShowPreview(mainLogic.ProtocolManager.CurrentProtocol.PrintTemplateID, new[] { printed });
+        }
+
+        /// <summary>
+        /// Start measures the chosen test, or the tube calibration or probe placement when shown.
+        /// </summary>
+        private void OnStart(object sender, EventArgs e)
+        {
+            if (shownScreen == tubeCalibration)
+            {
+                mainLogic.SessionLogic.TubeCalibration.Start(mainLogic.CurrentEarSide);
+            }
+            else if (shownScreen == propePlacement)
+            {
+                mainLogic.SessionLogic.PropeMeasurement.Start(mainLogic.CurrentEarSide);
+            }
+            else
+            {
+                mainLogic.SessionLogic.Start(mainLogic.CurrentEarSide);
+            }
+        }
+
+        /// <summary>
+        /// The screen of the test's kind: the single or dual chart for every kind without its own.
+        /// </summary>
+        private Control ScreenFor(TestLogic logic)
+        {
+            switch (logic == null ? MeasurementGroup.Response : REMUtility.GetTestGroup(logic.TestType))
+            {
+                case MeasurementGroup.ResponseGainInputOutput:
+                    return responseGainInputOutput;
+                case MeasurementGroup.SpeechMap:
+                    return speechMap;
+                case MeasurementGroup.VisibleSpeech:
+                    return visibleSpeech;
+                default:
+                    return contentArea;
+            }
+        }
+
+        /// <summary>
+        /// Hides the screen shown and shows the other one, each through its own Disable/Enable.
+        /// </summary>
+        private void ShowScreen(Control screen)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<Control>(ShowScreen), screen);
+                return;
+            }
+            if (screen == shownScreen && screen.Visible)
+            {
+                return;
+            }
+            if (shownScreen is IContentClient)
+            {
+                ((IContentClient)shownScreen).Disable();
+            }
+            else
+            {
+                shownScreen.Hide();
+            }
+            Controls.Remove(shownScreen);
+            shownScreen = screen;
+            Controls.Add(screen);
+            screen.BringToFront();
+            if (screen is IContentClient)
+            {
+                ((IContentClient)screen).Enable();
+            }
+            else
+            {
+                screen.Show();
+            }
         }
 
         private void OnEarChecked(object sender, EventArgs e)

@@ -501,6 +501,216 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void MainScreenShowsEachTestOnTheScreenOfItsKindAndTheToolsAfterTheTests()
+        {
+            MainLogic logic = new MainLogic();
+            logic.CurrentEarSide = EarSide.Right;
+            TestSetupResponseGainInputOutput combined = new TestSetupResponseGainInputOutput(REMTestType.ResponseGainInputOutput) { TestName = "RG" };
+            TestSetupVisibleSpeech speech = new TestSetupVisibleSpeech(REMTestType.VSP) { TestName = "VSP" };
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), combined, speech);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
+                Assert.Equal(new object[] { "REIG", "RG", "VSP", "Tube calibration", "Probe placement" }, tests.Items.Cast<object>());
+
+                tests.SelectedIndex = 1;
+                Assert.True(Field<ResponseGainInputOutput>(mainUi, "responseGainInputOutput").Visible);
+                Assert.False(Field<UserControl>(mainUi, "contentArea").Visible);
+
+                // A new visible-speech test keeps its default display: its curve is drawn as a line.
+                tests.SelectedIndex = 2;
+                VisibleSpeech screen = Field<VisibleSpeech>(mainUi, "visibleSpeech");
+                Assert.True(screen.Visible);
+                logic.SessionLogic.CurrentTestLogic.AddCopy(new VisibleSpeechTest(speech, EarSide.Right), EarSide.Right);
+                Assert.IsType<LineCurve>(Field<TestCurveBinding>(screen, "leftCurveMethods").AllCurves().Single());
+
+                tests.SelectedIndex = 3;
+                Assert.True(Field<TubeCalibration>(mainUi, "tubeCalibration").Visible);
+                Assert.False(screen.Visible);
+                tests.SelectedIndex = 4;
+                Assert.True(Field<PropePlacement>(mainUi, "propePlacement").Visible);
+                tests.SelectedIndex = 0;
+                Assert.True(Field<UserControl>(mainUi, "contentArea").Visible);
+            }
+        }
+
+        [Fact]
+        public void SessionSavedFromTheMainScreenIsListedAndReopenedReadOnly()
+        {
+            FileDatabase db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder, db), null);
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            reig.TestDataSet.Add(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65 });
+            reig.AddMeasurementData(new[] { new XYPoint(1000, 70) });
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                SessionData inProgress = logic.SessionLogic.SelectedSession;
+
+                ((Button)mainUi.Controls.Find("saveButton", true).Single()).PerformClick();
+                System.Windows.Forms.ComboBox sessionList = Field<System.Windows.Forms.ComboBox>(mainUi, "sessionSelector");
+                Assert.Equal(2, sessionList.Items.Count);
+                sessionList.SelectedIndex = 1;
+
+                TestData reopened = logic.SessionLogic.TestLogics[0].TestDataSet.Tests.Single();
+                Assert.False(logic.SessionLogic.SelectedSession.IsCurrentSession);
+                Assert.True(reopened.ReadOnly);
+                Assert.Equal(new[] { 70d }, reopened.MeasurementData.Select(p => p.Y));
+                sessionList.SelectedIndex = 0;
+                Assert.Same(inProgress, logic.SessionLogic.SelectedSession);
+            }
+        }
+
+        [Fact]
+        public void CurveLabelMenuHidesTheCurveWhoseLabelWasClicked()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            ContentArea area = new ContentArea();
+            IContentClient screen = area;
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            screen.Enable();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(area);
+                form.Show();
+                screen.Show();
+                TestLogic reig = logic.SessionLogic.TestLogics[0];
+                reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65, MeasurementData = { new XYPoint(1000, 20) } }, EarSide.Left);
+                TestUI shown = Field<List<TestUI>>(area, "testUIs").Single();
+                CurveTextMarker label = ((LineCurve)shown.TestCurve).CurveTextMarker;
+
+                // A click on the curve's label selects it; the menu's Hide entry marks it hidden.
+                typeof(Marker).GetMethod("OnMouseClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(label, new object[] { label, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                MenuItem hide = new MenuItem("Hide") { Tag = shown.TestCurve };
+                typeof(ContentArea).GetMethod("ToggleCurveHiddenClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(area, new object[] { hide, EventArgs.Empty });
+
+                Assert.Same(shown.TestData, reig.TestDataSet.CurrentTest);
+                Assert.True(shown.TestData.HideCurve);
+            }
+        }
+
+        [Fact]
+        public void TestSettingsDialogAppliesTheEditedPanelToTheProtocolAndTheSession()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            System.Windows.Forms.Timer editor = new System.Windows.Forms.Timer { Interval = 200 };
+            editor.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ZALNERO.REM.SettingsUI.SettingsTest)
+                    {
+                        editor.Stop();
+                        object panel = Field<List<UserControl>>(form, "controls").Single();
+                        Field<ZenveNo.UI.TextBox>(panel, "testNameTextBox").Text = "REIG aided";
+                        Field<Button>(form, "btnOk").PerformClick();
+                        return;
+                    }
+                }
+            };
+            editor.Start();
+
+            DialogResult result = logic.ProtocolManager.EditTests(logic.ProtocolManager.CurrentProtocol, logic.ProtocolManager.CurrentProtocol.Tests[0]);
+            editor.Dispose();
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("REIG aided", logic.ProtocolManager.CurrentProtocol.Tests[0].TestName);
+            Assert.Equal("REIG aided", logic.SessionLogic.CurrentTestLogic.TestSetup.TestName);
+        }
+
+        [Fact]
+        public void TargetEditedOnTheChartFromTheMainScreenIsKeptAsTheUsersTarget()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                ContentArea area = Field<ContentArea>(mainUi, "contentArea");
+                CheckBox edit = (CheckBox)mainUi.Controls.Find("editTargetButton", true).Single();
+
+                // Edit on, a click on the chart sets the point under the marker (1 kHz), edit off.
+                edit.Checked = true;
+                typeof(ContentArea).GetMethod("OnChartMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(area, new object[] { area, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                edit.Checked = false;
+
+                TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
+                Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+                Assert.Equal(new[] { 1000d }, edited.TargetDataList.Select(p => p.X));
+            }
+        }
+
+        [Fact]
+        public void TestSettingsDialogAsksBeforeDroppingAnEditAndKeepsItOnYes()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            bool asked = false;
+            // The user answers the question with Yes (the question runs inside the Cancel click).
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        asked = true;
+                        answer.Stop();
+                        form.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                }
+            };
+            // The user renames the test and cancels.
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ZALNERO.REM.SettingsUI.SettingsTest)
+                    {
+                        user.Stop();
+                        Field<ZenveNo.UI.TextBox>(Field<List<UserControl>>(form, "controls").Single(), "testNameTextBox").Text = "REIG open fit";
+                        answer.Start();
+                        Field<Button>(form, "btnCancel").PerformClick();
+                        return;
+                    }
+                }
+            };
+            user.Start();
+
+            DialogResult result = logic.ProtocolManager.EditTests(logic.ProtocolManager.CurrentProtocol, logic.ProtocolManager.CurrentProtocol.Tests[0]);
+            user.Dispose();
+            answer.Dispose();
+
+            Assert.True(asked);
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal("REIG open fit", logic.ProtocolManager.CurrentProtocol.Tests[0].TestName);
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
@@ -516,3 +726,4 @@ namespace Suite.Tests
         }
     }
 }
+
