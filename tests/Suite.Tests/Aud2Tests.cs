@@ -681,6 +681,7 @@ namespace Suite.Tests
             view.StoreThreshold(true);
 
             Assert.NotNull(Centre(RenderChart(view), Color.Blue));
+            view.FindForm().Dispose();
         }
 
         // The general settings dialog opens laid out (its groups one below the other) from the
@@ -710,6 +711,7 @@ namespace Suite.Tests
             for (int open = 0; open < 2; open++)
                 view.GetType().GetMethod("OpenGeneralSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
             answer.Stop();
+            view.FindForm().Dispose();
 
             Assert.True(laidOut);
             Assert.Equal(new[] { (int)FilterMode.Linear, (int)FilterMode.Non_Linear }, shown);
