@@ -57,17 +57,16 @@ namespace ZenveNo.SymbolEditor.Data
         public string SelectedSymbolList { get; set; }
 
         /// <summary>
-        /// Reads the lists folder again and forgets the loaded lists. A folder without any list,
-        /// or whose default list has no symbols (as an earlier start listed it), gets the default
-        /// list the suite ships (Standard.xml, built in): saved as the list's symbols and added to
-        /// the lists folder.
+        /// Reads the lists folder again and forgets the loaded lists. A folder without any list gets
+        /// the default list the suite ships (Standard.xml, built in): saved as the list's symbols and
+        /// added to the lists folder.
         /// </summary>
         public void ReLoadeSymbolLists()
         {
             symbolLists.Clear();
             availableSymbolLists.Clear();
             Directory.CreateDirectory(listsDirectory);
-            if (Directory.GetFiles(listsDirectory, "*.iasymbin").Length == 0 || IsEmptyDefaultList())
+            if (Directory.GetFiles(listsDirectory, "*.iasymbin").Length == 0)
             {
                 SymbolList standard = ShippedDefaultList();
                 standard.Save();
@@ -86,17 +85,6 @@ namespace ZenveNo.SymbolEditor.Data
             {
                 SelectedSymbolList = availableSymbolLists[0];
             }
-        }
-
-        private bool IsEmptyDefaultList()
-        {
-            if (!File.Exists(listsDirectory + DefaultSymbolList + ".iasymbin"))
-            {
-                return false;
-            }
-            SymbolList list = new SymbolList(DefaultSymbolList, symbolsDirectory);
-            list.Load();
-            return list.symbols.Count == 0;
         }
 
         /// <summary>
