@@ -31,9 +31,9 @@ namespace ZALNERO.REM.MainUI
     /// chosen after the tests in the same list and show theirs. The screens share the
     /// information panel, which Enable moves into the one shown. The bar's buttons turn the
     /// shown screen's target editing on and off, open the protocol manager's dialogs (test
-    /// settings, combined screen, general settings), save the session to the store, list the
-    /// client's stored REM sessions to reopen one, and print the session shown through the
-    /// suite's print wizard.
+    /// settings, combined screen, general settings, fitting prescription), save the session to
+    /// the store, list the client's stored REM sessions to reopen one, and print the session
+    /// shown through the suite's print wizard.
     /// </summary>
     public class MainUi : UserControl, IModuleUi
     {
@@ -77,6 +77,7 @@ namespace ZALNERO.REM.MainUI
                 BarButton("testSettingsButton", "Test settings", OnTestSettings),
                 BarButton("combinedScreenButton", "Combined screen", OnCombinedScreen),
                 BarButton("generalSettingsButton", "General settings", (sender, e) => mainLogic.ProtocolManager.EditGeneralSettings(new List<Control>())),
+                BarButton("prescriptionButton", "Prescription", OnPrescription),
                 BarButton("saveButton", "Save session", OnSave), sessionSelector,
                 BarButton("printButton", "Print", OnPrint) });
 
@@ -239,6 +240,16 @@ namespace ZALNERO.REM.MainUI
             mainLogic.ProtocolManager.EditTests(mainLogic.ProtocolManager.CurrentProtocol, current == null ? null : current.TestSetup);
             FillTests();
             FillSessions();
+        }
+
+        /// <summary>
+        /// The fitting-prescription dialog on the session's target settings, centred on the screen;
+        /// the prescription and parameters chosen make the targets shown.
+        /// </summary>
+        private void OnPrescription(object sender, EventArgs e)
+        {
+            System.Drawing.Rectangle screen = RectangleToScreen(ClientRectangle);
+            mainLogic.ProtocolManager.SelectFittingPrescription(new System.Drawing.Point(screen.Left + screen.Width / 2, screen.Top + screen.Height / 2));
         }
 
         private void OnCombinedScreen(object sender, EventArgs e)

@@ -1070,7 +1070,7 @@ namespace ZALNERO.REM.SettingsUI
             this.sweepGroupBox.Controls.Add(this.startFrequencyLabel);
             this.sweepGroupBox.Controls.Add(this.stopFrequencyScrollBar);
             this.sweepGroupBox.Controls.Add(this.stopFrequencyLabel);            
-            resources.ApplyResources(this.sweepGroupBox, "displayedControlsLabel");
+            resources.ApplyResources(this.sweepGroupBox, "sweepGroupBox");
             this.sweepGroupBox.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.sweepGroupBox.Name = "displayedControlsLabel";
             this.sweepGroupBox.PaintType = ZenveNo.UI.GroupBox.PaintTypes.Window;

@@ -711,6 +711,97 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TestSettingsPanelsLayTheirControlsApartWithinTheirBoxes()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), new TestSetupRECD(REMTestType.RECD) { TestName = "RECD" },
+                new TestSetupCommon(REMTestType.SRT) { TestName = "REAR" }, new TestSetupVisibleSpeech(REMTestType.VSP) { TestName = "VSP" });
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            List<string> overlaps = new List<string>();
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ZALNERO.REM.SettingsUI.SettingsTest)
+                    {
+                        user.Stop();
+                        List<UserControl> panels = Field<List<UserControl>>(form, "controls");
+                        Assert.Equal(4, panels.Count);
+                        panels.ForEach(panel => CollectOverlaps(panel, overlaps));
+                        Field<Button>(form, "btnCancel").PerformClick();
+                        return;
+                    }
+                }
+            };
+            user.Start();
+
+            logic.ProtocolManager.EditTests(logic.ProtocolManager.CurrentProtocol, logic.ProtocolManager.CurrentProtocol.Tests[0]);
+            user.Dispose();
+
+            Assert.Empty(overlaps);
+        }
+
+        /// <summary>Names the controls of a box (and of the group boxes and panels in it) that lie over another or past the box's edge.</summary>
+        private static void CollectOverlaps(Control box, List<string> overlaps)
+        {
+            List<Control> children = box.Controls.Cast<Control>().ToList();
+            foreach (Control child in children)
+            {
+                if (child.Right > box.Width && !(box is UserControl))
+                {
+                    overlaps.Add(child.Name + " past " + box.Name);
+                }
+                if (children.Any(other => other != child && other.Bounds.IntersectsWith(child.Bounds)))
+                {
+                    overlaps.Add(child.Name + " in " + box.Name);
+                }
+                if (child is GroupBox || child is Panel)
+                {
+                    CollectOverlaps(child, overlaps);
+                }
+            }
+        }
+
+        [Fact]
+        public void PrescriptionDialogOfTheMainScreenMakesTheTargetsOfThePrescriptionChosen()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60), new ThressholdPoint(2000, 80) }, null);
+            // The user chooses NAL-NL1 (the fourth of the dialog's prescriptions) and presses OK.
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ZALNERO.REM.SettingsUI.FittingPrescriptionSettings)
+                    {
+                        user.Stop();
+                        Field<ComboBox>(form, "comboBoxPrescription").SelectedIndex = 3;
+                        Field<Button>(form, "buttonOk").PerformClick();
+                        return;
+                    }
+                }
+            };
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                user.Start();
+                ((Button)mainUi.Controls.Find("prescriptionButton", true).Single()).PerformClick();
+                user.Dispose();
+
+                Assert.Equal(FittingPrescriptionType.NAL_NL1, logic.SessionLogic.GetTargetDataToShow().Single().TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
+                Assert.Equal(FittingPrescriptionType.NAL_NL2, logic.ProtocolManager.CurrentProtocol.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
