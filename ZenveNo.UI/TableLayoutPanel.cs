@@ -6,7 +6,8 @@ namespace ZenveNo.UI
 
     /// <summary>
     /// A table layout panel whose cells are painted in its BackColor, CellSpacing pixels apart
-    /// (the gaps show the parent), with rounded cell corners when RoundedCorners is set.
+    /// (the gaps show the parent), with rounded cell corners when RoundedCorners is set; it takes
+    /// the designer's layout settings from the resources.
     /// </summary>
     public class TableLayoutPanel : System.Windows.Forms.TableLayoutPanel
     {
@@ -14,6 +15,7 @@ namespace ZenveNo.UI
 
         private float cellSpacing;
         private bool roundedCorners;
+        private TableLayoutSettings designerSettings;
 
         public TableLayoutPanel()
         {
@@ -31,6 +33,54 @@ namespace ZenveNo.UI
         {
             get { return roundedCorners; }
             set { roundedCorners = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// The designer's layout settings as a form's resources hold them (each control's cell by
+        /// its name, the column and row styles). Mono's panel refuses settings set from outside, so
+        /// they are kept and take effect at the next layout, when the controls carry their names.
+        /// </summary>
+        public new TableLayoutSettings LayoutSettings
+        {
+            get { return base.LayoutSettings; }
+            set { designerSettings = value; }
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            TableLayoutSettings settings = designerSettings;
+            designerSettings = null;
+            if (settings != null)
+            {
+                if (settings.ColumnStyles.Count > 0)
+                {
+                    ColumnStyles.Clear();
+                    foreach (ColumnStyle style in settings.ColumnStyles)
+                    {
+                        ColumnStyles.Add(new ColumnStyle(style.SizeType, style.Width));
+                    }
+                    ColumnCount = ColumnStyles.Count;
+                }
+                if (settings.RowStyles.Count > 0)
+                {
+                    RowStyles.Clear();
+                    foreach (RowStyle style in settings.RowStyles)
+                    {
+                        RowStyles.Add(new RowStyle(style.SizeType, style.Height));
+                    }
+                    RowCount = RowStyles.Count;
+                }
+                foreach (Control control in Controls)
+                {
+                    int column = settings.GetColumn(control.Name);
+                    int row = settings.GetRow(control.Name);
+                    if (column >= 0 && row >= 0)
+                    {
+                        SetCellPosition(control, new TableLayoutPanelCellPosition(column, row));
+                    }
+                }
+            }
+            base.OnLayout(levent);
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)

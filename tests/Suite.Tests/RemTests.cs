@@ -802,6 +802,21 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void PointEditDialogShowsEachValueUnderItsFrequency()
+        {
+            using (ZALNERO.REM.SettingsUI.EditPointsDialog dialog = new ZALNERO.REM.SettingsUI.EditPointsDialog(
+                new List<XYPoint> { new XYPoint(125, 5), new XYPoint(1000, 12), new XYPoint(10000, 30) }))
+            {
+                dialog.Show();
+                TableLayoutPanel table = Field<TableLayoutPanel>(dialog, "tableLayoutPanel");
+                Func<string, string> under = label => table.Controls.Cast<Control>()
+                    .Single(c => c is TextBox && table.GetColumn(c) == table.GetColumn(table.Controls[label])).Text;
+
+                Assert.Equal(new[] { "5", "12", "30" }, new[] { under("label125"), under("label1000"), under("label10000") });
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
