@@ -58,7 +58,7 @@ namespace ZALNERO.REM.MainLogic
 
         /// <summary>
         /// Reads the protocols of the folder; a first start gets a manual protocol with a real-ear
-        /// insertion gain test.
+        /// insertion gain test and a real-ear aided response test (whose chart shows the audiogram).
         /// </summary>
         public void Load(string settingsFolder)
         {
@@ -84,6 +84,9 @@ namespace ZALNERO.REM.MainLogic
                 TestSetupCommon reig = new TestSetupCommon(REMTestType.REIG);
                 reig.TestName = REMTestType.REIG.ToString();
                 manual.Tests.Add(reig);
+                TestSetupCommon rear = new TestSetupCommon(REMTestType.SRT);
+                rear.TestName = "REAR";
+                manual.Tests.Add(rear);
                 Protocols.Add(manual);
                 Save();
             }

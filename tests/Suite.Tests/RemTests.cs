@@ -817,6 +817,29 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void FirstStartProtocolShowsTheClientsAudiogramOnTheAidedResponseChart()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.Load(folder);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Right;
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Right,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 45), new ThressholdPoint(1000, 30), new ThressholdPoint(4000, 55) }, null);
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
+                tests.SelectedIndex = tests.Items.IndexOf("REAR");
+
+                PointsCurve thresholds = Field<PointsCurve>(Field<ContentArea>(mainUi, "contentArea"), "markerPointsCurve");
+                Assert.Equal(new[] { 500d, 1000d, 4000d }, thresholds.DataList.Select(p => p.X));
+                Assert.Equal(logic.SessionManager.SelectedSession.HLCurveInSPL(EarSide.Right).Select(p => p.Y), thresholds.DataList.Select(p => p.Y));
+            }
+        }
+
+        [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
             List<XYPoint> curve = new List<XYPoint> { new XYPoint(970, 0), new XYPoint(985, 0), new XYPoint(1000, 30), new XYPoint(1015, 0), new XYPoint(1030, 0) };
