@@ -25,7 +25,7 @@ namespace ZALNERO.REM.SettingsUI
          // A prescription type not handled here leaves the list empty, and nothing is preselected.
          switch (fittingPrescriptionType)
          {
-            case ZenveNo.FittingPrescription.FittingPrescriptionType.DDODL:
+            case ZenveNo.FittingPrescription.FittingPrescriptionType.DSL_mi_o:
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
@@ -35,7 +35,7 @@ namespace ZALNERO.REM.SettingsUI
                SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
                break;
 
-            case ZenveNo.FittingPrescription.FittingPrescriptionType.ACD_UHL:
+            case ZenveNo.FittingPrescription.FittingPrescriptionType.NAL_NL1:
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
@@ -62,7 +62,7 @@ namespace ZALNERO.REM.SettingsUI
          Items.Clear();
          m_HearingAid.Clear();
          
-         if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.DDODL)
+         if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.DSL_mi_o)
          {
             // The order of these calls sets the order of the entries. SelectedItem is set only
             // after adding, because the setter can only find styles already in the list.
@@ -75,7 +75,7 @@ namespace ZALNERO.REM.SettingsUI
 
             SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
-         else if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.ACD_UHL)
+         else if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.NAL_NL1)
          {
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
@@ -84,7 +84,7 @@ namespace ZALNERO.REM.SettingsUI
 
             SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
          }
-         else if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.ACDAAC_UHL)
+         else if (fittingPrescriptionType == ZenveNo.FittingPrescription.FittingPrescriptionType.NAL_NL2)
          {
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
             AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);

@@ -45,7 +45,7 @@ namespace ZALNERO.REM.SettingsUI
             Items.Clear();
             _transducerTypes.Clear();
             // A prescription type not handled below leaves the list empty and the selection unset.
-            if (fittingPrescriptionType == FittingPrescriptionType.QUICK_FORWARD_PLAN)
+            if (fittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
             {
                 AddItem(Transducers.TDH);
                 AddItem(Transducers.INSERT_TIP);
@@ -60,7 +60,7 @@ namespace ZALNERO.REM.SettingsUI
                 // TDH is added first in each branch, so this selects index 0.
                 SelectedItem = Transducers.TDH; ; //选择默认的TDH
             }
-            else if (fittingPrescriptionType == FittingPrescriptionType.PROBE_TUBE_RESPONSE)
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
             {
                 AddItem(Transducers.TDH);
                 AddItem(Transducers.INSERT_TIP);
@@ -69,7 +69,7 @@ namespace ZALNERO.REM.SettingsUI
                 AddItem(Transducers.LS90);
                 SelectedItem = Transducers.TDH;
             }
-            else if (fittingPrescriptionType == FittingPrescriptionType.HEARING_CURSOR)
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL2)
             {
                 AddItem(Transducers.TDH);
                 AddItem(Transducers.INSERT_TIP);

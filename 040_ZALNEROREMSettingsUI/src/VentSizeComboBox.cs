@@ -42,7 +42,7 @@ namespace ZALNERO.REM.SettingsUI
             InitializeComponent();
             // Only RIC and ITC are filled here. Any other type leaves the list empty, whereas
             // PopulateList also handles CIC.
-            if (fittingPrescriptionType == FittingPrescriptionType.RIC)
+            if (fittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
             {
                 AddItem(VentTypes.WithoutVent);
                 AddItem(VentTypes.MM1);
@@ -54,7 +54,7 @@ namespace ZALNERO.REM.SettingsUI
                 // index, and not through ComboBox.SelectedItem.
                 SelectedItem = VentTypes.WithoutVent;
             }
-            else if (fittingPrescriptionType == FittingPrescriptionType.ITC)
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);
@@ -96,7 +96,7 @@ namespace ZALNERO.REM.SettingsUI
             Items.Clear();
             ventTypes.Clear();
 
-            if (fittingPrescriptionType == FittingPrescriptionType.RIC)
+            if (fittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
             {
                 AddItem(VentTypes.WithoutVent);
                 AddItem(VentTypes.MM1);
@@ -106,7 +106,7 @@ namespace ZALNERO.REM.SettingsUI
                 AddItem(VentTypes.OPEN);
                 SelectedItem = VentTypes.WithoutVent;
             }
-            else if (fittingPrescriptionType == FittingPrescriptionType.ITC)
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);
@@ -116,7 +116,7 @@ namespace ZALNERO.REM.SettingsUI
                 AddItem(VentTypes.OPEN);
                 SelectedItem = VentTypes.OCCLUDED;
             }
-            else if (fittingPrescriptionType == FittingPrescriptionType.CIC)
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL2)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);

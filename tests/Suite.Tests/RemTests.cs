@@ -772,7 +772,8 @@ namespace Suite.Tests
             logic.CurrentEarSide = EarSide.Left;
             logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
                 new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60), new ThressholdPoint(2000, 80) }, null);
-            // The user chooses NAL-NL1 (the fourth of the dialog's prescriptions) and presses OK.
+            // The user chooses NAL-NL1 (the fourth of the dialog's prescriptions), sees its vents and presses OK.
+            int vents = 0;
             System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
             user.Tick += delegate
             {
@@ -782,6 +783,7 @@ namespace Suite.Tests
                     {
                         user.Stop();
                         Field<ComboBox>(form, "comboBoxPrescription").SelectedIndex = 3;
+                        vents = Field<ComboBox>(form, "comboBoxVent").Items.Count;
                         Field<Button>(form, "buttonOk").PerformClick();
                         return;
                     }
@@ -796,6 +798,7 @@ namespace Suite.Tests
                 ((Button)mainUi.Controls.Find("prescriptionButton", true).Single()).PerformClick();
                 user.Dispose();
 
+                Assert.Equal(6, vents);
                 Assert.Equal(FittingPrescriptionType.NAL_NL1, logic.SessionLogic.GetTargetDataToShow().Single().TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
                 Assert.Equal(FittingPrescriptionType.NAL_NL2, logic.ProtocolManager.CurrentProtocol.TargetSettings.FittingPrescriptionSettings.FittingPrescriptionType);
             }
