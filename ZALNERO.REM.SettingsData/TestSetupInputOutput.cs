@@ -16,6 +16,7 @@ namespace ZALNERO.REM.SettingsData
             EndInputLevel = 90;
             StimulusFrequencey = 2000;
             StimulusResolution = 5;
+            SweepSpeed = 10;
         }
 
         public int StartInputLevel { get; set; }

@@ -17,7 +17,7 @@ namespace ZALNERO.REM.SettingsData
             StartFreq = 125;
             StopFreq = 8000;
             FMMode = FMMode.Off;
-            RecordingMethod = RecordingMethod.None;
+            RecordingMethod = RecordingMethod.OneThird;
             ListOverlays = new List<Guid>();
             ShowTarget = true;
             PercentileAnalysisSettings = new PercentileAnalysisSettings();

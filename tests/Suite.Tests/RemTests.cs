@@ -715,7 +715,8 @@ namespace Suite.Tests
         {
             MainLogic logic = new MainLogic();
             logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), new TestSetupRECD(REMTestType.RECD) { TestName = "RECD" },
-                new TestSetupCommon(REMTestType.SRT) { TestName = "REAR" }, new TestSetupVisibleSpeech(REMTestType.VSP) { TestName = "VSP" });
+                new TestSetupCommon(REMTestType.SRT) { TestName = "REAR" }, new TestSetupVisibleSpeech(REMTestType.VSP) { TestName = "VSP" },
+                new TestSetupSpeechMap(REMTestType.SpeechMap) { TestName = "Map" }, new TestSetupInputOutput(REMTestType.AC) { TestName = "IO" });
             logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
             List<string> overlaps = new List<string>();
             System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
@@ -727,7 +728,7 @@ namespace Suite.Tests
                     {
                         user.Stop();
                         List<UserControl> panels = Field<List<UserControl>>(form, "controls");
-                        Assert.Equal(4, panels.Count);
+                        Assert.Equal(6, panels.Count);
                         panels.ForEach(panel => CollectOverlaps(panel, overlaps));
                         Field<Button>(form, "btnCancel").PerformClick();
                         return;

@@ -37,7 +37,7 @@ namespace Suite.Tests
                 shellForm.Show();
                 loader.Open(shellForm, mia, new FakeShell());
                 hiddenWhileOpen = !shellForm.Visible;
-                MainForm suite = Application.OpenForms.OfType<MainForm>().Single();
+                MainForm suite = Application.OpenForms.OfType<MainForm>().Single(form => form.Visible);
                 modules = suite.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().Select(b => b.Name).ToArray();
                 audView = suite.Controls.OfType<Panel>().First(p => !(p is FlowLayoutPanel)).Controls[0];
 
