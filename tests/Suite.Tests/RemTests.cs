@@ -250,6 +250,30 @@ namespace Suite.Tests
             Assert.Same(left, reig.TestDataSet.GetTestDataByEarSide(EarSide.Left).Single());
         }
 
+        // The curve-label menu's Delete removes the selected curve; Delete all removes the ear's
+        // curves of the test and keeps the other ear's.
+        [Fact]
+        public void CurveLabelMenuDeletesTheSelectedCurveAndAllCurvesOfTheEar()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            REARTest first = new REARTest(reig.TestSetup, EarSide.Left);
+            REARTest second = new REARTest(reig.TestSetup, EarSide.Left);
+            REARTest right = new REARTest(reig.TestSetup, EarSide.Right);
+            reig.TestDataSet.Add(first);
+            reig.TestDataSet.Add(right);
+            reig.TestDataSet.Add(second);
+            reig.TestDataSet.CurrentTest = first;
+
+            logic.SessionLogic.DeleteCurrentTestData();
+            Assert.Same(second, reig.TestDataSet.GetTestDataByEarSide(EarSide.Left).Single());
+
+            logic.SessionLogic.DeleteAllTestDataForCurrentLogic(EarSide.Left);
+            Assert.Same(right, reig.TestDataSet.Tests.Single());
+        }
+
         [Fact]
         public void ResettingAnEditedTargetBringsBackThePrescriptionsTarget()
         {
@@ -566,6 +590,34 @@ namespace Suite.Tests
                 Assert.Equal(new[] { 70d }, reopened.MeasurementData.Select(p => p.Y));
                 sessionList.SelectedIndex = 0;
                 Assert.Same(inProgress, logic.SessionLogic.SelectedSession);
+            }
+        }
+
+        // A note typed in the information panel becomes the comment of the current curve.
+        [Fact]
+        public void NoteTypedInTheInformationPanelIsTheCurrentCurvesComment()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            ContentArea area = new ContentArea();
+            IContentClient screen = area;
+            TestInformations information = new TestInformations();
+            screen.TestInformationControl = information;
+            screen.Initialize();
+            screen.Enable();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(area);
+                form.Show();
+                screen.Show();
+                TestLogic reig = logic.SessionLogic.TestLogics[0];
+                reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { MeasurementData = { new XYPoint(1000, 20) } }, EarSide.Left);
+
+                Field<TextBox>(information, "tbAdditionalNotes").Text = "open fit";
+
+                Assert.Equal("open fit", reig.TestDataSet.CurrentTest.CurveComment);
             }
         }
 
