@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using ZALNERO.AUD.AUDCommon.Enums;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
 
@@ -36,12 +37,34 @@ namespace ZALNERO.AUD.SettingsData
         /// <summary>
         /// The frequencies of the HL and MCL measurements, in ascending order.
         /// </summary>
+        [XmlIgnore]
         public List<int> ToneAudiometriHLMCL { get; set; }
+
+        /// <summary>
+        /// ToneAudiometriHLMCL as stored: a loaded list replaces the default one (the serializer adds to a list).
+        /// </summary>
+        [XmlArray("ToneAudiometriHLMCL")]
+        public int[] ToneAudiometriHLMCLStored
+        {
+            get { return ToneAudiometriHLMCL.ToArray(); }
+            set { ToneAudiometriHLMCL = new List<int>(value); }
+        }
 
         /// <summary>
         /// The frequencies of the UCL measurement, in ascending order.
         /// </summary>
+        [XmlIgnore]
         public List<int> ToneAudiometriUCL { get; set; }
+
+        /// <summary>
+        /// ToneAudiometriUCL as stored: a loaded list replaces the default one (the serializer adds to a list).
+        /// </summary>
+        [XmlArray("ToneAudiometriUCL")]
+        public int[] ToneAudiometriUCLStored
+        {
+            get { return ToneAudiometriUCL.ToArray(); }
+            set { ToneAudiometriUCL = new List<int>(value); }
+        }
 
         /// <summary>
         /// True when only the protocol's frequencies are offered and shown.
@@ -51,7 +74,18 @@ namespace ZALNERO.AUD.SettingsData
         /// <summary>
         /// The frequencies whose thresholds the pure-tone average (Fletcher index) is taken of.
         /// </summary>
+        [XmlIgnore]
         public List<int> FletcherFrequencies { get; set; }
+
+        /// <summary>
+        /// FletcherFrequencies as stored: a loaded list replaces the default one (the serializer adds to a list).
+        /// </summary>
+        [XmlArray("FletcherFrequencies")]
+        public int[] FletcherFrequenciesStored
+        {
+            get { return FletcherFrequencies.ToArray(); }
+            set { FletcherFrequencies = new List<int>(value); }
+        }
 
         public bool ShowFletcherIndexOnAudiogram { get; set; }
 

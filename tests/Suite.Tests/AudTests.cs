@@ -272,6 +272,7 @@ namespace Suite.Tests
             protocol.ProtocolName = "Children";
             protocol.ToneSettings.Frequencies = new[] { 500, 1000, 2000, 4000 };
             protocol.ToneSettings.AutoMasking = true;
+            protocol.ToneSettings.FletcherFrequencies = new System.Collections.Generic.List<int> { 1000, 2000 };
             protocol.ToneSettings.AudiometerKeyboardSettings.AddCommand(Key.F1, new Command(CommandIds.Store, new[] { CommandIds.NormalMode, CommandIds.QuickMode }));
             manager.InsertProtocolSetup(protocol);
 
@@ -282,6 +283,7 @@ namespace Suite.Tests
             Assert.Equal("Children", loaded.ProtocolName);
             Assert.Equal(new[] { 500, 1000, 2000, 4000 }, loaded.ToneSettings.Frequencies);
             Assert.True(loaded.ToneSettings.AutoMasking);
+            Assert.Equal(new[] { 1000, 2000 }, loaded.ToneSettings.FletcherFrequencies);
             Command command = loaded.ToneSettings.AudiometerKeyboardSettings.GetCommands(Key.F1).Single();
             Assert.Equal(CommandIds.QuickMode, command.GetNextIterator(CommandIds.NormalMode));
             Assert.Equal(CommandIds.IncreaseIntensityChannel1, loaded.ToneSettings.AudiometerKeyboardSettings.GetCommands(Key.Ch1LevelUp).Single().Id);
