@@ -50,7 +50,6 @@ namespace ZALNERO.AUD.SettingsUI
         private ZALNERO.AUD.SettingsUI.Common.CommonSetup commonSetup;
         private MultifrequencySetup multifrequencySetup;
         private MLD.MLDStartupSetup mldStartupSetup;
-        private MLD.MLDCommonSetup mldCommonSetup;
         private ToneStartupSetup toneStartupSetup;
         private ToneCommonSetup toneCommonSetup;
         private SpeechStartupSetup speechStartupSetup;
@@ -277,7 +276,7 @@ namespace ZALNERO.AUD.SettingsUI
         }
 
         /// <summary>
-        /// Stores the values of the common, multi-frequency, MLD, HLS, MHA and Knaster pages that
+        /// Stores the values of the common, multi-frequency, MLD start-up, HLS, MHA and Knaster pages that
         /// were changed in the protocol's setups.
         /// </summary>
         private void StoreTestPages()
@@ -315,18 +314,6 @@ namespace ZALNERO.AUD.SettingsUI
             StoreStartup(hlsStartupSetup != null && hlsStartupSetup.DataChanged, protocol.HLSSettings, () => hlsStartupSetup.DefaultTalk, () => hlsStartupSetup.DefaultTalkBackLevel);
             StoreStartup(mhaStartupSetup != null && mhaStartupSetup.DataChanged, protocol.MHASettings, () => mhaStartupSetup.DefaultTalk, () => mhaStartupSetup.DefaultTalkBackLevel);
             StoreStartup(knasterStartupSetup != null && knasterStartupSetup.DataChanged, protocol.KnasterSettings, () => knasterStartupSetup.DefaultTalk, () => knasterStartupSetup.DefaultTalkBackLevel);
-            if (mldCommonSetup != null && mldCommonSetup.DataChanged)
-            {
-                MLDSetup mld = protocol.MLDSettings;
-                StoreMonitor(mld, mldCommonSetup.MonitorChannel1, mldCommonSetup.MonitorChannel2, mldCommonSetup.MonitorIndexLevel);
-                mld.TestFrequency1 = mldCommonSetup.TestFrequency1;
-                mld.TestFrequency2 = mldCommonSetup.TestFrequency2;
-                mld.TestFrequency3 = mldCommonSetup.TestFrequency3;
-                mld.TestFrequency4 = mldCommonSetup.TestFrequency4;
-                mld.MldDifference = mldCommonSetup.MldDifference;
-                mld.MLDOutputChannel1 = mldCommonSetup.MLDOutChannel1;
-                mld.MLDOutputChannel2 = mldCommonSetup.MLDOutChannel2;
-            }
             if (hlsCommonSetup != null && hlsCommonSetup.DataChanged)
             {
                 HLSSetup hls = protocol.HLSSettings;
