@@ -593,28 +593,40 @@ namespace Suite.Tests
             }
         }
 
-        // A note typed in the information panel becomes the comment of the current curve.
-        [Fact]
-        public void NoteTypedInTheInformationPanelIsTheCurrentCurvesComment()
+        /// <summary>
+        /// The single chart of a REIG protocol on the left ear, shown in a window, after a curve of
+        /// the test was added.
+        /// </summary>
+        private static Form ShowSingleChartWithCurve(out ContentArea area, out TestInformations information, out TestLogic reig)
         {
             MainLogic logic = new MainLogic();
             logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
             logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
             logic.CurrentEarSide = EarSide.Left;
-            ContentArea area = new ContentArea();
+            area = new ContentArea();
             IContentClient screen = area;
-            TestInformations information = new TestInformations();
+            information = new TestInformations();
             screen.TestInformationControl = information;
             screen.Initialize();
             screen.Enable();
-            using (Form form = new Form())
-            {
-                form.Controls.Add(area);
-                form.Show();
-                screen.Show();
-                TestLogic reig = logic.SessionLogic.TestLogics[0];
-                reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { MeasurementData = { new XYPoint(1000, 20) } }, EarSide.Left);
+            Form form = new Form();
+            form.Controls.Add(area);
+            form.Show();
+            screen.Show();
+            reig = logic.SessionLogic.TestLogics[0];
+            reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65, MeasurementData = { new XYPoint(1000, 20) } }, EarSide.Left);
+            return form;
+        }
 
+        // A note typed in the information panel becomes the comment of the current curve.
+        [Fact]
+        public void NoteTypedInTheInformationPanelIsTheCurrentCurvesComment()
+        {
+            ContentArea area;
+            TestInformations information;
+            TestLogic reig;
+            using (ShowSingleChartWithCurve(out area, out information, out reig))
+            {
                 Field<TextBox>(information, "tbAdditionalNotes").Text = "open fit";
 
                 Assert.Equal("open fit", reig.TestDataSet.CurrentTest.CurveComment);
@@ -624,22 +636,11 @@ namespace Suite.Tests
         [Fact]
         public void CurveLabelMenuHidesTheCurveWhoseLabelWasClicked()
         {
-            MainLogic logic = new MainLogic();
-            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
-            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
-            logic.CurrentEarSide = EarSide.Left;
-            ContentArea area = new ContentArea();
-            IContentClient screen = area;
-            screen.TestInformationControl = new TestInformations();
-            screen.Initialize();
-            screen.Enable();
-            using (Form form = new Form())
+            ContentArea area;
+            TestInformations information;
+            TestLogic reig;
+            using (ShowSingleChartWithCurve(out area, out information, out reig))
             {
-                form.Controls.Add(area);
-                form.Show();
-                screen.Show();
-                TestLogic reig = logic.SessionLogic.TestLogics[0];
-                reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65, MeasurementData = { new XYPoint(1000, 20) } }, EarSide.Left);
                 TestUI shown = Field<List<TestUI>>(area, "testUIs").Single();
                 CurveTextMarker label = ((LineCurve)shown.TestCurve).CurveTextMarker;
 
