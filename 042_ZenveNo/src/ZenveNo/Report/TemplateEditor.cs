@@ -168,8 +168,8 @@ namespace ZenveNo.Report
 			{
 				// The placeholder goes in through the clipboard so Editor.Paste inserts it as
 				// HTML. Whatever the user had on the clipboard is replaced. A field named Total
-				// becomes #Total# in white text.
-				Clipboard.SetText("<font style=\"color:white \">#" + this.udLB.SelectedItem.ToString() + "#</font>");
+				// becomes ##Total## in white text, the placeholder TemplateCtrl fills.
+				Clipboard.SetText("<font style=\"color:white \">##" + this.udLB.SelectedItem.ToString() + "##</font>");
 				editor.Paste();
 				editor.Focus();
 			}
