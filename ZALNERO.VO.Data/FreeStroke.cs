@@ -21,6 +21,8 @@ namespace ZALNERO.VO.Data
 
         public List<Point> Points { get; private set; }
 
+        internal FreeStrokeData Owner { get; set; }
+
         /// <summary>
         /// The point before the last one (the last one while the line has a single point).
         /// </summary>

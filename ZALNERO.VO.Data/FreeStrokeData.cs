@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ZALNERO.VO.Data
@@ -12,6 +13,11 @@ namespace ZALNERO.VO.Data
             Strokes = new List<FreeStroke>();
         }
 
+        /// <summary>
+        /// Raised when a stroke is finished (RotateFreeStroke.NormalizeFreeStroke) and when the strokes are cleared.
+        /// </summary>
+        public event Action Changed;
+
         public List<FreeStroke> Strokes { get; private set; }
 
         public FreeStroke Current
@@ -22,11 +28,19 @@ namespace ZALNERO.VO.Data
         public void Add(FreeStroke stroke)
         {
             Strokes.Add(stroke);
+            stroke.Owner = this;
         }
 
         public void Clear()
         {
             Strokes.Clear();
+            OnChanged();
+        }
+
+        internal void OnChanged()
+        {
+            if (Changed != null)
+                Changed();
         }
     }
 }

@@ -12,6 +12,7 @@ namespace ZALNERO.VO.Data
         public static readonly string ImageData_Type = TypeTest.Image.ToString();
 
         private int angle;
+        private FreeStrokeData freeStroke;
 
         public ImageData(EarSide earside, Image image)
             : base(earside, TypeTest.Image)
@@ -36,6 +37,18 @@ namespace ZALNERO.VO.Data
 
         public bool ReadOnly { get; set; }
 
-        public FreeStrokeData FreeStroke { get; set; }
+        /// <summary>
+        /// The strokes; a finished or cleared stroke redraws the views that show the image, as Angle does.
+        /// </summary>
+        public FreeStrokeData FreeStroke
+        {
+            get { return freeStroke; }
+            set
+            {
+                freeStroke = value;
+                if (freeStroke != null)
+                    freeStroke.Changed += OnChanged;
+            }
+        }
     }
 }

@@ -26,6 +26,9 @@ namespace ZALNERO.VO.Data
                 double dx = stroke.Points[i].X - cx, dy = stroke.Points[i].Y - cy;
                 stroke.Points[i] = new Point((int)Math.Round(cx + dx * cos - dy * sin), (int)Math.Round(cy + dx * sin + dy * cos));
             }
+            // Normalising ends the stroke's drawing, so the image it belongs to tells its views.
+            if (stroke.Owner != null)
+                stroke.Owner.OnChanged();
         }
     }
 }

@@ -345,7 +345,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void AStrokeDrawnOnAnImageIsKeptAndClearStrokesRemovesIt()
+        public void AStrokeDrawnOnAnImageIsKeptAndReachesItsThumbnailAndClearStrokesRemovesIt()
         {
             File.WriteAllText(folder + Path.DirectorySeparatorChar + StringTable.StringLookup.Get(0), "");
             typeof(DecoupledSettings).GetField("editFeaturesEnabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -356,16 +356,21 @@ namespace Suite.Tests
             Action<string, int, int> mouse = (name, x, y) => typeof(PictureBoxDrawable).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(picture, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
 
+            Bitmap before = (Bitmap)Thumbnails.LargeImageList.Images[0];
+
             mouse("OnMouseDown", 20, 20);
             mouse("OnMouseMove", 60, 40);
             mouse("OnMouseMove", 100, 30);
             mouse("OnMouseUp", 100, 30);
+            Bitmap after = (Bitmap)Thumbnails.LargeImageList.Images[0];
             FreeStroke stroke = Actual.ImageDataLeft[0].FreeStroke.Current;
             Answer(dialog => dialog.DialogResult = DialogResult.OK);
             Field<ToolStripMenuItem>(picture, "ColorClear").PerformClick();
 
             Assert.Equal(3, stroke.Points.Count);
             Assert.Equal(Color.Red, stroke.LineColor);
+            Assert.Contains(Enumerable.Range(0, after.Width * after.Height),
+                i => after.GetPixel(i % after.Width, i / after.Width).ToArgb() != before.GetPixel(i % after.Width, i / after.Width).ToArgb());
             Assert.Empty(Actual.ImageDataLeft[0].FreeStroke.Strokes);
             typeof(DecoupledSettings).GetField("editFeaturesEnabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
