@@ -65,6 +65,32 @@ namespace Suite.Tests
 		}
 
 		[Fact]
+		public void AFieldInsertedFromTheListIsFilledWhenTheTemplateIsInserted()
+		{
+			ReportTemplates templates = new ReportTemplates();
+			templates.Keywords.Add(new TemplateKeyword { Name = "Patient", Editable = false, Content = "Jane" });
+			using (TemplateEditor editor = new TemplateEditor())
+			{
+				editor.ReportTemplates = templates;
+				editor.TemplateKeywordList = templates.Keywords;
+				editor.Initialize();
+				editor.Show();
+				Field<ComboBox>(editor, "templateCB").Text = "Letter";
+				Call(editor, "OnKeyUp", null, null);
+				Field<ListBox>(editor, "udLB").SelectedIndex = 0;
+				Field<Button>(editor, "okButton").PerformClick();
+				Field<Button>(editor, "saveButton").PerformClick();
+			}
+
+			// As EditorForm inserts a template picked from its list.
+			TemplateCtrl templateCtrl = new TemplateCtrl { KeywordList = templates.Keywords };
+			string report = templateCtrl.ReplaceTemplateElements(EditorForm.MHTToHtml(templates.GetTemplate("Letter").Template));
+
+			Assert.Contains(">Jane</font>", report);
+			Assert.DoesNotContain("#", report);
+		}
+
+		[Fact]
 		public void SearchDialogSearchesDownWithMatchCaseAndWholeWord()
 		{
 			Editor editor = new Editor();
