@@ -113,7 +113,8 @@ namespace ZALNERO.HIT.SettingsData
             element.SetAttribute("Type", GetType().Name);
             foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0)
+                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0
+                    || FindProperty(property.Name).DeclaringType != property.DeclaringType)
                 {
                     continue;
                 }
@@ -146,13 +147,30 @@ namespace ZALNERO.HIT.SettingsData
             foreach (XmlNode node in element.ChildNodes)
             {
                 XmlElement child = node as XmlElement;
-                PropertyInfo property = child == null ? null : GetType().GetProperty(child.Name, BindingFlags.Public | BindingFlags.Instance);
+                PropertyInfo property = child == null ? null : FindProperty(child.Name);
                 if (property == null || !property.CanWrite)
                 {
                     continue;
                 }
                 property.SetValue(this, ReadValue(child, property.PropertyType), null);
             }
+        }
+
+        /// <summary>
+        /// The public property of that name the most derived class declares (a setup may hide a
+        /// property of its base, as the intermodulation setup its single input level).
+        /// </summary>
+        private PropertyInfo FindProperty(string name)
+        {
+            for (Type type = GetType(); type != null; type = type.BaseType)
+            {
+                PropertyInfo property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null)
+                {
+                    return property;
+                }
+            }
+            return null;
         }
 
         private static void WriteValue(XmlElement element, object value)

@@ -7,7 +7,7 @@ namespace ZALNERO.HIT.SettingsData
     /// <summary>
     /// The settings of the harmonic distortion test: the limit at each test frequency.
     /// </summary>
-    public class TestSetupHarmonicDistortion : TestSetup
+    public class TestSetupHarmonicDistortion : TestSetupCommon
     {
         public TestSetupHarmonicDistortion(HITTestTypes testType, ProtocolType protocolType)
             : base(testType, protocolType)
@@ -16,7 +16,5 @@ namespace ZALNERO.HIT.SettingsData
         }
 
         public List<FrequencyLimit> FrequencyLimits { get; set; }
-
-        public bool DisplayToleranceLimits { get; set; }
     }
 }

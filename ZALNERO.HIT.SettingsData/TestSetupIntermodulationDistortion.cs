@@ -8,7 +8,7 @@ namespace ZALNERO.HIT.SettingsData
     /// The settings of the intermodulation distortion test: the two-tone spacing, the input level and
     /// the limit at each test frequency.
     /// </summary>
-    public class TestSetupIntermodulationDistortion : TestSetup
+    public class TestSetupIntermodulationDistortion : TestSetupCommon
     {
         public TestSetupIntermodulationDistortion(HITTestTypes testType, ProtocolType protocolType)
             : base(testType, protocolType)
@@ -20,10 +20,11 @@ namespace ZALNERO.HIT.SettingsData
 
         public List<FrequencyLimit> FrequencyLimits { get; set; }
 
-        public bool DisplayToleranceLimits { get; set; }
-
         public int FrequencyDifference { get; set; }
 
-        public int InputLevel { get; set; }
+        /// <summary>
+        /// The one input level (dB) of both tones; it hides the common setup's list of levels.
+        /// </summary>
+        public new int InputLevel { get; set; }
     }
 }

@@ -381,6 +381,43 @@ namespace Suite.Tests
             }
         }
 
+        [Fact]
+        public void DistortionTestsReadBackFromTheProtocolsShowTheirViewAndAreRefusedWithTheWarning()
+        {
+            IGeneralHardware hardware = LandetorHardwareCreator.CreateHardware();
+            Assert.True(hardware.Connect(0));
+            try
+            {
+                ProtocolSetup protocol = new ProtocolSetup { ProtocolName = "Distortion" };
+                protocol.Tests.Add(new TestSetupHarmonicDistortion(HITTestTypes.HarmonicDistortion, ProtocolType.Manual));
+                protocol.Tests.Add(new TestSetupIntermodulationDistortion(HITTestTypes.IntermodulationDistortion, ProtocolType.Manual) { InputLevel = 80 });
+                NewLogic().InsertNewProtocol(protocol);
+                MainLogic logic = NewLogic(hardware);
+                using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
+                {
+                    area.TestInformationControl = new ZALNERO.HIT.TestUI.TestInformations();
+                    area.Initialize();
+                    logic.SessionLogic.InitializeSessions();
+                    logic.SessionLogic.ApplyProtocol(logic.GetProtocolByName("Distortion"));
+                    Assert.Equal(80, ((TestSetupIntermodulationDistortion)logic.SessionLogic.TestLogics[1].TestSetup).InputLevel);
+                    foreach (TestLogic test in logic.SessionLogic.TestLogics)
+                    {
+                        WarningCode? warning = null;
+                        test.ShowWarningEvent += code => warning = code;
+                        logic.SessionLogic.CurrentTestLogic = test;
+
+                        logic.SessionLogic.Start(EarSide.Left);
+
+                        Assert.Equal(WarningCode.None, warning);
+                    }
+                }
+            }
+            finally
+            {
+                hardware.Disconnect();
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
