@@ -160,11 +160,17 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// The current session takes the changed protocol; its curves are dropped.
+        /// The current session takes the changed protocol; its curves are dropped, the client's
+        /// threshold and UCL curves are kept.
         /// </summary>
         public void ApplyProtocol(ProtocolSetup protocol)
         {
-            SelectSession(new SessionData(protocol, true));
+            SessionData session = new SessionData(protocol, true);
+            foreach (EarSide earSide in SelectedSession == null ? new EarSide[0] : new[] { EarSide.Left, EarSide.Right })
+            {
+                session.SetAudiogramInSPL(earSide, SelectedSession.HLCurveInSPL(earSide), SelectedSession.UCLCurveInSPL(earSide));
+            }
+            SelectSession(session);
         }
 
         /// <summary>

@@ -11,8 +11,9 @@ namespace ZALNERO.REM.MainLogic
 {
     /// <summary>
     /// The REM sessions in the suite's store: the current session is written into a new session
-    /// of the current client (its protocol as the session's settings, each test's curves as a test
-    /// of the session named after it), and a stored session is read back for showing.
+    /// of the current client (its protocol and the client's threshold and UCL curves as the
+    /// session's settings, each test's curves as a test of the session named after it), and a
+    /// stored session is read back for showing.
     /// </summary>
     public class SessionManager
     {
@@ -79,8 +80,8 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// Writes the session's protocol into the store session's settings and each test's curves
-        /// into a test of the store session.
+        /// Writes the session's protocol and the client's threshold and UCL curves of each ear into
+        /// the store session's settings and each test's curves into a test of the store session.
         /// </summary>
         public static void Write(ISession session, SessionData sessionData)
         {
@@ -88,6 +89,14 @@ namespace ZALNERO.REM.MainLogic
             XmlElement protocol = doc.CreateElement("Protocol");
             doc.AppendChild(protocol);
             sessionData.Settings.SaveSettings(protocol);
+            foreach (EarSide earSide in new[] { EarSide.Left, EarSide.Right })
+            {
+                XmlElement hearing = doc.CreateElement("Hearing");
+                hearing.SetAttribute("Ear", earSide.ToString());
+                hearing.AppendChild(WritePoints(doc.CreateElement("Threshold"), sessionData.HLCurveInSPL(earSide)));
+                hearing.AppendChild(WritePoints(doc.CreateElement("UCL"), sessionData.UCLCurveInSPL(earSide)));
+                protocol.AppendChild(hearing);
+            }
             session.Settings.SetLength(0);
             doc.Save(session.Settings);
             session.Settings.Position = 0;
@@ -110,7 +119,8 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// Reads a stored session: its protocol and, per test (in the protocol's order), the curves.
+        /// Reads a stored session: its protocol, the client's threshold and UCL curves and, per
+        /// test (in the protocol's order), the curves.
         /// A stored session is never the current one; its curves are finished.
         /// </summary>
         public static SessionData Read(ISession session)
@@ -124,6 +134,11 @@ namespace ZALNERO.REM.MainLogic
             protocol.LoadSettings(doc.DocumentElement);
             SessionData sessionData = new SessionData(protocol, false);
             sessionData.SessionDate = session.CreateDate;
+            foreach (XmlElement hearing in doc.DocumentElement.SelectNodes("Hearing"))
+            {
+                sessionData.SetAudiogramInSPL((EarSide)Enum.Parse(typeof(EarSide), hearing.GetAttribute("Ear")),
+                    ReadPoints((XmlElement)hearing.SelectSingleNode("Threshold")), ReadPoints((XmlElement)hearing.SelectSingleNode("UCL")));
+            }
             List<ITest> tests = new List<ITest>(session.Tests);
             for (int i = 0; i < protocol.Tests.Count && i < tests.Count; i++)
             {
@@ -151,14 +166,29 @@ namespace ZALNERO.REM.MainLogic
             curve.SetAttribute("Comment", testData.CurveComment);
             curve.SetAttribute("InputLevel", testData.InputLevel.ToString(CultureInfo.InvariantCulture));
             curve.SetAttribute("Time", testData.MeasurementTime.ToString("o", CultureInfo.InvariantCulture));
-            foreach (XYPoint point in testData.MeasurementData)
+            return WritePoints(curve, testData.MeasurementData);
+        }
+
+        private static XmlElement WritePoints(XmlElement curve, IEnumerable<XYPoint> points)
+        {
+            foreach (XYPoint point in points)
             {
-                XmlElement p = doc.CreateElement("P");
+                XmlElement p = curve.OwnerDocument.CreateElement("P");
                 p.SetAttribute("X", point.X.ToString("R", CultureInfo.InvariantCulture));
                 p.SetAttribute("Y", point.Y.ToString("R", CultureInfo.InvariantCulture));
                 curve.AppendChild(p);
             }
             return curve;
+        }
+
+        private static List<XYPoint> ReadPoints(XmlElement curve)
+        {
+            List<XYPoint> points = new List<XYPoint>();
+            foreach (XmlElement p in curve.SelectNodes("P"))
+            {
+                points.Add(new XYPoint(double.Parse(p.GetAttribute("X"), CultureInfo.InvariantCulture), double.Parse(p.GetAttribute("Y"), CultureInfo.InvariantCulture)));
+            }
+            return points;
         }
 
         private static TestData.TestData ReadCurve(XmlElement curve, TestSetup setup)
@@ -169,10 +199,7 @@ namespace ZALNERO.REM.MainLogic
             testData.CurveComment = curve.GetAttribute("Comment");
             testData.InputLevel = int.Parse(curve.GetAttribute("InputLevel"), CultureInfo.InvariantCulture);
             testData.MeasurementTime = DateTime.Parse(curve.GetAttribute("Time"), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
-            foreach (XmlElement p in curve.SelectNodes("P"))
-            {
-                testData.MeasurementData.Add(new XYPoint(double.Parse(p.GetAttribute("X"), CultureInfo.InvariantCulture), double.Parse(p.GetAttribute("Y"), CultureInfo.InvariantCulture)));
-            }
+            testData.MeasurementData.AddRange(ReadPoints(curve));
             testData.TestIsFinished = true;
             testData.ReadOnly = true;
             return testData;
