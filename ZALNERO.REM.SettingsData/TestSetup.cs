@@ -50,6 +50,11 @@ namespace ZALNERO.REM.SettingsData
         /// </summary>
         public bool TemporaryMode { get; set; }
 
+        /// <summary>
+        /// The test can share a combined screen: set by the setups of the tests the frequency
+        /// charts draw (response and gain, input/output, RECD), the kinds the combined-screen
+        /// editor takes.
+        /// </summary>
         public bool AllowCombinedScreenMode { get; set; }
 
         /// <summary>

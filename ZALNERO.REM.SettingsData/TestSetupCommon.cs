@@ -13,6 +13,7 @@ namespace ZALNERO.REM.SettingsData
             : base(testType)
         {
             InputLevel = new List<int>();
+            AllowCombinedScreenMode = true;
             InputLevel.Add(65);
             StartFreq = 125;
             StopFreq = 8000;

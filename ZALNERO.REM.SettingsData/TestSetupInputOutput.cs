@@ -12,6 +12,7 @@ namespace ZALNERO.REM.SettingsData
             : base(testType)
         {
             StimulusType = StimulusType.None;
+            AllowCombinedScreenMode = true;
             StartInputLevel = 50;
             EndInputLevel = 90;
             StimulusFrequencey = 2000;

@@ -12,6 +12,7 @@ namespace ZALNERO.REM.SettingsData
             : base(testType)
         {
             InputLevel = 65;
+            AllowCombinedScreenMode = true;
             CouplerUsed = CouplerType.HD_Flat;
             RecordingMethod = RecordingMethod.None;
         }
