@@ -303,6 +303,25 @@ namespace Suite.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>
+        /// A started timer that hands the user's steps the dialog of the type once it is open.
+        /// </summary>
+        private static System.Windows.Forms.Timer OnDialog<T>(Action<T> steps) where T : Form
+        {
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    user.Stop();
+                    steps(dialog);
+                }
+            };
+            user.Start();
+            return user;
+        }
+
         [Fact]
         public void SingleChartShowsTheTargetOfThePrescriptionChosenInItsPanel()
         {
@@ -894,6 +913,70 @@ namespace Suite.Tests
                 Assert.Equal(new[] { 500d, 1000d, 4000d }, thresholds.DataList.Select(p => p.X));
                 Assert.Equal(logic.SessionManager.SelectedSession.HLCurveInSPL(EarSide.Right).Select(p => p.Y), thresholds.DataList.Select(p => p.Y));
             }
+        }
+
+        // The client's audiogram stays after the combined-screen editor changed the protocol, and
+        // a saved session reopened from the list shows it.
+        [Fact]
+        public void ClientsAudiogramStaysAfterACombinedScreenChangeAndInTheReopenedSession()
+        {
+            FileDatabase db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            db.CurrentClient = db.NewClient("Ada", "Lovelace");
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder, db), null);
+            logic.CurrentEarSide = EarSide.Right;
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Right,
+                new List<ThressholdPoint> { new ThressholdPoint(1000, 30), new ThressholdPoint(2000, 40), new ThressholdPoint(4000, 55) }, null);
+            double[] frequencies = { 1000, 2000, 4000 };
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                using (OnDialog<ZALNERO.REM.SettingsUI.SettingsCombinedScreen>(editor => Field<Button>(editor, "Accept_Btn").PerformClick()))
+                {
+                    ((Button)mainUi.Controls.Find("combinedScreenButton", true).Single()).PerformClick();
+                }
+                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
+                tests.SelectedIndex = tests.Items.IndexOf("REAR");
+                Assert.Equal(frequencies, Field<PointsCurve>(Field<ContentArea>(mainUi, "contentArea"), "markerPointsCurve").DataList.Select(p => p.X));
+
+                ((Button)mainUi.Controls.Find("saveButton", true).Single()).PerformClick();
+                Field<System.Windows.Forms.ComboBox>(mainUi, "sessionSelector").SelectedIndex = 1;
+                Assert.False(logic.SessionManager.SelectedSession.IsCurrentSession);
+                Assert.Equal(frequencies, logic.SessionManager.SelectedSession.HLCurveInSPL(EarSide.Right).Select(p => p.X));
+            }
+        }
+
+        // The combined-screen editor offers the first-start protocol's tests; both moved onto a
+        // screen, the session's tests share it.
+        [Fact]
+        public void CombinedScreenEditorOffersTheFirstStartTestsAndTheSessionTakesTheScreen()
+        {
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder), null);
+            List<string> offered = null;
+            using (OnDialog<ZALNERO.REM.SettingsUI.SettingsCombinedScreen>(editor =>
+            {
+                ZenveNo.UI.ListBox possible = Field<ZenveNo.UI.ListBox>(editor, "PossibleListBox");
+                offered = possible.Items.Cast<object>().Select(o => o.ToString()).ToList();
+                Field<Button>(editor, "AddNewTabBtn").PerformClick();
+                // Each test in turn: a click on the first in the list chooses it, Up moves it onto the new screen.
+                for (int i = 0; i < 2; i++)
+                {
+                    System.Drawing.Rectangle first = possible.GetItemRectangle(0);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(possible, new object[] { new MouseEventArgs(MouseButtons.Left, 1, first.X + 5, first.Y + 5, 0) });
+                    Field<Button>(editor, "Up_Listbox_Btn").PerformClick();
+                }
+                Field<Button>(editor, "Accept_Btn").PerformClick();
+            }))
+            {
+                logic.ProtocolManager.EditCombinedScreen(logic.ProtocolManager.CurrentProtocol);
+            }
+
+            Assert.Equal(new[] { "REIG", "REAR" }, offered);
+            Assert.Equal(new[] { "REIG", "REAR" }, logic.SessionLogic.GetTestLogicsForCombinedScreenIndex(1).Select(l => l.TestSetup.TestName));
         }
 
         [Fact]
