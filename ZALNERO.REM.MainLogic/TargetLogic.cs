@@ -55,8 +55,8 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// The target of the ear for the level and test; null without an audiogram of the ear or
-        /// when the prescription gives no target of that kind.
+        /// The target of the ear for the level and test; null without an audiogram of the ear,
+        /// when the prescription gives no target of that kind or none for the audiogram.
         /// </summary>
         public TargetData GetTarget(EarSide earSide, int inputLevel, REMTestType testType)
         {
@@ -85,8 +85,14 @@ namespace ZALNERO.REM.MainLogic
             EarSide opposite = earSide == EarSide.Left ? EarSide.Right : EarSide.Left;
             IList<ThressholdPoint> oppositeAudiogram;
             acAudiogram.TryGetValue(opposite, out oppositeAudiogram);
+            IList<ThressholdPoint> computed = prescription.GetTargetCurve(kind, inputLevel, oppositeAudiogram);
+            if (computed == null)
+            {
+                // The formula yields no target for this audiogram (e.g. NAL-R without 500 Hz).
+                return null;
+            }
             List<XYPoint> curve = new List<XYPoint>();
-            foreach (ThressholdPoint point in prescription.GetTargetCurve(kind, inputLevel, oppositeAudiogram))
+            foreach (ThressholdPoint point in computed)
             {
                 curve.Add(new XYPoint(point.Frequency, point.Intensity));
             }
