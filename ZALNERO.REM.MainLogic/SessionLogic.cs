@@ -412,9 +412,10 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// A target of the current test the user can draw: the shown target's points (none
-        /// without one) as the ear's temporary target. While one is being drawn (the screens ask
-        /// again when editing ends, to keep it) that one is returned.
+        /// A target of the current test the user can draw: the shown target's own point list (a
+        /// new one without it), which the screens find among their drawn curves, as the ear's
+        /// temporary target. While one is being drawn (the screens ask again when editing ends,
+        /// to keep it) that one is returned.
         /// </summary>
         public TargetData ManualTarget(int inputLevel, EarSide earSide)
         {
@@ -428,7 +429,7 @@ namespace ZALNERO.REM.MainLogic
                 return drawn;
             }
             TargetData shown = currentTestLogic.TestDataSet.GetTarget(earSide, inputLevel, currentTestLogic.TestType);
-            List<XYPoint> points = shown != null ? new List<XYPoint>(shown.TargetDataList) : new List<XYPoint>();
+            List<XYPoint> points = shown != null ? shown.TargetDataList : new List<XYPoint>();
             TargetData target = new TargetData(earSide, points, mainLogic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings, inputLevel, currentTestLogic.TestType);
             target.ManualTarget = true;
             target.TargetType = RecordedMethod.UserSelectedOrEdited;
