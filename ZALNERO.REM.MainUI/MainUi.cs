@@ -26,7 +26,8 @@ namespace ZALNERO.REM.MainUI
     /// information panel (TestInformations: the prescription and the test's information). When it
     /// is shown it takes the client's audiogram from the AUD module's session, so the chart shows
     /// it and the targets of the prescription chosen. A test of the combined response/gain and
-    /// input/output kind, of the speech map or of visible speech is shown on its own screen instead;
+    /// input/output kind, of the speech map or of visible speech is shown on its own screen instead,
+    /// an input/output test on the dual chart (the single chart draws no input/output);
     /// the tube calibration and the probe placement, which are no tests of the protocol, are
     /// chosen after the tests in the same list and show theirs. The screens share the
     /// information panel, which Enable moves into the one shown. The bar's buttons turn the
@@ -41,6 +42,7 @@ namespace ZALNERO.REM.MainUI
         private readonly ISuiteUi suiteUi;
         private readonly UserControl contentArea;
         private readonly IContentClient contentClient;
+        private readonly UserControl inputOutputScreen;
         private readonly ResponseGainInputOutput responseGainInputOutput;
         private readonly SpeechMap speechMap;
         private readonly VisibleSpeech visibleSpeech;
@@ -99,6 +101,18 @@ namespace ZALNERO.REM.MainUI
             contentClient.Initialize();
             contentClient.Enable();
             shownScreen = contentArea;
+            // Only the dual chart draws input/output: the single chart's tests of that kind go to one.
+            if (contentArea is ContentAreaDualScreen)
+            {
+                inputOutputScreen = contentArea;
+            }
+            else
+            {
+                ContentAreaDualScreen inputOutput = new ContentAreaDualScreen { Dock = DockStyle.Fill, Visible = false };
+                inputOutput.TestInformationControl = testInformations;
+                inputOutput.Initialize();
+                inputOutputScreen = inputOutput;
+            }
 
             responseGainInputOutput = new ResponseGainInputOutput { Dock = DockStyle.Fill, Visible = false };
             responseGainInputOutput.TestInformationControl = new TestInformations();
@@ -357,7 +371,8 @@ namespace ZALNERO.REM.MainUI
         }
 
         /// <summary>
-        /// The screen of the test's kind: the single or dual chart for every kind without its own.
+        /// The screen of the test's kind: the dual chart for input/output, the single or dual chart
+        /// for every other kind without its own.
         /// </summary>
         private Control ScreenFor(TestLogic logic)
         {
@@ -365,6 +380,8 @@ namespace ZALNERO.REM.MainUI
             {
                 case MeasurementGroup.ResponseGainInputOutput:
                     return responseGainInputOutput;
+                case MeasurementGroup.InputOutput:
+                    return inputOutputScreen;
                 case MeasurementGroup.SpeechMap:
                     return speechMap;
                 case MeasurementGroup.VisibleSpeech:
