@@ -715,6 +715,82 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TargetWithPointsIsEditedOnTheChartPointByPoint()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60), new ThressholdPoint(2000, 80) }, null);
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                ContentArea area = Field<ContentArea>(mainUi, "contentArea");
+                CheckBox edit = (CheckBox)mainUi.Controls.Find("editTargetButton", true).Single();
+
+                // The marker starts at 1 kHz, 50 dB: the click moves the Half Gain target's 1 kHz point there.
+                edit.Checked = true;
+                typeof(ContentArea).GetMethod("OnChartMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(area, new object[] { area, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                edit.Checked = false;
+
+                TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
+                Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+                Assert.Equal(new[] { 20d, 50d, 40d }, edited.TargetDataList.Select(p => p.Y));
+            }
+        }
+
+        [Fact]
+        public void NalRWithoutA500HzThresholdLeavesTheTestWithoutATarget()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Right;
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Right,
+                new List<ThressholdPoint> { new ThressholdPoint(1000, 30), new ThressholdPoint(2000, 40), new ThressholdPoint(4000, 50) }, null);
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+
+                // The user picks NAL-R in the information panel's prescription list.
+                ZenveNo.UI.ComboBox prescriptions = Field<ZenveNo.UI.ComboBox>(Field<TestInformations>(mainUi, "testInformations"), "cbPreset1");
+                prescriptions.SelectedIndex = prescriptions.Items.IndexOf("NAL-R");
+                typeof(System.Windows.Forms.ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(prescriptions, new object[] { EventArgs.Empty });
+
+                Assert.Equal(FittingPrescriptionType.NAL_R, logic.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionType);
+                Assert.Empty(Field<List<LineCurve>>(Field<ContentArea>(mainUi, "contentArea"), "targetCurves"));
+            }
+        }
+
+        [Fact]
+        public void InputOutputTestOfTheSingleChartScreenIsDrawnOnTheDualChart()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig(), new TestSetupInputOutput(REMTestType.AC) { TestName = "IO" });
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+
+                Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector").SelectedIndex = 1;
+
+                ContentAreaDualScreen shown = Assert.IsType<ContentAreaDualScreen>(Field<Control>(mainUi, "shownScreen"));
+                Assert.True(shown.Visible);
+                Assert.Equal("IO", Field<REMChart>(shown, "primaryChart").TitleText);
+            }
+        }
+
+        [Fact]
         public void TestSettingsDialogAsksBeforeDroppingAnEditAndKeepsItOnYes()
         {
             MainLogic logic = new MainLogic();
