@@ -97,6 +97,8 @@ namespace ZALNERO.REM.MainUI
                 contentClient = singleScreen;
             }
             contentClient.TestInformationControl = testInformations;
+            // The information panel is docked beside the chart, so the floating curve window is not used.
+            contentClient.DockedCurveInfo(true);
             contentClient.Dock = DockStyle.Fill;
             contentClient.Initialize();
             contentClient.Enable();
