@@ -9,15 +9,18 @@ namespace AffinitySuiteMiaLauncher
 {
     /// <summary>
     /// The suite as a module of the database shell, the type AffinitySuiteModuleLoader names. Opening
-    /// it starts the suite on its session store (SuiteStarter) and shows the suite's window in place
-    /// of the shell's, which comes back, with the shell told, when the suite's window closes.
+    /// it starts the suite on its session store (SuiteStarter), opened on a client as by the suite's
+    /// own start, and shows the suite's window in place of the shell's, which comes back, with the
+    /// shell told, when the suite's window closes.
     /// </summary>
     public class SuiteModule : IModule
     {
         public void Open(Form miaForm, IMia mia, ZenveNo.MIA.Shell.IShell shell)
         {
             ZenveNo.MIA2.Adapter.Shell miaShell = new ZenveNo.MIA2.Adapter.Shell(miaForm, mia, shell);
-            MainForm mainForm = SuiteStarter.Start(new FileDatabase(SuiteStarter.DataFolder, DatabaseType.IAustria));
+            FileDatabase database = new FileDatabase(SuiteStarter.DataFolder, DatabaseType.IAustria);
+            database.OpenFirstClient();
+            MainForm mainForm = SuiteStarter.Start(database);
             mainForm.FormClosed += (sender, e) => miaShell.ModuleClosed(this);
             miaShell.ModuleOpened();
             mainForm.Show();

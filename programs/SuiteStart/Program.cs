@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using IA.SuiteCommon.SuiteUi;
 using SessionStore;
@@ -19,11 +18,9 @@ namespace SuiteStart
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // The database shell opens the suite on a client; the start opens the store's first one
-            // (made when the store has none), so the modules can store and list their sessions.
+            // The suite opens on a client, so the modules can store and list their sessions.
             FileDatabase database = new FileDatabase(SuiteStarter.DataFolder, DatabaseType.IAustria);
-            IList<IClient> clients = database.GetClients();
-            database.CurrentClient = clients.Count > 0 ? clients[0] : database.NewClient(string.Empty, string.Empty);
+            database.OpenFirstClient();
             Application.Run(SuiteStarter.Start(database));
         }
     }

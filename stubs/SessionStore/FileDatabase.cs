@@ -60,6 +60,16 @@ namespace SessionStore
             return newClient;
         }
 
+        /// <summary>
+        /// Opens the store's first client (made when the store has none), as the database shell
+        /// opens the suite on a client; the suite's start and the shell's launcher both open it so.
+        /// </summary>
+        public void OpenFirstClient()
+        {
+            IList<IClient> clients = GetClients();
+            CurrentClient = clients.Count > 0 ? clients[0] : NewClient(string.Empty, string.Empty);
+        }
+
         public void SaveClient(IClient client)
         {
             string folder = ClientFolder(client);

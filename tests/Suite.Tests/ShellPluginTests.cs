@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IA.SuiteCommon.SuiteUi;
+using SessionStore;
 using Xunit;
 using ZALNERO.Affinity.MIA.SuiteProxy;
 using ZenveNo.MIA;
@@ -50,6 +51,30 @@ namespace Suite.Tests
             Assert.Equal(new[] { "AUD", "REM", "HIT", "VO" }, modules);
             Assert.IsType<ZALNERO.AUD.AUDMainUI.MainUI>(audView);
             Assert.Equal(1, mia.Finalized);
+        }
+
+        // Opened from the shell, the suite works on a client as from its own start: a threshold stored
+        // in AUD is saved among the client's sessions when the suite closes, and the shell comes back.
+        [Fact]
+        public void SuiteOpenedFromTheShellStoresItsSessionForAClientOnClosing()
+        {
+            var loader = new AffinitySuiteModuleLoader();
+            DateTime opened = DateTime.Now.AddSeconds(-1);
+            OnUiThread(() =>
+            {
+                var shellForm = new Form();
+                shellForm.Show();
+                loader.Open(shellForm, new FakeMia(), new FakeShell());
+                MainForm suite = Application.OpenForms.OfType<MainForm>().Single(form => form.Visible);
+                suite.Controls.OfType<Panel>().First(p => !(p is FlowLayoutPanel)).Controls.OfType<ZALNERO.AUD.AUDMainUI.MainUI>().Single().StoreThreshold(true);
+
+                suite.Close();
+                Assert.True(shellForm.Visible);
+                shellForm.Dispose();
+            });
+
+            var store = new FileDatabase(SuiteStarter.DataFolder, ZenveNo.DatabaseInterface.DatabaseType.IAustria);
+            Assert.Contains(store.GetSessions(store.GetClients()[0]), session => session.Module == ZenveNo.DatabaseInterface.ModuleId.AUD && session.CreateDate >= opened);
         }
 
         // Closing a module tells the database even when the shell's window was never hidden.
