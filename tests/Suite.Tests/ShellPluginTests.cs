@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -11,6 +12,7 @@ using Xunit;
 using ZALNERO.Affinity.MIA.SuiteProxy;
 using ZenveNo.MIA;
 using ZenveNo.MIA.Shell;
+using ZenveNo.RrecoveryTools;
 
 namespace Suite.Tests
 {
@@ -188,10 +190,13 @@ namespace Suite.Tests
         }
 
         /// <summary>
-        /// Runs the action on a UI thread; the firmware update the start asks for is answered No.
+        /// Runs the action on a UI thread; the firmware update the start asks for is answered No. AUD's
+        /// backup, left in the shared data folder by a suite that ended without closing, is deleted
+        /// first, so its recovery dialog does not wait for an answer.
         /// </summary>
         private static void OnUiThread(Action action)
         {
+            new RecoveryHelper(ZALNERO.AUD.AUDLogic.SessionManager.BackUpFileName, null, Path.Combine(SuiteStarter.DataFolder, "Settings") + Path.DirectorySeparatorChar).DeleteBackUpFile();
             Exception error = null;
             Thread thread = new Thread(() =>
             {
