@@ -1,15 +1,18 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IA.SuiteCommon.SuiteUi;
+using SessionStore;
 using Xunit;
 using ZALNERO.Affinity.MIA.SuiteProxy;
 using ZenveNo.MIA;
 using ZenveNo.MIA.Shell;
+using ZenveNo.RrecoveryTools;
 
 namespace Suite.Tests
 {
@@ -50,6 +53,30 @@ namespace Suite.Tests
             Assert.Equal(new[] { "AUD", "REM", "HIT", "VO" }, modules);
             Assert.IsType<ZALNERO.AUD.AUDMainUI.MainUI>(audView);
             Assert.Equal(1, mia.Finalized);
+        }
+
+        // Opened from the shell, the suite works on a client as from its own start: a threshold stored
+        // in AUD is saved among the client's sessions when the suite closes, and the shell comes back.
+        [Fact]
+        public void SuiteOpenedFromTheShellStoresItsSessionForAClientOnClosing()
+        {
+            var loader = new AffinitySuiteModuleLoader();
+            DateTime opened = DateTime.Now.AddSeconds(-1);
+            OnUiThread(() =>
+            {
+                var shellForm = new Form();
+                shellForm.Show();
+                loader.Open(shellForm, new FakeMia(), new FakeShell());
+                MainForm suite = Application.OpenForms.OfType<MainForm>().Single(form => form.Visible);
+                suite.Controls.OfType<Panel>().First(p => !(p is FlowLayoutPanel)).Controls.OfType<ZALNERO.AUD.AUDMainUI.MainUI>().Single().StoreThreshold(true);
+
+                suite.Close();
+                Assert.True(shellForm.Visible);
+                shellForm.Dispose();
+            });
+
+            var store = new FileDatabase(SuiteStarter.DataFolder, ZenveNo.DatabaseInterface.DatabaseType.IAustria);
+            Assert.Contains(store.GetSessions(store.GetClients()[0]), session => session.Module == ZenveNo.DatabaseInterface.ModuleId.AUD && session.CreateDate >= opened);
         }
 
         // Closing a module tells the database even when the shell's window was never hidden.
@@ -163,10 +190,13 @@ namespace Suite.Tests
         }
 
         /// <summary>
-        /// Runs the action on a UI thread; the firmware update the start asks for is answered No.
+        /// Runs the action on a UI thread; the firmware update the start asks for is answered No. AUD's
+        /// backup, left in the shared data folder by a suite that ended without closing, is deleted
+        /// first, so its recovery dialog does not wait for an answer.
         /// </summary>
         private static void OnUiThread(Action action)
         {
+            new RecoveryHelper(ZALNERO.AUD.AUDLogic.SessionManager.BackUpFileName, null, Path.Combine(SuiteStarter.DataFolder, "Settings") + Path.DirectorySeparatorChar).DeleteBackUpFile();
             Exception error = null;
             Thread thread = new Thread(() =>
             {
