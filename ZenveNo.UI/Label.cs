@@ -125,7 +125,14 @@ namespace ZenveNo.UI
             }
             if (Parent != null)
             {
-                ButtonRenderer.DrawParentBackground(pevent.Graphics, ClientRectangle, this);
+                // Mono draws no parent background here (the label stayed black where its shape
+                // or a see-through BackColor let the parent show): the colour of the nearest
+                // ancestor that has one shows instead.
+                Control back = Parent;
+                while (back.BackColor.A == 0 && back.Parent != null)
+                    back = back.Parent;
+                using (Brush brush = new SolidBrush(back.BackColor))
+                    pevent.Graphics.FillRectangle(brush, ClientRectangle);
             }
         }
 

@@ -131,6 +131,7 @@ namespace ZALNERO.AUD.SettingsUI
             }
             multifrequencySetup = AddPage(new MultifrequencySetup(setup.MultifrequencySettings));
             multifrequencySetup.SettingsChangedEvent += OnSettingsChangedEvent;
+            AddPage(new HighfrequencySetup(setup.HighfrequencySettings));
             treeViewSettingsList.AddHeader(TestType.Tone.ToString(), null);
             toneStartupSetup = AddPage(new ToneStartupSetup(this, setup.ToneSettings));
             toneStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
