@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
 using ZALNERO.AUD.AUDData;
 using ZALNERO.AUD.SettingsData;
 using ZenveNo.AudiogramSuiteAndModuleInterface;
+using ZenveNo.AudiometerCore.Calibration;
 using ZenveNo.GeneralSuiteAndModuleInterface;
+using ZenveNo.Logic.HitRemCore;
 
 namespace ZALNERO.AUD.AUDLogic.TestLogic
 {
@@ -34,6 +38,8 @@ namespace ZALNERO.AUD.AUDLogic.TestLogic
             ToneSetup setup = Setup;
             Frequency = setup.StartFrequency;
             IntensityChannel1 = (int)setup.StartIntensity;
+            multiFrequency = mainLogic.ProtocolManager.CurrentProtocol.MultifrequencySettings.SetMultiFrequenciesAsDefaultEnabled;
+            mainLogic.ProtocolManager.CurrentProtocolChanged += protocol => MultiFrequency = protocol.MultifrequencySettings.SetMultiFrequenciesAsDefaultEnabled;
         }
 
         private ToneSetup Setup
@@ -207,16 +213,61 @@ namespace ZALNERO.AUD.AUDLogic.TestLogic
 
         public void NextFrequency()
         {
-            int next = FrequencyStepper.Next(Setup.Frequencies, Frequency);
+            int next = FrequencyStepper.Next(SteppedFrequencies(), Frequency);
             if (next > 0)
                 Frequency = next;
         }
 
         public void PreviousFrequency()
         {
-            int previous = FrequencyStepper.Previous(Setup.Frequencies, Frequency);
+            int previous = FrequencyStepper.Previous(SteppedFrequencies(), Frequency);
             if (previous > 0)
                 Frequency = previous;
+        }
+
+        /// <summary>
+        /// Bands an octave of each multi-frequency resolution, in the enum's (the settings list's) order.
+        /// </summary>
+        private static readonly int[] bandsPerOctave = { 24, 12, 6, 3, 2 };
+
+        /// <summary>
+        /// The frequencies the test steps through: the protocol's. With multi-frequency on, the
+        /// bands of the 1/24-octave table (OctaveFrequencies) at the protocol's resolution across
+        /// the tone standard's frequencies; with high frequency on, on from the standard's highest
+        /// frequency to the table's last (20 kHz), at that resolution or else by sixth octaves
+        /// (9, 10, 11.2, 12.5, 14, 16, 18, 20 kHz, the extended-high audiogram's frequencies).
+        /// </summary>
+        private int[] SteppedFrequencies()
+        {
+            bool high = highFrequencyState != HighFrequencyState.Normal;
+            if (!multiFrequency && !high)
+                return Setup.Frequencies;
+            int[] standard = StandardFrequencies().DefaultIfEmpty((int)Frequency).ToArray();
+            int[] table = OctaveFrequencies.Instance.FrequencyArray;
+            int top = high ? table[table.Length - 1] : standard.Max();
+            if (!multiFrequency)
+                return Setup.Frequencies.Concat(Bands(24 / 6, standard.Max(), top)).ToArray();
+            int bands = bandsPerOctave[(int)MainLogic.ProtocolManager.CurrentProtocol.MultifrequencySettings.MultiFrequencyResolution];
+            return Bands(24 / bands, standard.Min(), top);
+        }
+
+        private static int[] Bands(int step, int lowest, int highest)
+        {
+            int[] table = OctaveFrequencies.Instance.FrequencyArray;
+            return Enumerable.Range(0, table.Length).Where(n => n % step == 0).Select(n => table[n])
+                .Where(n => n >= lowest && n <= highest).ToArray();
+        }
+
+        /// <summary>
+        /// The frequencies the chosen tone standard (AudiometerStandard.xml) gives reference levels at.
+        /// </summary>
+        private IEnumerable<int> StandardFrequencies()
+        {
+            string name = MainLogic.GetStandard(TestType.Tone);
+            foreach (XmlElement standard in AudiometerStandard.LoadAudiometerStandard().SelectNodes("/AudiometerStandards/ToneStandard"))
+                if (standard.GetAttribute("Name") == name)
+                    foreach (XmlAttribute frequency in standard.SelectNodes("Transducer/Value/@Frequency"))
+                        yield return XmlConvert.ToInt32(frequency.Value);
         }
 
         private void StoreThreshold(ThresholdStatus status, bool nextFrequency)

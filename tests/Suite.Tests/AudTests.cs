@@ -336,5 +336,40 @@ namespace Suite.Tests
             Assert.Equal(1, deletes);
             Assert.Empty(current.TestDataSet.ToneDataSet);
         }
+
+        // The tone test's frequency keys follow its modes: multi-frequency (on as the protocol's
+        // default) steps by the protocol's resolution (1/3 octave) within the tone standard's
+        // frequencies, high frequency goes on past the standard's 8 kHz; the unit's commands
+        // (part 004) switch the modes.
+        [Fact]
+        public void ToneFrequencyStepsFollowTheMultiAndHighFrequencyModes()
+        {
+            var logic = new MainLogic();
+            ToneLogic tone = Tone(logic);
+            var keys = ZALNERO.AUD.AUDControl.CommandControls.CommandControlFactory.CreateCommandControl(TestType.Tone, logic);
+            tone.Frequency = 1500;
+            tone.PreviousFrequency();
+            Assert.Equal(1000, tone.Frequency);
+
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            protocol.MultifrequencySettings.SetMultiFrequenciesAsDefaultEnabled = true;
+            logic.ProtocolManager.InsertProtocolSetup(protocol);
+            tone.Frequency = 1500;
+            tone.PreviousFrequency();
+            Assert.Equal(1250, tone.Frequency);
+            tone.Frequency = 8000;
+            tone.NextFrequency();
+            Assert.Equal(8000, tone.Frequency);
+
+            keys.ExecuteCommand(CommandIds.HighFrequenceModeSwitch);
+            tone.NextFrequency();
+            Assert.Equal(10000, tone.Frequency);
+            keys.ExecuteCommand(CommandIds.MultiFrequencySwitch);
+            tone.NextFrequency();
+            Assert.Equal(11200, tone.Frequency);
+            keys.ExecuteCommand(CommandIds.HighFrequenceModeSwitch);
+            tone.PreviousFrequency();
+            Assert.Equal(8000, tone.Frequency);
+        }
     }
 }
