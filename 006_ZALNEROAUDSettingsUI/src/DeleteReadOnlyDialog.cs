@@ -104,6 +104,7 @@ namespace ZALNERO.AUD.SettingsUI
             // 
             // buttonOk
             // 
+            buttonOk.DialogResult = DialogResult.OK;
             buttonOk.ImageTransparentColor = Color.Empty;
             resources.ApplyResources(buttonOk, StringTable.ResourceStrings.GetString(5228));
             buttonOk.Name = StringTable.ResourceStrings.GetString(5248);

@@ -344,6 +344,7 @@ namespace Suite.Tests
                 Assert.False(Field<Button>(password, "buttonOk").Enabled);
                 text.Text = "secret";
                 Assert.True(Field<Button>(password, "buttonOk").Enabled);
+                Assert.Equal(DialogResult.OK, Field<Button>(password, "buttonOk").DialogResult);
             }
             Assert.True(logic.ProtocolManager.DeleteProtocol(created));
             Assert.Equal(new[] { standard.Guid.ToString("N") + ".xml" }, Directory.GetFiles(protocols).Select(Path.GetFileName));
@@ -717,5 +718,53 @@ namespace Suite.Tests
             Assert.Equal(new[] { (int)FilterMode.Linear, (int)FilterMode.Non_Linear }, shown);
             Assert.Equal(FilterMode.Non_Linear, NewModule(Path.Combine(folder, "Settings")).GeneralSettings.FilterMode);
         }
-}
+
+        /// <summary>
+        /// The controls shown that lie outside their parent or over a control beside them.
+        /// </summary>
+        private static IEnumerable<string> Misplaced(Control parent)
+        {
+            Rectangle room = parent is ScrollableControl && ((ScrollableControl)parent).AutoScroll ? parent.DisplayRectangle : parent.ClientRectangle;
+            List<Control> shown = parent.Controls.Cast<Control>().Where(n => n.Visible && n.Width > 0 && n.Height > 0).ToList();
+            foreach (Control child in shown)
+            {
+                if (!room.Contains(child.Bounds))
+                    yield return child.Name + " outside " + parent.Name;
+                foreach (Control other in shown.TakeWhile(n => n != child).Where(n => n.Bounds.IntersectsWith(child.Bounds)))
+                    yield return child.Name + " over " + other.Name;
+                foreach (string fault in Misplaced(child))
+                    yield return fault;
+            }
+        }
+
+        // The settings window's pages (the tone common page aside) and the protocol and shortcut
+        // dialogs are laid out: every control shown lies within its parent, apart from the others.
+        [Fact]
+        public void SettingsPagesAndDialogsShowTheirControlsApart()
+        {
+            MainLogic logic = NewModule(NewFolder());
+            var faults = new List<string>();
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                setup.Show();
+                foreach (TreeNode header in Field<TreeViewSettingsList>(setup, "treeViewSettingsList").Nodes)
+                    foreach (UserControl page in header.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<UserControl>().Where(n => !(n is ToneCommonSetup)))
+                    {
+                        typeof(MainSetup).GetMethod("OnSettingSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, new object[] { page });
+                        Application.DoEvents();
+                        faults.AddRange(Misplaced(page).Select(n => page.GetType().Name + ": " + n));
+                    }
+            }
+            var protocols = new[] { new KeyValuePair<RegionCode, IEnumerable<KeyValuePair<string, bool>>>(RegionCode.All, new[] { new KeyValuePair<string, bool>("Standard", true) }) };
+            foreach (Form dialog in new Form[] { new CreateNewProtocol(), new RenameProtocolDialog(), new DeleteReadOnlyDialog("secret"),
+                new ZenveNo.UI.ShowHideProtocolsDialog(protocols), new ShortcutKeyManager(logic) })
+                using (dialog)
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    faults.AddRange(Misplaced(dialog).Select(n => dialog.GetType().Name + ": " + n));
+                }
+            Assert.Empty(faults);
+        }
+    }
 }
