@@ -203,7 +203,7 @@ namespace Suite.Tests
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "AutoForm").ToArray())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "AutoForm" && !f.IsDisposed).ToArray())
                     {
                         Button no = form.Controls.Find("buttonNo", true).OfType<Button>().FirstOrDefault();
                         if (no != null && no.Visible)
