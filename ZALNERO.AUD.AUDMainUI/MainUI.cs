@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZALNERO.AUD.AUDCommon;
 using ZALNERO.AUD.AUDCommon.Enums;
+using ZALNERO.AUD.AUDControl;
 using ZALNERO.AUD.AUDControl.CommandControls;
 using ZALNERO.AUD.AUDData;
 using ZALNERO.AUD.AUDLogic;
@@ -80,6 +81,8 @@ namespace ZALNERO.AUD.AUDMainUI
             this.mainLogic = (MainLogic)moduleLogic;
             InitializeComponent();
             InitializeChart();
+            // The unit's keypad, patient buttons and lights (part 004), active while shown.
+            new AudDeviceController(mainLogic);
             foreach (TestType testType in mainLogic.FeatureAvailability.SupportedTests)
                 comboTest.Items.Add(testType);
             comboTest.SelectedItem = TestType.Tone;
@@ -90,6 +93,15 @@ namespace ZALNERO.AUD.AUDMainUI
             Load += (s, e) => BeginInvoke(new Action(OfferBackUp));
             SelectTest(TestType.Tone);
             RefreshAudiogram();
+        }
+
+        /// <summary>
+        /// Shown: the module is active, the unit's keys and lights are its.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            mainLogic.Activated = Visible;
         }
 
         private TestLogicBase Current
@@ -108,6 +120,7 @@ namespace ZALNERO.AUD.AUDMainUI
                 Current.FrequencyChanged += n => UpdateTestState();
                 Current.IntensityChannel1Changed += n => UpdateTestState();
                 Current.SoundChangedChannel1 += n => UpdateTestState();
+                Current.SoundChangedChannel2 += n => UpdateTestState();
             }
             foreach (Control key in toneKeys)
                 key.Visible = testType == TestType.Tone;
@@ -214,6 +227,19 @@ namespace ZALNERO.AUD.AUDMainUI
         }
 
         /// <summary>
+        /// Masks the other ear, or, while it is masked, switches channel 2 off as the unit's
+        /// masking command does.
+        /// </summary>
+        public void SwitchMasking()
+        {
+            if (Tone.Masked)
+                RunCommand(CommandIds.ToneSwitch2Channel2);
+            else
+                Tone.ApplyMasking();
+            UpdateTestState();
+        }
+
+        /// <summary>
         /// Draws the session's tone curves anew, each point with its symbol.
         /// </summary>
         public void RefreshAudiogram()
@@ -253,9 +279,16 @@ namespace ZALNERO.AUD.AUDMainUI
 
         private void UpdateTestState()
         {
+            // The unit's keys arrive on its event thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(UpdateTestState));
+                return;
+            }
             labelFrequency.Text = Current.Frequency.ToString(CultureInfo.CurrentCulture) + " Hz";
             labelLevel.Text = Current.IntensityChannel1.ToString(CultureInfo.CurrentCulture) + " dB HL";
             buttonPresent.BackColor = Current.ToneSwitchChannel1 ? Color.Orange : SystemColors.Control;
+            toneKeys[2].BackColor = Current.TestType == TestType.Tone && Tone.Masked ? Color.Orange : SystemColors.Control;
             labelMasking.Text = Current.TestType == TestType.Tone && Tone.MaskingNeeded ? "Masking needed" : string.Empty;
             labelState.Text = StateText();
         }
@@ -412,7 +445,7 @@ namespace ZALNERO.AUD.AUDMainUI
             panel.Controls.Add(NewCaption("Level"));
             panel.Controls.Add(Row(NewSmallButton("-", (s, e) => Current.DecreaseIntensityChannel1()), labelLevel, NewSmallButton("+", (s, e) => Current.IncreaseIntensityChannel1())));
             panel.Controls.Add(buttonPresent);
-            toneKeys.Add(NewButton("Mask other ear", (s, e) => { Tone.ApplyMasking(); UpdateTestState(); }));
+            toneKeys.Add(NewButton("Mask other ear", (s, e) => SwitchMasking()));
             panel.Controls.Add(toneKeys[2]);
             panel.Controls.Add(labelMasking);
             toneKeys.Add(NewButton("Store threshold", (s, e) => StoreThreshold(true)));

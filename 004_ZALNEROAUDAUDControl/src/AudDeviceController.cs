@@ -21,6 +21,7 @@ namespace ZALNERO.AUD.AUDControl
         private IAudKeyboardHandler currentAudKeyboardHandler;
         private IAudSignalHandler currentAudSignalHandler;
         private IAudiometerKeyboard audiometerKeyboard;
+        private ZenveNo.HardwareControl.Audiometer.IAudiometerControl audiometerControl;
         private bool active;
         private bool ignoreKeyEvents;
         private bool shiftDown;
@@ -74,12 +75,16 @@ namespace ZALNERO.AUD.AUDControl
                     //remote connection failure - ok
                 }
             }
+            if (audiometerControl != null)
+                audiometerControl.OnPatientResponse -= AudiometerPatientResponse;
+            audiometerControl = null;
 
             // No connection or a simulated one leaves no keyboard subscription and no current
             // handlers rebuilt, so the old keyboard reference stays but is no longer subscribed.
             if (hardware == null || hardware.ConnectionType == ConnectionType.None || hardware.ConnectionType == ConnectionType.Simulated)
                 return;
             audiometerKeyboard = hardware.GetInterface<IAudiometerKeyboard>();
+            audiometerControl = hardware.GetInterface<ZenveNo.HardwareControl.Audiometer.IAudiometerControl>();
             // The active flag is synced here so a later Activate or Deactivate does not subscribe
             // twice or skip unsubscribing.
             active = mainLogic.Activated;
@@ -89,6 +94,8 @@ namespace ZALNERO.AUD.AUDControl
                 audiometerKeyboard.KeyDown += AudiometerKeyboardKeyDown;
                 audiometerKeyboard.KeyUp += AudiometerKeyboardKeyUp;
             }
+            if (active && audiometerControl != null)
+                audiometerControl.OnPatientResponse += AudiometerPatientResponse;
 
             mainLogic.CurrentTestLogicChanged += MainLogicCurrentTestLogicChanged;
 
@@ -142,6 +149,38 @@ namespace ZALNERO.AUD.AUDControl
                 audiometerKeyboard.KeyDown += AudiometerKeyboardKeyDown;
                 audiometerKeyboard.KeyUp += AudiometerKeyboardKeyUp;
             }
+            if (audiometerControl != null)
+                audiometerControl.OnPatientResponse += AudiometerPatientResponse;
+        }
+
+        /// <summary>
+        /// The patient's buttons as the unit reports them reach the current test: the primary
+        /// (or left) one as Left, the secondary (or right) one as Right.
+        /// </summary>
+        private void AudiometerPatientResponse(ZenveNo.GeneralHardware.Audiometer.PatientResponse response)
+        {
+            if (!active)
+                return;
+            PatientResponse pressed = mainLogic.CurrentTestLogic.PatientResponse;
+            switch (response)
+            {
+                case ZenveNo.GeneralHardware.Audiometer.PatientResponse.Primary:
+                case ZenveNo.GeneralHardware.Audiometer.PatientResponse.LeftPress:
+                    pressed |= PatientResponse.Left;
+                    break;
+                case ZenveNo.GeneralHardware.Audiometer.PatientResponse.NoPrimary:
+                case ZenveNo.GeneralHardware.Audiometer.PatientResponse.LeftRelease:
+                    pressed &= ~PatientResponse.Left;
+                    break;
+                case ZenveNo.GeneralHardware.Audiometer.PatientResponse.Secondary:
+                case ZenveNo.GeneralHardware.Audiometer.PatientResponse.RightPress:
+                    pressed |= PatientResponse.Right;
+                    break;
+                default:
+                    pressed &= ~PatientResponse.Right;
+                    break;
+            }
+            mainLogic.CurrentTestLogic.PatientResponse = pressed;
         }
 
         private void AudiometerKeyboardKeyUp(Key key)
@@ -198,6 +237,8 @@ namespace ZALNERO.AUD.AUDControl
                     //ok
                 }
             }
+            if (audiometerControl != null)
+                audiometerControl.OnPatientResponse -= AudiometerPatientResponse;
         }
 
         public bool IgnoreKeyEvents

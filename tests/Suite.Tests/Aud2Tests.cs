@@ -581,6 +581,26 @@ namespace Suite.Tests
             return (MainLogic)suite.GetModuleLogic(ModuleId.AUD);
         }
 
+        // The screen's masking key masks the other ear and, pressed again, switches the masking
+        // off: the next threshold of the ear is stored unmasked.
+        [Fact]
+        public void MaskingKeySwitchesMaskingOnAndOff()
+        {
+            IA.SuiteCommon.SuiteLogic.SuiteLogic suite;
+            ZALNERO.AUD.AUDMainUI.MainUI view = StartAud(NewFolder(), NewStore(), out suite);
+            var tone = (ZALNERO.AUD.AUDLogic.TestLogic.ToneLogic)Logic(suite).GetTestLogic(TestType.Tone);
+
+            view.SwitchMasking();
+            Assert.True(tone.Masked);
+            view.SwitchMasking();
+            Assert.False(tone.Masked);
+            view.StoreThreshold(true);
+
+            TonePoint point = Logic(suite).SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Right, ConductionTypes.AirConduction, 1000);
+            Assert.True(point.HasUnmaskedThreshold);
+            Assert.False(point.HasMaskedThreshold);
+        }
+
         // A threshold stored on the main screen is saved with the session when the suite closes;
         // after a new start the session is in the screen's list and shown again.
         [Fact]

@@ -206,17 +206,40 @@ namespace Suite.Tests
             Assert.Equal(1500, tone.Frequency);
         }
 
-        [Fact]
-        public void KeysOfTheUnitsKeypadReachTheToneLogicThroughTheProtocolsCommands()
+        /// <summary>
+        /// The AUD module as the suite's start joins it on the unit (part 001's creators, the
+        /// start's Initialize), its screen shown in the suite's window; link is the unit's stand-in.
+        /// </summary>
+        private MainUI StartOnUnit(out MainLogic logic, out MeasuringUnitLink link, out IGeneralHardware unit)
         {
+            unit = new AffinitySuiteConfiguration.HardwareCreator().CreateHardware(HardwareId.Affinity2);
+            link = MeasuringUnitLink.LastCreated;
+            Assert.True(unit.Connect(0));
+            var suite = new IA.SuiteCommon.SuiteLogic.SuiteLogic(Path.Combine(folder, "Settings"), new FileDatabase(folder, DatabaseType.IAustria));
+            logic = (MainLogic)new AffinitySuiteConfiguration.ModuleCreator().CreateModule(ModuleId.AUD, folder);
+            typeof(IA.SuiteCommon.SuiteUi.SuiteStarter).GetMethod("InitializeModule", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { ModuleId.AUD, logic, suite, unit });
+            suite.AddModule(ModuleId.AUD, logic);
+            var window = new IA.SuiteCommon.SuiteUi.MainForm(suite);
+            var view = (MainUI)new AffinitySuiteConfiguration.ModuleUiCreator().CreateModuleUi(ModuleId.AUD, suite, window);
+            window.AddModule(ModuleId.AUD, view);
+            window.Show();
+            // The screen's load offers a backup (none yet) once the messages are run: now, not in a later test.
+            System.Windows.Forms.Application.DoEvents();
+            return view;
+        }
+
+        // The start joins the unit's keypad to the AUD screen while it is shown: its keys run the
+        // protocol's commands in the tone logic; with another module shown, AUD takes no keys.
+        [Fact]
+        public void KeysOfTheUnitsKeypadReachTheShownAudScreensToneLogicThroughTheProtocolsCommands()
+        {
+            MainLogic logic;
             MeasuringUnitLink link;
-            IGeneralHardware unit = ConnectUnit(out link);
+            IGeneralHardware unit;
+            MainUI view = StartOnUnit(out logic, out link, out unit);
             try
             {
-                var logic = new MainLogic();
-                logic.Initialize(null, unit);
-                logic.Activated = true;
-                new AudDeviceController(logic);
                 ToneLogic tone = Tone(logic);
                 int start = tone.IntensityChannel1;
 
@@ -228,15 +251,63 @@ namespace Suite.Tests
                 Assert.Equal(start + 4, tone.IntensityChannel1);
 
                 Press(link, Key.Channel1Output);
-                Assert.Equal(OutputChannel.Right, tone.OutputChannel1);
+                Assert.Equal(OutputChannel.Left, tone.OutputChannel1);
 
                 Press(link, Key.StoreData);
-                TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Right, ConductionTypes.AirConduction, 1000);
+                TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Left, ConductionTypes.AirConduction, 1000);
                 Assert.Equal(start + 4, point.UnmaskedIntensity);
                 Assert.Equal(1500, tone.Frequency);
+
+                var window = (IA.SuiteCommon.SuiteUi.MainForm)view.FindForm();
+                window.AddModule(ModuleId.REM, new System.Windows.Forms.UserControl());
+                window.ShowModule(ModuleId.REM);
+                Press(link, Key.Ch1LevelUp);
+                Assert.Equal(start + 4, tone.IntensityChannel1);
             }
             finally
             {
+                view.FindForm().Dispose();
+                unit.Disconnect();
+            }
+        }
+
+        // A SISI run counts the presses of the patient's buttons on the unit, through the start's
+        // joining, as heard increments (5 % each of 20); stopping stores the score of the ear and
+        // frequency, which the print reads and a later run there replaces.
+        [Fact]
+        public void SisiScoresThePatientsPressesOnTheUnitPerEarAndFrequency()
+        {
+            MainLogic logic;
+            MeasuringUnitLink link;
+            IGeneralHardware unit;
+            MainUI view = StartOnUnit(out logic, out link, out unit);
+            try
+            {
+                view.SelectTest(TestType.SISI);
+                view.RunCommand(CommandIds.SISIStartStop);
+                for (int i = 0; i < 3; i++)
+                {
+                    link.SetPatientResponse(true, false);
+                    link.SetPatientResponse(false, false);
+                }
+                link.SetPatientResponse(false, true);
+                link.SetPatientResponse(false, false);
+                view.RunCommand(CommandIds.SISIStartStop);
+
+                TestDataSet results = logic.SessionManager.CurrentSession.TestDataSet;
+                SISIData data = results.SisiDataSet.Single();
+                Assert.Equal(EarSide.Right, data.EarSide);
+                Assert.Equal(1000, data.Frequency);
+                Assert.Equal(20, data.Score);
+                Assert.Equal(20.ToString() + " %", results.GetSISIDataForPrint()[4]);
+
+                view.RunCommand(CommandIds.SISIStartStop);
+                view.RunCommand(CommandIds.SISIStartStop);
+                Assert.Equal(0, results.SisiDataSet.Single().Score);
+            }
+            finally
+            {
+                view.FindForm().Dispose();
                 unit.Disconnect();
             }
         }
