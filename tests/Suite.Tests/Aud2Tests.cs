@@ -732,13 +732,23 @@ namespace Suite.Tests
                     yield return child.Name + " outside " + parent.Name;
                 foreach (Control other in shown.TakeWhile(n => n != child).Where(n => n.Bounds.IntersectsWith(child.Bounds)))
                     yield return child.Name + " over " + other.Name;
+                // Mono places an up-down box's own parts (its text box under its arrows); a closed
+                // interaural attenuation selector shows only its header row, as its code says
+                if (child is UpDownBase || child is InterauralAttenuationSelector && !((InterauralAttenuationSelector)child).Expanded)
+                    continue;
                 foreach (string fault in Misplaced(child))
                     yield return fault;
             }
         }
 
-        // The settings window's pages (the tone common page aside) and the protocol and shortcut
-        // dialogs are laid out: every control shown lies within its parent, apart from the others.
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(n => new[] { n }.Concat(All(n)));
+        }
+
+        // The settings window's pages, each tab of them and each interaural attenuation selector
+        // opened, and the protocol and shortcut dialogs are laid out: every control shown lies
+        // within its parent, apart from the others.
         [Fact]
         public void SettingsPagesAndDialogsShowTheirControlsApart()
         {
@@ -748,11 +758,24 @@ namespace Suite.Tests
             {
                 setup.Show();
                 foreach (TreeNode header in Field<TreeViewSettingsList>(setup, "treeViewSettingsList").Nodes)
-                    foreach (UserControl page in header.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<UserControl>().Where(n => !(n is ToneCommonSetup)))
+                    foreach (UserControl page in header.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<UserControl>())
                     {
                         typeof(MainSetup).GetMethod("OnSettingSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, new object[] { page });
-                        Application.DoEvents();
-                        faults.AddRange(Misplaced(page).Select(n => page.GetType().Name + ": " + n));
+                        foreach (Control view in new Control[] { page }.Concat(All(page).Where(n => n is TabPage || n is InterauralAttenuationSelector)))
+                        {
+                            for (Control n = view; n != page; n = n.Parent)
+                                if (n is TabPage)
+                                    ((TabControl)n.Parent).SelectedTab = (TabPage)n;
+                            Application.DoEvents();
+                            if (!view.Visible)
+                                continue;
+                            if (view is InterauralAttenuationSelector)
+                                Click(view, "expandPictureBox_Click");
+                            Application.DoEvents();
+                            faults.AddRange(Misplaced(page).Select(n => page.GetType().Name + ": " + n));
+                            if (view is InterauralAttenuationSelector)
+                                Click(view, "expandPictureBox_Click");
+                        }
                     }
             }
             var protocols = new[] { new KeyValuePair<RegionCode, IEnumerable<KeyValuePair<string, bool>>>(RegionCode.All, new[] { new KeyValuePair<string, bool>("Standard", true) }) };
