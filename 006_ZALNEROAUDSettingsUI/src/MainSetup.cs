@@ -136,6 +136,7 @@ namespace ZALNERO.AUD.SettingsUI
             toneStartupSetup = AddPage(new ToneStartupSetup(this, setup.ToneSettings));
             toneStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             toneCommonSetup = AddPage(new ToneCommonSetup(setup.ToneSettings, ParentControl.AvailabilityInfo));
+            toneCommonSetup.AutoMaskingOn = setup.ToneSettings.AutoMasking;
             toneCommonSetup.SettingsChangedEvent += OnSettingsChangedEvent;
             treeViewSettingsList.AddHeader(TestType.Speech.ToString(), null);
             speechStartupSetup = AddPage(new SpeechStartupSetup(this, setup.SpeechSettings));

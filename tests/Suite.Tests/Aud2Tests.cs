@@ -475,6 +475,9 @@ namespace Suite.Tests
             Protocol saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml"));
             Assert.Equal(autoMasking, saved.ToneSettings.AutoMasking);
             Assert.Equal(areas + 1, saved.ToneSettings.ClassificationsAreasList.Count);
+            // Opened again, the page shows the stored auto masking, so a later Apply keeps it.
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+                Assert.Equal(autoMasking, Field<ToneCommonSetup>(setup, "toneCommonSetup").AutoMaskingOn);
         }
 
         // The speech test's pages show the protocol's values; what the user changes on them
