@@ -41,6 +41,12 @@ namespace ZALNERO.AUD.AUDLogic
 
         public event Action<Session> CurrentSessionChanged;
 
+        /// <summary>
+        /// Raised when the session in progress takes a result (each test's store backs it up), so
+        /// the screen shows what a key of the unit stored.
+        /// </summary>
+        public event Action<Session> CurrentSessionStored;
+
         private IDatabase Database
         {
             get { return mainLogic.Suite == null ? null : mainLogic.Suite.Database; }
@@ -98,6 +104,8 @@ namespace ZALNERO.AUD.AUDLogic
         /// </summary>
         public void BackUpCurrentSession()
         {
+            if (CurrentSessionStored != null)
+                CurrentSessionStored(currentSession);
             RecoveryHelper helper = RecoveryHelper;
             if (helper == null)
                 return;

@@ -91,6 +91,7 @@ namespace ZALNERO.AUD.AUDMainUI
             comboSessions.SelectionChangeCommitted += (s, e) => ShowSession(comboSessions.SelectedIndex);
             ListSessions();
             Load += (s, e) => BeginInvoke(new Action(OfferBackUp));
+            mainLogic.SessionManager.CurrentSessionStored += session => ShowStoredResult();
             SelectTest(TestType.Tone);
             RefreshAudiogram();
         }
@@ -186,6 +187,18 @@ namespace ZALNERO.AUD.AUDMainUI
             comboSessions.SelectedIndex = index;
             mainLogic.SessionManager.SelectedSession = index > 0 ? mainLogic.SessionManager.LoadSession(storedSessions[index - 1]) : null;
             RefreshAudiogram();
+        }
+
+        /// <summary>
+        /// A result stored in the session in progress (also by the unit's keys, on its event
+        /// thread) brings it into view.
+        /// </summary>
+        private void ShowStoredResult()
+        {
+            if (InvokeRequired)
+                BeginInvoke(new Action(ShowStoredResult));
+            else
+                ShowSession(0);
         }
 
         /// <summary>

@@ -257,6 +257,7 @@ namespace Suite.Tests
                 TonePoint point = logic.SessionManager.CurrentSession.TestDataSet.ToneDataSet.GetThreshold(EarSide.Left, ConductionTypes.AirConduction, 1000);
                 Assert.Equal(start + 4, point.UnmaskedIntensity);
                 Assert.Equal(1500, tone.Frequency);
+                Assert.StartsWith("Tone 1,", ((System.Windows.Forms.Label)typeof(MainUI).GetField("labelResults", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view)).Text);
 
                 var window = (IA.SuiteCommon.SuiteUi.MainForm)view.FindForm();
                 window.AddModule(ModuleId.REM, new System.Windows.Forms.UserControl());
