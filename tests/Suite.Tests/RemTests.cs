@@ -713,24 +713,11 @@ namespace Suite.Tests
             logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
             logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
             logic.CurrentEarSide = EarSide.Left;
-            using (Form form = new Form())
-            {
-                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
-                form.Controls.Add(mainUi);
-                form.Show();
-                ContentArea area = Field<ContentArea>(mainUi, "contentArea");
-                CheckBox edit = (CheckBox)mainUi.Controls.Find("editTargetButton", true).Single();
 
-                // Edit on, a click on the chart sets the point under the marker (1 kHz), edit off.
-                edit.Checked = true;
-                typeof(ContentArea).GetMethod("OnChartMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(area, new object[] { area, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                edit.Checked = false;
-
-                TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
-                Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
-                Assert.Equal(new[] { 1000d }, edited.TargetDataList.Select(p => p.X));
-            }
+            // A click on the chart sets the point under the marker (1 kHz).
+            TargetData edited = TargetEditedByAClickOnTheChart(logic);
+            Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+            Assert.Equal(new[] { 1000d }, edited.TargetDataList.Select(p => p.X));
         }
 
         [Fact]
@@ -743,6 +730,19 @@ namespace Suite.Tests
             logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Left,
                 new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 60), new ThressholdPoint(2000, 80) }, null);
             logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+
+            // The marker starts at 1 kHz, 50 dB: the click moves the Half Gain target's 1 kHz point there.
+            TargetData edited = TargetEditedByAClickOnTheChart(logic);
+            Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
+            Assert.Equal(new[] { 20d, 50d, 40d }, edited.TargetDataList.Select(p => p.Y));
+        }
+
+        /// <summary>
+        /// Shows the REM main screen on the logic; with Edit target on, clicks the single chart
+        /// once (at the marker), turns Edit target off and gives the target then shown.
+        /// </summary>
+        private static TargetData TargetEditedByAClickOnTheChart(MainLogic logic)
+        {
             using (Form form = new Form())
             {
                 ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
@@ -750,16 +750,11 @@ namespace Suite.Tests
                 form.Show();
                 ContentArea area = Field<ContentArea>(mainUi, "contentArea");
                 CheckBox edit = (CheckBox)mainUi.Controls.Find("editTargetButton", true).Single();
-
-                // The marker starts at 1 kHz, 50 dB: the click moves the Half Gain target's 1 kHz point there.
                 edit.Checked = true;
                 typeof(ContentArea).GetMethod("OnChartMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(area, new object[] { area, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
                 edit.Checked = false;
-
-                TargetData edited = logic.SessionLogic.GetTargetDataToShow().Single();
-                Assert.Equal(RecordedMethod.UserSelectedOrEdited, edited.TargetType);
-                Assert.Equal(new[] { 20d, 50d, 40d }, edited.TargetDataList.Select(p => p.Y));
+                return logic.SessionLogic.GetTargetDataToShow().Single();
             }
         }
 
