@@ -227,7 +227,7 @@ namespace ZALNERO.AUD.AUDMainUI
 
         /// <summary>
         /// Stores channel 1's level as the threshold at the frequency (no response when heard is
-        /// false) and shows it on the audiogram.
+        /// false); the store shows it on the audiogram (ShowStoredResult).
         /// </summary>
         public void StoreThreshold(bool heard)
         {
@@ -235,7 +235,6 @@ namespace ZALNERO.AUD.AUDMainUI
                 Tone.Store(false);
             else
                 Tone.NotHeard(false);
-            ShowSession(0);
             UpdateTestState();
         }
 

@@ -166,9 +166,12 @@ namespace ZALNERO.REM.MainLogic
         public void ApplyProtocol(ProtocolSetup protocol)
         {
             SessionData session = new SessionData(protocol, true);
-            foreach (EarSide earSide in SelectedSession == null ? new EarSide[0] : new[] { EarSide.Left, EarSide.Right })
+            if (SelectedSession != null)
             {
-                session.SetAudiogramInSPL(earSide, SelectedSession.HLCurveInSPL(earSide), SelectedSession.UCLCurveInSPL(earSide));
+                foreach (EarSide earSide in new[] { EarSide.Left, EarSide.Right })
+                {
+                    session.SetAudiogramInSPL(earSide, SelectedSession.HLCurveInSPL(earSide), SelectedSession.UCLCurveInSPL(earSide));
+                }
             }
             SelectSession(session);
         }
