@@ -45,6 +45,8 @@ namespace ZALNERO.VO.Data
             get { return freeStroke; }
             set
             {
+                if (freeStroke != null)
+                    freeStroke.Changed -= OnChanged;
                 freeStroke = value;
                 if (freeStroke != null)
                     freeStroke.Changed += OnChanged;
