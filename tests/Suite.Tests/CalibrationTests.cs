@@ -171,6 +171,8 @@ namespace Suite.Tests
 		[Fact]
 		public void CalibrationExportedFromTheMainPageImportsBack()
 		{
+			// Mono's file dialog opens on the desktop folder, which a bare machine lacks.
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
 			WithLocalSettings(directory =>
 			{
 				string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
