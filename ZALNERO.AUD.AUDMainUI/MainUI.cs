@@ -74,6 +74,7 @@ namespace ZALNERO.AUD.AUDMainUI
         private readonly List<ISession> storedSessions = new List<ISession>();
         private readonly HashSet<TestLogicBase> watched = new HashSet<TestLogicBase>();
         private readonly List<Control> toneKeys = new List<Control>();
+        private bool showingOutput;
 
         public MainUI(ISuiteUi suiteUi, IModule moduleLogic)
         {
@@ -122,6 +123,7 @@ namespace ZALNERO.AUD.AUDMainUI
                 Current.IntensityChannel1Changed += n => UpdateTestState();
                 Current.SoundChangedChannel1 += n => UpdateTestState();
                 Current.SoundChangedChannel2 += n => UpdateTestState();
+                Current.OutputChannel1Changed += n => UpdateTestState();
             }
             foreach (Control key in toneKeys)
                 key.Visible = testType == TestType.Tone;
@@ -273,6 +275,8 @@ namespace ZALNERO.AUD.AUDMainUI
 
         private void SelectOutput()
         {
+            if (showingOutput)
+                return;
             bool right = radioRight.Checked;
             switch (comboTransducer.SelectedIndex)
             {
@@ -297,12 +301,27 @@ namespace ZALNERO.AUD.AUDMainUI
                 BeginInvoke(new Action(UpdateTestState));
                 return;
             }
+            ShowOutput();
             labelFrequency.Text = Current.Frequency.ToString(CultureInfo.CurrentCulture) + " Hz";
             labelLevel.Text = Current.IntensityChannel1.ToString(CultureInfo.CurrentCulture) + " dB HL";
             buttonPresent.BackColor = Current.ToneSwitchChannel1 ? Color.Orange : SystemColors.Control;
             toneKeys[2].BackColor = Current.TestType == TestType.Tone && Tone.Masked ? Color.Orange : SystemColors.Control;
             labelMasking.Text = Current.TestType == TestType.Tone && Tone.MaskingNeeded ? "Masking needed" : string.Empty;
             labelState.Text = StateText();
+        }
+
+        /// <summary>
+        /// Shows the ear and the transducer of the current test (also as the unit's keys change
+        /// them); showing them chooses no output.
+        /// </summary>
+        private void ShowOutput()
+        {
+            showingOutput = true;
+            ConductionTypes conduction = Current.OutputChannel1.GetConductionType();
+            radioRight.Checked = Current.OutputChannel1.GetEarSide() == EarSide.Right;
+            radioLeft.Checked = !radioRight.Checked;
+            comboTransducer.SelectedIndex = conduction == ConductionTypes.BoneConduction ? 1 : conduction == ConductionTypes.Insert ? 2 : 0;
+            showingOutput = false;
         }
 
         /// <summary>

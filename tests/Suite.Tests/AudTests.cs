@@ -272,6 +272,69 @@ namespace Suite.Tests
             }
         }
 
+        private static T Field<T>(MainUI view, string name)
+        {
+            return (T)typeof(MainUI).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+        }
+
+        // HLS, MHA and Knaster chosen on the screen the start joins to the unit keep the suite
+        // open, show their keys and run the unit's keys from their own settings' key tables.
+        [Fact]
+        public void HlsMhaAndKnasterChosenOnTheScreenRunTheUnitsKeysOfTheirOwnSettings()
+        {
+            MainLogic logic;
+            MeasuringUnitLink link;
+            IGeneralHardware unit;
+            MainUI view = StartOnUnit(out logic, out link, out unit);
+            try
+            {
+                Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+                var setups = new System.Collections.Generic.Dictionary<TestType, TestSetup> { { TestType.HLS, protocol.HLSSettings }, { TestType.MHA, protocol.MHASettings }, { TestType.Knaster, protocol.KnasterSettings } };
+                foreach (var setup in setups)
+                {
+                    setup.Value.AudiometerKeyboardSettings.AddCommand(Key.Func1, new Command(CommandIds.ExtendedRange));
+                    view.SelectTest(setup.Key);
+                    Assert.Equal(2, Field<System.Windows.Forms.FlowLayoutPanel>(view, "panelCommands").Controls.Count);
+                    Press(link, Key.Func1);
+                    Assert.True(logic.GetTestLogic(setup.Key).ExtendedRange);
+                }
+            }
+            finally
+            {
+                view.FindForm().Dispose();
+                unit.Disconnect();
+            }
+        }
+
+        // The unit's keys that change the output show on the screen: the ear and the transducer
+        // follow the tone logic, and showing them changes its output no further.
+        [Fact]
+        public void TheEarAndTransducerTheUnitsKeysChooseShowOnTheScreen()
+        {
+            MainLogic logic;
+            MeasuringUnitLink link;
+            IGeneralHardware unit;
+            MainUI view = StartOnUnit(out logic, out link, out unit);
+            try
+            {
+                Press(link, Key.Channel1Output);
+                Assert.True(Field<System.Windows.Forms.RadioButton>(view, "radioLeft").Checked);
+
+                logic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings.AddCommand(Key.Func1, new Command(CommandIds.OutputBoneRightChanel1));
+                var outputs = new System.Collections.Generic.List<OutputChannel>();
+                Tone(logic).OutputChannel1Changed += outputs.Add;
+                Press(link, Key.Func1);
+                Assert.True(Field<System.Windows.Forms.RadioButton>(view, "radioRight").Checked);
+                Assert.Equal(1, Field<System.Windows.Forms.ComboBox>(view, "comboTransducer").SelectedIndex);
+                Assert.Equal(OutputChannel.BoneRight, Assert.Single(outputs));
+            }
+            finally
+            {
+                view.FindForm().Dispose();
+                unit.Disconnect();
+            }
+        }
+
         // A SISI run counts the presses of the patient's buttons on the unit, through the start's
         // joining, as heard increments (5 % each of 20); stopping stores the score of the ear and
         // frequency, which the print reads and a later run there replaces.

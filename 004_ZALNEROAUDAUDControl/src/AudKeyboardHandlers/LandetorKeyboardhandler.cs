@@ -142,13 +142,13 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                                                                               { Key.F2, CommandIds.Tone500 }
                                                                           };
                     break;
-                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.HalfListSpeech:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.HLS:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.HLSSettings.AudiometerKeyboardSettings;
                     break;
-                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.MannAssessment:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.MHA:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.MHASettings.AudiometerKeyboardSettings;
                     break;
-                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.HINT:
+                case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Knaster:
                     settings = mainLogic.ProtocolManager.CurrentProtocol.KnasterSettings.AudiometerKeyboardSettings;
                     break;
                 case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.QuickSIN:
