@@ -68,6 +68,10 @@ namespace ZALNERO.HIT.MainLogic
             }
         }
 
+        /// <summary>
+        /// The tests of the current test's combined screen are shown together; follows the
+        /// selected session's protocol (DisplayCombinedScreen).
+        /// </summary>
         public bool CombinedScreen
         {
             get { return combinedScreen; }
@@ -128,6 +132,7 @@ namespace ZALNERO.HIT.MainLogic
                 }
                 TestLogics.Add(logic);
             }
+            CombinedScreen = session.Settings.DisplayCombinedScreen;
             currentTestLogic = null;
             CurrentTestLogic = TestLogics.Count > 0 ? TestLogics[0] : null;
             SelectedSessionChangedDelegate handler = SelectedSessionChangedEvent;

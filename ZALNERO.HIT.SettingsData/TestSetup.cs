@@ -68,6 +68,11 @@ namespace ZALNERO.HIT.SettingsData
 
         public List<BatterySimulatorType> BatterySimulator { get; set; }
 
+        /// <summary>
+        /// The test can share a combined screen: set by the frequency-response kind of setup
+        /// (TestSetupCommon and the setups built on it, input/output among them), whose curves
+        /// 031's combined screen draws together.
+        /// </summary>
         public bool AllowCombinedScreenMode { get; set; }
 
         /// <summary>

@@ -14,6 +14,7 @@ namespace ZALNERO.HIT.SettingsData
             : base(testType, protocolType)
         {
             InputLevel = new List<double>();
+            AllowCombinedScreenMode = true;
             InputLevel.Add(60d);
             ReferenceFrequencies = new ReferenceFrequency();
             LowerLimits = new Dictionary<int, double>();

@@ -320,6 +320,34 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TestsOfOneCombinedScreenShowTogetherOnlyWithTheProtocolsDisplayTestsUsedTogether()
+        {
+            MainLogic logic = NewLogic();
+            ProtocolSetup protocol = new ProtocolSetup { ProtocolName = "Combined", DisplayCombinedScreen = true };
+            protocol.Tests.Add(new TestSetupCommon(HITTestTypes.ResponseCurve, ProtocolType.Manual) { CombinedScreenIndex = 1 });
+            protocol.Tests.Add(new TestSetupInputOutput(HITTestTypes.InputOutput, ProtocolType.Manual) { CombinedScreenIndex = 1 });
+            SessionData session = new SessionData(protocol, true);
+            foreach (TestData curve in new TestData[] { new ResponseCurveTest(protocol.Tests[0], EarSide.Left), new InputOutputTest(protocol.Tests[1], EarSide.Left) })
+            {
+                curve.MeasurementData.Add(new XYPoint(1000, 90d));
+                session.TestDataSets.Add(new TestDataSet(curve.Settings.TestType));
+                session.TestDataSets[session.TestDataSets.Count - 1].Add(curve);
+            }
+            using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
+            {
+                area.TestInformationControl = new ZALNERO.HIT.TestUI.TestInformations();
+                area.Initialize();
+
+                logic.SessionLogic.SelectSession(session);
+                Assert.Equal(2, Field<System.Collections.IList>(area, "testUis").Count);
+
+                protocol.DisplayCombinedScreen = false;
+                logic.SessionLogic.SelectSession(session);
+                Assert.Equal(1, Field<System.Collections.IList>(area, "testUis").Count);
+            }
+        }
+
+        [Fact]
         public void TestWithoutUnitEndsAtOnceWithoutCurve()
         {
             MainLogic logic = NewLogic();
