@@ -158,6 +158,23 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
+        /// The protocol's tests of one combined screen are shown together (or singly): the protocol
+        /// keeps it, and the session shown on it follows.
+        /// </summary>
+        public void SetDisplayCombinedScreen(ProtocolSetup protocol, bool display)
+        {
+            protocol.DisplayCombinedScreen = display;
+            if (!protocol.TemporaryMode && folder.Length > 0)
+            {
+                Save();
+            }
+            if (protocol == mainLogic.SessionLogic.SelectedSession.Settings)
+            {
+                mainLogic.SessionLogic.CombinedScreen = display;
+            }
+        }
+
+        /// <summary>
         /// Opens the general settings; icons lists the screen's icon controls the icon dialog shows.
         /// </summary>
         public DialogResult EditGeneralSettings(List<Control> icons)

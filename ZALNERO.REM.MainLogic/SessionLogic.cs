@@ -129,7 +129,8 @@ namespace ZALNERO.REM.MainLogic
         }
 
         /// <summary>
-        /// Shows the session: its test logics are built for its protocol and filled with its curves.
+        /// Shows the session: its test logics are built for its protocol and filled with its curves;
+        /// the tests of one combined screen are shown together as the protocol says.
         /// </summary>
         public void SelectSession(SessionData session)
         {
@@ -152,6 +153,7 @@ namespace ZALNERO.REM.MainLogic
             }
             currentTestLogic = null;
             CurrentTestLogic = TestLogics.Count > 0 ? TestLogics[0] : null;
+            CombinedScreen = session.Settings.DisplayCombinedScreen;
             SelectedSessionChangedDelegate handler = SelectedSessionChangedEvent;
             if (handler != null)
             {

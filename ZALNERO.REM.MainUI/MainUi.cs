@@ -32,7 +32,8 @@ namespace ZALNERO.REM.MainUI
     /// chosen after the tests in the same list and show theirs. The screens share the
     /// information panel, which Enable moves into the one shown. The bar's buttons turn the
     /// shown screen's target editing on and off, open the protocol manager's dialogs (test
-    /// settings, combined screen, general settings, fitting prescription), save the session to
+    /// settings, combined screen, general settings, fitting prescription), show the tests of one
+    /// combined screen together or singly (the Combined switch), save the session to
     /// the store, list the client's stored REM sessions to reopen one, and print the session
     /// shown through the suite's print wizard.
     /// </summary>
@@ -51,6 +52,7 @@ namespace ZALNERO.REM.MainUI
         private Control shownScreen;
         private readonly ComboBox sessionSelector;
         private readonly CheckBox editTargetButton;
+        private readonly CheckBox combinedScreenBox;
         private readonly List<SessionData> sessions = new List<SessionData>();
         private SessionData currentSession;
         private readonly TestInformations testInformations;
@@ -72,12 +74,13 @@ namespace ZALNERO.REM.MainUI
             rightEar = new RadioButton { Name = "rightEar", Text = EarSide.Right.ToString(), AutoSize = true };
             startButton = new Button { Name = "startButton", Text = "Start", AutoSize = true };
             editTargetButton = new CheckBox { Name = "editTargetButton", Text = "Edit target", Appearance = Appearance.Button, AutoSize = true };
+            combinedScreenBox = new CheckBox { Name = "combinedScreenBox", Text = "Combined", AutoSize = true };
             sessionSelector = new ComboBox { Name = "sessionSelector", DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
             FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             bar.Controls.AddRange(new Control[] { protocolSelector, testSelector, leftEar, rightEar, startButton,
                 editTargetButton,
                 BarButton("testSettingsButton", "Test settings", OnTestSettings),
-                BarButton("combinedScreenButton", "Combined screen", OnCombinedScreen),
+                BarButton("combinedScreenButton", "Combined screen", OnCombinedScreen), combinedScreenBox,
                 BarButton("generalSettingsButton", "General settings", (sender, e) => mainLogic.ProtocolManager.EditGeneralSettings(new List<Control>())),
                 BarButton("prescriptionButton", "Prescription", OnPrescription),
                 BarButton("saveButton", "Save session", OnSave), sessionSelector,
@@ -140,6 +143,7 @@ namespace ZALNERO.REM.MainUI
             rightEar.CheckedChanged += OnEarChecked;
             startButton.Click += OnStart;
             sessionSelector.SelectedIndexChanged += OnSessionSelected;
+            combinedScreenBox.CheckedChanged += OnDisplayCombinedScreen;
             editTargetButton.CheckedChanged += (sender, e) =>
             {
                 if (shownScreen is IContentClient)
@@ -211,6 +215,7 @@ namespace ZALNERO.REM.MainUI
             testSelector.Items.Add("Tube calibration");
             testSelector.Items.Add("Probe placement");
             testSelector.SelectedIndex = mainLogic.SessionLogic.TestLogics.IndexOf(mainLogic.SessionLogic.CurrentTestLogic);
+            combinedScreenBox.Checked = mainLogic.SessionLogic.CombinedScreen;
             filling = false;
         }
 
@@ -273,6 +278,19 @@ namespace ZALNERO.REM.MainUI
             mainLogic.ProtocolManager.EditCombinedScreen(mainLogic.ProtocolManager.CurrentProtocol);
             FillTests();
             FillSessions();
+        }
+
+        /// <summary>
+        /// The switch beside the Combined screen button: the shown session's protocol shows the
+        /// tests of one combined screen together or singly.
+        /// </summary>
+        private void OnDisplayCombinedScreen(object sender, EventArgs e)
+        {
+            if (filling)
+            {
+                return;
+            }
+            mainLogic.ProtocolManager.SetDisplayCombinedScreen(mainLogic.SessionLogic.SelectedSession.Settings, combinedScreenBox.Checked);
         }
 
         /// <summary>

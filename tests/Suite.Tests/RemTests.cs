@@ -1050,6 +1050,39 @@ namespace Suite.Tests
             Assert.Equal(new[] { "REIG", "REAR" }, logic.SessionLogic.GetTestLogicsForCombinedScreenIndex(1).Select(l => l.TestSetup.TestName));
         }
 
+        // REIG and REAR on one combined screen: the switch beside the Combined screen button shows
+        // them together (REIG's target on REAR's chart) or singly; the protocol keeps it.
+        [Fact]
+        public void CombinedSwitchShowsTheTestsOfACombinedScreenTogetherAndTheProtocolKeepsIt()
+        {
+            MainLogic logic = new MainLogic();
+            logic.Initialize(new HitTests.TestSuiteLogic(folder), null);
+            logic.ProtocolManager.CurrentProtocol.Tests.ForEach(test => test.CombinedScreenIndex = 1);
+            logic.CurrentEarSide = EarSide.Right;
+            logic.SessionLogic.TargetLogic.SetAudiogram(EarSide.Right,
+                new List<ThressholdPoint> { new ThressholdPoint(500, 40), new ThressholdPoint(1000, 30), new ThressholdPoint(2000, 40) }, null);
+            logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
+            using (Form form = new Form())
+            {
+                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                form.Controls.Add(mainUi);
+                form.Show();
+                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
+                tests.SelectedIndex = tests.Items.IndexOf("REAR");
+                List<LineCurve> targets = Field<List<LineCurve>>(Field<ContentArea>(mainUi, "contentArea"), "targetCurves");
+                CheckBox combined = (CheckBox)mainUi.Controls.Find("combinedScreenBox", true).Single();
+
+                combined.Checked = true;
+                Assert.Equal(new[] { 20d, 15d, 20d }, targets.Single().DataList.Select(p => p.Y));
+                combined.Checked = false;
+                Assert.Empty(targets);
+                combined.Checked = true;
+            }
+            MainLogic reopened = new MainLogic();
+            reopened.Initialize(new HitTests.TestSuiteLogic(folder), null);
+            Assert.True(reopened.SessionLogic.CombinedScreen);
+        }
+
         [Fact]
         public void SmoothingAveragesTheCurveOverTheNeighbouringBandsOfEachPoint()
         {
