@@ -522,6 +522,8 @@ namespace ZALNERO.HIT.MainLogic
                     return new IntermodulationDistortionLogic(mainLogic, setup);
                 case HITTestTypes.AttackRecovery:
                     return new AttackRecoveryLogic(mainLogic, setup);
+                case HITTestTypes.ReferenceTestGain:
+                    return new ReferenceTestGainLogic(mainLogic, setup);
                 case HITTestTypes.ResponseGainInputOutput:
                     return new ResponseGainInputOutputLogic(mainLogic, (TestSetupResponseGainInputOutput)setup);
                 default:

@@ -273,7 +273,7 @@ namespace ZALNERO.HIT.SettingsUI
 							return false;
 						}
 						break;
-                    case HITTestTypes.AttackRecoveryTime:
+                    case HITTestTypes.AttackRecovery:
                         if (((SettingsAttackRecoveryTimeDialog)settingsControls[i]).ValidateData())
 						{
                             ((SettingsAttackRecoveryTimeDialog)settingsControls[i]).Save(false);
@@ -394,7 +394,7 @@ namespace ZALNERO.HIT.SettingsUI
                     settingsDialog = new SettingsInputOutputDialog(test, showAdvancedSettings);
                     ((SettingsInputOutputDialog)settingsDialog).SettingsChangedEvent += new TestSetupChangedDelegate(SettingsCommonDialogChanged);
 					break;
-                case HITTestTypes.AttackRecoveryTime:
+                case HITTestTypes.AttackRecovery:
                     settingsDialog = new SettingsAttackRecoveryTimeDialog(test, showAdvancedSettings);
                     ((SettingsAttackRecoveryTimeDialog)settingsDialog).SettingsChangedEvent += new TestSetupChangedDelegate(SettingsCommonDialogChanged);
 					break;
@@ -437,7 +437,7 @@ namespace ZALNERO.HIT.SettingsUI
             // Dictionary.Add throws on a duplicate key, so this runs only once per form and each
             // type appears only once.
             testTypes.Add(HITTestTypes.Undefined, Properties.Resource.textUndefined);
-            testTypes.Add(HITTestTypes.AttackRecoveryTime, ZALNERO.HIT.HITCommon.Properties.Resource.textTestAttackRecoveryTime);
+            testTypes.Add(HITTestTypes.AttackRecovery, ZALNERO.HIT.HITCommon.Properties.Resource.textTestAttackRecoveryTime);
             testTypes.Add(HITTestTypes.BatteryDrain, ZALNERO.HIT.HITCommon.Properties.Resource.textTestBatteryDrain);
             testTypes.Add(HITTestTypes.Directionality, ZALNERO.HIT.HITCommon.Properties.Resource.textTestDirectionality);
             testTypes.Add(HITTestTypes.EquivalentInputNoise, ZALNERO.HIT.HITCommon.Properties.Resource.textTestEquivalentInputNoise);

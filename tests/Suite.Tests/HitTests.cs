@@ -382,7 +382,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void DistortionTestsReadBackFromTheProtocolsShowTheirViewAndAreRefusedWithTheWarning()
+        public void ProtocolTestsReadBackShowTheirOwnViewAndAreRefusedWithTheWarning()
         {
             IGeneralHardware hardware = LandetorHardwareCreator.CreateHardware();
             Assert.True(hardware.Connect(0));
@@ -391,6 +391,9 @@ namespace Suite.Tests
                 ProtocolSetup protocol = new ProtocolSetup { ProtocolName = "Distortion" };
                 protocol.Tests.Add(new TestSetupHarmonicDistortion(HITTestTypes.HarmonicDistortion, ProtocolType.Manual));
                 protocol.Tests.Add(new TestSetupIntermodulationDistortion(HITTestTypes.IntermodulationDistortion, ProtocolType.Manual) { InputLevel = 80 });
+                protocol.Tests.Add(new TestSetupAttactRecoveryTime(HITTestTypes.AttackRecovery, ProtocolType.Manual));
+                protocol.Tests.Add(new TestSetupTestGain(HITTestTypes.ReferenceTestGain, ProtocolType.Manual));
+                string[] views = { "LineCurveTestUi", "IntermodulationCurveView", "TestUIAttackRecoveryTime", "ReferenceGainCurveView" };
                 NewLogic().InsertNewProtocol(protocol);
                 MainLogic logic = NewLogic(hardware);
                 using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
@@ -400,14 +403,18 @@ namespace Suite.Tests
                     logic.SessionLogic.InitializeSessions();
                     logic.SessionLogic.ApplyProtocol(logic.GetProtocolByName("Distortion"));
                     Assert.Equal(80, ((TestSetupIntermodulationDistortion)logic.SessionLogic.TestLogics[1].TestSetup).InputLevel);
-                    foreach (TestLogic test in logic.SessionLogic.TestLogics)
+                    for (int i = 0; i < views.Length; i++)
                     {
+                        TestLogic test = logic.SessionLogic.TestLogics[i];
                         WarningCode? warning = null;
+                        string view = null;
                         test.ShowWarningEvent += code => warning = code;
                         logic.SessionLogic.CurrentTestLogic = test;
+                        test.TestCreatedEvent += (type, data) => view = Field<List<ZALNERO.HIT.TestUI.TestUI>>(area, "testUis").Find(ui => ui.TestData == data).GetType().Name;
 
                         logic.SessionLogic.Start(EarSide.Left);
 
+                        Assert.Equal(views[i], view);
                         Assert.Equal(WarningCode.None, warning);
                     }
                 }

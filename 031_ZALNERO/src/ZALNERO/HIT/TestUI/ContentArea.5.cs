@@ -432,13 +432,13 @@ using ZALNERO.HIT.TestData;
         case HITTestTypes.TelecoilSplits:
             testUi = new fryqeyPoXq9lYQG7LH.HarmonicDistortionTestUI(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
-        case HITTestTypes.Intermodulation:
+        case HITTestTypes.IntermodulationDistortion:
             testUi = new IntermodulationTestUI.IntermodulationCurveView(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
         case HITTestTypes.InputOutput:
             testUi = new InputOutputCurves.InputOutputTestUI(e, GetCoordinateSystem(e.Settings.TestType), chart, auxiliaryCoordinates);
             break;
-        case HITTestTypes.AttackRecoveryTime:
+        case HITTestTypes.AttackRecovery:
             testUi = new TestUIAttackRecoveryTime(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
         case HITTestTypes.FrequencyResponse:
@@ -447,7 +447,7 @@ using ZALNERO.HIT.TestData;
         case HITTestTypes.EquivalentInputNoise:
             testUi = new EquivalentInputNoiseCurves.EquivalentInputNoiseTestUi(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
-        case HITTestTypes.ReferenceGain:
+        case HITTestTypes.ReferenceTestGain:
             testUi = new ReferenceGainTestUI.ReferenceGainCurveView(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
         case HITTestTypes.Directionality:
@@ -469,7 +469,7 @@ using ZALNERO.HIT.TestData;
     }
 
     // Curve labels of Telecoil and Intermodulation tests are never made movable.
-    if (e.Settings.TestType != HITTestTypes.Telecoil && e.Settings.TestType != HITTestTypes.Intermodulation)
+    if (e.Settings.TestType != HITTestTypes.Telecoil && e.Settings.TestType != HITTestTypes.IntermodulationDistortion)
     {
         testUi.MakeCurveLabelsMovable(CurveLabelsMovable);
     }
@@ -489,7 +489,7 @@ using ZALNERO.HIT.TestData;
         ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MarkerMoved += StoreLabelValue;
     }
 
-    if (testUi.TestData.Settings.TestType == HITTestTypes.AttackRecoveryTime)
+    if (testUi.TestData.Settings.TestType == HITTestTypes.AttackRecovery)
     {
         // Index 0 is skipped, so only the additional curves from index 1 onward get the marker
         // handlers. Each one is cast to LineCurve, which assumes they are line curves.

@@ -64,7 +64,7 @@ namespace ZALNERO.HIT.TestUI
 			// combined screens.
 			switch (newLogic.TestSetup.TestType)
 			{
-				case HITTestTypes.AttackRecoveryTest:
+				case HITTestTypes.AttackRecovery:
 					double scale = 200;
 					UpdateTimeAxis();
 					// GetType() is compared exactly, so a subclass of TestSetupAttactRecoveryTime
@@ -130,7 +130,7 @@ namespace ZALNERO.HIT.TestUI
 		{
 			switch (type)
 			{
-				case HITTestTypes.AttackRecoveryTest:
+				case HITTestTypes.AttackRecovery:
 					// Asking for the attack/recovery system also rebuilds its time axis, so every
 					// caller sees current scaling.
 					UpdateTimeAxis();
@@ -478,7 +478,7 @@ namespace ZALNERO.HIT.TestUI
 			}
 
 			// Attack/recovery data has no smoothing step here.
-			if(testLogic.TestDataSet.CurrentTest.Settings.TestType==HITTestTypes.AttackRecoveryTest)
+			if(testLogic.TestDataSet.CurrentTest.Settings.TestType==HITTestTypes.AttackRecovery)
             {
                 return;
             }
