@@ -272,11 +272,6 @@ namespace Suite.Tests
             }
         }
 
-        private static T Field<T>(MainUI view, string name)
-        {
-            return (T)typeof(MainUI).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-        }
-
         // HLS, MHA and Knaster chosen on the screen the start joins to the unit keep the suite
         // open, show their keys and run the unit's keys from their own settings' key tables.
         [Fact]
@@ -294,7 +289,7 @@ namespace Suite.Tests
                 {
                     setup.Value.AudiometerKeyboardSettings.AddCommand(Key.Func1, new Command(CommandIds.ExtendedRange));
                     view.SelectTest(setup.Key);
-                    Assert.Equal(2, Field<System.Windows.Forms.FlowLayoutPanel>(view, "panelCommands").Controls.Count);
+                    Assert.Equal(2, Aud2Tests.Field<System.Windows.Forms.FlowLayoutPanel>(view, "panelCommands").Controls.Count);
                     Press(link, Key.Func1);
                     Assert.True(logic.GetTestLogic(setup.Key).ExtendedRange);
                 }
@@ -318,14 +313,14 @@ namespace Suite.Tests
             try
             {
                 Press(link, Key.Channel1Output);
-                Assert.True(Field<System.Windows.Forms.RadioButton>(view, "radioLeft").Checked);
+                Assert.True(Aud2Tests.Field<System.Windows.Forms.RadioButton>(view, "radioLeft").Checked);
 
                 logic.ProtocolManager.CurrentProtocol.ToneSettings.AudiometerKeyboardSettings.AddCommand(Key.Func1, new Command(CommandIds.OutputBoneRightChanel1));
                 var outputs = new System.Collections.Generic.List<OutputChannel>();
                 Tone(logic).OutputChannel1Changed += outputs.Add;
                 Press(link, Key.Func1);
-                Assert.True(Field<System.Windows.Forms.RadioButton>(view, "radioRight").Checked);
-                Assert.Equal(1, Field<System.Windows.Forms.ComboBox>(view, "comboTransducer").SelectedIndex);
+                Assert.True(Aud2Tests.Field<System.Windows.Forms.RadioButton>(view, "radioRight").Checked);
+                Assert.Equal(1, Aud2Tests.Field<System.Windows.Forms.ComboBox>(view, "comboTransducer").SelectedIndex);
                 Assert.Equal(OutputChannel.BoneRight, Assert.Single(outputs));
             }
             finally
