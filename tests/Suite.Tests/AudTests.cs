@@ -322,6 +322,9 @@ namespace Suite.Tests
                 Assert.True(Aud2Tests.Field<System.Windows.Forms.RadioButton>(view, "radioRight").Checked);
                 Assert.Equal(1, Aud2Tests.Field<System.Windows.Forms.ComboBox>(view, "comboTransducer").SelectedIndex);
                 Assert.Equal(OutputChannel.BoneRight, Assert.Single(outputs));
+                Press(link, Key.Channel1Output);
+                Press(link, Key.Channel1Output);
+                Assert.True(Aud2Tests.Field<System.Windows.Forms.RadioButton>(view, "radioRight").Checked && Tone(logic).OutputChannel1 == OutputChannel.BoneRight);
             }
             finally
             {

@@ -55,8 +55,14 @@ namespace ZALNERO.AUD.AUDControl.CommandControls
                         testLogic.AvailebelSignals(Channel.Channel2).Select(n => n.GetAsCommandId(Channel.Channel2))));
                     return true;
 
+                // An output that is not in the key's cycle (bone, insert) steps on from the air
+                // output of its own ear, so the key still moves it to the other ear.
                 case CommandIds.OutputSwitchChanel1:
-                    ExecuteCommand(command.GetNextIterator(testLogic.OutputChannel1.GetAsCommandId(Channel.Channel1)));
+                    var output1 = testLogic.OutputChannel1.GetAsCommandId(Channel.Channel1);
+                    var ear1 = testLogic.OutputChannel1.GetEarSide();
+                    if (!command.Iterators.Contains(output1) && (ear1 == EarSide.Left || ear1 == EarSide.Right))
+                        output1 = ear1 == EarSide.Left ? CommandIds.OutputLeftChanel1 : CommandIds.OutputRightChanel1;
+                    ExecuteCommand(command.GetNextIterator(output1));
                     return true;
 
                 // Three different presentation-state keys share the same cycle for channel 2.
