@@ -90,7 +90,6 @@ namespace ZALNERO.HIT.HITCommon
         PureToneAudiometry = 4544,
         UncomfortableLoudnessLevels = 4608,
         OutputSoundPressureLevel90 = 4672,
-        TestGain = 4736,
         BatteryCurrent = 4800,
         SpeechResponse = 4864,
         FeedbackResponse = 4928,

@@ -252,9 +252,12 @@ namespace ZALNERO.HIT.MainLogic
             return result;
         }
 
+        /// <summary>
+        /// The tests on the combined screen of the index; none for 0, no combined screen, whose tests show singly.
+        /// </summary>
         public List<TestLogic> GetTestLogicsForCombinedScreenIndex(int index)
         {
-            return TestLogics.FindAll(l => l.TestSetup.AllowCombinedScreenMode && l.TestSetup.CombinedScreenIndex == index);
+            return TestLogics.FindAll(l => index > 0 && l.TestSetup.AllowCombinedScreenMode && l.TestSetup.CombinedScreenIndex == index);
         }
 
         public TestLogic GetLogicForTestData(TestData.TestData testData)

@@ -111,6 +111,14 @@ namespace ZALNERO.HIT.SettingsData
         }
 
         /// <summary>
+        /// The combined-screen editor lists the setups by name.
+        /// </summary>
+        public override string ToString()
+        {
+            return TestName;
+        }
+
+        /// <summary>
         /// Writes the setup into the element (its kind as attribute Type).
         /// </summary>
         public void SaveSettings(XmlElement element)

@@ -213,9 +213,12 @@ namespace ZALNERO.REM.MainLogic
             return TestLogics.Exists(l => l.TestDataSet.HasData(earSide));
         }
 
+        /// <summary>
+        /// The tests on the combined screen of the index; none for 0, no combined screen, whose tests show singly.
+        /// </summary>
         public List<TestLogic> GetTestLogicsForCombinedScreenIndex(int index)
         {
-            return TestLogics.FindAll(l => l.TestSetup.AllowCombinedScreenMode && l.TestSetup.CombinedScreenIndex == index);
+            return TestLogics.FindAll(l => index > 0 && l.TestSetup.AllowCombinedScreenMode && l.TestSetup.CombinedScreenIndex == index);
         }
 
         /// <summary>

@@ -344,6 +344,12 @@ namespace Suite.Tests
                 protocol.DisplayCombinedScreen = false;
                 logic.SessionLogic.SelectSession(session);
                 Assert.Equal(1, Field<System.Collections.IList>(area, "testUis").Count);
+
+                // On no combined screen (0) a test shows singly, as with the setting off: no input/output response beside it.
+                protocol.DisplayCombinedScreen = true;
+                protocol.Tests.ForEach(test => test.CombinedScreenIndex = 0);
+                logic.SessionLogic.SelectSession(session);
+                Assert.False(Field<bool>(area, "hasCombinedResponse"));
             }
         }
 
@@ -431,6 +437,7 @@ namespace Suite.Tests
                     logic.SessionLogic.InitializeSessions();
                     logic.SessionLogic.ApplyProtocol(logic.GetProtocolByName("Distortion"));
                     Assert.Equal(80, ((TestSetupIntermodulationDistortion)logic.SessionLogic.TestLogics[1].TestSetup).InputLevel);
+                    List<double> gridLines = null;
                     for (int i = 0; i < views.Length; i++)
                     {
                         TestLogic test = logic.SessionLogic.TestLogics[i];
@@ -439,12 +446,17 @@ namespace Suite.Tests
                         test.ShowWarningEvent += code => warning = code;
                         logic.SessionLogic.CurrentTestLogic = test;
                         test.TestCreatedEvent += (type, data) => view = Field<List<ZALNERO.HIT.TestUI.TestUI>>(area, "testUis").Find(ui => ui.TestData == data).GetType().Name;
+                        // The frequency axis's grid lines as the new view has drawn them.
+                        test.TestCreatedEvent += (type, data) => gridLines = new List<double>((List<double>)typeof(ZenveNo.MelleFen.Axis).GetField("gridLinePositions", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetValue(Field<ZenveNo.MelleFen.Curve>(Field<List<ZALNERO.HIT.TestUI.TestUI>>(area, "testUis").Find(ui => ui.TestData == data), "curve").CoordinateSystem.XAxis));
 
                         logic.SessionLogic.Start(EarSide.Left);
 
                         Assert.Equal(views[i], view);
                         Assert.Equal(WarningCode.None, warning);
                     }
+                    // The reference test gain's view, last, draws its setup's reference frequencies.
+                    Assert.Contains(1600d, gridLines);
                 }
             }
             finally

@@ -1076,7 +1076,10 @@ namespace Suite.Tests
                 Assert.Equal(new[] { 20d, 15d, 20d }, targets.Single().DataList.Select(p => p.Y));
                 combined.Checked = false;
                 Assert.Empty(targets);
+                // On no combined screen REAR shows as singly: with the client's audiogram marks.
+                logic.SessionLogic.TestLogics.ForEach(test => test.TestSetup.CombinedScreenIndex = 0);
                 combined.Checked = true;
+                Assert.True(Field<REMChart>(Field<ContentArea>(mainUi, "contentArea"), "chart").CurveExist(Field<PointsCurve>(Field<ContentArea>(mainUi, "contentArea"), "markerPointsCurve")));
             }
             MainLogic reopened = new MainLogic();
             reopened.Initialize(new HitTests.TestSuiteLogic(folder), null);

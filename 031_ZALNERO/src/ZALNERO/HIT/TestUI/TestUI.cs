@@ -317,7 +317,7 @@ namespace ZALNERO.HIT.TestUI
                   curve.CoordinateSystem.XAxis.AddGridLines(LineStyle.Default, new double[] { i });
                   }
                break;
-            case HITTestTypes.TestGain:
+            case HITTestTypes.ReferenceTestGain:
                foreach (int i in ((TestSetupTestGain)testData.Settings).ReferenceFrequencies.Frequency)
                   { // TestGain
                   curve.CoordinateSystem.XAxis.AddGridLines(LineStyle.Default, new double[] { i });
@@ -356,7 +356,7 @@ namespace ZALNERO.HIT.TestUI
                   curve.CoordinateSystem.XAxis.ClearGridLine(i);
                   }
                break;
-            case HITTestTypes.TestGain:
+            case HITTestTypes.ReferenceTestGain:
                foreach (int i in ((TestSetupTestGain)testData.Settings).ReferenceFrequencies.Frequency)
                   { // TestGain
                   curve.CoordinateSystem.XAxis.ClearGridLine(i);
