@@ -207,16 +207,17 @@ namespace Suite.Tests
         }
 
         /// <summary>
-        /// The AUD module as the suite's start joins it on the unit (part 001's creators, the
-        /// start's Initialize), its screen shown in the suite's window; link is the unit's stand-in.
+        /// Runs the job on the AUD module as the suite's start joins it on the unit (part 001's
+        /// creators, the start's Initialize), its screen shown in the suite's window; link is the
+        /// unit's stand-in. The window is closed and the unit disconnected afterwards.
         /// </summary>
-        private MainUI StartOnUnit(out MainLogic logic, out MeasuringUnitLink link, out IGeneralHardware unit)
+        private void OnUnit(Action<MainLogic, MeasuringUnitLink, MainUI> job)
         {
-            unit = new AffinitySuiteConfiguration.HardwareCreator().CreateHardware(HardwareId.Affinity2);
-            link = MeasuringUnitLink.LastCreated;
+            IGeneralHardware unit = new AffinitySuiteConfiguration.HardwareCreator().CreateHardware(HardwareId.Affinity2);
+            MeasuringUnitLink link = MeasuringUnitLink.LastCreated;
             Assert.True(unit.Connect(0));
             var suite = new IA.SuiteCommon.SuiteLogic.SuiteLogic(Path.Combine(folder, "Settings"), new FileDatabase(folder, DatabaseType.IAustria));
-            logic = (MainLogic)new AffinitySuiteConfiguration.ModuleCreator().CreateModule(ModuleId.AUD, folder);
+            var logic = (MainLogic)new AffinitySuiteConfiguration.ModuleCreator().CreateModule(ModuleId.AUD, folder);
             typeof(IA.SuiteCommon.SuiteUi.SuiteStarter).GetMethod("InitializeModule", BindingFlags.Static | BindingFlags.NonPublic)
                 .Invoke(null, new object[] { ModuleId.AUD, logic, suite, unit });
             suite.AddModule(ModuleId.AUD, logic);
@@ -226,7 +227,15 @@ namespace Suite.Tests
             window.Show();
             // The screen's load offers a backup (none yet) once the messages are run: now, not in a later test.
             System.Windows.Forms.Application.DoEvents();
-            return view;
+            try
+            {
+                job(logic, link, view);
+            }
+            finally
+            {
+                window.Dispose();
+                unit.Disconnect();
+            }
         }
 
         // The start joins the unit's keypad to the AUD screen while it is shown: its keys run the
@@ -234,11 +243,7 @@ namespace Suite.Tests
         [Fact]
         public void KeysOfTheUnitsKeypadReachTheShownAudScreensToneLogicThroughTheProtocolsCommands()
         {
-            MainLogic logic;
-            MeasuringUnitLink link;
-            IGeneralHardware unit;
-            MainUI view = StartOnUnit(out logic, out link, out unit);
-            try
+            OnUnit((logic, link, view) =>
             {
                 ToneLogic tone = Tone(logic);
                 int start = tone.IntensityChannel1;
@@ -264,12 +269,7 @@ namespace Suite.Tests
                 window.ShowModule(ModuleId.REM);
                 Press(link, Key.Ch1LevelUp);
                 Assert.Equal(start + 4, tone.IntensityChannel1);
-            }
-            finally
-            {
-                view.FindForm().Dispose();
-                unit.Disconnect();
-            }
+            });
         }
 
         // HLS, MHA and Knaster chosen on the screen the start joins to the unit keep the suite
@@ -277,11 +277,7 @@ namespace Suite.Tests
         [Fact]
         public void HlsMhaAndKnasterChosenOnTheScreenRunTheUnitsKeysOfTheirOwnSettings()
         {
-            MainLogic logic;
-            MeasuringUnitLink link;
-            IGeneralHardware unit;
-            MainUI view = StartOnUnit(out logic, out link, out unit);
-            try
+            OnUnit((logic, link, view) =>
             {
                 Protocol protocol = logic.ProtocolManager.CurrentProtocol;
                 var setups = new System.Collections.Generic.Dictionary<TestType, TestSetup> { { TestType.HLS, protocol.HLSSettings }, { TestType.MHA, protocol.MHASettings }, { TestType.Knaster, protocol.KnasterSettings } };
@@ -293,12 +289,7 @@ namespace Suite.Tests
                     Press(link, Key.Func1);
                     Assert.True(logic.GetTestLogic(setup.Key).ExtendedRange);
                 }
-            }
-            finally
-            {
-                view.FindForm().Dispose();
-                unit.Disconnect();
-            }
+            });
         }
 
         // The unit's keys that change the output show on the screen: the ear and the transducer
@@ -306,11 +297,7 @@ namespace Suite.Tests
         [Fact]
         public void TheEarAndTransducerTheUnitsKeysChooseShowOnTheScreen()
         {
-            MainLogic logic;
-            MeasuringUnitLink link;
-            IGeneralHardware unit;
-            MainUI view = StartOnUnit(out logic, out link, out unit);
-            try
+            OnUnit((logic, link, view) =>
             {
                 Press(link, Key.Channel1Output);
                 Assert.True(Aud2Tests.Field<System.Windows.Forms.RadioButton>(view, "radioLeft").Checked);
@@ -325,12 +312,7 @@ namespace Suite.Tests
                 Press(link, Key.Channel1Output);
                 Press(link, Key.Channel1Output);
                 Assert.True(Aud2Tests.Field<System.Windows.Forms.RadioButton>(view, "radioRight").Checked && Tone(logic).OutputChannel1 == OutputChannel.BoneRight);
-            }
-            finally
-            {
-                view.FindForm().Dispose();
-                unit.Disconnect();
-            }
+            });
         }
 
         // A SISI run counts the presses of the patient's buttons on the unit, through the start's
@@ -339,11 +321,7 @@ namespace Suite.Tests
         [Fact]
         public void SisiScoresThePatientsPressesOnTheUnitPerEarAndFrequency()
         {
-            MainLogic logic;
-            MeasuringUnitLink link;
-            IGeneralHardware unit;
-            MainUI view = StartOnUnit(out logic, out link, out unit);
-            try
+            OnUnit((logic, link, view) =>
             {
                 view.SelectTest(TestType.SISI);
                 view.RunCommand(CommandIds.SISIStartStop);
@@ -366,12 +344,7 @@ namespace Suite.Tests
                 view.RunCommand(CommandIds.SISIStartStop);
                 view.RunCommand(CommandIds.SISIStartStop);
                 Assert.Equal(0, results.SisiDataSet.Single().Score);
-            }
-            finally
-            {
-                view.FindForm().Dispose();
-                unit.Disconnect();
-            }
+            });
         }
 
         [Fact]

@@ -304,6 +304,19 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// The REM main screen shown on the form with REAR chosen in its test list.
+        /// </summary>
+        private static ZALNERO.REM.MainUI.MainUi ShowOnRear(Form form, MainLogic logic)
+        {
+            ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+            form.Controls.Add(mainUi);
+            form.Show();
+            System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
+            tests.SelectedIndex = tests.Items.IndexOf("REAR");
+            return mainUi;
+        }
+
+        /// <summary>
         /// A started timer that hands the user's steps the dialog of the type once it is open.
         /// </summary>
         private static System.Windows.Forms.Timer OnDialog<T>(Action<T> steps) where T : Form
@@ -974,11 +987,7 @@ namespace Suite.Tests
                 new List<ThressholdPoint> { new ThressholdPoint(500, 45), new ThressholdPoint(1000, 30), new ThressholdPoint(4000, 55) }, null);
             using (Form form = new Form())
             {
-                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
-                form.Controls.Add(mainUi);
-                form.Show();
-                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
-                tests.SelectedIndex = tests.Items.IndexOf("REAR");
+                ZALNERO.REM.MainUI.MainUi mainUi = ShowOnRear(form, logic);
 
                 PointsCurve thresholds = Field<PointsCurve>(Field<ContentArea>(mainUi, "contentArea"), "markerPointsCurve");
                 Assert.Equal(new[] { 500d, 1000d, 4000d }, thresholds.DataList.Select(p => p.X));
@@ -1064,12 +1073,9 @@ namespace Suite.Tests
             logic.ProtocolManager.SetTemporaryTarget(new TargetSettingsCommon(FittingPrescriptionType.Half_Gain));
             using (Form form = new Form())
             {
-                ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
-                form.Controls.Add(mainUi);
-                form.Show();
-                System.Windows.Forms.ComboBox tests = Field<System.Windows.Forms.ComboBox>(mainUi, "testSelector");
-                tests.SelectedIndex = tests.Items.IndexOf("REAR");
-                List<LineCurve> targets = Field<List<LineCurve>>(Field<ContentArea>(mainUi, "contentArea"), "targetCurves");
+                ZALNERO.REM.MainUI.MainUi mainUi = ShowOnRear(form, logic);
+                ContentArea area = Field<ContentArea>(mainUi, "contentArea");
+                List<LineCurve> targets = Field<List<LineCurve>>(area, "targetCurves");
                 CheckBox combined = (CheckBox)mainUi.Controls.Find("combinedScreenBox", true).Single();
 
                 combined.Checked = true;
@@ -1079,7 +1085,7 @@ namespace Suite.Tests
                 // On no combined screen REAR shows as singly: with the client's audiogram marks.
                 logic.SessionLogic.TestLogics.ForEach(test => test.TestSetup.CombinedScreenIndex = 0);
                 combined.Checked = true;
-                Assert.True(Field<REMChart>(Field<ContentArea>(mainUi, "contentArea"), "chart").CurveExist(Field<PointsCurve>(Field<ContentArea>(mainUi, "contentArea"), "markerPointsCurve")));
+                Assert.True(Field<REMChart>(area, "chart").CurveExist(Field<PointsCurve>(area, "markerPointsCurve")));
             }
             MainLogic reopened = new MainLogic();
             reopened.Initialize(new HitTests.TestSuiteLogic(folder), null);
