@@ -163,7 +163,7 @@ namespace ZALNERO.VO.MainUI
                 }
             }
             // Selecting the first entry loads and activates it through OnSelectedIndexChanged.
-            SelectedIndex = 0;
+            if (this.Items.Count > 0) SelectedIndex = 0;
         }
         //***********************************************************************
         #endregion
