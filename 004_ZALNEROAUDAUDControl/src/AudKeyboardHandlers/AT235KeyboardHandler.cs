@@ -272,6 +272,12 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
 
         public void Dispose()
         {
+            mainLogic.EventHasBeenReset -= MainLogicEventHasBeenReset;
+            mainLogic.CurrentTestLogicChanged -= MainLogicCurrentTestLogicChanged;
+            mainLogic.ProtocolManager.CurrentProtocolChanged -= ProtocolManagerCurrentProtocolChanged;
+            this.storeNoReactionTimer.Stop();
+            this.storeNoReactionTimer.Elapsed -= StoreNoReactionTimeOut;
+            this.storeNoReactionTimer.Dispose();
             this.commandControl = null;
         }
     }

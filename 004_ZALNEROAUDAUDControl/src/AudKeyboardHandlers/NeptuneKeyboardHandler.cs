@@ -432,8 +432,12 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
 
         public void Dispose()
         {
-            // This only drops the command control reference. The event subscriptions and the timer
-            // handler remain attached.
+            this.mainLogic.EventHasBeenReset -= this.MainLogicEventHasBeenReset;
+            this.mainLogic.CurrentTestLogicChanged -= this.MainLogicCurrentTestLogicChanged;
+            this.mainLogic.ProtocolManager.CurrentProtocolChanged -= this.ProtocolManagerCurrentProtocolChanged;
+            this.storeNoReactionTimer.Stop();
+            this.storeNoReactionTimer.Elapsed -= this.StoreNoReactionTimeOut;
+            this.storeNoReactionTimer.Dispose();
             this.commandControl = null;
         }
 
