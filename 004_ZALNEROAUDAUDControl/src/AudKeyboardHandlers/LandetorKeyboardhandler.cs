@@ -296,11 +296,16 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
         }
 
         /// <summary>
-        /// Only clears commandControl. Event subscriptions and the timer remain active, so a
-        /// running timer can still fire and use the null commandControl.
+        /// Stops and releases the timer, removes the event subscriptions and clears commandControl.
         /// </summary>
         public void Dispose()
         {
+            storeNoReactionTimer.Stop();
+            storeNoReactionTimer.Elapsed -= StoreNoReactionTimeOut;
+            storeNoReactionTimer.Dispose();
+            mainLogic.EventHasBeenReset -= MainLogicEventHasBeenReset;
+            mainLogic.CurrentTestLogicChanged -= MainLogicCurrentTestLogicChanged;
+            mainLogic.ProtocolManager.CurrentProtocolChanged -= ProtocolManagerCurrentProtocolChanged;
             commandControl = null;
         }
     }
