@@ -14,8 +14,8 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
         private readonly ILedControl ledControl;
 
         /// <summary>
-        /// A null ledControl is accepted and stored. Only the clearing loop below is skipped in
-        /// that case.
+        /// A null ledControl is accepted and stored. The clearing loop below and every LED update
+        /// are skipped in that case.
         /// </summary>
         internal AC40LedIndicator(ILedControl ledControl)
         {
@@ -610,6 +610,8 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                         break;
                     }
             }
+            if (ledControl == null)
+                return;
             try
             {
                 ledControl.SetSingleColoredDiode(ledId, color, r);

@@ -233,6 +233,8 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                     ledState = LedState.LedFlash;
                     break;
             }
+            if (ledControl == null)
+                return;
             // A dropped remote connection makes the call throw; the LED update is skipped rather
             // than stopping the caller.
             try

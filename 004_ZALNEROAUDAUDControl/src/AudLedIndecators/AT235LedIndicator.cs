@@ -14,8 +14,8 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
         private readonly ILedControl ledControl;
 
         /// <summary>
-        /// A null ledControl skips the clearing loop only. The loop clears diodes 1 to
-        /// SingleDiodeCount - 1.
+        /// A null ledControl skips the clearing loop and every LED update. The loop clears diodes 1
+        /// to SingleDiodeCount - 1.
         /// </summary>
         internal AT235LedIndicator(ILedControl ledControl)
         {
@@ -444,6 +444,8 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                         break;
                     }
             }
+            if (ledControl == null)
+                return;
             try
             {
                 ledControl.SetSingleColoredDiode(ledId, color, r);
