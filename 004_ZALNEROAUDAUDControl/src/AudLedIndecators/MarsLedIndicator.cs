@@ -25,6 +25,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
         internal MarsLedIndicator(ILedControl ledControl)
         {
             this.ledControl = ledControl;
+            ch1TransducerIndex = -1;
 
         }
 
@@ -182,8 +183,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             }
 
             // The new LED is lit after the old one is switched off, so choosing the same output
-            // again ends with it lit. The field starts at 0, so the first call switches off LED 0
-            // (Tone) even though that LED belongs to the signal group.
+            // again ends with it lit. The field starts at -1, so the first call switches nothing off.
             if (ch1TransducerIndex != -1)
             {
                 SetSingleLed((int)ch1TransducerIndex,StandardIndicatorState.Off);
