@@ -229,10 +229,11 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             // The HUD takes a single response value, so the right and left sides are sent one
             // after another, and only the side whose bit changed. For example, if the right side
             // goes from pressed to released while the left stays pressed, only Released is sent.
+            // The handler can stay attached after Dispose has cleared hud, so nothing is sent then.
+            if (hud == null) return;
             if ((this.patientResponse & PatientResponse.Right) != (patientResponse & PatientResponse.Right))
             {
-                // hud is not null-checked here. This handler is only subscribed inside Activate's
-                // HUD branch.
+                // This handler is only subscribed inside Activate's HUD branch.
                 hud.PatientResponse = (patientResponse & PatientResponse.Right) == PatientResponse.Right
                                           ? ZenveNo.GeneralHardware.Audiometer.PatientResponse.RightPress
                                           : ZenveNo.GeneralHardware.Audiometer.PatientResponse.RightRelease;
@@ -528,8 +529,7 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             }
 
             // Cleared after Deactivate so the HUD can still be hidden first. Because handlers
-            // check for null, any events still attached afterwards do nothing, except patient
-            // response, which dereferences hud directly.
+            // check for null, any events still attached afterwards do nothing.
             hud = null;
             menuButtons = null;
             audLedIndicator = null;
