@@ -72,8 +72,9 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
                                                        speechLogic.SpeechMeasurementType);
             if (speechLogic.WaveLogic != null)
             {
-                // This can attach a second time after SpeechLogicInputChannel1Changed has already
-                // attached it for a wave input, so play state changes may be handled twice.
+                // SpeechLogicInputChannel1Changed may already have attached it for a wave input,
+                // so it is removed first to keep a single subscription.
+                speechLogic.WaveLogic.PlayStateChanged -= WaveLogicPlayStateChanged;
                 speechLogic.WaveLogic.PlayStateChanged += WaveLogicPlayStateChanged;
             }
             speechLogic.IntensityStepChanged += SpeechLogicIntensityStepChanged;
@@ -86,8 +87,10 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
                 // only attached when hud is present.
                 SpeechLogicWordcountChagned(speechLogic.CurrentSpeechPoint.WordCount);
                 SpeechLogicScoreChanged(speechLogic.Score);
-                // The filter and level mode handlers are only attached here, with no first call,
-                // so the unit labels stay unset until the first change.
+                // The filter and level mode handlers are only attached here, and the unit labels
+                // are set once with the current values.
+                UpdateLowerDescriptorCh1();
+                UpdateLoverDescriptorCh2();
                 speechLogic.FilterTypeChangedChannel1Event += SpeechLogicOnFilterTypeChangedChannel1Event;
                 speechLogic.FilterTypeChangedChannel2Event += SpeechLogicOnFilterTypeChangedChannel2Event;
                 speechLogic.LevelModeCh1Changed += SpeechLogicOnLevelModeCh1Changed;
