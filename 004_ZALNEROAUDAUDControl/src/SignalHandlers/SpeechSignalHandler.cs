@@ -271,8 +271,8 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             {
                 return;
             }
-            // IntensityStepChanged is not detached here.
             speechLogic.SyncronModeChanged -= SpeechLogicSyncronModeChanged;
+            speechLogic.IntensityStepChanged -= SpeechLogicIntensityStepChanged;
 
             speechLogic.InputChannel1Changed -= SpeechLogicInputChannel1Changed;
 

@@ -195,8 +195,11 @@ namespace ZALNERO.AUD.AUDControl.SignalHandlers
             {
                 return;
             }
-            // The intensity step and availability handlers are not detached here.
+            // The intensity step and availability handlers are detached here as well.
             toneLogic.SyncronModeChanged -= ToneLogicSyncronModeChanged;
+            toneLogic.IntensityStepChanged -= ToneLogicIntensityStepChanged;
+            toneLogic.MulitFrequencyAvailebliityChagned -= ToneLogicMulitFrequencyAvailebliityChagned;
+            toneLogic.HighFrequencyAvaileblityChanged -= ToneLogicHighFrequencyAvaileblityChanged;
             toneLogic.FrequencyChanged -= ToneLogicFrequencyChanged;
             toneLogic.MultiFrequencyChanged -= ToneLogicOnMultiFrequencyChanged;
             toneLogic.HighFrequencyStateChanged -= ToneLogicOnHighFrequencyStateChanged;
