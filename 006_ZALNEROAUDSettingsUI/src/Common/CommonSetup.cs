@@ -604,6 +604,10 @@ namespace ZALNERO.AUD.SettingsUI.Common
             {
                 // Compares against the same resource text that was added as item 0, so "same" maps
                 // back to the int.MinValue sentinel.
+                if (comboBoxTalkForwardDefaultIntensityCh2.SelectedItem == null)
+                {
+                    return _commonsetupData.DefaultIntensityWhenChangingFrequencyCh2;
+                }
                 if (comboBoxTalkForwardDefaultIntensityCh2.SelectedItem.ToString() == AUD.AUDCommon.Resource.textSame)
                 {
                     return int.MinValue;
@@ -754,7 +758,10 @@ namespace ZALNERO.AUD.SettingsUI.Common
             {
                 return;
             }
-            _testLogic.TalkForwardLogic.InputCalibration = (double) scrollBarTalkForwardInputLevel.Value;
+            if (_testLogic.TalkForwardLogic != null)
+            {
+                _testLogic.TalkForwardLogic.InputCalibration = (double) scrollBarTalkForwardInputLevel.Value;
+            }
             DataChangedEventHandler();
         }
 
