@@ -106,7 +106,7 @@ namespace ZALNERO.AUD.SettingsUI
         }
 
         /// <summary>
-        /// Every edit goes through here. The flag is never reset inside this class, and the event
+        /// Every edit goes through here. The flag is reset only once loading is done, and the event
         /// is raised only when someone has subscribed.
         /// </summary>
         private void OnDataChanged()
@@ -215,6 +215,7 @@ namespace ZALNERO.AUD.SettingsUI
         private void SetSelectedInput()
         {
             int index;
+            bool headsetReplaced = false;
 
             // Set the first channel combo box to the selected item
             index = cb_Channel1.FindStringExact(m_koHLSSetupData.InputChannel1.EnumWrapperString());
@@ -264,6 +265,7 @@ namespace ZALNERO.AUD.SettingsUI
                         // The default headset replaces it. The change is reported so that the
                         // shown choice, not the stored one, gets saved.
                         rb_DefaultButton.Checked = true;
+                        headsetReplaced = true;
                         OnDataChanged();
                     }
                     break;
@@ -286,6 +288,9 @@ namespace ZALNERO.AUD.SettingsUI
             // The setter clears the list first, so loading replaces any existing messages instead
             // of adding to them.
             DisplayText = m_koHLSSetupData.DisplayText;
+
+            // Values set while loading are not edits. Only the replaced headset stays reported.
+            m_bDataChanged = headsetReplaced;
         }
 
 
