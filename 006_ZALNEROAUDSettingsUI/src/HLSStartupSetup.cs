@@ -59,8 +59,8 @@ namespace ZALNERO.AUD.SettingsUI
         #region Constructors
 
         /// <summary>
-        /// This constructor leaves _startupSetupData null, so InitFromData dereferences null unless
-        /// a base or designer path supplies the data.
+        /// This constructor leaves _startupSetupData null, so InitializeFields leaves the controls
+        /// at their designer values.
         /// </summary>
         public HLSStartupSetup()
         {
@@ -95,6 +95,11 @@ namespace ZALNERO.AUD.SettingsUI
         /// </summary>
         private void InitializeFields()
         {
+            if (_startupSetupData == null)
+            {
+                return;
+            }
+
             // The designer sets Maximum to 120; these bounds replace it before the stored level is
             // loaded, so the stored level is checked against the configured range and not the
             // designer value.
