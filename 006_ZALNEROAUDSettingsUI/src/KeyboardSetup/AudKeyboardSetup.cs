@@ -70,10 +70,11 @@ namespace ZALNERO.AUD.SettingsUI.KeyboardSetup
         {
             var sw = new Stopwatch();
             sw.Start();
+            var previousSettings = this.settings;
             this.settings = settings;
 
             // Keys are rebuilt on every call so they reflect the settings just passed in, while
-            // the command list further down is rebuilt only when the hardware type changes.
+            // the command list further down is rebuilt only when the hardware type or settings change.
             keyPanel.Children.Clear();
             // The first entry whose hardware types include hardwareType is taken (the test was an
             // OR, true for every entry); a hardware type no entry has throws here.
@@ -93,7 +94,7 @@ namespace ZALNERO.AUD.SettingsUI.KeyboardSetup
 
             // Returning early leaves the command panel from the previous call, built from the test
             // type of the settings given at that time.
-            if (hardwareType == this.lastHardwareType)
+            if (hardwareType == this.lastHardwareType && settings == previousSettings)
                 return;
 
             lastHardwareType = hardwareType;
