@@ -74,6 +74,11 @@ namespace ZALNERO.AUD.SettingsUI
 		/// </summary>
 		private void InitSliders()
 		{
+			if (knasterSetup == null)
+			{
+				return;
+			}
+
 			// The designer fixes Maximum at 120. Setting the device limits here, before
 			// LoadSettings, lets the stored level be checked against the real range rather than
 			// the designer default.
