@@ -41,7 +41,7 @@ namespace ZALNERO.AUD.SettingsUI
             // Initialize local components
             InitializeData();
 
-            // LoadData sets the check box and slider, which fires their change handlers and sets
+            // LoadData, when setup data is present, sets the check box and slider, which fires their change handlers and sets
             // the flag. Resetting it here means only changes made after construction count.
             bIsSettingChanged = false;
 
@@ -72,6 +72,11 @@ namespace ZALNERO.AUD.SettingsUI
         /// </summary>
         private void InitializeData()
         {
+            if (null == this.mhaSetup)
+            {
+                return;
+            }
+
             // The range is set before LoadData so the stored level is checked against
             // TalkBackMin..TalkBackMax, not the designer's Maximum of 120. The maximum is set
             // first.
