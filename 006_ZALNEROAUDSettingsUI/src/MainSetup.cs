@@ -161,8 +161,8 @@ namespace ZALNERO.AUD.SettingsUI
             treeViewSettingsList.AddHeader(TestType.MLD.ToString(), null);
             mldStartupSetup = AddPage(new MLD.MLDStartupSetup(this, setup.MLDSettings));
             mldStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;
-            // MLD's common page is left out of the tree: its frequency lists hold four rows each
-            // but it places the protocol's frequencies by an eleven-row table (1000 Hz on row 4).
+            // MLD's common page is left out of the tree: its lists lack the protocol's default
+            // frequencies (250, 500 and 2000 Hz), and its getters read the list texts as numbers.
             treeViewSettingsList.AddHeader(TestType.HLS.ToString(), null);
             hlsStartupSetup = AddPage(new HLSStartupSetup(this, setup.HLSSettings));
             hlsStartupSetup.SettingsChangedEvent += OnSettingsChangedEvent;

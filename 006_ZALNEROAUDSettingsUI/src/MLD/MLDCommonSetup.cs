@@ -90,7 +90,10 @@ namespace ZALNERO.AUD.SettingsUI.MLD
         private void InitializeComponentData()
         {
             InitializeComboBoxes();
-            InitializeControlsWithData();
+            if (mldSetupData != null)
+            {
+                InitializeControlsWithData();
+            }
         }
 
         /// <summary>
@@ -322,17 +325,17 @@ namespace ZALNERO.AUD.SettingsUI.MLD
         {
             // SelectedIndex is set before Tag. A frequency the lookup does not know lands on row
             // 0.
-            cmboTestFrequency1.SelectedIndex = GetListIndexForFrequency(mldSetupData.TestFrequency1);
-            cmboTestFrequency1.Tag = mldSetupData.TestFrequency1;
+            cmboTestFrequency1.SelectedIndex = GetRowForFrequency(mldSetupData.TestFrequency1, 500, 1000, 2000, 4000);
+            cmboTestFrequency1.Tag = GetFrequencyForListIndex(cmboTestFrequency1.SelectedIndex);
 
-            cmboTestFrequency2.SelectedIndex = GetListIndexForFrequency(mldSetupData.TestFrequency2);
-            cmboTestFrequency2.Tag = mldSetupData.TestFrequency2;
+            cmboTestFrequency2.SelectedIndex = GetRowForFrequency(mldSetupData.TestFrequency2, 750, 1000, 3000, 6000);
+            cmboTestFrequency2.Tag = GetFrequencyForListIndex(cmboTestFrequency2.SelectedIndex);
 
-            cmboTestFrequency3.SelectedIndex = GetListIndexForFrequency(mldSetupData.TestFrequency3);
-            cmboTestFrequency3.Tag = mldSetupData.TestFrequency3;
+            cmboTestFrequency3.SelectedIndex = GetRowForFrequency(mldSetupData.TestFrequency3, 1000, 2000, 4000, 8000);
+            cmboTestFrequency3.Tag = GetFrequencyForListIndex(cmboTestFrequency3.SelectedIndex);
 
-            cmboTestFrequency4.SelectedIndex = GetListIndexForFrequency(mldSetupData.TestFrequency4);
-            cmboTestFrequency4.Tag = mldSetupData.TestFrequency4;
+            cmboTestFrequency4.SelectedIndex = GetRowForFrequency(mldSetupData.TestFrequency4, 1500, 3000, 6000, 12000);
+            cmboTestFrequency4.Tag = GetFrequencyForListIndex(cmboTestFrequency4.SelectedIndex);
 
             // The swap handlers are attached only after all four boxes and Tags are loaded.
             // Attached earlier, loading box 2 could move box 1, and box 1's Tag might not be set
@@ -421,6 +424,15 @@ namespace ZALNERO.AUD.SettingsUI.MLD
                 default:
                     return -1;
             }
+        }
+
+        /// <summary>
+        /// Finds the row of a frequency in a box's own list, or row 0 when it is not listed
+        /// </summary>
+        private static int GetRowForFrequency(int frequency, params int[] frequencies)
+        {
+            int row = Array.IndexOf(frequencies, frequency);
+            return row < 0 ? 0 : row;
         }
         #endregion
 
