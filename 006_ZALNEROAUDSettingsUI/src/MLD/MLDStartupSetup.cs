@@ -70,6 +70,11 @@ namespace ZALNERO.AUD.SettingsUI.MLD
         /// </summary>
         private void InitializeData()
         {
+            if (null == this.mldSetup)
+            {
+                return;
+            }
+
             // The range is set before LoadData so the stored level is checked against
             // TalkBackMin..TalkBackMax, not the designer's Maximum of 120. The maximum is set
             // first.
