@@ -67,9 +67,10 @@ namespace ZALNERO.AUD.SettingsUI
             multifrequencySetup = setupData;
             BackColor = Color.Transparent;
             // Loading the stored values fires CheckedChanged and SelectedIndexChanged, which go
-            // through ThrowSettingsChangedEvent, so DataChanged reads true right after
-            // construction whenever a loaded value differs from the control default.
+            // through ThrowSettingsChangedEvent, so the flag is cleared again once loading is
+            // done and DataChanged reads false right after construction.
             InitializeFromMultifrequencySetup();
+            dataChange = false;
         }
         #endregion
 
