@@ -53,8 +53,8 @@ namespace ZALNERO.AUD.SettingsUI
 
         #region DataChanged Stuff
         /// <summary>
-        /// Any edit marks the page changed and tells the host. This code only ever sets the flag to
-        /// true, never back to false.
+        /// Any edit marks the page changed and tells the host. This method only ever sets the flag to
+        /// true; it is cleared once after the initial display is populated.
         /// </summary>
         private void mCheckDataChanged()
         {
@@ -69,7 +69,7 @@ namespace ZALNERO.AUD.SettingsUI
         #region Public Stuff (properties)
 
         /// <summary>
-        /// True once any control has fired a change since construction.
+        /// True once any control has fired a change after the page was loaded.
         /// </summary>
         public bool DataChanged
         {
@@ -143,6 +143,8 @@ namespace ZALNERO.AUD.SettingsUI
             PopulateDisplay_States();
 
             SetDisplay();
+
+            this.dataChanged = false;
         }
 
         private void PopulateDisplay_States()
