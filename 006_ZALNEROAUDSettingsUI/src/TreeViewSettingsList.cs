@@ -69,6 +69,7 @@ namespace ZALNERO.AUD.SettingsUI
                 nodeName = headerName;
             }
             TreeNode newnode = new TreeNode(nodeName);
+            newnode.Name = nodeName;
             // A header with a null Tag still appears in the tree, but selecting it raises no
             // SettingSelected.
             newnode.Tag = settingsUserControl;
@@ -159,8 +160,8 @@ namespace ZALNERO.AUD.SettingsUI
             TreeNode head = null;
             if (Nodes.Count > 0)
             {
-                // Find matches the Name key, which none of the add methods set, so only a node
-                // given a Name elsewhere can be found.
+                // Find matches the Name key, which AddHeader sets to the header text, so headers
+                // added there can be found.
                 TreeNode[] found = Nodes.Find(HeaderName, false);
                 if (found.Length > 0)
                     head = found[0];
