@@ -59,8 +59,7 @@ namespace ZALNERO.AUD.SettingsUI
         public WeberStartupSetup() 
         {
             InitializeComponent();
-            // Init reads m_Data, so this constructor throws when DisplayData dereferences the
-            // unset field.
+            // Init reads m_Data and leaves the controls as they are while the field is unset.
             Init();
             // Cleared after Init because setting the checkbox and slider in DisplayData fires
             // their change handlers, which would otherwise mark the panel as changed.
@@ -82,6 +81,10 @@ namespace ZALNERO.AUD.SettingsUI
 
         private void Init()
         {
+            if (m_Data == null)
+            {
+                return;
+            }
             // Range is set before DisplayData so the stored level is checked against the
             // customizable limits rather than the designer maximum of 120.
             slider_DefaultTalkBackLevel.Maximum =Customizable.TalkBackMax;
