@@ -504,9 +504,9 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 if (data.TestType == TestType.Tone)
                 {
                     ToneData toneData = (ToneData)data;
-                    // audProtocol is dereferenced here without a null check.
+                    // A default protocol is used when none is set.
                     ToneUILogic convertedData = ToneUIFactories.ToneUILogicFactory.CreateToneUILogicWithDpi(toneData, oCoordinateSystem, oChart, isMainDataSet,
-                                                                          audProtocol.CommonSettings.UseBSASymbols, aDpiX,
+                                                                          (audProtocol ?? new Protocol()).CommonSettings.UseBSASymbols, aDpiX,
                                                                           ElementSettings.OffSetBC);
 
                     convertedData.PrintSettingShowOnlyThresholdMarkers = ElementSettings.ShowMaskedThresholdsOnly;
@@ -937,8 +937,8 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
         public double GetCPTAMAIndex(Session data, EarSide earSide)
         {
-            // Unlike the Fletcher path, this dereferences audProtocol without a null check.
-            if (audProtocol.ToneSettings.ShowCPTAMAindexOnAudiogram)
+            // Unlike the Fletcher path, no value is computed when there is no protocol.
+            if (audProtocol != null && audProtocol.ToneSettings.ShowCPTAMAindexOnAudiogram)
             {
                 return data.TestDataSet.ToneDataSet.GetCPTValue(earSide);
             }
@@ -1052,8 +1052,18 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         /// <param name="rect"></param>
         protected void Print(Graphics content, Rectangle rect)
         {
-            // Curves are created on each print and added to lists that are never cleared here, so
-            // repeated prints add to them.
+            // Curves are created on each print; the earlier ones are taken off the chart and the
+            // lists cleared first so repeated prints do not add to them.
+            foreach (var data in toneUILogics)
+            {
+                data.ClearAll();
+            }
+            foreach (var data in weberUILogics)
+            {
+                data.ResetMarkers();
+            }
+            toneUILogics.Clear();
+            weberUILogics.Clear();
             CreateToneCurves((int)content.DpiX);
             Size = new System.Drawing.Size(rect.Width, rect.Height);
             // Layout needs the new Size, so it runs after Size is set; PrintDesignMode runs them
