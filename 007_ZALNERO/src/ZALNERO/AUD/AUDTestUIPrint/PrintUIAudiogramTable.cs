@@ -38,8 +38,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             : this()
         {
             // The parameterless constructor has already set the frequency list, names and print
-            // types, so the component tree is built on that state.
-            this.InitializeComponent();
+            // types, and built the component tree on that state.
             this.PopulateSessions(currentSessions);
             // Redraw reads SessionDataList, so it has to run after PopulateSessions has filled it.
             this.Redraw();                
@@ -76,6 +75,8 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             // The first entry, "AudiogramTable", is the only one marked true; the other three are
             // actions that the PrintType setter carries out rather than kinds of content.
             base.PrintType = this.GetPrintTypes[0];
+
+            this.InitializeComponent();
         }
 
         /// <summary>
@@ -554,8 +555,10 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
                     // A cell is bold if its own label is bold, such as the header and masking
                     // title rows, or if the element font is bold.
-                    Font fontUsed = new Font(fontToUse, (label.Font.Bold || this.Font.Bold) ? this.Font.Style | FontStyle.Bold : this.Font.Style);
-                    Shapes.DrawText(content, new Rectangle(controlOffset, label.Size), label.Text, fontUsed, label.TextAlign, label.ForeColor, HotkeyPrefix.None);
+                    using (Font fontUsed = new Font(fontToUse, (label.Font.Bold || this.Font.Bold) ? this.Font.Style | FontStyle.Bold : this.Font.Style))
+                    {
+                        Shapes.DrawText(content, new Rectangle(controlOffset, label.Size), label.Text, fontUsed, label.TextAlign, label.ForeColor, HotkeyPrefix.None);
+                    }
                 }
             }
         }
