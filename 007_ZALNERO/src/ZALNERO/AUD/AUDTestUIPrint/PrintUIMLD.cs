@@ -173,13 +173,17 @@ namespace ZALNERO.AUD.AUDTestUIPrint
             {
                 updateData();
             }
+            _graphImage1 = null;
+            _graphImage2 = null;
+            _graphImage3 = null;
+            _graphImage4 = null;
             Rectangle l = rect;
             // Each graph is rendered at a quarter of the print width. For example, a
             // 800-pixel-wide area gives four 200-pixel columns.
             l.Width = rect.Width / 4;
 
-            // The cached bitmap is only re-rendered when it is missing or its size differs from
-            // the graph control. Otherwise the image from an earlier print is reused.
+            // The bitmaps are cleared above and re-rendered on each print, so the image always
+            // reflects the current graph data.
             if (_graphImage1 == null)
             {
                 _graphImage1 = (Bitmap)this.customMelleFen1.RenderForPrint(l);
