@@ -336,9 +336,10 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
         /// </summary>
         private void UpdateCheckboxes()
         {
-            m_rbMasked.Checked = (m_testTypes & AUDTestType.Mc) != 0;
-            m_rbContralateral.Checked = (m_testTypes & AUDTestType.C) != 0;
-            m_rbUnmaskd.Checked = (m_testTypes & AUDTestType.Ic) != 0;
+            AUDTestType testTypes = m_testTypes;
+            m_rbMasked.Checked = (testTypes & AUDTestType.Mc) != 0;
+            m_rbContralateral.Checked = (testTypes & AUDTestType.C) != 0;
+            m_rbUnmaskd.Checked = (testTypes & AUDTestType.Ic) != 0;
         }
 
         #endregion Core logic events
