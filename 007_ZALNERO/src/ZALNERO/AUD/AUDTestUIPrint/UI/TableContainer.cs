@@ -141,7 +141,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
             }
             // Column count comes from the first row only. A null row, or a null cell, is shown as
             // an empty label.
-            int cols = data[0].Length;
+            int cols = (data.Length > 0 && data[0] != null) ? data[0].Length : 0;
             int rows = data.Length;
 
             labels = new Label[rows][];
@@ -174,7 +174,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
 
             for (int row = 0; row < data.Length; row++)
             {
-                for (int col = 0; col < data[0].Length; col++)
+                for (int col = 0; col < cols; col++)
                 {
                     string v = "";
                     if (data[row] != null && data[row][col] != null)
