@@ -274,6 +274,11 @@ namespace ZALNERO.AUD.TestUI
                     // endpoints. SegmentReferencesList and m_LineCurveList must therefore stay
                     // index-aligned, which means the lines must be rebuilt before this runs.
                     LineCurve thelinecurve = FindLineCurve(seg50pt1, seg50pt2);
+                    if (thelinecurve == null)
+                    {
+                        Highlight = true;
+                        return;
+                    }
                     thelinecurve.TextMarkerVisible = m_ShowSRTMarker;
                     if (speechData.SyllabicType == AudiogramSuiteAndModuleInterface.Syllabic.Monosyllabic)
                     {
@@ -367,7 +372,7 @@ namespace ZALNERO.AUD.TestUI
 		{
 			for (int i = 0; i < SegmentReferencesList.Count; i++)
 			{
-				if (SegmentReferencesList[i].endpoints[0].X == seg50pt1.X && SegmentReferencesList[i].endpoints[1].X == seg50pt2.X)
+				if (i < m_LineCurveList.Count && SegmentReferencesList[i].endpoints[0].X == seg50pt1.X && SegmentReferencesList[i].endpoints[1].X == seg50pt2.X)
 				{
 					return m_LineCurveList[i];
 				}
@@ -496,6 +501,7 @@ namespace ZALNERO.AUD.TestUI
 				c.RemoveCurve(l);
 			}
 			m_LineCurveList.Clear();
+			SegmentReferencesList.Clear();
 		}
 
 		private void ClearSpeechMarkers()
