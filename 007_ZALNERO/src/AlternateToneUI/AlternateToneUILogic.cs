@@ -35,9 +35,8 @@ namespace AlternateToneUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void LoadMarkers(int dpi)
         {
-            // Unlike the base class, dpi is stored unhalved. This variant also never applies
-            // masked-only printing, so both masked and unmasked symbols are drawn at every point
-            // that has them.
+            // Unlike the base class, this variant never applies masked-only printing, so both
+            // masked and unmasked symbols are drawn at every point that has them.
             this.dpi = dpi;
             foreach (TonePoint p in data.Curve)
             {

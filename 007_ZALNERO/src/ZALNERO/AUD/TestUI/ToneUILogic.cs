@@ -89,7 +89,7 @@ namespace ZALNERO.AUD.TestUI
             clearLines();
         }
 
-        protected static bool? bNotOffsetBC = null;
+        protected bool? bNotOffsetBC = null;
 
         protected bool asColored;
 
@@ -195,8 +195,8 @@ namespace ZALNERO.AUD.TestUI
             LineTone toneLine = new LineTone();
             TonePoint prePoint = null;
             int xOffset = 0;
-            // bNotOffsetBC is static and shared by all instances, so the last constructed instance
-            // decides the offset for every chart. While it is still null, this comparison is false
+            // bNotOffsetBC is set per instance by the constructor, so each chart keeps its own
+            // offset. While it is still null, this comparison is false
             // and no offset is applied.
             if (data.Conduction == ConductionTypes.BoneConduction && bNotOffsetBC == false)
             {
@@ -295,10 +295,9 @@ namespace ZALNERO.AUD.TestUI
         }
         protected virtual void LoadMarkers(int dpi)
         {
-            // The dpi argument is used as passed for bitmaps and scale below; only the stored
-            // field is halved, so later RefreshChart calls pass half the previous value each time
-            // (96, then 48, then 24).
-            this.dpi = dpi / 2;
+            // The dpi argument is stored and used as passed for bitmaps and scale below, so later
+            // RefreshChart calls pass the same value each time.
+            this.dpi = dpi;
             foreach (TonePoint p in data.Curve)
             {
                 if (p.Frequency > coordinateSystem.XAxis.Max)
