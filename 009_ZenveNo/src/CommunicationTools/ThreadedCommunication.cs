@@ -23,6 +23,7 @@ namespace ZenveNo.CommunicationTools
 		private Stream commandSent;
 		private int commandSentLength;
 		private Exception commandException;
+		private bool commandPending;
 
 		#region Constructor
 
@@ -80,6 +81,13 @@ namespace ZenveNo.CommunicationTools
 			// held for the whole round trip, up to the 10 s timeout.
 			lock (commandSync)
 			{
+				if (commandPending)
+				{
+					if (!commandFinished.WaitOne(10000, false))
+						throw new TimeoutException();
+					commandPending = false;
+				}
+
 				commandCode = command;
 				commandParams = parameters;
 				commandSent = sendData;
@@ -92,7 +100,10 @@ namespace ZenveNo.CommunicationTools
 				// The wait is capped at 10 s. On timeout the shared fields are left as set, and
 				// the worker may still finish this command later and set commandFinished.
 				if (!commandFinished.WaitOne(10000, false))
+				{
+					commandPending = true;
 					throw new TimeoutException();
+				}
 
 				if (commandException != null)
 					throw commandException;
@@ -185,6 +196,9 @@ namespace ZenveNo.CommunicationTools
 					StopThread();
 
 				quitRequested = false;
+				// A stop leaves its wake-up signal set; it is cleared so the new worker does not
+				// take it for a command.
+				commandRequested.Reset();
 				workerThread = new Thread(ThreadEntry)
 				{
 					Priority = ThreadPriority.Highest,
@@ -230,6 +244,12 @@ namespace ZenveNo.CommunicationTools
 				{
 					if (!quitRequested)
 						continue;
+					return;
+				}
+
+				if (quitRequested)
+				{
+					commandRequested.Reset();
 					return;
 				}
 
