@@ -218,9 +218,18 @@ namespace ZenveNo.StandardCommunication.Tools
                 return GetEnumValue(parameterString);
 
             if (parameterString.StartsWith("0x"))
-                return Convert.ToInt32(parameterString.Substring(2), 16);
+                return ParseHex(parameterString.Substring(2));
 
             return Convert.ToDecimal(parameterString, NumberFormatInfo.InvariantInfo);
+        }
+
+        private decimal ParseHex(string hex)
+        {
+            if (m_Type == typeof(Int64))
+                return Convert.ToInt64(hex, 16);
+            if (m_Type == typeof(UInt32) || m_Type == typeof(UInt64))
+                return Convert.ToUInt64(hex, 16);
+            return Convert.ToInt32(hex, 16);
         }
 
         /// <summary>
@@ -247,7 +256,7 @@ namespace ZenveNo.StandardCommunication.Tools
                 try
                 {
                     if (enumString.StartsWith("0x"))
-                        return Convert.ToInt32(enumString.Substring(2), 16);
+                        return ParseHex(enumString.Substring(2));
                     return Convert.ToDecimal(enumString, NumberFormatInfo.InvariantInfo);
                 }
                 catch (Exception)
