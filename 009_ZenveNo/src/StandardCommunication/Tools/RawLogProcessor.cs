@@ -50,7 +50,7 @@ namespace ZenveNo.StandardCommunication.Tools
                         var packetInfo = new LogPacket(line.Substring(pos + 5));
                         ushort command = packetInfo.GetCommand();
                         // For command 15 (echo) the first parameter word is read and the parameter
-                        // position reset, but GetCommand() is passed on unchanged below.
+                        // position reset, and that echoed command is passed on below.
                         if (command == 15)
                         {
                             // das ist ein Echo
@@ -59,7 +59,7 @@ namespace ZenveNo.StandardCommunication.Tools
                             packetInfo.GetParameters().ResetPosition();
                         }
 
-                        LogSinglePacket(packetInfo.GetCommand(), packetInfo.GetParameters(), null, 0, "", sent);
+                        LogSinglePacket(command, packetInfo.GetParameters(), null, 0, "", sent);
                     }
                 }
             }
