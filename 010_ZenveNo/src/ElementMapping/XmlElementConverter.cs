@@ -344,7 +344,7 @@ namespace ElementMapping
             WriteCompletionState(source, target, out ProfileselectedNode);
             XmlHelper.AddElement(target, "StateAssigned_DT", "StateAssigned_NA");
             CopyIntegerValue(source, "D_1_MA", target, "OriginStatus_TX");
-            CopyIntegerValue(source, "D_3_A_MA", target, "SignedReportText_TX");
+            XmlValueTranslator.CopyValue("", source, "D_3_A_MA", target, "SignedReportText_TX");
 
             // The default means an absent D_3_A_MA takes the plain OriginPrintedReport branch. Any
             // value other than the two cases raises FormatException.
@@ -438,7 +438,7 @@ namespace ElementMapping
                     XmlHelper.AddElement(Profilefd, "OperationalPriority", FormatInteger(nodes[0].InnerText));
                     break;
                 case 3:
-                    var Profilev3 = FormatInteger(nodes[0].InnerText);
+                    var Profilev3 = nodes[0].InnerText;
                     if (Profilev3 == "PROTECTION/RESCUE")
                     {
                         XmlHelper.AddElement(target, "Severity_DT", "Severity_PROTECTION");
@@ -446,6 +446,7 @@ namespace ElementMapping
                     else
                     {
                         XmlHelper.AddElement(target, "Severity_DT", "Severity_");
+                        Profilev3 = FormatInteger(Profilev3);
                     }
                     var Profilexb = XmlHelper.AddElement(target, "OperationalPriority_LV");
                     XmlHelper.AddElement(Profilexb, "OperationalPriority", Profilev3);
