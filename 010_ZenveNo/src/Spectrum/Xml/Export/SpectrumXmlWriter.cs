@@ -248,10 +248,9 @@ namespace Spectrum.Xml.Export
 
         private void FillFullConeTriggeringSettings(XmlElement fromFrame, XmlElement partOfResult)
         {
-            // ToInt32 throws on a fractional text such as the 31.625 default used on the next
-            // line, so InitialCentralFrequency has to hold a whole number when present; when it is
-            // absent, "31" is used here.
-            var startFrequency = XmlConvert.ToInt32(XmlHelper.ReadValue(fromFrame, ".//InitialCentralFrequency", "31"));
+            // InitialCentralFrequency may hold a fractional text such as the 31.625 default used
+            // on the next line; when it is absent, "31" is used here.
+            var startFrequency = XmlConvert.ToDouble(XmlHelper.ReadValue(fromFrame, ".//InitialCentralFrequency", "31"));
             var startFrequencyEnd = XmlConvert.ToDouble(XmlHelper.ReadValue(fromFrame, ".//InitialCentralFrequency", "31.625"));
             // The parsed value is discarded; a non-numeric HarmonicNum still throws here.
             XmlConvert.ToDouble(XmlHelper.ReadValue(fromFrame, ".//HarmonicNum", "2"));
@@ -265,7 +264,7 @@ namespace Spectrum.Xml.Export
                 XmlHelper.AddElement(firstFilter, "FrequencyHz", XmlConvert.ToString(currentFrequncy));
                 XmlHelper.AddElement(firstFilter, "Order", node.InnerText);
 
-                // Frequencies step linearly by the integer value. With the defaults, 31.625 is
+                // Frequencies step linearly by that value. With the defaults, 31.625 is
                 // followed by 62.625, then 93.625.
                 currentFrequncy += startFrequency;
             }
