@@ -448,6 +448,10 @@ namespace ZenveNo.Data.DataConverter
 		            value = value + ch;
 		        }
 		    }
+		    if (value.Trim().Length > 0)
+		    {
+		        list.Add(new XYPoint(column, XmlConvert.ToDouble(value)));
+		    }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
