@@ -536,13 +536,14 @@ namespace ZenveNo.Data.DataConverter
         }
 
         /// <summary>
-        /// Checks run in this order and the first match wins. The text is matched case-sensitively
-        /// as a substring, so "build 1" inside "build 12" cannot occur here, but a new entry must
+        /// Checks run in this order and the first match wins. After "Build" is read as "build", the text
+        /// is matched case-sensitively as a substring, so "build 1" inside "build 12" cannot occur here, but a new entry must
         /// not be a substring of an existing one. Two build strings share key "11" and two share
         /// "116".
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] private string getVersionKey(string swid)
         {
+            swid = swid.Replace("Build", "build");
             if (swid.Contains("IA_Data_Converter 1.0.0 build 26"))
             {
                 return "026";
