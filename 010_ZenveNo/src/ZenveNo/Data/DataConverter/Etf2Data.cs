@@ -54,12 +54,14 @@ namespace ZenveNo.Data.DataConverter
         }
         /// <summary>
         /// Walks the curve once, alternating between looking for an opening and a closing, for at
-        /// most three events. Throws if Etf2Points is empty, because point 0 is read first.
+        /// most three events. Returns at once if Etf2Points is empty.
         /// </summary>
         private void PseudoEtfEvaluation() // extreme vereinfachung der etf2 auswertung im mt11
         {
             int currentEtf = 0;
             bool findOpen = true;
+            if (Etf2Points.Count == 0)
+                return;
             // True when the curve starts below zero. CheckOpenCondition then expects pressure to
             // rise; for a start at or above zero it expects pressure to fall.
             bool isPositive = Etf2Points[0].Pressure < 0;
