@@ -34,7 +34,7 @@ namespace ZenveNo.Data.DataConverter
 
         /// <summary>
         /// True as soon as any measurement holds at least one point. Measurements with no points
-        /// still count toward StartPressure.
+        /// are skipped by StartPressure.
         /// </summary>
         public bool HasData()
         {
@@ -64,8 +64,8 @@ namespace ZenveNo.Data.DataConverter
         /// <summary>
         /// Rounds the strongest start pressure up in magnitude to a 50 step, e.g. 130 gives 150 and
         /// -260 gives -300. A positive start takes priority over a negative one. Above 250 the
-        /// result is capped at 300, and below -300 it jumps to -600. Any measurement without points
-        /// throws here. So does a set whose points all start at 0.
+        /// result is capped at 300, and below -300 it jumps to -600. Measurements without points
+        /// are skipped. A set whose points all start at 0 throws here.
         /// </summary>
         private int StartPressure
         {
@@ -75,6 +75,8 @@ namespace ZenveNo.Data.DataConverter
                 int negativeStartPressure = 0;
                 foreach (Etf2Data etf in dataList)
                 {
+                    if (etf.Etf2Points.Count == 0)
+                        continue;
                     if (etf.Etf2Points[0].Pressure > positiveStartPressure)
                     {
                         positiveStartPressure = etf.Etf2Points[0].Pressure;
