@@ -283,7 +283,7 @@ namespace ZenveNo.Data.DataConverter.IaXml1
 			string result = "";
             result += speechThreshold.ToString() + "\t";
             result += base.ToString();
-			result += "\t" + snrDsc;
+			result += snrDsc;
 			return result;
 		}
 
