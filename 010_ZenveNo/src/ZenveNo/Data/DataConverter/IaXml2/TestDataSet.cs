@@ -40,8 +40,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
         /// </summary>
         public bool ContainData
         {
-            // SISI entries are not checked here, so a set that holds only SISI results still
-            // reports false.
+            // Every result list, SISI included, is checked here.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
@@ -56,6 +55,11 @@ namespace ZenveNo.Data.DataConverter.IaXml2
                }
 
                if (MLDDataList.Count != 0)
+                {
+                    return true;
+               }
+
+               if (SISIDataList.Count != 0)
                 {
                     return true;
                }
