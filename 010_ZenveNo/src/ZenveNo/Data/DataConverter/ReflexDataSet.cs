@@ -190,7 +190,7 @@ namespace ZenveNo.Data.DataConverter
             // level, ear and contra is never written.
             foreach (ReflexData data in this.reflexDataList)
             {
-                if ((((data.Frequency == freq) && (data.Level == level)) && (data.Ear == ear)) && (data.Contra == contra))
+                if (((((data.Frequency == freq) && (data.Level == level)) && (data.Ear == ear)) && (data.Contra == contra)) && (data.ReflexPoints.Count > 0))
                 {
                     return data;
                 }
