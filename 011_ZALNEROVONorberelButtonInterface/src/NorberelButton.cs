@@ -62,6 +62,7 @@ namespace ZALNERO.VO.NorberelButtonInterface {
             if (_buttonInterface != null && !_raisingPressed) {
                 // Starts timing a hold on the first pressed poll; no event is raised yet.
                 if (!IsTracking && _buttonInterface.IsPressed()) {
+                    _holdElapsed = false;
                     _holdTimer.Enabled = true;
                     return;
                 }
@@ -82,8 +83,8 @@ namespace ZALNERO.VO.NorberelButtonInterface {
                         OnButtonClicked();
                         return;
                     }
-                    // _holdElapsed is not reset here, so a flag set by a late hold tick stays set
-                    // for the next press.
+                    // _holdElapsed is not reset here; a flag set by a late hold tick is cleared
+                    // when the next press starts timing.
                     _canClick = true;
                 }
             }
