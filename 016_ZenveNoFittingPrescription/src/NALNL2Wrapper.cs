@@ -1366,19 +1366,17 @@ namespace ZenveNo.FittingPrescription
                 {
                     if (this.GetFrequencyByIndex9(i) > ABG[0].frequency && this.GetFrequencyByIndex9(i) < ABG[ABG.Count - 1].frequency)
                     {
-                        // ABG is indexed here with the 9-band index i, so this lookup depends on
-                        // ABG holding entries at positions i-1, i and i+1.
-                        int a = this.GetIndexByFrequency9(ABG[i - 1].Frequency);
-                        int b = this.GetIndexByFrequency9(ABG[i].Frequency);
-
-                        if (ABG[i].Frequency == this.GetFrequencyByIndex9(i))
-                            b = this.GetIndexByFrequency9(ABG[i + 1].Frequency);
+                        // The neighbouring gap points are found by frequency: n is the first gap
+                        // point at or above this frequency, n - 1 the last one below it.
+                        int n = 1;
+                        while (ABG[n].Frequency < this.GetFrequencyByIndex9(i))
+                            n++;
+                        int a = this.GetIndexByFrequency9(ABG[n - 1].Frequency);
+                        int b = this.GetIndexByFrequency9(ABG[n].Frequency);
 
                         int j = this.GetIndexByFrequency9(this.GetFrequencyByIndex9(i));
-                        double ABGa = ABG[i - 1].Intensity;
-                        double ABGb = ABG[i].Intensity;
-                        if (ABG[i].Frequency == this.GetFrequencyByIndex9(i))
-                            ABGb = ABG[i + 1].Intensity;
+                        double ABGa = ABG[n - 1].Intensity;
+                        double ABGb = ABG[n].Intensity;
                         // This is a linear blend by band index. For example, with a = 2, b = 4, j
                         // = 3 and gaps of 10 and 20, the result is 15, truncated to an int.
                         int ABGi = this.CalculateABGValue(ABGa, ABGb, a, b, j);

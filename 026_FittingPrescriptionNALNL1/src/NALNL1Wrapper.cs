@@ -1295,21 +1295,18 @@ namespace FittingPrescriptionNALNL1
                     GetFrequencyByIndex9(i) > rawABG[0].frequency && 
                     GetFrequencyByIndex9(i) < rawABG[rawABG.Count - 1].frequency)
                 {
-                    // find abg value by interpolation
-                    int leftABG = GetIndexByFrequency9(rawABG[i - 1].Frequency);
-                    int rightABG = GetIndexByFrequency9(rawABG[i].Frequency);
-                    if (rawABG[i].Frequency == GetFrequencyByIndex9(i))
+                    // find abg value by interpolation between the last gap point below this
+                    // frequency and the first one above it
+                    int upper = 1;
+                    while (rawABG[upper].Frequency < GetFrequencyByIndex9(i))
                     {
-                        rightABG = GetIndexByFrequency9(rawABG[i + 1].Frequency);
+                        upper++;
                     }
+                    int leftABG = GetIndexByFrequency9(rawABG[upper - 1].Frequency);
+                    int rightABG = GetIndexByFrequency9(rawABG[upper].Frequency);
                     int iidx = GetIndexByFrequency9(GetFrequencyByIndex9(i));
-                    double abg_low = rawABG[i - 1].Intensity;
-                    double abg_upper = rawABG[i].Intensity;
-
-                    if (rawABG[i].Frequency == GetFrequencyByIndex9(i))
-                    {
-                        abg_upper = rawABG[i + 1].Intensity;
-                    }
+                    double abg_low = rawABG[upper - 1].Intensity;
+                    double abg_upper = rawABG[upper].Intensity;
                     int valABG = CalculateABGValue(abg_low, abg_upper, leftABG, rightABG, iidx);
                     smoothedABG.Add(new ThressholdPoint(GetFrequencyByIndex9(i), valABG));
                 }
