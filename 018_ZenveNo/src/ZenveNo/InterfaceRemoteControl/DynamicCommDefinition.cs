@@ -565,7 +565,7 @@ namespace ZenveNo.InterfaceRemoteControl
 					// Check if there is a type embedded in the message
 					var exceptionName = message.Split(':').FirstOrDefault();
 					var exceptionType = AppDomain.CurrentDomain.GetAssemblies()
-						.Select(assembly => assembly.GetType(exceptionName, false)).FirstOrDefault(foundType => foundType != null);
+						.Select(assembly => assembly.GetType(exceptionName, false)).FirstOrDefault(foundType => foundType != null && typeof(Exception).IsAssignableFrom(foundType));
 					if (exceptionType != null)
 						return (Exception)exceptionType.GetConstructor(new[] { typeof(string) }).Invoke(args);
 				}
@@ -865,7 +865,7 @@ namespace ZenveNo.InterfaceRemoteControl
 			var size = typeSizes[typeName];
 			var data = new byte[size];
 			var ptr = Marshal.AllocHGlobal(size);
-			Marshal.StructureToPtr(value, ptr, true);
+			Marshal.StructureToPtr(value, ptr, false);
 			Marshal.Copy(ptr, data, 0, size);
 			Marshal.FreeHGlobal(ptr);
 			writer.Write(data);
@@ -1084,7 +1084,8 @@ namespace ZenveNo.InterfaceRemoteControl
 				foreach (var type in interfaceType.GetGenericArguments())
 				{
 					ReadTypeDefinition(type);
-					AddValueType(interfaceType, type, name);
+					if (!typeIds.ContainsKey(name))
+						AddValueType(interfaceType, type, name);
 				}
 			}
 		}
@@ -1109,8 +1110,8 @@ namespace ZenveNo.InterfaceRemoteControl
 			foreach (var type in GetParameterTypes(invokeInfo))
 			{
 				ReadTypeDefinition(type);
-				paraSize += typeSizes[type.FullName];
-				delegateTypes.Add(typeIds[type.FullName]);
+				paraSize += typeSizes[GetName(type)];
+				delegateTypes.Add(typeIds[GetName(type)]);
 			}
 
 			delegateParameterSize[delegateId] = paraSize;

@@ -136,8 +136,7 @@ namespace ZenveNo.InterfaceRemoteControl
         {
             int delegateId = parameters.ReadInt32();
             int typeId = parameters.ReadInt32();
-            // Unlike the small path, the key here comes from FullName rather than GetName.
-            int key = delegateIds[usedTypes[typeId].FullName];
+            int key = delegateIds[GetName(usedTypes[typeId])];
             var arguments = new object[delegateParameterTypes[key].Count];
 
             var inputReader = new BinaryReader(data);
