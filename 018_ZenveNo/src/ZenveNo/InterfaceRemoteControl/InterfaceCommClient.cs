@@ -154,7 +154,6 @@ namespace ZenveNo.InterfaceRemoteControl
             }
             catch (TargetInvocationException)
             {
-                delegateLookup[delegateId].Method.Invoke(delegateLookup[delegateId].Target, BindingFlags.Default, null, arguments, CultureInfo.InvariantCulture);
             }
         }
 
