@@ -60,7 +60,7 @@ namespace ZenveNo.InterfaceRemoteControl
 
         /// <summary>
         /// A stream that was read reports the negated read count with no data; one that was written
-        /// sends its count plus all bytes.
+        /// sends its count plus the written bytes.
         /// </summary>
         public void WriteObject(BinaryWriter writer)
         {
@@ -73,7 +73,7 @@ namespace ZenveNo.InterfaceRemoteControl
                 writer.Write(writtenBytes);
 
                 masterStream.Position = 0;
-                IoTools.StreamTools.Copy(masterStream, writer.BaseStream);
+                IoTools.StreamTools.Copy(masterStream, writer.BaseStream, writtenBytes);
             }
 
         }
