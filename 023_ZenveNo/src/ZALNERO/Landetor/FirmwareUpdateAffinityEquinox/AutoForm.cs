@@ -48,6 +48,7 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
             labelMessage.Text = Resources.textSeachingForHardware + " ...";
 
             // Start the firmware update thread (before any modal dialog is put up)
+            CreateHandle();
             updateThread = new Thread(UpdateThread);
             updateThread.Name = "Firmware Update Thread";
             updateThread.Start();
@@ -78,17 +79,16 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
         /// </summary>
         private void UpdateThread()
         {
-            List<IHardware> devices = new List<IHardware>();
-            foreach (IHardware device in AffinityHardware.FindDevices())
-            {
-                // Update only if hardware is detected
-                if (device.Detected)
-                    devices.Add(device);
-            }
-
             string message;
             try
             {
+                List<IHardware> devices = new List<IHardware>();
+                foreach (IHardware device in AffinityHardware.FindDevices())
+                {
+                    // Update only if hardware is detected
+                    if (device.Detected)
+                        devices.Add(device);
+                }
                 // A new thread does not take its creator's UI culture by default, so the culture
                 // captured in the constructor is reapplied to keep resource strings in the user's
                 // language.
@@ -105,19 +105,21 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
                     {
                         // If hardware has 2.1.1 or earlier, you must recalibrate from the Data Editor menu
                         message = string.Format(promptFormat, device, FirmwareTools.GetVersion(device.FileFirmwareVersion));
+                        // Ensure the Cancel button in the dialog closed the dialog, not just the prompt
+                        // Prompt the user for permission to update
+                        lock (promptEvent)
+                        {
+                            if (result == DialogResult.Cancel)
+                                return;
+                            result = DialogResult.No;
+                        }
+
                         // The calibration warning is shown only when the hardware revision is 4 or
                         // lower.
                         if (device.HardwareFirmwareVersion.Revision <= 4)
                             UpdateMessage(message, true, true);
                         else
                             UpdateMessage(message, true, false);
-
-                        // Ensure the Cancel button in the dialog closed the dialog, not just the prompt
-                        if (result == DialogResult.Cancel)
-                            return;
-
-                        // Prompt the user for permission to update
-                        result = DialogResult.No;
                         // Blocks until Yes, No or closing the form sets the event.
                         promptEvent.WaitOne();
 
@@ -176,7 +178,8 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
         {
             // Cancel and the released event let a worker waiting at the prompt return, and Join
             // keeps the form from closing until it has finished.
-            result = DialogResult.Cancel;
+            lock (promptEvent)
+                result = DialogResult.Cancel;
             promptEvent.Set();
             updateThread.Join();
         }
