@@ -111,11 +111,15 @@ namespace ZenveNo.CodeDownloader.Landetor
                     string headerFile = fs.Name;
                     int i = headerFile.LastIndexOf('\\');
                     headerFile = headerFile.Substring(0, i + 1) + "DSPVersionNr.h";
-                    StreamReader sr = new StreamReader(headerFile, ASCIIEncoding.ASCII);
-                    string line = sr.ReadLine();
-                    sr.Close();
+                    string line = null;
+                    if (File.Exists(headerFile))
+                    {
+                        StreamReader sr = new StreamReader(headerFile, ASCIIEncoding.ASCII);
+                        line = sr.ReadLine();
+                        sr.Close();
+                    }
 
-                    i = line.IndexOf("0x");
+                    i = line == null ? -1 : line.IndexOf("0x");
                     if (i != -1)
                     {
                         line = line.Substring(i + 2, 8);
