@@ -490,7 +490,7 @@
              {
                  IList<ThressholdPoint> result;
                  List<ThressholdPoint> points = null;
-                 result = points;
+                 result = bcPoints;
                  return result;
              }
              set
@@ -519,8 +519,8 @@
          {
              get
              {
-                 // Same rebuild sequence as in GetTargetCurve and ACAudiogramInSPL; keep the three
-                 // copies in the same order.
+                 // Same rebuild sequence as in GetTargetCurve, ACAudiogramInSPL and
+                 // UCLAudiogramInSPL; keep the four copies in the same order.
                  if (settingschanged)
                  {
                      CreateNewDSLMioIntance();
@@ -719,10 +719,25 @@
 
          public virtual IList<ThressholdPoint> UCLAudiogramInSPL
          {
-             // No rebuild or report happens here, so this returns whatever uclPointsInSPL
-             // currently holds.
+             // Rebuilds when settings changed and reports the assessment, like ACAudiogramInSPL.
              get
              {
+                 if (settingschanged)
+                 {
+                     CreateNewDSLMioIntance();
+                     settingschanged = false;
+                     DefineAssesment();
+                     if (recdPoints != null && recdPoints.Count > 0)
+                     {
+                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.RECD, GetDSLAcousticTransformRECD(settingsDSL.CouplerType));
+                     }
+                     if (reugPoints != null && reugPoints.Count > 0)
+                     {
+                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.REUG, GetDSLAcousticTransformREUG(settingsDSL.HeadOrientation));
+                     }
+                     ReportUnamplifiedSpeechSpectrum();
+                 }
+                 ReportAssesment();
                  IList<ThressholdPoint> result;
                  result = uclPointsInSPL;
                  return result;
