@@ -86,7 +86,7 @@ namespace ClientFieldProviders
                 // client value.
                 if (propName != FieldTranslation[(int)ClientFieldIndex.IsSetupElement])
                 {
-                    property = new Property(propName, propValue, GetClientFieldValue(client, propName),
+                    property = new Property(propName, propValue, propName != null ? GetClientFieldValue(client, propName) : string.Empty,
                                                      PropertyType.String);
                 }
                 else
