@@ -328,8 +328,15 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.Data
                         return clinic.County;
                     case "CountryId":
                         // RegionInfo throws ArgumentException when CountryId is not a recognised
-                        // region name, and this is not caught here.
-                        return new RegionInfo(clinic.CountryId).EnglishName;
+                        // region name, and this gives an empty value here.
+                        try
+                        {
+                            return new RegionInfo(clinic.CountryId).EnglishName;
+                        }
+                        catch (ArgumentException)
+                        {
+                            return string.Empty;
+                        }
                     case "Telephone":
                         return clinic.Telephone;
                     case "FaxNumber":

@@ -60,9 +60,9 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.Properties
             set { this["SelectedClinicFields"] = value; }
         }
 
-        /// <summary>The order of the clinic fields in the global choice, shown or not. CountryId is left out: a clinic without a country would stop the element (RegionInfo of null).</summary>
+        /// <summary>The order of the clinic fields in the global choice, shown or not.</summary>
         [UserScopedSetting]
-        [DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"><string>UniqueId</string><string>Name</string><string>CompanyNumber</string><string>Address1</string><string>Address2</string><string>City</string><string>ZipCode</string><string>State</string><string>County</string><string>Telephone</string><string>FaxNumber</string><string>Email</string><string>CreateDate</string><string>UpdateDate</string></ArrayOfString>")]
+        [DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"><string>UniqueId</string><string>Name</string><string>CompanyNumber</string><string>Address1</string><string>Address2</string><string>City</string><string>ZipCode</string><string>State</string><string>County</string><string>CountryId</string><string>Telephone</string><string>FaxNumber</string><string>Email</string><string>CreateDate</string><string>UpdateDate</string></ArrayOfString>")]
         public StringCollection SortedClinicFields
         {
             get { return (StringCollection)this["SortedClinicFields"]; }
