@@ -415,6 +415,12 @@ namespace ZALNERO.HIT.MainUI
                 else
                 {
                     retryCount++;
+                    if (mainLogic.SessionLogic.EndlessLoop && !mainLogic.SessionLogic.TestLogics.Any(tl => tl.TestSetup.AutoRunTemporary && tl.TestSetup.TestType != HITTestTypes.Pause))
+                    {
+                        isBusy = false;
+                        mainLogic.SessionLogic.MeasurementEndedEvent -= OnMeasurementEnded;
+                        return;
+                    }
                     RunNextAutoTest();
                 }
             }
