@@ -235,7 +235,7 @@ namespace Audiometry
     {
       if (m_Control == null || !m_Started) return;
 
-      m_VuMeter.Active = true;
+      if (m_VuMeter != null) m_VuMeter.Active = true;
 
       // Select valid output transducer and set it's attenuation
       IOutput observed = m_Control.ControlMeasurement.ReferenceControl.Output;
@@ -265,11 +265,11 @@ namespace Audiometry
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void DetachInputOutput()
     {
-      // The VU meter and wave file are only created when hardware control is given; this guard
-      // relies on a runner being present together with it.
+      // The VU meter and wave file are only created when hardware control is given, so the VU
+      // meter is checked on its own.
       if (m_Control != null)
       {
-        m_VuMeter.Active = false;
+        if (m_VuMeter != null) m_VuMeter.Active = false;
         m_ChannelOut.Output = OutputTransducer.None;
         m_ChannelIn.Input = MicrophoneInput.None;
         m_ChannelOut.Signal.SignalType = HW.SignalType.None;
@@ -285,8 +285,8 @@ namespace Audiometry
     private void UpdateInputDamping()
     {
       // Damping is applied only while started and active; otherwise the stored value waits for
-      // Start or activation.
-      if (!m_Started || !m_Active)
+      // Start or activation. Without hardware control there is no wave file or input to damp.
+      if (!m_Started || !m_Active || m_WaveFile == null)
         return;
 
       double gain = m_WaveFile.Gain;
