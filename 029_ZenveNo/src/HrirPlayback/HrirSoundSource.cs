@@ -858,7 +858,7 @@ namespace HrirPlayback
 				// index before the values are appended.
 				if (element == null)
 				{
-					element = XmlHelper.AddElement(o_Root, "Soundfile");
+					element = XmlHelper.AddElement(o_Root, PowerChildName(iTestSamples, ch));
 					element.SetAttribute("length", XmlConvert.ToString(iTestSamples));
 					element.SetAttribute("version", XmlConvert.ToString(XmlPowerCacheVersion));
 					element.SetAttribute("units", "raw");
