@@ -106,13 +106,13 @@ namespace SubstitutionReferences
             public ReferenceKey(SignalType signal, int frequency, string label) { Signal = signal;Frequency = frequency;Label = label; }
 
             /// <summary>
-            /// Keys are ordered by signal first. When this key has a label that differs from the
-            /// other key's, the label decides. Otherwise the frequency decides, so two keys with
+            /// Keys are ordered by signal first. When the two keys' labels differ, the label
+            /// decides. Otherwise the frequency decides, so two keys with
             /// null labels match only on signal and frequency.
             /// </summary>
             public int CompareTo(ReferenceKey other) {
                 if (Signal != other.Signal) return Signal.CompareTo(other.Signal);
-                if (Label != null && Label != other.Label) return Label.CompareTo(other.Label);
+                if (Label != other.Label) return string.CompareOrdinal(Label, other.Label);
                 return Frequency.CompareTo(other.Frequency);
             }
         }
