@@ -341,10 +341,14 @@ namespace ZALNERO.HIT.SettingsUI
         /// <param name="e">Arguments</param>
         private void bt_OK_Click(object sender, EventArgs e)
         {
-            // Without any screens there is nothing to renumber or report, and listeners are not
-            // told of changes made in this session.
+            // Without any screens there is nothing to renumber, and listeners are told only when
+            // something was changed in this session.
             if (tabControl.TabCount == 0)
             {
+                if (m_Changed && SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
                 DialogResult = DialogResult.OK;
                 return;
             }
@@ -381,6 +385,10 @@ namespace ZALNERO.HIT.SettingsUI
         {
             if (m_TempTestSetupSource.Count > 0)
             {
+                if (tabControl.TabCount == 0)
+                {
+                    tabControl.SelectedTab = AddTabPage();
+                }
                 foreach (SettingsData.TestSetup ts in m_TempTestSetupSource)
                 {
                     m_DestListBox.Items.Add(ts);
@@ -417,6 +425,7 @@ namespace ZALNERO.HIT.SettingsUI
             }
             foreach (SettingsData.TestSetup ts in m_TempTestSetupDest)
             {
+                ts.CombinedScreenIndex = 0;
                 lb_TestSetupSource.Items.Add(ts);
             }
             foreach (SettingsData.TestSetup ts1 in m_TempTestSetupDest)
