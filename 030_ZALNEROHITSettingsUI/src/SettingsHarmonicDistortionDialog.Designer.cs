@@ -508,10 +508,15 @@ public class SettingsHarmonicDistortionDialog : System.Windows.Forms.UserControl
 		{
 			if (optionsAdvRS[keyValue.Value.SelectedIndex] != HarmonicDistortionLevels.Off)
 			{
-				foreach (FrequencyLimit limitInDb in limitsInDb)
+				for (int i = 0; i < limitsInDb.Count; i++)
 				{
-					if (limitInDb.Frequency == keyValue.Key)
+					if (limitsInDb[i].Frequency == keyValue.Key)
+					{
+						FrequencyLimit updatedLimit = limitsInDb[i];
+						updatedLimit.Level = OptionLevelToDouble(keyValue.Value);
+						limitsInDb[i] = updatedLimit;
 						found = true;
+					}
 				}
 
 				if (found == false)
@@ -525,6 +530,10 @@ public class SettingsHarmonicDistortionDialog : System.Windows.Forms.UserControl
 					limitsInDb.Add(newLimit);
 				}
 				found = false;
+			}
+			else
+			{
+				limitsInDb.RemoveAll(delegate(FrequencyLimit limit) { return limit.Frequency == keyValue.Key; });
 			}
 		}
 
