@@ -219,6 +219,7 @@ namespace ZALNERO.HIT.SettingsUI
                     double yVal = Convert.ToDouble(textBoxes[i].Text);
                     double xVal = markers[i].Position.X;
                     markers[i].Position = new XYPoint(xVal, yVal);
+                    distortionLevels[i] = yVal;
                 } catch (FormatException) {
                     textBoxes[i].Text = markers[i].Position.Y.ToString();
                 }
@@ -289,17 +290,17 @@ namespace ZALNERO.HIT.SettingsUI
             // last bar below the frequency and takes the first bar at or above it. Example: bars
             // at 900 and 1200 with frequency 1000 pick 900, since 1200-1000 is not less than
             // 1000-900. A tie goes to the lower bar. If no bar reaches the frequency, nothing is
-            // added for it. An empty curve throws on DataList[0]. Two frequencies that map to the
-            // same bar make Add throw on the duplicate key.
+            // added for it. An empty curve throws on DataList2[0]. Two frequencies that map to the
+            // same bar share one entry.
             model.Clear();
             foreach (int i in frequencies) {
-                XYPoint last = distortionCurveMeasurement.DataList[0];
-                foreach (XYPoint xy in distortionCurveMeasurement.DataList) {
+                XYPoint last = distortionCurveMeasurement.DataList2[0];
+                foreach (XYPoint xy in distortionCurveMeasurement.DataList2) {
                     if (xy.X >= i) {
                         if (xy.X - i < i - last.X) {
-                            model.Add(Convert.ToInt32(xy.X), xy.Y);
+                            model[Convert.ToInt32(xy.X)] = xy.Y;
                         } else {
-                            model.Add(Convert.ToInt32(last.X), last.Y);
+                            model[Convert.ToInt32(last.X)] = last.Y;
                         }
                         break;
                     }
