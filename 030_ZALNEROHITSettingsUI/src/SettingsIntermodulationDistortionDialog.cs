@@ -210,8 +210,6 @@ namespace ZALNERO.HIT.SettingsUI
         /// </summary>
         private void SetActualValue()
         {
-            this.UpdateTextBoxes();
-
             // The frequency list keeps a limit for each stored frequency, so a THD limit survives
             // when its box is unchecked and checked again before saving.
             this.frequency.Clear();
@@ -226,12 +224,14 @@ namespace ZALNERO.HIT.SettingsUI
             // difference and 40 to 90 for the input level.
             this.scrollBarFrequencyDifference.Value = this.settings.FrequencyDifference;                      
             this.scrollBarInputLevel.Value = this.settings.InputLevel;
+            this.UpdateTextBoxes();
             // Only the first element of BatterySimulator is read and written by this panel.
             this.battery.BatterySimulator = (BatterySimulatorType)this.settings.BatterySimulator[0];
             // Colours are stored as ARGB integers, so FromArgb here and ToArgb in SaveSettings
             // round-trip the same value, alpha included.
             this.buttonInputLeft.BackColor = Color.FromArgb(this.settings.ColorLeft);
             this.buttonInputRight.BackColor = Color.FromArgb(this.settings.ColorRight);
+            this.isChanged = false;
         }
 
 
