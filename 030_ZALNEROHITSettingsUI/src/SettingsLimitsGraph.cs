@@ -929,8 +929,8 @@ namespace ZALNERO.HIT.SettingsUI
 				this.upperLimitAdjusted = true;
 				foreach (SettingsFrequencyLowHighLimit frequencyLimit in frequencyLimits)
 				{
-					// measuredValues is keyed by the measured point's rounded X. This lookup needs
-					// that key to equal the row frequency.
+					// measuredValues is keyed by the standard frequency, which equals the row
+					// frequency.
 					frequencyLimit.HighLimit = measuredValues[frequencyLimit.Frequency] + 1;
 					frequencyLimit.UpdateHighLimit();
 				}
@@ -1061,13 +1061,13 @@ namespace ZALNERO.HIT.SettingsUI
 							if ((point.X - freq) < (freq - temp.X))
 							{
 
-								// The key is the chosen point's rounded X, not freq. If the curve
+								// The key is freq, not the chosen point's X. If the curve
 								// ends below freq, nothing is added for that frequency.
-								measuredValues.Add(Convert.ToInt32(point.X), point.Y);
+								measuredValues.Add(freq, point.Y);
 							}
 							else
 							{
-								measuredValues.Add(Convert.ToInt32(temp.X), temp.Y);
+								measuredValues.Add(freq, temp.Y);
 							}
 							break;
 						}
