@@ -250,6 +250,10 @@ namespace ZALNERO.HIT.SettingsUI
 			// The list is rebuilt to hold exactly the one simulator chosen in the combo box.
 			this.setup.BatterySimulator.Clear();
 			this.setup.BatterySimulator.Add(comboBoxBatterySimulation.BatterySimulator);
+			// A stored stimulus that the list does not offer (the default Scan_Stim_Noise) is kept
+			// while nothing is selected.
+			if (this.stimulusList.SelectedItem != null)
+				setup.StimulusType = this.stimulusList.SelectedStimulus;
 			setup.Continuous = this.ContinuousCheckBox.Checked;
 		}
 
