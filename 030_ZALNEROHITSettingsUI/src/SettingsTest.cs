@@ -364,6 +364,7 @@ namespace ZALNERO.HIT.SettingsUI
 			switch (test.TestType)
 			{
                 case HITTestTypes.Undefined:
+                    settingsDialog = new UserControl();
                     break;
 
 				case HITTestTypes.ResponseCurve:
@@ -421,7 +422,7 @@ namespace ZALNERO.HIT.SettingsUI
                     break;
 			}
 
-            // Undefined gets no panel, so nothing is added to settingsControls for it.
+            // Undefined gets an empty panel, so indexes stay aligned with tests and items.
             if (settingsDialog != null)
             {
                 settingsDialog.Dock = DockStyle.Fill;                
@@ -452,6 +453,11 @@ namespace ZALNERO.HIT.SettingsUI
 
             testTypes.Add(HITTestTypes.ResponseGainInputOutput, ZALNERO.HIT.HITCommon.Properties.Resource.textResponseGainInputOutput);
             testTypes.Add(HITTestTypes.Delay, ZALNERO.HIT.HITCommon.Properties.Resource.textTestDelay);
+            testTypes.Add(HITTestTypes.THDCurve, HITTestTypes.THDCurve.ToString());
+            testTypes.Add(HITTestTypes.InternalNoise, HITTestTypes.InternalNoise.ToString());
+            testTypes.Add(HITTestTypes.FrequencyResponce, HITTestTypes.FrequencyResponce.ToString());
+            testTypes.Add(HITTestTypes.VariableGainCompression, HITTestTypes.VariableGainCompression.ToString());
+            testTypes.Add(HITTestTypes.WidebandOutput, HITTestTypes.WidebandOutput.ToString());
 
 	}
 
@@ -636,7 +642,11 @@ namespace ZALNERO.HIT.SettingsUI
                 if (result == DialogResult.Yes)
 				{
 					// Listeners are notified only when every test validates.
-					if (ValidateData() && SettingsChangedEvent != null)
+					if (!ValidateData())
+					{
+						e.Cancel = true;
+					}
+					else if (SettingsChangedEvent != null)
 					{
 						SettingsChangedEvent();
 					}				
