@@ -144,6 +144,9 @@ namespace ZALNERO.HIT.SettingsUI
                     DisableAllControls();
                 }
 
+                // the values shown so far come from the setup, not from the user
+                mHasChanges = false;
+
             }
         }
 
