@@ -50,6 +50,8 @@ namespace App.ResponseGain
 			if (((ResponseCurveTest)data).GainValues != null && ((ResponseCurveTest)data).GainValues.Count > 0
 			) {
 				gainCoordinateSystem = coordinateSystem;
+				if (gainCurve != null)
+					chart.RemoveCurve(gainCurve);
 				gainCurve = chart.NewCurve<LineCurve>();
 				gainCurve.DataList = gainPoints;
 				gainCurve.CoordinateSystem = gainCoordinateSystem;
@@ -137,6 +139,8 @@ namespace App.ResponseGain
 				: this(data, coordinateSystem, chart, filledCurveManager)
 		{
 			gainCoordinateSystem = gainAxes;
+			if (gainCurve != null)
+				chart.RemoveCurve(gainCurve);
 			gainCurve = chart.NewCurve<LineCurve>();
 			gainCurve.DataList = gainPoints;
 			gainCurve.CoordinateSystem = gainAxes;
