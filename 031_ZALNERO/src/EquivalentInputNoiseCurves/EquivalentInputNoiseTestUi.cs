@@ -227,9 +227,9 @@ namespace EquivalentInputNoiseCurves
 
                                 xycPoint = new XYPoint();
                                 xycPoint.X = noiseTest.MeasurementData[0].X;
-                                // This uses the X of the last sample, not its Y, against the first
+                                // This uses the Y of the last sample against the first
                                 // sample's Y.
-                                xycPoint.Y = noiseTest.MeasurementData[n - 1].X - measurementData;
+                                xycPoint.Y = noiseTest.MeasurementData[n - 1].Y - measurementData;
 
                                 differenceBar.DataList2.Clear();
                                 differenceBar.DataList2.Add( xycPoint );
