@@ -34,6 +34,7 @@ namespace InputOutputCurves
             {
                 this.gainCoordinateSystem = gainCoordinateSystem;
                 //Coordinates for the gain curve
+                graph.RemoveCurve(inputMeasurementCurve);
                 inputMeasurementCurve = graph.NewCurve<LineCurve>();
                 // Shares the list that UpdateCurve fills from the gain values, so the smoothed
                 // gain data appears without a reassignment.
