@@ -115,10 +115,10 @@ namespace ReferenceGainTestUI
                 // filled.
                 try
                 {
-                    // Nothing is redrawn unless exactly two measurement points exist. With any
-                    // other count the curves keep whatever they held before, and colour and
+                    // Nothing is redrawn unless at least one measurement point exists. Without
+                    // one the curves keep whatever they held before, and colour and
                     // visibility changes are not applied either.
-                    if (gainTest.MeasurementData.Count == 2)
+                    if (gainTest.MeasurementData.Count > 0)
                     {
                         progressBarCurve.Hidden = testData.HideCurve;
                         if (testData.ColorAsOverlay)
