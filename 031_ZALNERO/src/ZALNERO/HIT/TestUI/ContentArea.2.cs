@@ -25,9 +25,15 @@ namespace ZALNERO.HIT.TestUI
 			// type that builds nothing new would otherwise leave the previous test's limits on the
 			// chart.
 			if (curve4 != null)
+			{
 				chart.RemoveCurve(curve4);
+				curve4 = null;
+			}
 			if (curve5 != null)
+			{
 				chart.RemoveCurve(curve5);
+				curve5 = null;
+			}
 			if (pointMarkers != null)
 				foreach (PointMarker item in pointMarkers)
 					chart.RemoveMarker(item);
@@ -393,7 +399,7 @@ namespace ZALNERO.HIT.TestUI
 				{
 					testLogic.GetTestInformation(HITPrintTable.All, testInformation, testInformationLabel);
 				}
-				else
+				else if (testLogic != null)
 				{
 					testLogic.TestDataSet.CurrentTest.GetCurveInformation(testInformation, testInformationLabel);
 				}
@@ -461,6 +467,9 @@ namespace ZALNERO.HIT.TestUI
 			}
 			else
 			{
+				if (testLogic == null)
+					return;
+
 				List<string> testInformation = new List<string>();
 				List<string> testInformationLabel = new List<string>();
 
