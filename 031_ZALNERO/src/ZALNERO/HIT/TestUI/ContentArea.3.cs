@@ -203,7 +203,7 @@ namespace ZALNERO.HIT.TestUI
                 return;
 
             // First selection: find the test whose main line curve, or one of its additional line
-            // curves, owns the clicked marker. Bar curves are not matched here.
+            // curves, owns the clicked marker. For bar curves only the main curve's marker is matched.
             if (curveView == null)
             {
                 foreach (TestUI tests in testUis)
@@ -225,6 +225,11 @@ namespace ZALNERO.HIT.TestUI
                                 }
                             }
                         }
+                    }
+                    else if (tests.TestCurve.GetType() == typeof(BarCurve) &&
+                        (tests.TestCurve as BarCurve).CurveTextMarker == sender)
+                    {
+                        curveView = tests;
                     }
                 }
             }
