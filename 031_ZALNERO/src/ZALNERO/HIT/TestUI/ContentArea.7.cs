@@ -133,6 +133,7 @@ namespace ZALNERO.HIT.TestUI
 
 				horizontalCurve.CoordinateSystem = curveView.HighlightedCurve.CoordinateSystem;
 				lineCurve1.CoordinateSystem = curveView.HighlightedCurve.CoordinateSystem;
+				textMarker.CoordinateSystem = curveView.HighlightedCurve.CoordinateSystem;
 
 				List<XYPoint> dlc = new List<XYPoint> ();
 
@@ -212,6 +213,7 @@ namespace ZALNERO.HIT.TestUI
 				XYPoint PointC  =filledCurve.CoordinateSystem.FromScreen ( mousePoint );
 				horizontalCurve.CoordinateSystem = filledCurve.CoordinateSystem;
 				lineCurve1.CoordinateSystem = filledCurve.CoordinateSystem;
+				textMarker.CoordinateSystem = filledCurve.CoordinateSystem;
 
 				List<XYPoint> dlc = new List<XYPoint> ();
 				if ( PointC.X < horizontalCurve.CoordinateSystem.XAxis.Min )
