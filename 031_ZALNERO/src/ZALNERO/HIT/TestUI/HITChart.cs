@@ -127,17 +127,17 @@ namespace ZALNERO.HIT.TestUI {
     public int InputlevelValue {
       get { return m_InternalInputLevelValue; }
       set {
-        // The flag is cleared before the range checks so that the ValueChanged raised by this
-        // assignment does not reach InputLevelChanged. An out-of-range value also leaves it
-        // cleared, so the next slider change after that is not reported either.
-        m_UpdateInternalInputLevelValue = false;
         // Values outside the current bounds are dropped without notice, and the stored level and
         // the bar keep their old values.
         if (value < m_ScrollInputLevel.Minimum)
           return;
         if (value > m_ScrollInputLevel.Maximum)
           return;
+        // The flag is cleared after the range checks so that the ValueChanged raised by this
+        // assignment does not reach InputLevelChanged.
+        m_UpdateInternalInputLevelValue = false;
         m_InternalInputLevelValue = value;
+        int oldBarValue = m_ScrollInputLevel.Value;
         if (m_InternalInputLevelValue == m_ScrollInputLevel.Maximum) {
           m_ScrollInputLevel.Value = m_ScrollInputLevel.Minimum;
         } else if (m_InternalInputLevelValue == m_ScrollInputLevel.Minimum) {
@@ -151,6 +151,9 @@ namespace ZALNERO.HIT.TestUI {
                                          (m_ScrollInputLevel.Maximum - m_InternalInputLevelValue)) //computing the offset from the highest bound of the new Value
                                      );
         }
+        // A bar already at this value raises no ValueChanged, so nothing would set the flag again.
+        if (m_ScrollInputLevel.Value == oldBarValue)
+          m_UpdateInternalInputLevelValue = true;
       }
     }
     #endregion
@@ -353,9 +356,8 @@ namespace ZALNERO.HIT.TestUI {
               c.YAxis.AddMultipleLabels(1, YaxisDefines.GetRange(testType, max, min));
             }
           } else {
-            // This branch checks against YaxisDefines.MinValue() and not against the YaxisMin
-            // argument, so here the upper limit comes from the fixed defines.
-            if (c.YAxis.Max > YaxisDefines.MinValue()) {
+            // This branch checks against the YaxisMin argument, as the limit check above does.
+            if (c.YAxis.Max > YaxisMin) {
               c.YAxis.ClearGridLines();
               max = YaxisDefines.GetPreviousValue(c.YAxis.Max, c.YAxis.Max, c.YAxis.Min);
               min = YaxisDefines.GetPreviousValue(c.YAxis.Min, c.YAxis.Max, c.YAxis.Min);
