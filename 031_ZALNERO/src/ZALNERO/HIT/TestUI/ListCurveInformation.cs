@@ -217,7 +217,7 @@ namespace ZALNERO.HIT.TestUI
             // ListView default.
             if ( testLogic != null && !mainLogic.SessionLogic.CombinedScreen )
             {
-                IList<TestData.TestData> tdlist = mainLogic.SessionLogic.GetTestDataToShow();
+                var tdlist = testLogic.TestDataSet.GetTestDataByEarSide(mainLogic.CurrentEarSide);
                 foreach (TestData.TestData td in tdlist)
                 {
                     lvi = this.Items.Add(td.CurveHandleString);
@@ -514,7 +514,10 @@ namespace ZALNERO.HIT.TestUI
                 mainLogic.SessionLogic.DeleteAllTestDataForCurrentLogic();
                 UpdateCurveList();
                 // The list is rebuilt before the graph redraws, so neither shows deleted curves.
-                curveUpdateInterface.UpdateCurves();
+                if (curveUpdateInterface != null)
+                {
+                    curveUpdateInterface.UpdateCurves();
+                }
             }
         }
 
@@ -540,7 +543,10 @@ namespace ZALNERO.HIT.TestUI
                 // removes whatever is current.
                 mainLogic.SessionLogic.DeleteCurrentTestData();
                 UpdateCurveList();
-                curveUpdateInterface.UpdateCurves();
+                if (curveUpdateInterface != null)
+                {
+                    curveUpdateInterface.UpdateCurves();
+                }
             }
         }
 
