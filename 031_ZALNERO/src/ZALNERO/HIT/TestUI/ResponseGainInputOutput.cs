@@ -191,6 +191,10 @@ namespace ZALNERO.HIT.TestUI
 			{
 				return;
 			}
+			if (this.responseLogic == null || this.inputOutputLogic == null)
+			{
+				return;
+			}
 			// Only the first entry of the input level list sets the input-level control; the value
 			// is truncated to an int.
 			this.responseChart.InputlevelValue = (int)((SettingsData.TestSetupCommon)this.responseLogic.TestSetup).InputLevel[0];
@@ -314,7 +318,7 @@ namespace ZALNERO.HIT.TestUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSelectedSessionChanged(ProtocolSetup protocol, SessionData session)
 		{
-			if (this.Visible && session.IsActualSession)
+			if (this.Visible && session.IsActualSession && this.responseLogic != null && this.inputOutputLogic != null)
 			{
 				this.responseChart.InputlevelValue = (int)((SettingsData.TestSetupCommon)this.responseLogic.TestSetup).InputLevel[0];
 				this.frequencySlider.Value = ((SettingsData.TestSetupInputOutput)this.inputOutputLogic.TestSetup).StimulusFrequency;
@@ -369,6 +373,10 @@ namespace ZALNERO.HIT.TestUI
 				{
 					this.frequencySlider.Visible = this.frequencyLabel.Visible = true;
 				}
+			}
+			if (this.responseLogic == null || this.inputOutputLogic == null)
+			{
+				return;
 			}
 			this.responseChart.InputlevelValue = (int)((SettingsData.TestSetupCommon)this.responseLogic.TestSetup).InputLevel[0];
 			this.frequencySlider.Value = ((SettingsData.TestSetupInputOutput)this.inputOutputLogic.TestSetup).StimulusFrequency;
@@ -892,7 +900,7 @@ namespace ZALNERO.HIT.TestUI
 			}
 			// A right click opens the curve menu. Delete entries are left out for read-only data,
 			// and "delete all" appears only when the current logic holds more than one test.
-			if (e.Button == MouseButtons.Right)
+			if (e.Button == MouseButtons.Right && this.selectedTestUI != null)
 			{
 				bool readOnly = false;
 				ContextMenu contextMenu = new ContextMenu();
@@ -1293,8 +1301,7 @@ namespace ZALNERO.HIT.TestUI
 				this.inputOutputChart.AddMarker(this.cursorTextMarker);
 				return;
 			}
-			// This is reached only when the cursor type is neither of the two chart types. For
-			// example, a combined flag value set on becoming visible ends up here.
+			// This is reached only when the cursor type is neither of the two chart types.
 			throw new InvalidOperationException(FontResources.StringTable.GetText(2460));
 		}
 
@@ -1362,11 +1369,13 @@ namespace ZALNERO.HIT.TestUI
 			foreach (TestUI current in this.testUIs)
 			{
 				current.HighlightCurve = false;
-				// Any marked additional label is unmarked through the input/output view type, so
-				// this cast requires every view with a marked label to be of that type.
+				// Any marked additional label is unmarked through the view type that owns it.
 				if (((LineCurve)current.GetAdditionalCurves()[0]).CurveTextMarker.Marked)
 				{
-					((InputOutputTestUI)current).HighlightAdditionalCurve(current.GetAdditionalCurves()[0], false);
+					if (current is InputOutputTestUI)
+						((InputOutputTestUI)current).HighlightAdditionalCurve(current.GetAdditionalCurves()[0], false);
+					else if (current is ResponseGainCurveView)
+						((ResponseGainCurveView)current).HighlightAdditionalCurve(current.GetAdditionalCurves()[0], false);
 				}
 				current.TestCurve.CoordinateSystem.Marked = false;
 			}
@@ -1394,7 +1403,10 @@ namespace ZALNERO.HIT.TestUI
 				current.HighlightCurve = false;
 				if (((LineCurve)current.GetAdditionalCurves()[0]).CurveTextMarker.Marked)
 				{
-					((InputOutputTestUI)current).HighlightAdditionalCurve(current.GetAdditionalCurves()[0], false);
+					if (current is InputOutputTestUI)
+						((InputOutputTestUI)current).HighlightAdditionalCurve(current.GetAdditionalCurves()[0], false);
+					else if (current is ResponseGainCurveView)
+						((ResponseGainCurveView)current).HighlightAdditionalCurve(current.GetAdditionalCurves()[0], false);
 				}
 				current.TestCurve.CoordinateSystem.Marked = false;
 			}
@@ -2493,7 +2505,7 @@ namespace ZALNERO.HIT.TestUI
 			}
 			if (this.Visible && this.responseGainLogic != null)
 			{
-				this.cursorTestType = this.responseGainLogic.ActiveTestType;
+				this.cursorTestType = ((this.responseGainLogic.ActiveTestType & (HITTestTypes.GenericInputOutput | HITTestTypes.TestImdResponseLoopHigh)) > HITTestTypes.UnknownHitType) ? HITTestTypes.GenericInputOutput : HITTestTypes.TestDestortionResponseLoopLow;
 				this.OnCurrentTestLogicChanged(this.responseGainLogic);
 			}
 			if (this.Visible && this.testInformations != null && this.curveInformationDialog == null)
