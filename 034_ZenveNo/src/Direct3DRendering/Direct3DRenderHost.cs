@@ -620,8 +620,10 @@ namespace Direct3DRendering
 					{
 						this.swapChain = new SwapChain(this.device, Rendering.Core.PresentDefaults.GetPresentParameters());
 					}
-					Surface backBuffer = this.swapChain.GetBackBuffer(0, BackBufferType.Mono);
-					this.device.SetRenderTarget(0, backBuffer);
+					using (Surface backBuffer = this.swapChain.GetBackBuffer(0, BackBufferType.Mono))
+					{
+						this.device.SetRenderTarget(0, backBuffer);
+					}
 				}
 				catch (OutOfVideoMemoryException)
 				{
