@@ -34,15 +34,15 @@ namespace ZenveNo.CollectionsTools
                     j -= k;
                 }
             }
-            if (list[j] < value)
+            while (j < n - 1 && list[j] < value)
             {
                 ++j;
             }
-            else
+            while (j > 0 && list[j - 1] >= value)
             {
                 --j;
             }
-            // The nudge above can step past either end (n=1 gives j of 1 or -1), so j is clamped
+            // The walks above keep j inside the list; j is still clamped
             // before any further indexing.
             j = Math.Max(0, Math.Min(n - 1, j));
             // Here j is the estimated many-th position. The real position may be off by one or two.
