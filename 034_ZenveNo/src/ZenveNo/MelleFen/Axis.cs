@@ -1343,6 +1343,7 @@ namespace ZenveNo.MelleFen
                 {
                     if (label.Position().Y < xPos || label.Position().Y > xPos2)
                     {
+                        k++;
                         continue;
                     }
 
