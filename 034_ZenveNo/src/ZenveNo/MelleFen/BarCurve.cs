@@ -194,7 +194,7 @@ namespace ZenveNo.MelleFen
             float half_bar_width = this.barWidth / 2.0f;
             int j = 0;
             int fixedYDraw = coordinateSystem.XAxis.GetAxisScreenPosition();
-            if (dataList2 != null && dataList2.Count > 0)
+            if (dataList2 != null && dataList2.Count > 0 && dataList2.Count >= pos_array.Length)
             {
                 coordinateSystem.Translate(dataList2, ref pos_array2);
                 // -1 selects the mode where the second list's screen Y values are used directly.
@@ -256,6 +256,8 @@ namespace ZenveNo.MelleFen
             // device.
             Direct3DRenderHost e = parent.GetDirect3DSupport();
             RemoveDisposable(rectangleDrawer);
+            if (rectangleDrawer != null)
+                rectangleDrawer.Dispose();
             rectangleDrawer = new BarPainter(e.Device());
             AddDisposable(rectangleDrawer);
             base.UpdateParent(parent);
