@@ -92,8 +92,8 @@ namespace ZenveNo.MelleFen
             get
             {
                 // Creates the list on first access. The UI flag is set because callers may fill
-                // the returned list in place. Such edits do not call BuildBoxes; only the setter
-                // does.
+                // the returned list in place. Such edits are picked up when UpdateUi rebuilds the
+                // boxes.
                 lock (this)
                 {
                     if (dataList == null)
@@ -175,7 +175,7 @@ namespace ZenveNo.MelleFen
         /// <summary>
         /// Turns each pair dataList[i], dataList2[i] into six points: P2-P3 along P1Y, P3-P4 at
         /// P2X, P4-P5 along P2Y. P1 and P6 trim the left edge where it meets the previous box. Runs
-        /// under the lock taken by the DataList setters.
+        /// under the lock taken by the DataList setters and UpdateUi.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildBoxes()
@@ -253,6 +253,7 @@ namespace ZenveNo.MelleFen
             {
                 // Vertices are rebuilt from boxes on every call, so a changed coordinate system
                 // takes effect. The lock stops Render from reading a half-filled list.
+                BuildBoxes();
                 boxVertices.Clear();
                 foreach (XYPoint[] box in boxes)
                 {
