@@ -1478,7 +1478,7 @@ namespace ZenveNo.MelleFen
                         bool foundSpot = false;
                         ((LineCurve)c).CurveTextMarker.AspectAlign(false);
                         var midLocation = GetCenterIndex(c);
-                        var absLocation = midLocation;
+                        var absLocation = 0;
                         var relLocation = midLocation;
                         // Searches outward from the middle vertex for a label position that
                         // overlaps nothing. The search stops at index 0, at the last index, or at
@@ -1507,24 +1507,16 @@ namespace ZenveNo.MelleFen
                                 ((LineCurve)c).CurveTextMarker.ChangeHiddenProp(true);
                                 foundSpot = true;
                             }
-                            // The step direction depends on whether the current index is even or
-                            // odd. An even index steps to the next higher vertex and an odd one to
-                            // the next lower, so the search drifts from the centre instead of
-                            // scanning one way only.
-                            if (relLocation % 2 == 0)
-                            {
-                                if (absLocation == c.DataList.Count - 1)
-                                    break;
-                                absLocation++;
-                                relLocation = absLocation;
-                            }
+                            // The step alternates above and below the middle vertex with a growing
+                            // distance, so the search drifts from the centre instead of scanning
+                            // one way only.
+                            absLocation++;
+                            if (absLocation % 2 == 1)
+                                relLocation = midLocation + (absLocation + 1) / 2;
                             else
-                            {
-                                if (absLocation == 0)
-                                    break;
-                                absLocation--;
-                                relLocation = absLocation;
-                            }
+                                relLocation = midLocation - absLocation / 2;
+                            if (relLocation > c.DataList.Count - 1)
+                                break;
                         } while (!foundSpot);
                     }
                 }
