@@ -183,14 +183,14 @@ namespace ZenveNo.MelleFen
                 double fraction = (double)xvis / (double)yvis;
                 scaledRect.Height = (int)(fraction * scaledRect.Height + 0.5);
                 // The shrunk side is centred, but never placed before the original start.
-                scaledRect.Y += (actualRectangle.Height - (actualRectangle.Y + scaledRect.Height)) / 2;
+                scaledRect.Y += (actualRectangle.Height - scaledRect.Height) / 2;
                 if (scaledRect.Y < actualRectangle.Y) scaledRect.Y = actualRectangle.Y;
             }
             else if (xvis > yvis)
             {
                 double fraction2 = (double)yvis / (double)xvis;
                 scaledRect.Width = (int)(fraction2 * scaledRect.Width + 0.5);
-                scaledRect.X += (actualRectangle.Width - (actualRectangle.X + scaledRect.Width)) / 2;
+                scaledRect.X += (actualRectangle.Width - scaledRect.Width) / 2;
                 if (scaledRect.X < actualRectangle.X) scaledRect.X = actualRectangle.X;
             }
 
