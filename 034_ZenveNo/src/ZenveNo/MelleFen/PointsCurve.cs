@@ -167,7 +167,8 @@ namespace ZenveNo.MelleFen
                 }
             }
             // Markers are drawn after the line so they appear on top of it.
-            sprite.Accept(drawingStrategy);
+            if (pos.Length > 0)
+                sprite.Accept(drawingStrategy);
         }
 
         internal override void UpdateParent(Chart parent)
