@@ -18,22 +18,23 @@ namespace ZenveNo.CollectionsTools
         {
             // ----------- Lookup list -------------- //
             var count = list.Count;
-            // The coarse binary search halves the step each round. With 8 items it starts at 4
-            // with steps 2 and 1, landing near the value rather than exactly on it.
-            var current = count/2;
-            var iterationStep = current;
-            while (iterationStep > 1)
+            // The binary search narrows the range each round until it lands on the first element
+            // that is not less than the value (or the last element when all are less).
+            var low = 0;
+            var high = count;
+            while (low < high)
             {
-                iterationStep /= 2;
-                if (list[current] < value)
+                var middle = low + (high - low) / 2;
+                if (list[middle] < value)
                 {
-                    current += iterationStep;
+                    low = middle + 1;
                 }
                 else
                 {
-                    current -= iterationStep;
+                    high = middle;
                 }
             }
+            var current = low < count ? low : count - 1;
             // --- Set Correct Position of current value --- //
             if (list[current] < value)
             {
