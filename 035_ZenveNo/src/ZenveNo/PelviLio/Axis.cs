@@ -60,7 +60,7 @@ namespace ZenveNo.PelviLio
 			unitLabelOffset = axis1Vector + axis2Vector; 
 			unitLabelOffset = Vector3D.Multiply(0.1, unitLabelOffset); 
 			gridVisible = true; 
-			LabelFormat = "Size (nm)"; 
+			LabelFormat = "G"; 
 		} 
 		
 		public ModelVisual3D TextLabelModel {
@@ -352,10 +352,11 @@ namespace ZenveNo.PelviLio
 			} 
 						
 			if (referenceAxis.activeAxisYXZ == AxisDirection.ZAxis) {
-				// The extra label grid points are built again on every pass. For the Y and X
-				// reference axes, corners is first cut back to the eight box corners.
+				// The extra label grid points are built again on every pass. For every reference
+				// axis, corners is first cut back to the eight box corners.
 				addedCornerCount = 0; 
 				extendedCorners = null; 
+				RemoveExtraCorners(); 
 				foreach (var item in labels) {
 					Point3D pos = item.Value.Position; 
 					var temp = new Point3D(pos.X, item.Value.Position.Y, item.Value.Position.Z); 
