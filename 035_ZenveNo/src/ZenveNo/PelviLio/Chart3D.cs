@@ -62,6 +62,7 @@ namespace ZenveNo.PelviLio
         private static double emfViewport3d_ActualHeight;
         private static double uiChart3DXOld;
         private int nrSteps = 100;
+        private Timer animationTimer;
         public System.Drawing.Size parentsize;
         static Chart3D() {
             // The union of all monitor bounds is used to place the print window off-screen.
@@ -300,6 +301,7 @@ namespace ZenveNo.PelviLio
                 spinAngle = newSpinAngle;
                 flipAngle = newFlipAngle;
                 zoom = newZoom;
+                this.vievingMode = vievingMode;
                 bool flag = IsFlatView(vievingMode);
                 HideCurves(flag);
                 UpdateAxisGridVisibility();
@@ -719,9 +721,11 @@ namespace ZenveNo.PelviLio
             // The timer fires on a thread-pool thread every 10 ms. The handler hands each tick
             // back to the dispatcher. After the queue has emptied and been set to null, the next
             // tick disables the timer and raises RotationDone.
-            Timer timer = new Timer(10);
-            timer.Elapsed += timer_Elapsed; ;
-            timer.Start();
+            if (animationTimer == null || !animationTimer.Enabled) {
+                animationTimer = new Timer(10);
+                animationTimer.Elapsed += timer_Elapsed; ;
+                animationTimer.Start();
+            }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateLegend() {
