@@ -275,6 +275,13 @@ namespace ZenveNo.PelviLio
 			} 
 		} 
 		
+		internal void Move(Vector3D offset) {
+			// Shifts the box corners, and so the grid edges built from them, with a moved origin.
+			for (int i = 0; i < corners.Length; i++) {
+				corners[i] += offset; 
+			} 
+		} 
+		
 		internal void PositionLabels(Axis referenceAxis, List<Point3D[]> sortedCornerPoints, Point3D viewPoint) {
 			if (!gridVisible) return; 
 			
@@ -314,16 +321,16 @@ namespace ZenveNo.PelviLio
 			
 			unitLabel.Position = labelOrigin + axisVector / 2.0 + v; 
 
-			// The coordinate along the axis is set to zero because the scaler maps values into
-			// [-length/2, +length/2] around the centre.
+			// The coordinate along the axis is set to the edge's centre (zero for the default
+			// origin) because the scaler maps values into [-length/2, +length/2] around the centre.
 			if (axisVector.X != 0) {
-				labelOrigin.X = 0; 
+				labelOrigin.X += axisVector.X / 2.0; 
 			} 
 			else if (axisVector.Y != 0) {
-				labelOrigin.Y = 0; 
+				labelOrigin.Y += axisVector.Y / 2.0; 
 			} 
 			else if (axisVector.Z != 0) {
-				labelOrigin.Z = 0; 
+				labelOrigin.Z += axisVector.Z / 2.0; 
 			} 
 			foreach(var pair in labels)
 			{

@@ -113,7 +113,16 @@ namespace ZenveNo.PelviLio
             get { return _origo; }
             set
             {
+                var offset = value - _origo;
                 _origo = value;
+                for (var i = 0; i < _cornerPoints.Length; i++)
+                {
+                    _cornerPoints[i] += offset;
+                }
+                // The axes are moved, not rebuilt: the chart holds them and their settings.
+                _xAxis.Move(offset);
+                _yAxis.Move(offset);
+                _zAxis.Move(offset);
                 RebuildUIElements();
             }
         }
