@@ -349,7 +349,10 @@ namespace ZenveNo.PelviLio
                     index += 3;
                 }
 
-                index += 3;
+                if (lineSize >= 0)
+                {
+                    index += 3;
+                }
             }
 
             result.Freeze();
