@@ -24,7 +24,7 @@ namespace ZenveNo.PelviLio
                 // A miss gives the complement of the first larger element; a value beyond every
                 // entry is clamped to the last index.
                 index = ~index;
-                if (index == j.Length) index = j.Length - 1;
+                if (index == defNum && defNum > 0) index = defNum - 1;
             }
 
             return index;
