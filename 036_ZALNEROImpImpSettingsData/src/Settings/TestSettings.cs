@@ -83,9 +83,9 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
                 node = XmlHelper.SelectSingleNode(rootElement, "IndustrialSettingsData/Settings/Test");
             if (node == null)
                 return;
-            // The element name of the test node is parsed as the type; an unknown name throws from
-            // Enum.Parse.
-            this.Testtype = (TestType)Enum.Parse(typeof(TestType), node.Name);
+            // The element name of the test node's first child element is parsed as the type; an
+            // unknown name throws from Enum.Parse.
+            this.Testtype = (TestType)Enum.Parse(typeof(TestType), node.SelectSingleNode("*").Name);
 
             // Name and Guid are read directly under rootElement, matching the layout SaveToXML
             // writes; a missing Name becomes empty, and a missing Guid keeps the current one.
