@@ -73,7 +73,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.WBT
 
             // The test type is taken from the name of the child element found under "TestType",
             // not from its text. Enum.Parse throws if that name is not a TestType member.
-            Testtype = (TestType)Enum.Parse(typeof(TestType), XmlHelper.SelectSingleNode(rootElement, "TestType").Name);
+            Testtype = (TestType)Enum.Parse(typeof(TestType), XmlHelper.SelectSingleNode(rootElement, "TestType").FirstChild.Name);
 
             // Both checks must pass: the root element name must equal this object's ToString() and
             // the stored test type must be wideband absorbance. Otherwise loading stops here.
