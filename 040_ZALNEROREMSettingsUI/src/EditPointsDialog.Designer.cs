@@ -52,17 +52,17 @@ namespace ZALNERO.REM.SettingsUI
             // tableLayoutPanel
             // 
             resources.ApplyResources(this.tableLayoutPanel, "tableLayoutPanel");
-            this.tableLayoutPanel.Controls.Add(this.i250TextBox, 0, 1);
-            this.tableLayoutPanel.Controls.Add(this.i125TextBox, 0, 1);
-            this.tableLayoutPanel.Controls.Add(this.i10000TextBox, 10, 1);
-            this.tableLayoutPanel.Controls.Add(this.i8000TextBox, 9, 1);
-            this.tableLayoutPanel.Controls.Add(this.i6000TextBox, 8, 1);
-            this.tableLayoutPanel.Controls.Add(this.i4000TextBox, 7, 1);
-            this.tableLayoutPanel.Controls.Add(this.i3000TextBox, 6, 1);
-            this.tableLayoutPanel.Controls.Add(this.i2000TextBox, 5, 1);
-            this.tableLayoutPanel.Controls.Add(this.i1500TextBox, 4, 1);
-            this.tableLayoutPanel.Controls.Add(this.i1000TextBox, 3, 1);
-            this.tableLayoutPanel.Controls.Add(this.i750TextBox, 2, 1);
+            this.tableLayoutPanel.Controls.Add(this.i250TextBox, 2, 1);
+            this.tableLayoutPanel.Controls.Add(this.i125TextBox, 1, 1);
+            this.tableLayoutPanel.Controls.Add(this.i10000TextBox, 12, 1);
+            this.tableLayoutPanel.Controls.Add(this.i8000TextBox, 11, 1);
+            this.tableLayoutPanel.Controls.Add(this.i6000TextBox, 10, 1);
+            this.tableLayoutPanel.Controls.Add(this.i4000TextBox, 9, 1);
+            this.tableLayoutPanel.Controls.Add(this.i3000TextBox, 8, 1);
+            this.tableLayoutPanel.Controls.Add(this.i2000TextBox, 7, 1);
+            this.tableLayoutPanel.Controls.Add(this.i1500TextBox, 6, 1);
+            this.tableLayoutPanel.Controls.Add(this.i1000TextBox, 5, 1);
+            this.tableLayoutPanel.Controls.Add(this.i750TextBox, 4, 1);
             this.tableLayoutPanel.Controls.Add(this.label10000, 12, 0);
             this.tableLayoutPanel.Controls.Add(this.label8000, 11, 0);
             this.tableLayoutPanel.Controls.Add(this.label6000, 10, 0);
@@ -77,7 +77,7 @@ namespace ZALNERO.REM.SettingsUI
             this.tableLayoutPanel.Controls.Add(this.label125, 1, 0);
             this.tableLayoutPanel.Controls.Add(this.frequencyLabel, 0, 0);
             this.tableLayoutPanel.Controls.Add(this.valueLabel, 0, 1);
-            this.tableLayoutPanel.Controls.Add(this.i500TextBox, 1, 1);
+            this.tableLayoutPanel.Controls.Add(this.i500TextBox, 3, 1);
             this.tableLayoutPanel.Name = "tableLayoutPanel";
             // 
             // i250TextBox
