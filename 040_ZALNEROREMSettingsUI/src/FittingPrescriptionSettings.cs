@@ -132,7 +132,8 @@ namespace ZALNERO.REM.SettingsUI
             }
 
             buttonOk.Focus();
-            comboBoxLanguage.SelectedIndex = 0;
+            if (comboBoxLanguage.SelectedIndex < 0)
+                comboBoxLanguage.SelectedIndex = 0;
         }  // FittingPrescriptionSettings
 
         private object ParseEnum(Type e, int m)
@@ -330,6 +331,8 @@ namespace ZALNERO.REM.SettingsUI
             comboBoxTransducer.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
             comboBoxHearingAidStyle.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
             comboBoxVent.PopulateList(FittingPrescription.FittingPrescriptionType.DSL_mi_o);
+
+            radioButtonReverse.Enabled = true;
 
             // Exact type match, so a subclass of TargetSettingsDSLmio does not restore its values
             // here. Otherwise the designer defaults stay: restaurant, linear, two aids, and
@@ -839,9 +842,11 @@ namespace ZALNERO.REM.SettingsUI
                     targetSettimgsNAL_NL1.ReserveGain = GetReserveGainField();
 
                     targetSettimgsNAL_NL1.HearingAidNumber = GetHearingAidNumberField();
-                    // Convert.ToInt32 throws FormatException for empty or non-numeric text and
-                    // OverflowException for values outside the int range.
-                    targetSettimgsNAL_NL1.WideBandCompressionThresshold = Convert.ToInt32(textBoxCompressionThreshold.Text);
+                    // Empty, non-numeric or out-of-range text leaves the threshold at the new
+                    // object's default.
+                    int threshold;
+                    if (int.TryParse(textBoxCompressionThreshold.Text, out threshold))
+                        targetSettimgsNAL_NL1.WideBandCompressionThresshold = threshold;
                     targetSettimgsNAL_NL1.HearingAidType = GetHearingAidTypeField();
                     targetSettimgsNAL_NL1.Tubing = GetTubingField();
                     targetSettimgsNAL_NL1.VentSize = GetVentField();
@@ -860,7 +865,9 @@ namespace ZALNERO.REM.SettingsUI
                     targetSettingsNAL_NL2.FittingPrescriptionType = FittingPrescription.FittingPrescriptionType.NAL_NL2;
                     targetSettingsNAL_NL2.ReserveGain = GetReserveGainField();
                     targetSettingsNAL_NL2.HearingAidNumber = GetHearingAidNumberField();
-                    targetSettingsNAL_NL2.WideBandCompressionThresshold = Convert.ToInt32(textBoxCompressionThreshold.Text);
+                    int threshold;
+                    if (int.TryParse(textBoxCompressionThreshold.Text, out threshold))
+                        targetSettingsNAL_NL2.WideBandCompressionThresshold = threshold;
                     targetSettingsNAL_NL2.HearingAidType = GetHearingAidTypeField();
                     targetSettingsNAL_NL2.Tubing = GetTubing2Field();
                     targetSettingsNAL_NL2.LanguageType = GetLanguageField();
