@@ -372,8 +372,8 @@ namespace ZALNERO.REM.SettingsUI
 		/// </summary>
 		private void getData()
 		{
-			// This write happens only when the box is checked.
-			if (checkBoxUseLO.Checked) // We don't want to change the value if it's disabled
+			// This write happens only when the box is shown and checked.
+			if (checkBoxUseLO.Visible && checkBoxUseLO.Checked) // We don't want to change the value if it's disabled
 				setting.UseLineOutput = checkBoxUseLO.Checked;
 			setting.InsituLoudspeaker = this.getInsituLs();
 			if (radioButtonLeftHeadphone.Checked)
@@ -410,7 +410,8 @@ namespace ZALNERO.REM.SettingsUI
 			setting.ModulationRate = (double)trackBarModRate.Value / 10.0;
 			setting.FrequencyDeviation = (double)trackBarFreqDev.Value / 100.0;
 			setting.ShowWarning = checkBoxHeadPhProtection.Checked;
-			setting.UseLineOutput = checkBoxUseLO.Checked;
+			if (checkBoxUseLO.Visible)
+				setting.UseLineOutput = checkBoxUseLO.Checked;
 			setting.SoundFileFolder = textBoxFolderName.Text;
 			setting.ShowAdvancedGridlines = checkBoxShowAdvancedGridlines.Checked;
 			setting.IconState = iconState;
