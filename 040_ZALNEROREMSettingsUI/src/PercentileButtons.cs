@@ -141,7 +141,8 @@ namespace ZALNERO.REM.SettingsUI
             }
             set
             {
-                // Disable the whole group first.
+                // Uncheck and disable the whole group first.
+                SetPercentileCheckValue(1, false);
                 EnableAllControls(false);
 
                 // Only the first checkbox should be enabled.
