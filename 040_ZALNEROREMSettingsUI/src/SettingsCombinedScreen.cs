@@ -148,9 +148,9 @@ namespace ZALNERO.REM.SettingsUI
             tabControl.TabPages.Remove(aTabPage);
             if (tabControl.TabPages.Count > 0)
             {
-                // After removal the last remaining tab's list becomes the target for moves; with
-                // no tabs left it is null, which the up button checks for.
-                _mCurrentTabListBox = (ListBox)tabControl.TabPages[tabControl.TabPages.Count - 1].Controls[0];
+                // After removal the selected tab's list (or the last one if none is selected)
+                // becomes the target for moves; with no tabs left it is null, which the up button checks for.
+                _mCurrentTabListBox = (ListBox)(tabControl.SelectedTab ?? tabControl.TabPages[tabControl.TabPages.Count - 1]).Controls[0];
             }
             else
             {
@@ -280,9 +280,13 @@ namespace ZALNERO.REM.SettingsUI
 
         private void Accept_Btn_Click(object sender, System.EventArgs e)
         {
-            // With no tabs there is nothing to save and the change event is not raised.
+            // With no tabs there is nothing to save; listeners are still told of a user change.
             if (tabControl.TabCount == 0)
             {
+                if (_mSettingChange && SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
                 DialogResult = DialogResult.OK;
                 return;
             }
@@ -345,6 +349,7 @@ namespace ZALNERO.REM.SettingsUI
 
             foreach (TestSetup aTestSetup in _mCombinedSelectedItemList)
             {
+                aTestSetup.CombinedScreenIndex = 0;
                 PossibleListBox.Items.Add(aTestSetup);
             }
 
