@@ -885,7 +885,7 @@ namespace ZALNERO.REM.SettingsUI
             OctaveFrequencyList octaveFrequencyList = new OctaveFrequencyList();
             int newIndex = octaveFrequencyList.GetNearestFrequencyIndex(octaveFrequencyList.GetFrequency(e.NewValue),
               octaveFrequencyList.GetOctavestep(recordingMethod));
-            scrollBarStartFreq.Value = newIndex;
+            scrollBarStartFreq.Value = e.NewValue = newIndex;
             labelStartFreq.Text = string.Format(Properties.Resource.textStartFrequency,
               octaveFrequencyList.GetFrequency(scrollBarStartFreq.Value));
             DataChangedEventHandler();
@@ -908,7 +908,7 @@ namespace ZALNERO.REM.SettingsUI
             OctaveFrequencyList octaveFrequencyList = new OctaveFrequencyList();
             int newIndex = octaveFrequencyList.GetNearestFrequencyIndex(octaveFrequencyList.GetFrequency(e.NewValue),
               octaveFrequencyList.GetOctavestep(recordingMethod));
-            scrollBarStopFreq.Value = newIndex;
+            scrollBarStopFreq.Value = e.NewValue = newIndex;
             labelStopFreq.Text = string.Format(Properties.Resource.textStopFrequency,
               octaveFrequencyList.GetFrequency(scrollBarStopFreq.Value));
             DataChangedEventHandler();

@@ -312,7 +312,7 @@ namespace ZALNERO.REM.SettingsUI
             // stored recording method. That method is only updated by SaveSettings, so a stimulus
             // picked since the last save does not change the grid yet.
             int nearestFreq = frequencyList.GetNearestFrequencyIndex(frequencyList.GetFrequency(e.NewValue), frequencyList.GetOctavestep(currentRecordingMethod));
-            this.sbrStart.Value = nearestFreq;
+            this.sbrStart.Value = e.NewValue = nearestFreq;
             this.lblStart.Text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textStartFrequency, frequencyList.GetFrequency(this.sbrStart.Value));
             this.Modified();
             // Repaints straight away so the label follows the thumb while it is dragged.
@@ -339,7 +339,7 @@ namespace ZALNERO.REM.SettingsUI
             // Snaps to the same octave-step grid as the start bar, taken from the stored recording
             // method.
             int nearestFreq = frequencyList.GetNearestFrequencyIndex(frequencyList.GetFrequency(e.NewValue), frequencyList.GetOctavestep(currentRecordingMethod));
-            this.sbrStop.Value = nearestFreq;
+            this.sbrStop.Value = e.NewValue = nearestFreq;
             this.lblStop.Text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textStopFrequency, frequencyList.GetFrequency(this.sbrStop.Value));
             this.Modified();
             // Repaints straight away so the label follows the thumb while it is dragged.

@@ -639,7 +639,7 @@ namespace ZALNERO.REM.SettingsUI
 			// octave step, so the stored start lies on that grid.
 			int index = freqlist.GetNearestFrequencyIndex(freqlist.GetFrequency(e.NewValue), freqlist.GetOctavestep(recordMeth));
 
-			startFrequencyScrollBar.Value = index;
+			startFrequencyScrollBar.Value = e.NewValue = index;
 
 			startFrequencyLabel.Text = String.Format(REM.SettingsUI.Properties.Resource.textStartFrequency,
 				freqlist.GetFrequency(startFrequencyScrollBar.Value));
@@ -673,7 +673,7 @@ namespace ZALNERO.REM.SettingsUI
 			// Stop is snapped to the nearest frequency on the octave-step grid of the current
 			// recording method.
 			int index = freqlist.GetNearestFrequencyIndex(freqlist.GetFrequency(e.NewValue), freqlist.GetOctavestep(recordMeth));
-			stopFrequencyScrollBar.Value = index;
+			stopFrequencyScrollBar.Value = e.NewValue = index;
 
 			stopFrequencyLabel.Text = String.Format(REM.SettingsUI.Properties.Resource.textStopFrequency,
 				freqlist.GetFrequency(stopFrequencyScrollBar.Value));
