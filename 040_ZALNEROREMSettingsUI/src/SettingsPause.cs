@@ -221,6 +221,7 @@ namespace ZALNERO.REM.SettingsUI
                     graphics.DrawImage(image, new Rectangle(0, 0, width, height),
                     new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
                     graphics.Dispose();
+                    image.Dispose();
                     pictureboxImage.Image = bitmap;
                 }
                 catch (OutOfMemoryException outOfMemoryException)
