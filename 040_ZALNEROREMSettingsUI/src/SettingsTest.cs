@@ -123,7 +123,7 @@ namespace ZALNERO.REM.SettingsUI
             {
                 switch (testSetup[i].TestType)
                 {
-                    // None has no panel, so nothing is checked or saved.
+                    // None has only an empty panel, so nothing is checked or saved.
                     case REMCommon.REMTestType.None:
                         break;
                     case REMCommon.REMTestType.AC:
@@ -294,8 +294,9 @@ namespace ZALNERO.REM.SettingsUI
         {
             switch (t.TestType)
             {
-                // None adds no panel.
+                // None adds an empty panel so positions stay in step.
                 case REMCommon.REMTestType.None:
+                    controls.Add(new UserControl());
                     break;
                 case REMCommon.REMTestType.AC:
                     SettingsInputOutputDialog m = new SettingsInputOutputDialog(t, temp, advanced);
@@ -550,6 +551,8 @@ namespace ZALNERO.REM.SettingsUI
                     btnApply.Enabled = false;
                     btnOk.Enabled = false;
                 }
+                else
+                    btnOk.Enabled = true;
             }
             else
             {
@@ -571,8 +574,13 @@ namespace ZALNERO.REM.SettingsUI
                 if (dr == DialogResult.Yes)
                 {
                     // Yes saves and notifies only if every panel validates.
-                    if (ValidateSettings() && SettingsChangedEvent != null)
-                        SettingsChangedEvent();
+                    if (ValidateSettings())
+                    {
+                        if (SettingsChangedEvent != null)
+                            SettingsChangedEvent();
+                    }
+                    else
+                        e.Cancel = true;
                 }
                 else if (dr == DialogResult.Cancel)
                 {
