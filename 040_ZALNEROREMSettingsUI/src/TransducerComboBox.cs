@@ -172,10 +172,10 @@ namespace ZALNERO.REM.SettingsUI
         {
             get 
             {
-                // Out-of-range value returned when the list is empty, so callers must not treat
-                // the result as a defined enum member.
+                // Out-of-range value returned when the list is empty or nothing is selected, so
+                // callers must not treat the result as a defined enum member.
                 Transducers transtucer = (Transducers)(-1);
-                if (_transducerTypes.Count > 0)
+                if (_transducerTypes.Count > 0 && SelectedIndex >= 0)
                     transtucer = _transducerTypes[SelectedIndex];
                 return transtucer;
             }
