@@ -133,6 +133,11 @@ namespace App.Measurement
                 curve.Color = Color.FromArgb(testData.CurveColor);
             GainLineCurve.Color = curve.Color;
 
+            if(reug != null && reug.Count>0)
+                ComputeTargetCurveForReugCoordinates(reug);
+
+            ((InputOutputTest)e).REUGValue = this.ReugValue;
+
             UpdateCurve();
         }
 
