@@ -300,7 +300,7 @@ namespace CnVYtVIfslrMgRDKau
             var sum = 0d;
             var count = 0;
 
-            var from = Convert.ToInt32(BandFrequencies[startIndex - smoothingIndex - 1]) - lowerFrequency;
+            var from = BandOffset(startIndex - smoothingIndex - 1, lowerFrequency);
             var to = Convert.ToInt32(BandFrequencies[startIndex + smoothingIndex - 1]) - lowerFrequency;
             for (var j = from; j < to; j++)
             {
@@ -312,8 +312,8 @@ namespace CnVYtVIfslrMgRDKau
             {
                 var removed = 0d;
                 var added = 0d;
-                from   = Convert.ToInt32(BandFrequencies[band - smoothingIndex - 1]) - lowerFrequency;
-                to   = Convert.ToInt32(BandFrequencies[band - smoothingIndex]) - lowerFrequency;
+                from   = BandOffset(band - smoothingIndex - 1, lowerFrequency);
+                to   = BandOffset(band - smoothingIndex, lowerFrequency);
                 for (var j = from; j < to; j++)
                 {
                     removed += interpolated[j];
@@ -396,6 +396,14 @@ namespace CnVYtVIfslrMgRDKau
             }
 
             return 401;
+        }
+
+        /// <summary>
+        /// Returns the grid offset of a table band, clamped to the start of the grid.
+        /// </summary>
+        private static int BandOffset(int index, int lowerFrequency)
+        {
+            return Math.Max(0, Convert.ToInt32(BandFrequencies[Math.Max(0, index)]) - lowerFrequency);
         }
 
         // band frequencies
