@@ -269,7 +269,8 @@ namespace ZALNERO.REM.TestUI
                     {
                         for (int j = 0; j < situI.GetAdditionalCurves().Length; j++)
                         {
-                            if (((LineCurve)situI.GetAdditionalCurves()[j]).CurveTextMarker == e)
+                            if (situI.GetAdditionalCurves()[j] is LineCurve &&
+                                ((LineCurve)situI.GetAdditionalCurves()[j]).CurveTextMarker == e)
                             {
                                 currentTestUI = situI;
                                 break;
