@@ -49,7 +49,7 @@ namespace ZALNERO.REM.TestUI
         /// </summary>
         private void OnChartMouseClick(object e, MouseEventArgs o)
         {
-            if (false == isDragging)
+            if (false == isDragging || null == pointsCurve)
                 return;
 
             if (o.Button == MouseButtons.Left)
@@ -589,7 +589,7 @@ namespace ZALNERO.REM.TestUI
                     }
                     // If no drawn curve holds the manual target list, the curve holding the
                     // temporary target list is used instead.
-                    if (null == pointsCurve)
+                    if (null == pointsCurve && null != testLogic.TemporaryTarget)
                     {
                         foreach (LineCurve item in targetCurves)
                         {
@@ -675,6 +675,7 @@ namespace ZALNERO.REM.TestUI
                 chart.RemoveMarker(pointMarker);
                 chart.RemoveCurve(pointsCurve);
                 pointMarker = null;
+                pointsCurve = null;
                 BuildAllTargetCurves();
             }
         }

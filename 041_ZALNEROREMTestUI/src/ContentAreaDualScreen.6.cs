@@ -297,6 +297,7 @@ namespace ZALNERO.REM.TestUI
                 leftChart.RemoveMarker(manualTargetcursor);
                 leftChart.RemoveCurve(pointsCurve);
                 manualTargetcursor = null;
+                pointsCurve = null;
                 UpdateTargetCurves();
 
             }
