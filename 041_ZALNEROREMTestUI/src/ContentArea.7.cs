@@ -74,9 +74,9 @@ namespace ZALNERO.REM.TestUI
                     testUi = new TestUICommonResponse(testData, curve);
                     showAsResponse = hlRadioButton.Checked;
                     break;
-                // No view is created for None, so testUi stays null when the AddRemoveCurves call
-                // below is reached.
+                // None gets the common view and is always shown as gain.
                 case REMTestType.None:
+                    testUi = new TestUICommon(testData, curve);
                     break;
                 default:
                     testUi = new TestUICommon(testData, curve);
