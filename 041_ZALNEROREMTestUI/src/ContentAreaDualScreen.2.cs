@@ -225,7 +225,7 @@ namespace ZALNERO.REM.TestUI
                     }
                 }
                 leftChart.UpdateUi();
-                if (mainLogic.SessionLogic.CombinedScreen)
+                if (mainLogic.SessionLogic.CombinedScreen && activeTestUI != null)
                 {
                     // In combined screen, clicking a label also switches the current test logic to
                     // the clicked curve's test.
@@ -270,7 +270,7 @@ namespace ZALNERO.REM.TestUI
                 primaryChart.RemoveCurve(item.TestCurve);
                 DetachMarkerEvents(item.TestCurve);
                 Curve[] array = item.GetAdditionalCurves();
-                foreach (Curve additionalCurve in array)
+                foreach (Curve additionalCurve in array ?? new Curve[0])
                 {
                     DetachMarkerEvents(additionalCurve);
                 }
@@ -289,7 +289,7 @@ namespace ZALNERO.REM.TestUI
         private void RefreshTestDisplay()
         {
             // Curve information is shown only when data exists for the current ear. A null
-            // testLogic makes the call after this block throw.
+            // testLogic skips the chart refresh after this block.
             if (testLogic == null || testLogic.TestDataSet.HasData(mainLogic.CurrentEarSide))
             {
                 if (testLogic != null && testLogic.TestDataSet.CurrentTest != null)
@@ -300,7 +300,7 @@ namespace ZALNERO.REM.TestUI
                     ShowCurveInformation(list, list2);
                 }
             }
-            Chart chart = GetChartForGroup(testLogic.TestGroup());
+            Chart chart = testLogic == null ? null : GetChartForGroup(testLogic.TestGroup());
             if (chart != null)
             {
                 RefreshCombinedScreen(testLogic.TestSetup.AllowCombinedScreenMode);
@@ -355,9 +355,10 @@ namespace ZALNERO.REM.TestUI
         {
             // Disabling removes the limit curve and clears the field, so a later enable builds a
             // fresh one.
-            if (!e && lineCurve != null)
+            if (!e)
             {
-                leftChart.RemoveCurve(lineCurve);
+                if (lineCurve != null)
+                    leftChart.RemoveCurve(lineCurve);
                 leftChart.UpdateUi();
                 lineCurve = null;
                 return;
