@@ -140,7 +140,7 @@ namespace ZALNERO.REM.TestUI
 			// An alpha of 30 out of 255 gives a faint tint of about 12 percent. For transmission
 			// tests the ear color shades the primary chart; for all other tests it shades the left
 			// chart, and the remaining chart gets a neutral white tint.
-			if( testLogic.TestSetup.TestType == REMTestType.Transmission )
+			if( testLogic != null && testLogic.TestSetup.TestType == REMTestType.Transmission )
 			{
 				secondFilledCurve.Color = Color.FromArgb( 30, c );
 				filledCurve.Color = Color.FromArgb( 30, Color.White );
