@@ -201,7 +201,7 @@ namespace ZALNERO.REM.TestUI
                         }
 
                         // manual Target exist?
-                        if (pointsCurve == null)
+                        if (pointsCurve == null && testLogic.TemporaryTarget != null)
                         {
                             // go through curves
                             foreach (LineCurve curve in lineCurves)
