@@ -17,7 +17,7 @@ namespace ZALNERO.REM.TestUI
         }
 
         /// <summary>
-        /// A null data leaves the text box empty and makes OK do nothing.
+        /// A null data leaves the text box empty and makes OK close the dialog without saving.
         /// </summary>
         public CurveCommentDialog(ZALNERO.REM.TestData.TestData data)
             : this()
@@ -33,10 +33,13 @@ namespace ZALNERO.REM.TestUI
 
         private void ok_Click(object sender, EventArgs e)
         {
-            // Without data there is nothing to save, so DialogResult stays unset and the dialog
-            // stays open; ControlBox is false, so there is no other close button.
+            // Without data there is nothing to save, so the dialog closes with Cancel;
+            // ControlBox is false, so there is no other close button.
             if (testData == null)
+            {
+                DialogResult = DialogResult.Cancel;
                 return;
+            }
 
             testData.CurveComment = commentTextBox.Text;
             // Setting DialogResult closes a modal dialog; the comment is written first so callers

@@ -34,7 +34,7 @@ namespace ZALNERO.HIT.TestUI
             // before it is filled here.
             Data = data;
 
-            // With no data the text box stays empty and OK will not store anything.
+            // With no data the text box stays empty and OK closes without storing anything.
             if (Data == null) { return; }
             CommentTextBox.Text = data.CurveComment;
         }
@@ -49,9 +49,8 @@ namespace ZALNERO.HIT.TestUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OkButton_Click(object sender, EventArgs e)
         {
-            // Without data the click neither stores the text nor sets DialogResult, so the dialog
-            // stays open unless closed some other way.
-            if (Data == null) { return; }
+            // Without data nothing is stored and the dialog closes with Cancel.
+            if (Data == null) { DialogResult = System.Windows.Forms.DialogResult.Cancel; return; }
             Data.CurveComment = CommentTextBox.Text;
             // Setting DialogResult closes a modally shown dialog and reports OK; the comment is
             // written before that, so the caller sees the new text.
