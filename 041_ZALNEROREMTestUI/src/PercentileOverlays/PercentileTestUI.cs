@@ -106,6 +106,15 @@ namespace PercentileOverlays
 			this.testPanel = IndependetTestPanel;
 			this.printSpl = PrintSPL;
 			this.curve.DataList = (IList<XYPoint>) this.data;
+			if (this.testPanel != null)
+			{
+				this.ReferenceCurve = this.testPanel.NewCurve<LineCurve>();
+				this.ReferenceCurve.CoordinateSystem = this.curve.CoordinateSystem;
+				this.ReferenceCurve.DataList = this.reference_data;
+				this.testPanel.AddCurve(this.ReferenceCurve);
+			}
+			else
+				this.ReferenceCurve = this.curve.Parent.NewCurve<LineCurve>();
 			if (!this.printSpl)
                 this.curve.Parent.RemoveCurve(this.curve);
 
@@ -175,7 +184,7 @@ namespace PercentileOverlays
 			// The view overlay is detached from testPanel, which may be null when it was never
 			// attached.
 			this.PercentileAnalysisOverlay.Dettach(this.testPanel);
-			this.MeasuredDataPercentileOverlay.Dettach(this.curve.Parent);
+			this.MeasuredDataPercentileOverlay.Dettach(chart);
 		}
 
 		public override sealed void UpdateCurve()
@@ -194,10 +203,6 @@ namespace PercentileOverlays
 			{
 				try
 				{
-					// Runs before smoothing, so in HL view the curves get a conversion of the
-					// previous contents of data and reference_data.
-					this.ConvertHLtoSPL();
-
 					if (this.testData.ColorAsOverlay)
 						this.curve.Color = Color.Gray;
 					else
@@ -207,6 +212,10 @@ namespace PercentileOverlays
 					// directly.
 					HITREMTools.SmoothData(this.testData.Settings.SmoothingIndex, this.testData.MeasurementData, ref this.data);
 					HITREMTools.SmoothData(this.testData.Settings.SmoothingIndex, ((SpeechMapTest)this.testData).ReferenceData, ref this.reference_data);
+
+					// Runs after smoothing, so in HL view the curves get a conversion of the
+					// current contents of data and reference_data.
+					this.ConvertHLtoSPL();
 
 					this.curve.Hidden = this.testData.HideCurve;
 					this.ReferenceCurve.Hidden = this.testData.HideCurve;
@@ -287,6 +296,7 @@ namespace PercentileOverlays
 			get
 			{
 				if (this.curve != null && !curve.Hidden 
+					&& this.curve.Parent != null
 					&& this.curve.Parent.CurveExist(this.curve) 
 					&& ((LineCurve)curve).CurveTextMarker.Marked)
 					return this.curve;
