@@ -89,7 +89,8 @@ namespace ZALNERO.REM.TestUI
       if (simple)
       {
         // In simple mode the chart panel spans both columns in place of the information control.
-        informations.Visible = false;
+        if (informations != null)
+          informations.Visible = false;
         tableLayoutPanel.SetColumnSpan(panel, 2);
       }
       else
