@@ -14,7 +14,7 @@ namespace ZALNERO.REM.TestUI
 
         private int inputlevelValue = 70;
         private bool allowInputlevelEvent = false;
-        private bool _scrollBarInputLevelEnabled;
+        private bool _scrollBarInputLevelEnabled = true;
 
         private bool _reverseYAxis;
         private bool _decadeLinesVisible;
@@ -160,17 +160,18 @@ namespace ZALNERO.REM.TestUI
         public int InputlevelValue {
             get { return inputlevelValue; }
             set {
-                // Cleared before the range checks so that the ValueChanged this assignment causes
-                // does not raise InputLevelChanged; the handler sets the flag again after that one
-                // call.
-                allowInputlevelEvent = false;
-
                 if ( value < inputLevelScrollBar.Minimum) {
                     return;
                 }
                 if (value > inputLevelScrollBar.Maximum) {
                     return;
                 }
+                // Cleared so that the ValueChanged this assignment causes does not raise
+                // InputLevelChanged; the handler sets the flag again after that one call. If the
+                // slider does not move, the earlier state is put back.
+                bool wasAllowed = allowInputlevelEvent;
+                int oldScrollValue = inputLevelScrollBar.Value;
+                allowInputlevelEvent = false;
                 inputlevelValue = value;
                 if ( inputlevelValue == inputLevelScrollBar.Maximum ) {
                     inputLevelScrollBar.Value = inputLevelScrollBar.Minimum;
@@ -180,6 +181,9 @@ namespace ZALNERO.REM.TestUI
                     // Simplifies to Minimum + Maximum - level; the two branches above give the
                     // same result for the end values.
                     inputLevelScrollBar.Value = inputLevelScrollBar.Maximum - ( inputLevelScrollBar.Maximum - inputLevelScrollBar.Minimum - ( inputLevelScrollBar.Maximum - inputlevelValue ) );
+                }
+                if ( inputLevelScrollBar.Value == oldScrollValue ) {
+                    allowInputlevelEvent = wasAllowed;
                 }
             }
         }
