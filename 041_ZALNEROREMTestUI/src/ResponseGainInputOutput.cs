@@ -702,7 +702,7 @@ namespace ZALNERO.REM.TestUI
             {
                 MoveDataLabel(newLabelPosition);
             }
-            if (e.Button == System.Windows.Forms.MouseButtons.Right)
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && this.targetsTestUI != null)
             {
                 bool bReadOnly = false;
                 System.Windows.Forms.ContextMenu popupMenu = new System.Windows.Forms.ContextMenu();
@@ -1788,8 +1788,8 @@ namespace ZALNERO.REM.TestUI
 			{
 				// 일정 간격으로 grid를 만들기
 				ya.SetAutoGrid( 11, LineStyle.Solid );
-				ya.AddMultipleLabels( 1, (double[])YaxisDefines.GetRange( ya.Min, ya.Max ) );
 			}
+			ya.AddMultipleLabels( 1, (double[])YaxisDefines.GetRange( ya.Min, ya.Max ) );
 			#endregion
 		}
 
@@ -2334,7 +2334,19 @@ namespace ZALNERO.REM.TestUI
 			// Showing the screen re-runs the logic change, which rebuilds curves and targets.
 			if( this.Visible == true && this.lgcResponseGainInputOutput != null )
 			{
-				this.eTestType = this.lgcResponseGainInputOutput.ActiveTestType;
+				REMTestType activeType = this.lgcResponseGainInputOutput.ActiveTestType;
+				if( (activeType & REMTestType.InputOutputIndependentTest) > 0 )
+				{
+					this.eTestType = REMTestType.InputOutputIndependentTest;
+				}
+				else if( activeType == REMTestType.InsertionGainContinuous )
+				{
+					this.eTestType = REMTestType.InsertionGainContinuous;
+				}
+				else
+				{
+					this.eTestType = REMTestType.ResponseGainContinuous;
+				}
 				OnCurrentTestLogicChanged( lgcResponseGainInputOutput );
 				UpdateTargetData();
 			}
@@ -2556,6 +2568,11 @@ namespace ZALNERO.REM.TestUI
 					clickedTarget = target;
 					break;
 				}
+			}
+			if( clickedTarget == null && lgcInsertionGain != null && lgcInsertionGain.TemporaryTarget != null &&
+				clickedCurve.DataList == lgcInsertionGain.TemporaryTarget.TargetDataList )
+			{
+				clickedTarget = lgcInsertionGain.TemporaryTarget;
 			}
 			if( clickedTarget == null && lgcResponse.TemporaryTarget != null )
 			{
