@@ -43,9 +43,9 @@ namespace ZALNERO.REM.TestUI
 			{
 				if (this.mainLogic.CurrentEarSide == EarSide.Both)
 				{
-					// Assumes leftTest and activeTestUi are set and hold SpeechMapTest data
-					// whenever both ears are measured; a null or other test type throws here.
-					this.volumeIndicator.ValueLeft = ((SpeechMapTest)this.leftTest.TestData).RMSValue;
+					// Assumes activeTestUi is set and the tests hold SpeechMapTest data whenever both
+					// ears are measured; until a left test is stored the left bar shows 0.
+					this.volumeIndicator.ValueLeft = this.leftTest != null ? ((SpeechMapTest)this.leftTest.TestData).RMSValue : 0;
 					this.volumeIndicator.ValueRight = ((SpeechMapTest)this.activeTestUi.TestData).RMSValue;
 					this.volumeIndicator.Update();
 				}
