@@ -277,9 +277,8 @@ namespace ZALNERO.REM.TestUI
 				}
 				List<string> labels = new List<string>();
 				List<string> values = new List<string>();
-				// activeTestUi is dereferenced without a null check here, unlike the call just
-				// above it.
-				activeTestUi.TestData.GetCurveInformation(labels, values);
+				// With no active curve, the labels come from the current test of the logic.
+				(activeTestUi?.TestData ?? testLogic.TestDataSet.CurrentTest).GetCurveInformation(labels, values);
 				AddTestLabels(labels, values);
 			}
 		}
