@@ -155,7 +155,7 @@ namespace ZALNERO.REM.TestUI
 			this.leftChart.CurvesInFront = false;
 			this.leftChart.CustomMargin = new Padding(-1);
 			resources.ApplyResources(this.leftChart, "chartRightCurve");
-			this.leftChart.Earside = ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left;
+			this.leftChart.Earside = ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right;
 			this.leftChart.FMMode = REMCommon.FMMode.Off;
 			this.leftChart.FMModeEnabled = false;
 			this.leftChart.ForceGdiDrawing = false;
