@@ -294,7 +294,7 @@ namespace ZALNERO.REM.TestUI
             newdata.Clear();
             // Out-of-range factors, including 0 and negative values, pass the data through
             // unchanged.
-            if (smoothingfactorParam < 1 || smoothingfactorParam > 10)
+            if (smoothingfactorParam < 1 || smoothingfactorParam > 10 || data.Count < 2)
             {
                 lock (data)
                 {
@@ -343,10 +343,10 @@ namespace ZALNERO.REM.TestUI
                     {
                         xInterpolated[k] = (y2 - y1) * ((xEndExt + k) - (x1)) / (x2 - x1) + y1; // (y-y1)/(x-x1)=(y2-y1)/(x2-x1)
                     }
-                    // On reaching the right end of a segment, move to the next one.
+                    // On reaching the right end of a segment, move on past every segment that ends here.
                     // lastsmoothXVelemenX ends up one below the X where the last point was
                     // reached, and it limits the output below.
-                    if ((currentIndex + 1 < data.Count) && ((xEndExt + k) >= x2))
+                    while ((currentIndex + 1 < data.Count) && ((xEndExt + k) >= x2))
                     {
                         currentIndex++;
                         lastsmoothXVelemenX = (xEndExt + k) - 1;

@@ -551,7 +551,7 @@ namespace ZALNERO.HIT.TestUI
          int ivalue = -160;
 
          newdata.Clear();
-         if ((smoothingfactor < 1) || (smoothingfactor > 10))
+         if ((smoothingfactor < 1) || (smoothingfactor > 10) || (data.Count < 2))
             {
             foreach (XYPoint p in data)
                {
@@ -590,7 +590,7 @@ namespace ZALNERO.HIT.TestUI
                {
                interpolatedvalues[i] = ((nextY - prevY) * ((lowestfrequency + i) - prevX) / (nextX - prevX)) + prevY; //alle Messwerteb zwischen 32 und 63 Hz 
                }
-            if ((convertedvalueindex + 1 < data.Count) && (lowestfrequency + i >= nextX)) //wenn eine Messfrequenz erreicht wird
+            while ((convertedvalueindex + 1 < data.Count) && (lowestfrequency + i >= nextX)) //wenn eine Messfrequenz erreicht wird
                {
                ++convertedvalueindex; //dann wird der Index hochgestuft
                calculatetoindex = (lowestfrequency + i) - 1;
