@@ -65,6 +65,7 @@ namespace ZALNERO.REM.TestUI
             // when printGain is set.
             if (!printSPL)
                 curve.Parent.RemoveCurve(curve);
+            this.UpdateCurve();
 
             // In print the gain curve takes the response curve's color and does not follow
             // ColorAsOverlay.
