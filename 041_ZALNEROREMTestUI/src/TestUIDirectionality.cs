@@ -234,6 +234,7 @@ namespace ZALNERO.REM.TestUI
                    if(CurveBack != null && CurveBack.DataList.Count > 0)
                    CurveBack.CurveTextMarker.Text = printNumber.ToString();
                }
+               ((LineCurve)this.curve).TextMarkerVisible = value;
                // Also runs UpdateCurve, so setting this property redraws the curves.
                this.UpdateCurve();
             }
@@ -304,9 +305,11 @@ namespace ZALNERO.REM.TestUI
                     
                   // The smoothing factor comes from the test settings. Results go into the lists
                   // bound to the front and back curves.
+                  HITREMTools.SmoothData(testData.Settings.SmoothingIndex, diresd.MeasurementData, ref smoothedMeasurementData);
                   HITREMTools.SmoothData(testData.Settings.SmoothingIndex, diresd.MeasurementDataFront, ref smoothedMeasurementDataFront);
                     HITREMTools.SmoothData(testData.Settings.SmoothingIndex, diresd.MeasurementDataBack, ref smoothedMeasurementDataBack);
                     // Tells the graph the bound lists have changed so that it redraws.
+                    ((LineCurve)this.curve).DataChanged();
                     this.CurveFront.DataChanged();
                     this.CurveBack.DataChanged();
 
