@@ -112,7 +112,7 @@ namespace ZALNERO.REM.TestUI
       if (DesignMode) return;
       if (!Visible) 
         tableLayoutPanel.Controls.Remove(informations);
-      else 
+      else if (informations != null)
         tableLayoutPanel.Controls.Add(informations,1,0);
 
       base.OnVisibleChanged(e);

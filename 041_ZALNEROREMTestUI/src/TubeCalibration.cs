@@ -291,8 +291,10 @@ namespace ZALNERO.REM.TestUI
             if (simple)
             {
                 // In simple mode the graph spans both columns and covers the side panel's column;
-                // the panel's Visible flag is left unchanged.
+                // the side panel is hidden.
                 tableLayoutPanel.SetColumnSpan(graphContainer, 2);
+                if (m_TestInformationControl != null)
+                    m_TestInformationControl.Visible = false;
             }
             else
             {
@@ -318,7 +320,7 @@ namespace ZALNERO.REM.TestUI
             // this control is hidden, and the panel can be added to another table in the meantime.
             if (!this.Visible) //When set to invisible, remove first. This will also prevent layout of this control when laying out the other then.
                 tableLayoutPanel.Controls.Remove(m_TestInformationControl);
-            else
+            else if (m_TestInformationControl != null)
                 tableLayoutPanel.Controls.Add(m_TestInformationControl, 1, 0);
             // Base is called after the panel is added or removed, so handlers of VisibleChanged
             // see the final set of controls.
