@@ -771,7 +771,7 @@ namespace ZALNERO.REM.TestUI {
 
 			// FM mode is applied last, after the charts are rebuilt, so the saved and temporary
 			// input levels use the new test logic.
-			ApplyFMMode(ResponseGainTestLogic.FMMode);
+			ApplyFMMode(ResponseGainTestLogic != null ? ResponseGainTestLogic.FMMode : REMCommon.FMMode.Off);
 		}
 
 		private void ResetUpdateState()
