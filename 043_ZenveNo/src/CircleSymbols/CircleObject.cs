@@ -189,7 +189,7 @@ namespace CircleSymbols
         public void DrawObject(Graphics g, Color borderColor)
         {
             if (Position == _mEmptyPoint) return;
-            if (GetFillColor() != Color.Transparent)
+            if (GetFillColor().ToArgb() != Color.Transparent.ToArgb())
             {
                 using (SolidBrush br = new SolidBrush(borderColor))
                 {
@@ -199,7 +199,7 @@ namespace CircleSymbols
             }
             // When the stored border colour is transparent the outline is skipped, even if a
             // highlight colour was passed in.
-            if (GetBorderColor() == Color.Transparent) return;
+            if (GetBorderColor().ToArgb() == Color.Transparent.ToArgb()) return;
             using (Pen pen = new Pen(borderColor))
             {
                 g.SmoothingMode = SmoothingMode.HighQuality;
