@@ -230,7 +230,7 @@ namespace Polygons
             }
             // In this single-colour mode the given colour replaces both fill and border, but a
             // transparent fill stays unfilled and a transparent border stays undrawn.
-            if (GetFillColor() != Color.Transparent)
+            if (GetFillColor().ToArgb() != Color.Transparent.ToArgb())
             {
                 using (SolidBrush brush = new SolidBrush(color))
                 {
@@ -238,7 +238,7 @@ namespace Polygons
                     graphics.FillPolygon(brush, points.ToArray());
                 }
             }
-            if (GetBorderColor() == Color.Transparent)
+            if (GetBorderColor().ToArgb() == Color.Transparent.ToArgb())
             {
                 return;
             }
