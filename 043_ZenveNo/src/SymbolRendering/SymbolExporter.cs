@@ -386,7 +386,12 @@ namespace SymbolRendering
                 memoryEncoder.Frames.Add(BitmapFrame.Create(bitmap));
                 memoryEncoder.Save(memoryStream);
                 memoryStream.Flush();
-                return Image.FromStream(memoryStream);
+                using (Image streamImage = Image.FromStream(memoryStream))
+                {
+                    Bitmap copy = new Bitmap(streamImage);
+                    copy.SetResolution(streamImage.HorizontalResolution, streamImage.VerticalResolution);
+                    return copy;
+                }
             }
         }
 
@@ -416,8 +421,12 @@ namespace SymbolRendering
                 PngBitmapEncoder memoryEncoder = new PngBitmapEncoder();
                 memoryEncoder.Frames.Add(BitmapFrame.Create(bitmap));
                 memoryEncoder.Save(memoryStream);
-                Image image = Image.FromStream(memoryStream);
-                return image;
+                using (Image streamImage = Image.FromStream(memoryStream))
+                {
+                    Bitmap image = new Bitmap(streamImage);
+                    image.SetResolution(streamImage.HorizontalResolution, streamImage.VerticalResolution);
+                    return image;
+                }
             }
         }
 
