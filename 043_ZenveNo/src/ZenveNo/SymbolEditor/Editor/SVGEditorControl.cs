@@ -420,12 +420,12 @@ namespace ZenveNo.SymbolEditor.Editor
             {
                 CircleSymbols.CircleObject C = (CircleSymbols.CircleObject)selectedObject;
 
-                double temp1 = C.Width / 2.0;
+                double temp1 = OriginalPoint + newY;
 
                 // With the values from PMouseDown (Width 40 at X 90, so newX 100, newY 10,
                 // OriginalPoint 10), snapping the cursor to X 140 gives 10 + (140 + 20 - 100) + 10
-                // = 80. The formula reads the current Width, so each move starts from the result
-                // of the previous one.
+                // = 80. The half-size comes from the values stored at mouse down, so each move
+                // starts from the original size.
                 C.Width = OriginalPoint + (MouCoor.X + (int)Math.Round(temp1) - newX) + newY;
 
                 ObjectSelected(selectedObject);
@@ -435,7 +435,7 @@ namespace ZenveNo.SymbolEditor.Editor
             {
                 CircleSymbols.CircleObject C = (CircleSymbols.CircleObject)selectedObject;
 
-                double temp2 = C.Height / 2.0;
+                double temp2 = OriginalPoint + newY;
 
                 // Works like the width case above. PMouseDown has stored the Y-handle values in
                 // newX and newY.
