@@ -167,13 +167,14 @@ namespace ZenveNo.SymbolEditor.Editor
         /// <summary>
         /// Opens the property panel that matches the exact runtime type of the object. The type
         /// check uses exact equality, so subclasses of these shapes open no panel and only hide the
-        /// list. A null object only refreshes the list and canvas.
+        /// list and any open panel. A null object only refreshes the list and canvas.
         /// </summary>
         private void ProcessObject(ISVGObject e)
         {
             if (e != null)
             {
                 ObjectListPanel.Visible = false;
+                PolygonPanel.Visible = EllipsePanel.Visible = LinePanel.Visible = false;
 
                 if (e.GetType() == typeof(PolygonObject))
                 {
