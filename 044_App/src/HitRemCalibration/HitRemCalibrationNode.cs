@@ -335,15 +335,9 @@ namespace HitRemCalibration
             }
 
             string level = XmlConvert.ToString(key.Level);
-            string inputSignal = string.Format("Speaker{0}", key.Signal);
-            if (key.Signal == SignalType.Speech)
-            {
-                inputSignal += "ActualSPL";
-            }
-            // Looks up an existing element to overwrite by Type, transducer, level, order and a
-            // Speaker-prefixed signal name. A new element is created with the bare signal name, so
-            // this lookup and the attribute written below use different text.
-            string xPath = string.Format("HearingAidPhoneProbes/preRecordedProbeData[@Type='{0}'][@TransducerType='{1}'][@Signal={2}][@order='{3}'][@Input_signal='{4}']", type, transducerType, level, key.CalibrationLevel, inputSignal);
+            // Looks up an existing element to overwrite by Type, transducer, level, order and the
+            // bare signal name, the same text as the attribute written below.
+            string xPath = string.Format("HearingAidPhoneProbes/preRecordedProbeData[@Type='{0}'][@TransducerType='{1}'][@Signal={2}][@order='{3}'][@Input_signal='{4}']", type, transducerType, level, key.CalibrationLevel, key.Signal.ToString());
             XmlElement dataNode = node.SelectSingleNode(xPath) as XmlElement;
 
             // A null value removes the matching element instead of writing an empty one.
