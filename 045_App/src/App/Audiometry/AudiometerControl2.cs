@@ -300,7 +300,11 @@ internal class AudiometerControl2 : HardwareConnection, IFilter, IAudiometerChan
         // Connect does not recreate it.
         lock (this)
         {
-            pulseTimer.Enabled = false;
+            if (pulseTimer != null)
+            {
+                pulseTimer.Enabled = false;
+            }
+
             pulseTimer = null;
         }
     }
