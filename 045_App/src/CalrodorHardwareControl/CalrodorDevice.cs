@@ -325,9 +325,11 @@ namespace CalrodorHardwareControl
             keyboard.Connect();
             controlFlags = 0;
             connection.SendValues(CommandCode.SetControlFlags, new object[] { 0 });
-            // Invoke on a null delegate throws, so this needs at least one ConnectionEstablished
-            // subscriber.
-            hardwareConnected.Invoke(this);
+            // Subscribers, if any, are notified that the connection is established.
+            if (hardwareConnected != null)
+            {
+                hardwareConnected.Invoke(this);
+            }
         }
 
         public override void Disconnect(bool wasConnected)
