@@ -395,6 +395,10 @@ namespace HitRemMeasurement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Stop()
 		{
+			if (!referenceReceived)
+			{
+				connection.UnregisterEventReceiver((CommandCode)37377);
+			}
 			MeasurementEnded();
 		}
 
@@ -558,6 +562,10 @@ namespace HitRemMeasurement
 			// An error status ends the run at once, without waiting for reference data.
 			if (endStatus != 0)
 			{
+				if (!referenceReceived)
+				{
+					connection.UnregisterEventReceiver((CommandCode)37377);
+				}
 				if (endMeasurement != null)
 				{
 					endMeasurement(endStatus);
