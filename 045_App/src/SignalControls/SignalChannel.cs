@@ -39,6 +39,7 @@ namespace SignalControls
             get { return signalType; }
             set
             {
+                int oldMaster = FindMaster();
                 signalType = value;
                 switch (signalType)
                 {
@@ -55,9 +56,9 @@ namespace SignalControls
                 connection.SendValues(CommandCode.UserInputChannel, index, TranslateSignalType(signalType));
 
                 int newMaster = FindMaster();
-                // The master is sent only when this channel is grouped with others, since an
-                // ungrouped channel is its own master.
-                if (newMaster != index)
+                // The master is sent when this channel is grouped with others, or was grouped
+                // before this change, so that leaving a group is also sent.
+                if (newMaster != index || oldMaster != index)
                 {
                     SetMasterChannel(newMaster);
                 }
