@@ -321,12 +321,14 @@ namespace StkInterface
             /// is an HRESULT, with negative values meaning failure, and it is not turned into an
             /// exception.
             /// </summary>
+            [PreserveSig]
             int Get( ref KSPROPERTY_STK_CUSTOM_CONTROL_S pStkCustomControl );
 
             /// <summary>
             /// The driver applies the values from the fields that Property.Id selects. Like Get, it
             /// returns an HRESULT instead of throwing.
             /// </summary>
+            [PreserveSig]
             int Set( ref KSPROPERTY_STK_CUSTOM_CONTROL_S pStkCustomControl );
         }
         #endregion
