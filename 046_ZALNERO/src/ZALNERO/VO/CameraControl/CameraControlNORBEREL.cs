@@ -189,11 +189,9 @@ namespace ZALNERO.VO.CameraControl
 
         public void TryToConnect()
         {
-            ConnectDelegate connectDelegate = new ConnectDelegate(ConnectCamera);
-
-            // This opens the camera without connecting the hardware button and without setting the
-            // connected flag.
-            connectDelegate.BeginInvoke(cameraSettings, videoBox, null, null);
+            // Connecting goes through Connected, so the hardware button is connected and the flag
+            // is set before the camera is opened.
+            if (!connected) Connected = true;
         }
 
         public void TryToDisconnect()
