@@ -256,6 +256,7 @@ namespace ZALNERO.VO.Data
 			System.IO.StreamReader sr = new System.IO.StreamReader(iSession.Settings);
             iSession.Settings.Position = 0;
             string xmlString = sr.ReadToEnd();
+			if (xmlString == "") return;
 			xmlDoc.LoadXml(xmlString);
 			XmlElement docClass = xmlDoc.DocumentElement;
 
