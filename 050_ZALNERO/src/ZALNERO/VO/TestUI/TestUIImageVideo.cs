@@ -869,6 +869,18 @@ namespace ZALNERO.VO.TestUI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                timerCameraDocked.Dispose();
+                timerCameraSearch.Dispose();
+                timerCameraConnected.Dispose();
+                MainLogic.Instance.ProtocolChangedEvent -= new ProtocolChangedDelegate(MainLogic_ProtocolChangedEvent);
+                if (voLogic != null)
+                {
+                    MainLogic.Instance.earSideChangedEvent -= new EarSideChanged(MainLogic_earSideChangedEvent);
+                    MainLogic.Instance.SessionLogic.MainSessionChangedEvent -= new MainSessionChangedDelegate(SessionLogic_MainSessionChangedEvent);
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
