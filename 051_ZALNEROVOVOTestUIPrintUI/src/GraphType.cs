@@ -161,6 +161,7 @@ namespace ZALNERO.VO.VOTestUIPrint.UI
             whiteBorderCheckBox.CheckedChanged += new System.EventHandler(this.WhiteBorderCheckBox_CheckedChanged);
 
             resources.ApplyResources(this.penstrokeCheckBox, "AWcBgqGKPD");
+            penstrokeCheckBox.Checked = true;
             penstrokeCheckBox.ForeColor = System.Drawing.Color.White;
             penstrokeCheckBox.Image = null;
             penstrokeCheckBox.MinimumSize = new System.Drawing.Size(0, 0);
@@ -169,6 +170,7 @@ namespace ZALNERO.VO.VOTestUIPrint.UI
             penstrokeCheckBox.CheckedChanged += new System.EventHandler(this.PenstrokeCheckBox_CheckedChanged);
 
             resources.ApplyResources(this.imageInformationCheckBox, "giHBq43dCY");
+            imageInformationCheckBox.Checked = true;
             imageInformationCheckBox.ForeColor = System.Drawing.Color.White;
             imageInformationCheckBox.Image = null;
             imageInformationCheckBox.MinimumSize = new System.Drawing.Size(0, 0);
