@@ -351,10 +351,11 @@ namespace ZALNERO.VO.VOUIControls
 			if (ImageData.ReadOnly)
 				return;
 
-			// In freehand mode nothing is recorded while strokes are hidden.
+			// In freehand mode nothing is recorded while strokes are hidden, nor on a right-click,
+			// which opens the context menu.
 			if (AsMode.Checked)
 				OnArrow_MouseDown(e);
-			else if (HideStroke == false)
+			else if (HideStroke == false && e.Button != MouseButtons.Right)
 				OnFreeHand_MouseDown(e);
 
 			OnCursorMode();
@@ -369,8 +370,9 @@ namespace ZALNERO.VO.VOUIControls
 		{
 			base.OnSizeChanged(e);
 			// Rebuilt on every resize, from the current image size and control size. Until the
-			// first resize tool is null, and DrawBitmap leaves the raw image.
-			tool = new ImageTool(Image.Size, this.Size);
+			// first resize with an image, tool is null, and DrawBitmap leaves the raw image.
+			if (Image != null)
+				tool = new ImageTool(Image.Size, this.Size);
 		}
 
 		/// <summary>
@@ -424,7 +426,8 @@ namespace ZALNERO.VO.VOUIControls
 			MouseDown = false;
 			OnCursorMode();
 
-			if (AsMode.Checked == false)
+			// A right-click began no stroke, so it has none to finish.
+			if (AsMode.Checked == false && e.Button != MouseButtons.Right)
 				OnFreeHand_MouseUp();
 			base.OnMouseUp(e);
 		}
