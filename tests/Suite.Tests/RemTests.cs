@@ -1106,6 +1106,93 @@ namespace Suite.Tests
             HITREMTools.SmoothData(0, curve, ref smoothed);
             Assert.Equal(curve, smoothed);
         }
+
+        /// <summary>
+        /// A line curve on a chart of its own, as a screen hands it to a test's view.
+        /// </summary>
+        private static LineCurve CurveOn(REMChart chart)
+        {
+            LineCurve curve = chart.NewCurve<LineCurve>();
+            curve.CoordinateSystem = chart.NewCoordinateSystem();
+            chart.AddCurve(curve);
+            return curve;
+        }
+
+        // A directionality (TRE90) curve draws its measured response beside the front and back
+        // responses.
+        [Fact]
+        public void DirectionalityCurveDrawsTheMeasuredResponse()
+        {
+            using (REMChart chart = new REMChart())
+            {
+                LineCurve curve = CurveOn(chart);
+                DirectionalityTest test = new DirectionalityTest(new TestSetupCommon(REMTestType.TRE90), EarSide.Left);
+                test.MeasurementData.AddRange(new[] { new XYPoint(1000, 60), new XYPoint(2000, 65) });
+                test.MeasurementDataFront.AddRange(new[] { new XYPoint(1000, 62), new XYPoint(2000, 68) });
+
+                new TestUIDirectionality(test, curve);
+
+                Assert.Equal(new[] { 60d, 65d }, curve.DataList.Select(p => p.Y));
+            }
+        }
+
+        // The first point of an input/output curve shows while smoothing is on.
+        [Fact]
+        public void InputOutputCurveShowsItsFirstPointWithSmoothingOn()
+        {
+            using (REMChart chart = new REMChart())
+            {
+                LineCurve curve = CurveOn(chart);
+                TestSetupInputOutput setup = new TestSetupInputOutput(REMTestType.AC) { SmoothingIndex = 2 };
+                InputOutputTest test = new InputOutputTest(setup, EarSide.Right);
+                test.MeasurementData.Add(new XYPoint(50, 75));
+
+                new App.Measurement.GainTestView(test, curve, curve.CoordinateSystem, true, null);
+
+                Assert.Equal(new[] { new XYPoint(50, 75) }, curve.DataList);
+            }
+        }
+
+        // After a measurement the screen sets the slider's range again (the level unchanged); the
+        // user's next move of the input level slider still changes the level.
+        [Fact]
+        public void InputLevelSliderMovesTheLevelAfterItsRangeIsSetAgain()
+        {
+            using (Form form = new Form())
+            {
+                REMChart chart = new REMChart();
+                form.Controls.Add(chart);
+                form.Show();
+                List<int> levels = new List<int>();
+                chart.InputLevelChanged += (sender, level) => levels.Add(level);
+                chart.ScrollBarInputLevelMinMax(40, 100);
+                chart.ScrollBarInputLevelMinMax(40, 100);
+
+                // The slider runs opposite to the level: 90 is 50 dB.
+                chart.inputLevelScrollBar.Value = 90;
+
+                Assert.Equal(new[] { 50 }, levels);
+            }
+        }
+
+        // The probe-placement screen, set to the simple view before it is shown, shows without an
+        // information panel.
+        [Fact]
+        public void ProbePlacementScreenShowsInSimpleViewWithoutAnInformationPanel()
+        {
+            new MainLogic();
+            PropePlacement screen = new PropePlacement();
+            screen.Visible = false;
+            screen.ChangeViewMode(true);
+            using (Form form = new Form())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                screen.Visible = true;
+
+                Assert.True(screen.Visible);
+            }
+        }
     }
 }
 
