@@ -556,6 +556,81 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void DistortionPanelSavesTheLevelsItShows()
+        {
+            NewLogic();
+            TestSetupHarmonicDistortion distortion = new TestSetupHarmonicDistortion(HITTestTypes.HarmonicDistortion, ProtocolType.Manual);
+            distortion.TestName = "Distortion";
+            distortion.FrequencyLimits.Add(new FrequencyLimit { Frequency = 500, Level = 70d, PercentTHD = 3d });
+            distortion.FrequencyLimits.Add(new FrequencyLimit { Frequency = 1000, Level = 70d, PercentTHD = 3d });
+            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { distortion }, distortion))
+            {
+                settings.Show();
+                object panel = Field<object>(settings, "selectedControl");
+                // 500 Hz at 65 dB, 1 kHz off.
+                Field<System.Windows.Forms.ComboBox>(panel, "comboxHarmonicDistortion500Hz").SelectedIndex = 2;
+                Field<System.Windows.Forms.ComboBox>(panel, "comboxHarmonicDistortion1kHz").SelectedIndex = 0;
+
+                Field<System.Windows.Forms.Button>(settings, "applyCommandButton").PerformClick();
+
+                FrequencyLimit limit = Assert.Single(distortion.FrequencyLimits);
+                Assert.Equal(500, limit.Frequency);
+                Assert.Equal(65d, limit.Level);
+                Assert.Equal(3d, limit.PercentTHD);
+            }
+        }
+
+        [Fact]
+        public void DistortionEditorKeepsTheTypedLevel()
+        {
+            NewLogic();
+            List<double> levels = new List<double> { 10d, 10d };
+            using (ZALNERO.HIT.SettingsUI.SettingsHarmonicDistortionGraph editor = new ZALNERO.HIT.SettingsUI.SettingsHarmonicDistortionGraph(new List<int> { 500, 1000 }, levels, HITTestTypes.HarmonicDistortion))
+            {
+                editor.Show();
+                Field<ZenveNo.UI.TextBox[]>(editor, "textBoxes")[1].Text = "4";
+                editor.GetType().GetMethod("OnLeaveGotFocusEventHandler", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(new List<double> { 10d, 4d }, editor.DistortionLevels);
+            }
+        }
+
+        [Fact]
+        public void LimitsEditorSetsTheLimitsFromACurveBetweenTheStandardFrequencies()
+        {
+            NewLogic();
+            List<XYPoint> curve = new List<XYPoint>();
+            for (double frequency = 90d; frequency < 12000d; frequency *= 1.05d)
+            {
+                curve.Add(new XYPoint(frequency, 80d));
+            }
+            using (ZALNERO.HIT.SettingsUI.SettingsLimitsGraph limits = new ZALNERO.HIT.SettingsUI.SettingsLimitsGraph())
+            {
+                limits.Show();
+                limits.SetMeasurementLimit(curve);
+
+                limits.GetType().GetMethod("HigherUpClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(limits, new object[] { null, EventArgs.Empty });
+
+                Assert.All(Field<IList<ZALNERO.HIT.SettingsUI.SettingsFrequencyLowHighLimit>>(limits, "frequencyLimits"), row => Assert.Equal(81d, row.HighLimit));
+            }
+        }
+
+        [Fact]
+        public void TestSettingsOpenForAnInternalNoiseTest()
+        {
+            NewLogic();
+            TestSetupCommon noise = new TestSetupCommon(HITTestTypes.InternalNoise, ProtocolType.Manual) { TestName = "Noise" };
+            TestSetupCommon response = new TestSetupCommon(HITTestTypes.ResponseCurve, ProtocolType.Manual) { TestName = "Response" };
+            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { noise, response }, response))
+            {
+                settings.Show();
+
+                Assert.Equal(2, Field<System.Windows.Forms.ListView>(settings, "mainListControl").Items.Count);
+                Assert.IsType<ZALNERO.HIT.SettingsUI.SettingsCommonDialog>(Field<object>(settings, "selectedControl"));
+            }
+        }
+
+        [Fact]
         public void BackedUpSessionComesBackIntoTheActualSession()
         {
             MainLogic logic = NewLogic();
