@@ -421,6 +421,26 @@ namespace Suite.Tests
             Assert.Equal(KnasterLevels.Two, saved.KnasterSettings.KnasterLevelChannel1HighPass);
         }
 
+        // A stored channel 2 intensity off the common page's 5 dB steps selects nothing there;
+        // the settings window's Apply keeps it in the protocol instead of failing.
+        [Fact]
+        public void AnUnlistedChannel2IntensityIsKeptByApply()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            protocol.CommonSettings.DefaultIntensityWhenChangingFrequencyCh2 = 7;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var common = Field<ZALNERO.AUD.SettingsUI.Common.CommonSetup>(setup, "commonSetup");
+                Field<ZenveNo.UI.Slider>(common, "scrollBarMS").Value = 1000;
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            Protocol saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml"));
+            Assert.Equal(7, saved.CommonSettings.DefaultIntensityWhenChangingFrequencyCh2);
+            Assert.Equal(1000, saved.CommonSettings.MultiPulseLength);
+        }
+
         // The tone test's start-up settings chosen on its page (talk back, its level, the
         // outputs of both channels) are stored by the settings window's Apply in the protocol,
         // and the saved protocol file reads them back.
