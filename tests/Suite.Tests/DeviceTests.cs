@@ -47,6 +47,18 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void AControlWithoutAConnectionListenerConnects()
+        {
+            MeasuringUnitLink unit = new MeasuringUnitLink();
+            IHardwareControl control = LandetorControlCreator.CreateLandetorControl(unit, 0);
+            Assert.True(unit.Connect(unit.FindDevices()[0]));
+
+            control.Connect();
+
+            Assert.Equal(new Version(1, 0, 5, 21), control.GetControlInterface<IVersionInfo>().FirmwareVersion);
+        }
+
+        [Fact]
         public void LedStateReachesTheUnit()
         {
             MeasuringUnitLink unit = new MeasuringUnitLink();

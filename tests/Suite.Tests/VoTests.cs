@@ -376,6 +376,33 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ARightClickOnAnImageAddsNoStrokeAndFinishesNone()
+        {
+            File.WriteAllText(folder + Path.DirectorySeparatorChar + StringTable.StringLookup.Get(0), "");
+            typeof(DecoupledSettings).GetField("editFeaturesEnabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Open();
+            Press("buttonCapture");
+            SelectThumbnail(0);
+            PictureBoxDrawable picture = Camera.Controls.OfType<PictureBoxDrawable>().Single();
+            Action<string, MouseButtons> mouse = (name, button) => typeof(PictureBoxDrawable).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(picture, new object[] { new MouseEventArgs(button, 1, 40, 30, 0) });
+
+            mouse("OnMouseDown", MouseButtons.Left);
+            mouse("OnMouseUp", MouseButtons.Left);
+            mouse("OnMouseDown", MouseButtons.Right);
+            mouse("OnMouseUp", MouseButtons.Right);
+            int strokesAfterTheRightClick = Actual.ImageDataLeft[0].FreeStroke.Strokes.Count;
+            Answer(dialog => dialog.DialogResult = DialogResult.OK);
+            Field<ToolStripMenuItem>(picture, "ColorClear").PerformClick();
+            mouse("OnMouseDown", MouseButtons.Right);
+            mouse("OnMouseUp", MouseButtons.Right);
+
+            Assert.Equal(1, strokesAfterTheRightClick);
+            Assert.Empty(Actual.ImageDataLeft[0].FreeStroke.Strokes);
+            typeof(DecoupledSettings).GetField("editFeaturesEnabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        [Fact]
         public void TheSessionDropDownListsTheActualSessionFirstAndLoadsAStoredOneWhenPicked()
         {
             Open();
@@ -515,6 +542,26 @@ namespace Suite.Tests
                 Assert.Equal(DialogResult.OK, commentsResult);
                 Assert.Equal(EarSide.Left, comments.EarSide);
                 Assert.Equal("Both ears normal", comments.Header);
+            }
+        }
+
+        [Fact]
+        public void TheImageOptionsHandBackWhatTheDialogShowed()
+        {
+            using (GraphType graph = new GraphType())
+            {
+                bool shownPenstroke = false;
+                bool shownInformation = false;
+                Answer(dialog =>
+                {
+                    shownPenstroke = dialog.Controls.Find("AWcBgqGKPD", true).OfType<CheckBox>().Single().Checked;
+                    shownInformation = dialog.Controls.Find("giHBq43dCY", true).OfType<CheckBox>().Single().Checked;
+                    dialog.AcceptButton.PerformClick();
+                });
+                graph.ShowDialog();
+
+                Assert.Equal(graph.ShowPenstroke, shownPenstroke);
+                Assert.Equal(graph.ShowImageInformation, shownInformation);
             }
         }
 
