@@ -129,6 +129,21 @@ namespace Suite.Tests
             Assert.Contains("Level=55", entries[1].Message);
         }
 
+        /// <summary>
+        /// Hex text for an unsigned 32-bit parameter may use the whole range; it is read as its
+        /// value and shown back as the same hex.
+        /// </summary>
+        [Fact]
+        public void UnsignedHexAboveTheSignedRangeIsReadAsItsValue()
+        {
+            ParameterDefinition mask = new ParameterDefinition("Mask", "Dh");
+
+            decimal value = mask.GetValue("0xFFFFFFF0");
+
+            Assert.Equal(4294967280m, value);
+            Assert.Equal("FFFFFFF0", mask.ToString(value));
+        }
+
         [Fact]
         public void CommandFileWithAnUnknownParameterTypeIsRejected()
         {

@@ -103,6 +103,28 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// A device export whose software id writes its build word with a capital, as in the
+        /// converter's own example ("IA_Data_Converter 1.1.0 Build 9"), converts as well.
+        /// </summary>
+        [Fact]
+        public void DeviceExportWithACapitalBuildWordConverts()
+        {
+            string us = Definitions.US.ToString();
+            string gs = Definitions.GS.ToString();
+            XmlDocument export = new XmlDocument();
+            export.AppendChild(export.CreateElement("Audiometry"));
+            export.DocumentElement.AppendChild(export.CreateElement("softwareid")).InnerText =
+                "IA_Data_Converter 1.1.0 Build 9" + Definitions.SOH +
+                "TONE" + us + "Left" + us + "Unaided" + us + "BoneConduction" + us + "HL" + us + "B71" +
+                gs + "500" + us + "15" + us + "" + us + "Threshold";
+
+            XmlDocument result = new AudConverter().Convert(export, null, DateTime.Now);
+
+            Assert.NotNull(result);
+            Assert.Equal("15", result.SelectSingleNode("//ToneDataSets/ToneData/PureToneAudiometry/Curve/Point/IntUT").InnerText);
+        }
+
+        /// <summary>
         /// An ABR-screening file. Its element and attribute names are hidden strings, so input and
         /// output both carry the placeholder names (StringTable_key). A left-ear block goes to the
         /// second (BC) section, one measure per value followed by a space; the software name is
@@ -237,6 +259,25 @@ namespace Suite.Tests
             Assert.Equal("1000", tymp[1].InnerText);
             Assert.Null(export.SelectSingleNode("//REF"));
             Assert.Null(export.SelectSingleNode("//DECAY"));
+        }
+
+        /// <summary>
+        /// An ETF2 set where one measurement got no points beside one that has them still exports:
+        /// the start pressure comes from the measurement with points (120 rounds up to 150).
+        /// </summary>
+        [Fact]
+        public void Etf2SetWithAMeasurementWithoutPointsExports()
+        {
+            ImpedanceDataManager manager = new ImpedanceDataManager();
+            Etf2Data measured = manager.etf2DataSet.AddEtf2Measurement();
+            measured.Etf2Points.Add(new Etf2Point(120, 0));
+            measured.Etf2Points.Add(new Etf2Point(110, 100));
+            manager.etf2DataSet.AddEtf2Measurement();
+
+            XmlDocument export = manager.CreateSessionFromData();
+
+            Assert.Equal("150", export.SelectSingleNode("//ETF2//START_PRESSURE").InnerText);
+            Assert.Equal(2, export.SelectNodes("//ETF2//PTC_SINGLE").Count);
         }
 
         /// <summary>
