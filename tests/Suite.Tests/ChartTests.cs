@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using ZenveNo.CollectionsTools;
 using ZenveNo.GeneralSuiteAndModuleInterface;
 using ZenveNo.MelleFen;
 
@@ -104,6 +107,69 @@ namespace Suite.Tests
                     Assert.True(background.R > 200 && background.G > 200, "background " + background);
                 }
             }
+        }
+
+        [Fact]
+        public void ClosestEntryOfTheFirstValueIsTheFirstEntry()
+        {
+            var list = new List<double>();
+            for (int i = 0; i < 14; i++)
+                list.Add(100 + 10 * i);
+
+            Assert.Equal(100, NorvaLio.FindClosest(list, 100));
+            Assert.Equal(110, NorvaLio.FindClosest(list, 108));
+            Assert.Equal(230, NorvaLio.FindClosest(list, 231));
+        }
+
+        [Fact]
+        public void AspectLockedPlotAreaIsCentredInTheSpaceLeftByTitleAndAxes()
+        {
+            using (Chart chart = new Chart())
+            {
+                LineCurve curve = NewCurve(chart, 0, 100, false);
+                curve.CoordinateSystem.YAxis.Max = 10;
+                Layout(chart);
+                Rectangle free = curve.CoordinateSystem.LastCoordRect;
+                Assert.True(free.Top > 0);
+
+                // Ten units on each axis: the Y axis is the longer, so the height is cut.
+                curve.CoordinateSystem.LockAxesAspectRatio(10, 10);
+                Layout(chart);
+                Rectangle r = curve.CoordinateSystem.LastCoordRect;
+
+                Assert.True(r.Height < free.Height / 2);
+                Assert.InRange((r.Top - free.Top) - (free.Bottom - r.Bottom), -1, 1);
+            }
+        }
+
+        [Fact]
+        public void LabelOfACurveWithNoFreeSpotIsPlacedWithoutHanging()
+        {
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (Chart chart = new Chart())
+                    {
+                        // Along the plot's bottom edge every spot of the label reaches past it.
+                        LineCurve curve = NewCurve(chart, 0, 100, false);
+                        for (int x = 0; x <= 100; x += 10)
+                            curve.DataList.Add(new XYPoint(x, 0));
+                        curve.TextMarkerVisible = true;
+                        Layout(chart);
+                    }
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the label search did not end");
+            Assert.Null(error);
         }
     }
 }
