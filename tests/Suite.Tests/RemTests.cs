@@ -962,6 +962,48 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void PrescriptionDialogSwitchedToNalFromAnotherTypeKeepsTheDefaultThreshold()
+        {
+            using (ZALNERO.REM.SettingsUI.FittingPrescriptionSettings dialog = new ZALNERO.REM.SettingsUI.FittingPrescriptionSettings(
+                false, false, new TargetSettingsCommon(FittingPrescriptionType.Analogue), System.Drawing.Point.Empty))
+            {
+                dialog.Show();
+                // The user chooses NAL-NL1 (the fourth prescription), leaves its threshold box as it is and presses OK.
+                Field<ComboBox>(dialog, "comboBoxPrescription").SelectedIndex = 3;
+                Field<Button>(dialog, "buttonOk").PerformClick();
+
+                Assert.Equal(50, Assert.IsType<TargetSettimgsNAL_NL1>(dialog.Target).WideBandCompressionThresshold);
+            }
+        }
+
+        [Fact]
+        public void PrescriptionDialogKeepsTheLanguageOfTheNalNl2SettingsItOpensWith()
+        {
+            TargetSettingsNAL_NL2 saved = new TargetSettingsNAL_NL2 { LanguageType = ZenveNo.FittingPrescription.Language.Tonal };
+            using (ZALNERO.REM.SettingsUI.FittingPrescriptionSettings dialog = new ZALNERO.REM.SettingsUI.FittingPrescriptionSettings(
+                false, false, saved, System.Drawing.Point.Empty))
+            {
+                dialog.Show();
+                Field<Button>(dialog, "buttonOk").PerformClick();
+
+                Assert.Equal(ZenveNo.FittingPrescription.Language.Tonal, Assert.IsType<TargetSettingsNAL_NL2>(dialog.Target).LanguageType);
+            }
+        }
+
+        [Fact]
+        public void TestSettingsDialogOpensOnATestListedAfterATestOfNoKind()
+        {
+            TestSetupCommon reig = Reig();
+            using (ZALNERO.REM.SettingsUI.SettingsTest dialog = new ZALNERO.REM.SettingsUI.SettingsTest(
+                new List<TestSetup> { new TestSetupCommon(REMTestType.None), reig }, reig, false, null, null))
+            {
+                dialog.Show();
+
+                Assert.IsType<ZALNERO.REM.SettingsUI.SettingsREIGDialog>(Field<UserControl>(dialog, "currentControl"));
+            }
+        }
+
+        [Fact]
         public void PointEditDialogShowsEachValueUnderItsFrequency()
         {
             using (ZALNERO.REM.SettingsUI.EditPointsDialog dialog = new ZALNERO.REM.SettingsUI.EditPointsDialog(

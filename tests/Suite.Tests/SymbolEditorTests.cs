@@ -188,5 +188,34 @@ namespace Suite.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        // An ellipse and a polygon with the default transparent fill, read back from the list's XML,
+        // stay hollow when the editor greys them out (draws them in one colour).
+        [Fact]
+        public void HollowShapesReadBackStayHollowWhenDrawnInOneColour()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+            XmlDocument document = new XmlDocument();
+            document.AppendChild(document.CreateElement("SymbolList"));
+            typeof(IASymbol).GetMethod("Save", Any, null, new[] { typeof(XmlElement) }, null).Invoke(list.GetSymbol(key), new object[] { document.DocumentElement });
+            IASymbol read = (IASymbol)typeof(IASymbol).GetConstructor(Any, null, new[] { typeof(XmlNode) }, null).Invoke(new object[] { document.DocumentElement.ChildNodes[0] });
+
+            foreach (ISVGObject shape in Shapes(read))
+            {
+                if (shape.SVGType() == "SVGLine")
+                {
+                    continue;
+                }
+                using (Bitmap canvas = new Bitmap(600, 600))
+                using (Graphics g = Graphics.FromImage(canvas))
+                {
+                    g.Clear(Color.White);
+                    shape.DrawObject(g, Color.LightGray);
+                    // (300,300) is inside both the triangle and the ellipse, away from their outlines.
+                    Assert.Equal(Color.White.ToArgb(), canvas.GetPixel(300, 300).ToArgb());
+                }
+            }
+        }
     }
 }
