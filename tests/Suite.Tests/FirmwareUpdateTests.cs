@@ -45,6 +45,22 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void DspImageWithoutVersionBlockOrHeaderFileLoadsAsVersionZero()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DspImage_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string image = Path.Combine(folder, "dsp.ldr");
+            // Header bytes and a final-init record only: no version block is loaded.
+            File.WriteAllBytes(image, new byte[2048]);
+            IFirmwareUpgrade dsp = AffinityHardware.FindDevices().Single().DspUpgrade[0];
+
+            using (FileStream data = File.OpenRead(image))
+                dsp.Load(data, null);
+
+            Assert.Equal(new Version(), dsp.FileFirmwareVersion);
+        }
+
+        [Fact]
         public void HexReaderKeepsDataRecordsWithinTheLimitsAtTheirFullAddress()
         {
             // Extended address 0x0001, two data records, one (at 0x00020000) beyond the upper limit.

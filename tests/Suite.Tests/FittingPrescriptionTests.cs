@@ -43,6 +43,32 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void NalNl2TargetWithBoneConductionAtTwoFrequenciesOnly()
+        {
+            var nl2 = new NALNL2Wrapper();
+            nl2.PrescriptionSetting = new Settings_NAL_NL2 { UseBCValues = true };
+            nl2.ACAudiogram = Audiogram(250, 500, 1000, 2000, 4000, 8000);
+            nl2.BCAudiogram = new List<ThressholdPoint> { new ThressholdPoint(500, 30), new ThressholdPoint(4000, 40) };
+
+            IList<ThressholdPoint> target = nl2.GetTargetCurve(FittingPrescritionTestType.REIG, 65, null);
+
+            Assert.Equal(Bands19, target.Select(p => p.Frequency));
+        }
+
+        [Fact]
+        public void NalNl1TargetWithBoneConductionAtTwoFrequenciesOnly()
+        {
+            var nl1 = new NALNL1Wrapper();
+            nl1.PrescriptionSetting = new Settings_NAL_NL1 { UseBCValues = true };
+            nl1.ACAudiogram = Audiogram(250, 500, 1000, 2000, 4000, 8000);
+            nl1.BCAudiogram = new List<ThressholdPoint> { new ThressholdPoint(500, 30), new ThressholdPoint(4000, 40) };
+
+            IList<ThressholdPoint> target = nl1.GetTargetCurve(FittingPrescritionTestType.REIG_SSL_65, 65, null);
+
+            Assert.Equal(Bands19, target.Select(p => p.Frequency));
+        }
+
+        [Fact]
         public void NalNl1SpeechOutputTargetAddsLevelAndLtass()
         {
             var nl1 = new NALNL1Wrapper();

@@ -162,6 +162,23 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ClinicInfoPrintsAClinicThatHasNoCountry()
+        {
+            string folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "Database"));
+            File.WriteAllText(Path.Combine(folder, "Database", "Clinic.xml"), "<Clinic Name=\"Hearing Centre\" City=\"York\" />");
+            var db = new FileDatabase(folder, DatabaseType.ia_pro_q);
+            var kind = new ClinicInfo(db);
+            SettingsData settings = Serializer.XmlDeserialize(Serializer.XmlSerialize(kind.ElementSettings), typeof(SettingsData)) as SettingsData;
+            settings.UseGlobalSettings = false;
+            settings.LocalSettings = new LocalSettings();
+            settings.LocalSettings.SortedClinicFields.AddRange(new[] { "Name", "CountryId" });
+            settings.LocalSettings.SelectedClinicFields.AddRange(new[] { "Name", "CountryId" });
+
+            Assert.True(HasInk(PrintElement(db, kind, settings, null), Area));
+        }
+
+        [Fact]
         public void ProtocolNamePrintsTheSessionsWithTestsOfTheChosenModules()
         {
             StoredClient client;
