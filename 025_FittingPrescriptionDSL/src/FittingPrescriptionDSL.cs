@@ -519,23 +519,7 @@
          {
              get
              {
-                 // Same rebuild sequence as in GetTargetCurve, ACAudiogramInSPL and
-                 // UCLAudiogramInSPL; keep the four copies in the same order.
-                 if (settingschanged)
-                 {
-                     CreateNewDSLMioIntance();
-                     settingschanged = false;
-                     DefineAssesment();
-                     if (recdPoints != null && recdPoints.Count > 0)
-                     {
-                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.RECD, GetDSLAcousticTransformRECD(settingsDSL.CouplerType));
-                     }
-                     if (reugPoints != null && reugPoints.Count > 0)
-                     {
-                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.REUG, GetDSLAcousticTransformREUG(settingsDSL.HeadOrientation));
-                     }
-                     ReportUnamplifiedSpeechSpectrum();
-                 }
+                 RebuildWhenSettingsChanged();
 
                  // ReportAssesment runs on every read, even when nothing changed. The returned
                  // list is the uclPoints field as it stands after that call.
@@ -654,11 +638,9 @@
              }
          }
 
-         public virtual IList<ThressholdPoint> GetTargetCurve(FittingPrescritionTestType testType, int inputLevel, IList<ThressholdPoint> audiogramOpposite)
+         // The rebuild that the target and the audiogram getters run before they report.
+         void RebuildWhenSettingsChanged()
          {
-             // Lazy rebuild: a fresh native instance is built only when a setter has raised
-             // settingschanged, so repeated target requests with unchanged inputs reuse the one
-             // already defined.
              if (settingschanged)
              {
                  CreateNewDSLMioIntance();
@@ -681,6 +663,14 @@
                  // transforms are on the instance.
                  ReportUnamplifiedSpeechSpectrum();
              }
+         }
+
+         public virtual IList<ThressholdPoint> GetTargetCurve(FittingPrescritionTestType testType, int inputLevel, IList<ThressholdPoint> audiogramOpposite)
+         {
+             // Lazy rebuild: a fresh native instance is built only when a setter has raised
+             // settingschanged, so repeated target requests with unchanged inputs reuse the one
+             // already defined.
+             RebuildWhenSettingsChanged();
              IList<ThressholdPoint> result;
              result = ReportDSLmioTarget(testType, inputLevel);
              return result;
@@ -690,21 +680,7 @@
          {
              get
              {
-                 if (settingschanged)
-                 {
-                     CreateNewDSLMioIntance();
-                     settingschanged = false;
-                     DefineAssesment();
-                     if (recdPoints != null && recdPoints.Count > 0)
-                     {
-                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.RECD, GetDSLAcousticTransformRECD(settingsDSL.CouplerType));
-                     }
-                     if (reugPoints != null && reugPoints.Count > 0)
-                     {
-                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.REUG, GetDSLAcousticTransformREUG(settingsDSL.HeadOrientation));
-                     }
-                     ReportUnamplifiedSpeechSpectrum();
-                 }
+                 RebuildWhenSettingsChanged();
                  // Runs on every read, like the UCL getter. The result is the acPointsInSPL field
                  // as it stands after that call.
                  ReportAssesment();
@@ -722,21 +698,7 @@
              // Rebuilds when settings changed and reports the assessment, like ACAudiogramInSPL.
              get
              {
-                 if (settingschanged)
-                 {
-                     CreateNewDSLMioIntance();
-                     settingschanged = false;
-                     DefineAssesment();
-                     if (recdPoints != null && recdPoints.Count > 0)
-                     {
-                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.RECD, GetDSLAcousticTransformRECD(settingsDSL.CouplerType));
-                     }
-                     if (reugPoints != null && reugPoints.Count > 0)
-                     {
-                         DefineAcousticTransforms(DSL.Acoustic_Transform_Type.REUG, GetDSLAcousticTransformREUG(settingsDSL.HeadOrientation));
-                     }
-                     ReportUnamplifiedSpeechSpectrum();
-                 }
+                 RebuildWhenSettingsChanged();
                  ReportAssesment();
                  IList<ThressholdPoint> result;
                  result = uclPointsInSPL;
