@@ -81,6 +81,14 @@ namespace Suite.Tests
             }
         }
 
+        // Saves a symbol into a "SymbolList" element of the document and reads it back as LoadXml does.
+        static IASymbol SaveAndReadBack(IASymbol symbol, XmlDocument document)
+        {
+            document.AppendChild(document.CreateElement("SymbolList"));
+            typeof(IASymbol).GetMethod("Save", Any, null, new[] { typeof(XmlElement) }, null).Invoke(symbol, new object[] { document.DocumentElement });
+            return (IASymbol)typeof(IASymbol).GetConstructor(Any, null, new[] { typeof(XmlNode) }, null).Invoke(new object[] { document.DocumentElement.ChildNodes[0] });
+        }
+
         // The XML form (a "Symbol" element per symbol, read back as LoadXml does) gives back every
         // shape too.
         [Fact]
@@ -89,11 +97,7 @@ namespace Suite.Tests
             string key;
             SymbolList list = ListWithShapes(out key);
             XmlDocument document = new XmlDocument();
-            document.AppendChild(document.CreateElement("SymbolList"));
-
-            typeof(IASymbol).GetMethod("Save", Any, null, new[] { typeof(XmlElement) }, null).Invoke(list.GetSymbol(key), new object[] { document.DocumentElement });
-            XmlNode node = document.DocumentElement.ChildNodes[0];
-            IASymbol read = (IASymbol)typeof(IASymbol).GetConstructor(Any, null, new[] { typeof(XmlNode) }, null).Invoke(new object[] { node });
+            IASymbol read = SaveAndReadBack(list.GetSymbol(key), document);
 
             Assert.Equal(1, document.DocumentElement.ChildNodes.Count);
             AssertSameSymbol(list.GetSymbol(key), read);
@@ -196,10 +200,7 @@ namespace Suite.Tests
         {
             string key;
             SymbolList list = ListWithShapes(out key);
-            XmlDocument document = new XmlDocument();
-            document.AppendChild(document.CreateElement("SymbolList"));
-            typeof(IASymbol).GetMethod("Save", Any, null, new[] { typeof(XmlElement) }, null).Invoke(list.GetSymbol(key), new object[] { document.DocumentElement });
-            IASymbol read = (IASymbol)typeof(IASymbol).GetConstructor(Any, null, new[] { typeof(XmlNode) }, null).Invoke(new object[] { document.DocumentElement.ChildNodes[0] });
+            IASymbol read = SaveAndReadBack(list.GetSymbol(key), new XmlDocument());
 
             foreach (ISVGObject shape in Shapes(read))
             {

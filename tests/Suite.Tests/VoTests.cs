@@ -344,8 +344,8 @@ namespace Suite.Tests
             Assert.True(screen.RectangleToClient(Thumbnails.RectangleToScreen(Thumbnails.ClientRectangle)).Bottom <= screen.ClientSize.Height);
         }
 
-        [Fact]
-        public void AStrokeDrawnOnAnImageIsKeptAndReachesItsThumbnailAndClearStrokesRemovesIt()
+        /// <summary>With the edit features on (the marker file), opens VO, captures an image and selects it.</summary>
+        PictureBoxDrawable OpenACaptureToDrawOn()
         {
             File.WriteAllText(folder + Path.DirectorySeparatorChar + StringTable.StringLookup.Get(0), "");
             typeof(DecoupledSettings).GetField("editFeaturesEnabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -353,6 +353,13 @@ namespace Suite.Tests
             Press("buttonCapture");
             SelectThumbnail(0);
             PictureBoxDrawable picture = Camera.Controls.OfType<PictureBoxDrawable>().Single();
+            return picture;
+        }
+
+        [Fact]
+        public void AStrokeDrawnOnAnImageIsKeptAndReachesItsThumbnailAndClearStrokesRemovesIt()
+        {
+            PictureBoxDrawable picture = OpenACaptureToDrawOn();
             Action<string, int, int> mouse = (name, x, y) => typeof(PictureBoxDrawable).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(picture, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
 
@@ -378,12 +385,7 @@ namespace Suite.Tests
         [Fact]
         public void ARightClickOnAnImageAddsNoStrokeAndFinishesNone()
         {
-            File.WriteAllText(folder + Path.DirectorySeparatorChar + StringTable.StringLookup.Get(0), "");
-            typeof(DecoupledSettings).GetField("editFeaturesEnabled", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Open();
-            Press("buttonCapture");
-            SelectThumbnail(0);
-            PictureBoxDrawable picture = Camera.Controls.OfType<PictureBoxDrawable>().Single();
+            PictureBoxDrawable picture = OpenACaptureToDrawOn();
             Action<string, MouseButtons> mouse = (name, button) => typeof(PictureBoxDrawable).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(picture, new object[] { new MouseEventArgs(button, 1, 40, 30, 0) });
 
