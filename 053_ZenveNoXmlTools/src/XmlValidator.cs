@@ -140,14 +140,20 @@ namespace ZenveNo.XmlTools
             catch (XmlException ex)
             {
                 Trace.WriteLine("XML не корректен.XmlException ValidateFragment " + ex.Message);
+                valid = false;
+                Errors.Add(ex.Message);
             }
             catch (XmlSchemaException ex)
             {
                 Trace.WriteLine("XML не корректен.XmlSchemaException ValidateFragment " + ex.Message);
+                valid = false;
+                Errors.Add(ex.Message);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine("XML не корректен. ValidateFragment " + ex.Message);
+                valid = false;
+                Errors.Add(ex.Message);
             }
             return valid;
         }
