@@ -20,7 +20,7 @@ namespace ConversionCore
         /// Reads a flag written as XML boolean text: "true" or "1" give true, anything else
         /// (including an empty or missing value) false.
         /// </summary>
-        internal static bool o3myJlBWvc(string value)
+        internal static bool ReadFlag(string value)
         {
             return value == "true" || value == "1";
         }

@@ -125,11 +125,11 @@ namespace XmlElementConversion
         private void step1(XmlElement oldEvent, XmlElement newIssue, out XmlElement SOE)
         {
             string active = ZenveNo.XmlTools.XmlHelper.ReadValue(oldEvent, Strings.aVFNNOwZfD(39106), Strings.aVFNNOwZfD(39146));
-            // Both flags pass through o3myJlBWvc, so the new element gets its ToString form rather
+            // Both flags pass through ReadFlag, so the new element gets its ToString form rather
             // than the raw text.
-            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(39162), ConverterBase.o3myJlBWvc(active).ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(39162), ConverterBase.ReadFlag(active).ToString());
             active = ZenveNo.XmlTools.XmlHelper.ReadValue(oldEvent, Strings.aVFNNOwZfD(39186), Strings.aVFNNOwZfD(39224));
-            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(39240), ConverterBase.o3myJlBWvc(active).ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(39240), ConverterBase.ReadFlag(active).ToString());
             string tp = ZenveNo.XmlTools.XmlHelper.ReadValue(oldEvent, Strings.aVFNNOwZfD(39262), Strings.aVFNNOwZfD(39284));
             // Only the one matching value selects the first result; every other value, including
             // the read default, falls through to the second.
@@ -237,9 +237,9 @@ namespace XmlElementConversion
         private void step5(XmlElement oldEvent, XmlElement newIssue)
         {
             string active = ZenveNo.XmlTools.XmlHelper.ReadValue(oldEvent, Strings.aVFNNOwZfD(40648), Strings.aVFNNOwZfD(40688));
-            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(40704), ConverterBase.o3myJlBWvc(active).ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(40704), ConverterBase.ReadFlag(active).ToString());
             active = ZenveNo.XmlTools.XmlHelper.ReadValue(oldEvent, Strings.aVFNNOwZfD(40728), Strings.aVFNNOwZfD(40766));
-            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(40782), ConverterBase.o3myJlBWvc(active).ToString());
+            ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(40782), ConverterBase.ReadFlag(active).ToString());
             string tp = ZenveNo.XmlTools.XmlHelper.ReadValue(oldEvent, Strings.aVFNNOwZfD(40804), Strings.aVFNNOwZfD(40826));
             ZenveNo.XmlTools.XmlHelper.AddElement(newIssue, Strings.aVFNNOwZfD(40832), tp == Strings.aVFNNOwZfD(40854) ? Strings.aVFNNOwZfD(40874) : Strings.aVFNNOwZfD(40860));
 
