@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using Microsoft.DirectX;
-using Hm4QaFYtN9MljFEnMX;
+using Rendering.Bitmaps;
 using Rendering.Buffers;
 using Rendering.Direct3D;
 using ZenveNo.MelleFen;

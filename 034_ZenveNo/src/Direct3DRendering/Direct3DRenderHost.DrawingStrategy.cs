@@ -1,7 +1,7 @@
 using System.Drawing;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using Hm4QaFYtN9MljFEnMX;
+using Rendering.Bitmaps;
 using Rendering.Buffers;
 using Rendering.Direct3D;
 using ZenveNo.MelleFen;

@@ -5,7 +5,7 @@ namespace Rendering.Gdi
     using Microsoft.DirectX.Direct3D;
     using Rendering.Buffers;
     using Rendering.Direct3D;
-    using Hm4QaFYtN9MljFEnMX;
+    using Rendering.Bitmaps;
     using System;
     using System.Drawing;
     using System.Drawing.Drawing2D;

@@ -9,7 +9,7 @@ namespace ZenveNo.MelleFen
     /// </summary>
     public class BitmapMarker : Marker
     {
-        private Hm4QaFYtN9MljFEnMX.BitmapHolder drawingBitmap;
+        private Rendering.Bitmaps.BitmapHolder drawingBitmap;
         private readonly ContentAlignment alignment;
         private Point offset;
         double scale;
@@ -184,7 +184,7 @@ namespace ZenveNo.MelleFen
             // The old holder is deregistered so the base class does not dispose it a second time.
             this.RemoveDisposable(this.drawingBitmap);
 
-            this.drawingBitmap = new Hm4QaFYtN9MljFEnMX.BitmapHolder(internals.Device());
+            this.drawingBitmap = new Rendering.Bitmaps.BitmapHolder(internals.Device());
             this.AddDisposable(this.drawingBitmap);
 
             this.drawingBitmap.SetBitmap(bitmap);

@@ -10,7 +10,7 @@ using Microsoft.DirectX.Direct3D;
 using ZenveNo.MelleFen;
 using Rendering.Buffers;
 using Rendering.Direct3D;
-using Hm4QaFYtN9MljFEnMX;
+using Rendering.Bitmaps;
 namespace Charts.Rendering.Gdi
 {
     #region GdiChartRenderer

@@ -4,7 +4,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Rendering.Core;
 
-namespace Hm4QaFYtN9MljFEnMX
+namespace Rendering.Bitmaps
 {
     /// <summary>
     /// A bitmap a marker draws at a screen position: the GDI+ image, and its texture while a
