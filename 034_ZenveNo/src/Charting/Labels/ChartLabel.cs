@@ -3,7 +3,7 @@ using System.Drawing;
 
 using Charting.Labels;
 using ZenveNo.MelleFen;
-using htp2KmDYvp2NWhQLr1;
+using Charting.Styles;
 using Charting.Callouts;
 using Charting.Borders;
 using Direct3DRendering;

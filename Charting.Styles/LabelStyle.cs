@@ -2,7 +2,7 @@ using System.Drawing;
 using Direct3DRendering;
 using ZenveNo.MelleFen;
 
-namespace htp2KmDYvp2NWhQLr1
+namespace Charting.Styles
 {
     /// <summary>
     /// Look of a chart label: font, text colour and alignment, fill, frame and shadow. A change of
