@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using sjqaA0gR98nDo4JZ3y;
+using Rendering.Lines;
 using Geometry;
 using Direct3DRendering;
 using System.Windows.Forms;

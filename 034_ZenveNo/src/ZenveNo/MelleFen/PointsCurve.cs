@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using sjqaA0gR98nDo4JZ3y;
+using Rendering.Lines;
 using Microsoft.DirectX;
 using Geometry;
 using Direct3DRendering;

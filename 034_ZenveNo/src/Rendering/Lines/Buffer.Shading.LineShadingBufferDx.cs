@@ -1,4 +1,4 @@
-namespace sjqaA0gR98nDo4JZ3y
+namespace Rendering.Lines
 {
 	using System;
 	using System.Drawing;
