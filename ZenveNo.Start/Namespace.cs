@@ -1,4 +1,4 @@
-// The namespace ZenveNo.Start is imported by 041's ContentAreaDualScreen.5.cs but holds no type
+// The namespace ZenveNo.Start is imported by 041's ContentAreaDualScreen.CursorAndHighlight.cs but holds no type
 // they use; it is declared here so that the imports stand.
 namespace ZenveNo.Start
 {
