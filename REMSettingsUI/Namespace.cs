@@ -1,4 +1,4 @@
-// The namespace REMSettingsUI is imported by 041's SpeechMap.2.cs but holds no type
+// The namespace REMSettingsUI is imported by 041's SpeechMap.EventHandlers.cs but holds no type
 // they use; it is declared here so that the imports stand.
 namespace REMSettingsUI
 {

@@ -1,4 +1,4 @@
-// The namespace ZALNERO.REM.Settings.Data is imported by 041's SpeechMap.8.cs but holds no type
+// The namespace ZALNERO.REM.Settings.Data is imported by 041's SpeechMap.Designer.cs but holds no type
 // they use; it is declared here so that the imports stand.
 namespace ZALNERO.REM.Settings.Data
 {
