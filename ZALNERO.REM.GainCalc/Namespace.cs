@@ -1,4 +1,4 @@
-// The namespace ZALNERO.REM.GainCalc is imported by 041's TestInformations.2.cs but holds no type
+// The namespace ZALNERO.REM.GainCalc is imported by 041's TestInformations.LabelAdder.cs but holds no type
 // they use; it is declared here so that the imports stand.
 namespace ZALNERO.REM.GainCalc
 {
