@@ -2722,7 +2722,7 @@ namespace ZALNERO.REM.TestUI
 				if( value != null )
 				{
 					testInformationControl.FittingPrescriptionChangedEvent += new ZALNERO.REM.MainLogic.FittingPrescriptionChangedDelegate(onFittingPrescriptionChanged);
-					testInformationControl.CurveCommentChanged += new mVCXltXNR8AP3Q2Zek.InfoTextHandler(onEditTextChangedForTestInformation);
+					testInformationControl.CurveCommentChanged += new ZALNERO.REM.TestUI.InfoTextHandler(onEditTextChangedForTestInformation);
 				}
 			}
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using mVCXltXNR8AP3Q2Zek;
 using REMCommon;
 using ZenveNo.FittingPrescription;
 using ZALNERO.REM.MainLogic;
