@@ -137,11 +137,11 @@ namespace ZALNERO.REM.TestUI
         }
         public bool OffsetYaxis(bool increase)
         {
-            if (isInitialized)
+            if (smoothingModifierHeld)
             {
                 return false;
             }
-            // Returns whether the Y range was stepped; no step is taken once isInitialized is set.
+            // Returns whether the Y range was stepped; no step is taken once smoothingModifierHeld is set.
             chart.StepYAxisRange(increase);
             return true;
         }

@@ -794,7 +794,7 @@ namespace ZALNERO.REM.TestUI
                 return;
             }
             // The cross cursor is set only while dragging.
-            if (!isDragging)
+            if (!isEditingTarget)
             {
                 return;
             }
@@ -809,7 +809,7 @@ namespace ZALNERO.REM.TestUI
                 Cursor = Cursors.Default;
                 return;
             }
-            if (!isDragging)
+            if (!isEditingTarget)
             {
                 return;
             }

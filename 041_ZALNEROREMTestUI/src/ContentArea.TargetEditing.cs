@@ -31,7 +31,7 @@ namespace ZALNERO.REM.TestUI
         /// </summary>
         private void OnSmoothingModifierReleased(object e, MouseEventArgs o)
         {
-            isInitialized = false;
+            smoothingModifierHeld = false;
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace ZALNERO.REM.TestUI
         /// </summary>
         private void OnSmoothingModifierPressed(object e, MouseEventArgs o)
         {
-            isInitialized = true;
+            smoothingModifierHeld = true;
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace ZALNERO.REM.TestUI
         /// </summary>
         private void OnChartMouseClick(object e, MouseEventArgs o)
         {
-            if (false == isDragging || null == pointsCurve)
+            if (false == isEditingTarget || null == pointsCurve)
                 return;
 
             if (o.Button == MouseButtons.Left)
@@ -132,7 +132,7 @@ namespace ZALNERO.REM.TestUI
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            if (isInitialized)
+            if (smoothingModifierHeld)
             {
                 if (e.Delta > 0)
                     ChangeSmoothing(true);
@@ -544,7 +544,7 @@ namespace ZALNERO.REM.TestUI
             {
                 OctaveFrequencyList freqList = new OctaveFrequencyList();
 
-                isDragging = true;
+                isEditingTarget = true;
                 pointMarker = chart.NewPointMarker(true, true, System.Drawing.ContentAlignment.MiddleCenter);
                 chart.AddMarker(pointMarker);
                 // The marker snaps to octave-frequency positions from 125 to 8000 Hz and to the
@@ -671,7 +671,7 @@ namespace ZALNERO.REM.TestUI
                 // targets afterwards draws the edited target as a normal line.
                 chart.inputLevelScrollBar.Enabled = true;
                 testInformations.Enabled = true;
-                isDragging = false;
+                isEditingTarget = false;
                 chart.RemoveMarker(pointMarker);
                 chart.RemoveCurve(pointsCurve);
                 pointMarker = null;

@@ -73,13 +73,13 @@ namespace ZALNERO.REM.TestUI
 
         private Point lastCursorPosition;
 
-        private bool isDragging;
+        private bool isEditingTarget;
 
         private ZenveNo.MelleFen.PointMarker pointMarker;
 
         private bool inputLevelForced;
         private bool isRefreshPending;
-        private bool isInitialized;
+        private bool smoothingModifierHeld;
 
         private CurveInfomationDialog curveInfoDialog;
 
