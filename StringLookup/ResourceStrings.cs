@@ -16,8 +16,3 @@ namespace StringLookup
         }
     }
 }
-
-// 029 imports this obfuscated namespace beside the table; nothing else of it is used.
-namespace R7ppVNj6Bg83duXGYa
-{
-}

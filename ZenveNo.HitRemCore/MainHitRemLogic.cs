@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ChirpPlayback;
 using Landetor.Common.Measurements.Hitrem.Hardware;
 using Measurement;
-using R7ppVNj6Bg83duXGYa;
+using CalibrationSources;
 using RmsMeasurement;
 using SubstitutionReferences;
 using ZenveNo.GeneralHardware;

@@ -1,5 +1,5 @@
 using gd4bONIe8afRL0j6tc;
-using R7ppVNj6Bg83duXGYa;
+using CalibrationSources;
 using ZenveNo.GeneralHardware;
 using ZALNERO.Landetor.Common.HardwareControl;
 using IControlMeasurement = ZenveNo.HardwareControl.HitRem.IMeasurement;

@@ -1,7 +1,7 @@
 using System;
 using ZenveNo.HardwareControl.Hardware;
 using ZenveNo.Logic.Tools.IO;
-using R7ppVNj6Bg83duXGYa;
+using CalibrationSources;
 
 namespace ChirpPlayback
 {

@@ -13,7 +13,7 @@ using ZenveNo.HardwareControl.Hardware;
 
 using SegmentStreams;
 using Measurement;
-using R7ppVNj6Bg83duXGYa;
+using CalibrationSources;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
 
 namespace HrirPlayback

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
-using R7ppVNj6Bg83duXGYa;
+using CalibrationSources;
 using IMeasurement = ZenveNo.HardwareControl.HitRem.IMeasurement;
 namespace App.Measurement
 {	

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
 using ZenveNo.HitRemCore;
-using R7ppVNj6Bg83duXGYa;
+using CalibrationSources;
 using IMeasurement = ZenveNo.HardwareControl.HitRem.IMeasurement;
 using OutputTransducer = ZenveNo.GeneralHardware.HitRem.OutputTransducer;
 namespace App.Measurement.Fft

@@ -1,7 +1,7 @@
 using ZenveNo.HardwareControl.Hardware;
 using SignalType = ZenveNo.GeneralHardware.HitRem.SignalType;
 
-namespace R7ppVNj6Bg83duXGYa
+namespace CalibrationSources
 {
 	/// <summary>
 	/// A sound played for calibration or reference: its level, the gain that brings it to full
