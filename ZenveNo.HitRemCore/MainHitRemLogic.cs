@@ -112,11 +112,6 @@ namespace ZenveNo.HitRemCore
 			return hardware;
 		}
 
-		public IHardwareControl FvD76Ej2Io()
-		{
-			return GetHardware();
-		}
-
 		public SubstitutionReferenceManager GetSubstitutionReferenceManager()
 		{
 			return substitutionReferences;

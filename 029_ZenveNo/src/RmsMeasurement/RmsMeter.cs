@@ -43,7 +43,7 @@ namespace RmsMeasurement
 			channelValues = new double[0];
 			mainLogic = logic;
 			measuringTransducers = new List<InputTransducer>();
-			rmsMeterControl = logic.FvD76Ej2Io().GetControlInterface<IRmsMeterControl>();
+			rmsMeterControl = logic.GetHardware().GetControlInterface<IRmsMeterControl>();
 			// Readings reach subscribers only through this callback, so setting it is what links
 			// the meter to the event.
 			rmsMeterControl.RmsMeterMeasurement = OnRmsMeterMeasurement;
