@@ -1,4 +1,4 @@
-using gd4bONIe8afRL0j6tc;
+using HardwareLocalSettings;
 using CalibrationSources;
 using ZenveNo.GeneralHardware;
 using ZALNERO.Landetor.Common.HardwareControl;

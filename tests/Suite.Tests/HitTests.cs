@@ -97,7 +97,7 @@ namespace Suite.Tests
                 control.ConnectionEstablished += c => { };
                 Assert.True(unit.Connect(unit.FindDevices()[0]));
                 control.Connect();
-                logic = new ZenveNo.HitRemCore.MainHitRemLogic(control, this, gd4bONIe8afRL0j6tc.LocalSettings.Instance);
+                logic = new ZenveNo.HitRemCore.MainHitRemLogic(control, this, HardwareLocalSettings.LocalSettings.Instance);
             }
 
             public bool Connected

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Xml;
 using App.HitRemHardware;
-using gd4bONIe8afRL0j6tc;
+using HardwareLocalSettings;
 using HitRemCalibration;
 using ZenveNo.AudiometerCore;
 using ZenveNo.AudiometerCore.Calibration;

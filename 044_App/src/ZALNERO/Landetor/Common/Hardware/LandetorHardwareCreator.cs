@@ -1,5 +1,5 @@
 using Audiometer.Device;
-using gd4bONIe8afRL0j6tc;
+using HardwareLocalSettings;
 using ZenveNo.GeneralHardware;
 
 namespace ZALNERO.Landetor.Common.Hardware

@@ -4,7 +4,7 @@ using System.IO;
 using ZenveNo.GeneralHardware;
 using ZALNERO.Landetor.Common.Hardware.Properties;
 
-namespace gd4bONIe8afRL0j6tc
+namespace HardwareLocalSettings
 {
     internal class LocalSettings: ILocalSettings
     {
