@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using eM0i6f8iC4jutvnVjb;
+using CalibrationNodes;
 using HitRemCalibration;
-using Kmh1lLTgRy4lYN53OZ;
-using yAgo6kHVDQnEPRWeMg;
-using ygsmvYN5RJVvdyvBxC;
 using ZenveNo.Compress;
 using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.HardwareCalibration;
@@ -35,7 +32,7 @@ namespace ZenveNo.AudiometerCore.Calibration
 
         private readonly IMainHitRemLogic hitRemLogic;
 
-        private readonly l1OSXbrUVcxfMcpixU information;
+        private readonly CalibrationInformationNode information;
 
         private readonly HitRemCalibrationNode hitRemCalibration;
 
@@ -45,14 +42,14 @@ namespace ZenveNo.AudiometerCore.Calibration
         {
             this.hardware = hardware;
             this.hitRemLogic = hitRemLogic;
-            information = new l1OSXbrUVcxfMcpixU();
+            information = new CalibrationInformationNode();
             hitRemCalibration = new HitRemCalibrationNode(hardware.GetControlInterface<IHardwareCalibration>(), useHardwareTubeCalibration);
             nodes = new List<ICalibrationNode>
             {
                 information,
-                new yQWLVQc3waGDEXVPNA(values),
-                new Qg4dVfsou3dZlbpP4g(customStandard),
-                new RDp487WJlB1BsUjR7s(conditions),
+                new CalibrationValuesNode(values),
+                new CustomStandardNode(customStandard),
+                new CalibrationConditionsNode(conditions),
                 hitRemCalibration
             };
             hardware.ConnectionEstablished += OnConnectionEstablished;

@@ -717,10 +717,10 @@ namespace Audiometer.Device {
         private static IEnumerable<Type> GetCalibrationTypes()
         {
             yield return typeof(HitRemCalibrationNode);
-            yield return typeof(yAgo6kHVDQnEPRWeMg.l1OSXbrUVcxfMcpixU);
-            yield return typeof(eM0i6f8iC4jutvnVjb.yQWLVQc3waGDEXVPNA);
-            yield return typeof(Kmh1lLTgRy4lYN53OZ.Qg4dVfsou3dZlbpP4g);
-            yield return typeof(ygsmvYN5RJVvdyvBxC.RDp487WJlB1BsUjR7s);
+            yield return typeof(CalibrationNodes.CalibrationInformationNode);
+            yield return typeof(CalibrationNodes.CalibrationValuesNode);
+            yield return typeof(CalibrationNodes.CustomStandardNode);
+            yield return typeof(CalibrationNodes.CalibrationConditionsNode);
         }
     }
 }

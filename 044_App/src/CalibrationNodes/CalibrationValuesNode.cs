@@ -6,17 +6,17 @@ using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Audiometer.Calibration;
 using ZenveNo.XmlTools;
 
-namespace eM0i6f8iC4jutvnVjb
+namespace CalibrationNodes
 {
     /// <summary>
     /// Calibration node of the audiometer calibration values: one Transducer element per
     /// transducer, one Value (Frequency, Level in dB) per frequency.
     /// </summary>
-    internal class yQWLVQc3waGDEXVPNA : ICalibrationNode
+    internal class CalibrationValuesNode : ICalibrationNode
     {
         private readonly CalibrationValues values;
 
-        public yQWLVQc3waGDEXVPNA(CalibrationValues values)
+        public CalibrationValuesNode(CalibrationValues values)
         {
             this.values = values;
         }

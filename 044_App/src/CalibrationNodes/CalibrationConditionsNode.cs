@@ -4,17 +4,17 @@ using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Audiometer.Calibration;
 using ZenveNo.XmlTools;
 
-namespace ygsmvYN5RJVvdyvBxC
+namespace CalibrationNodes
 {
     /// <summary>
     /// Calibration node of the conditions the unit was calibrated under (standards and level
     /// settings); an element the node lacks leaves the condition as it is.
     /// </summary>
-    internal class RDp487WJlB1BsUjR7s : ICalibrationNode
+    internal class CalibrationConditionsNode : ICalibrationNode
     {
         private readonly CalibrationConditions conditions;
 
-        public RDp487WJlB1BsUjR7s(CalibrationConditions conditions)
+        public CalibrationConditionsNode(CalibrationConditions conditions)
         {
             this.conditions = conditions;
         }

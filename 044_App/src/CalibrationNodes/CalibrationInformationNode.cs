@@ -3,13 +3,13 @@ using System.Xml;
 using ZenveNo.GeneralHardware;
 using ZenveNo.XmlTools;
 
-namespace yAgo6kHVDQnEPRWeMg
+namespace CalibrationNodes
 {
     /// <summary>
     /// Calibration node of the calibration's dates and contact. The last calibration date is set
     /// when the calibration is saved to the unit; the others are edited by the user.
     /// </summary>
-    internal class l1OSXbrUVcxfMcpixU : ICalibrationNode, ICalibrationInformation
+    internal class CalibrationInformationNode : ICalibrationNode, ICalibrationInformation
     {
         public string XPath
         {

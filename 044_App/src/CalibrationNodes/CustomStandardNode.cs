@@ -6,17 +6,17 @@ using ZenveNo.GeneralHardware;
 using ZenveNo.GeneralHardware.Audiometer.Calibration;
 using ZenveNo.XmlTools;
 
-namespace Kmh1lLTgRy4lYN53OZ
+namespace CalibrationNodes
 {
     /// <summary>
     /// Calibration node of the user's own standard: one Transducer element per transducer, one
     /// Value (Frequency, Correction in dB) per frequency.
     /// </summary>
-    internal class Qg4dVfsou3dZlbpP4g : ICalibrationNode
+    internal class CustomStandardNode : ICalibrationNode
     {
         private readonly CustomStandard standard;
 
-        public Qg4dVfsou3dZlbpP4g(CustomStandard standard)
+        public CustomStandardNode(CustomStandard standard)
         {
             this.standard = standard;
         }
