@@ -59,17 +59,17 @@ namespace ZenveNo.AudiometerCore.Calibration
         /// Called when the link to a unit opens: the calibration of an earlier unit is dropped
         /// until this unit's is read (once its control has connected).
         /// </summary>
-        public void h1y2C8dVQ()
+        public void LoadEmptyCalibration()
         {
             Load(XmlHelper.CreateDocument(RootName));
         }
 
-        public CalibrationBase IR0gMFQdO()
+        public CalibrationBase GetHitRemCalibration()
         {
             return hitRemCalibration;
         }
 
-        public ICalibrationInformation S0O8hB4tc()
+        public ICalibrationInformation GetCalibrationInformation()
         {
             return information;
         }

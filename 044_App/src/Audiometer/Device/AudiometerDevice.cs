@@ -130,8 +130,8 @@ namespace Audiometer.Device {
             var calibrationFeatures = new CalibrationFeatures(hardwareControl);
             calibrationValues = new CalibrationValues(hardwareControl, audiometerStandard, calibrationFeatures);
             calibrationManager = new CalibrationManager(hardwareControl, hitRemLogic, calibrationValues, customStandard, calibrationConditions, useHardwareTubeCalibration);
-            audMeasurementFactory = new AudMeasurementFactory(this, hardwareControl, interfaceProvider, calibrationValues, calibrationValues, audiometerStandard, customStandard, calibrationManager.IR0gMFQdO(), calibrationFeatures);
-            measurementFactory = new MeasurementFactory(this, hardwareControl, calibrationManager.IR0gMFQdO());
+            audMeasurementFactory = new AudMeasurementFactory(this, hardwareControl, interfaceProvider, calibrationValues, calibrationValues, audiometerStandard, customStandard, calibrationManager.GetHitRemCalibration(), calibrationFeatures);
+            measurementFactory = new MeasurementFactory(this, hardwareControl, calibrationManager.GetHitRemCalibration());
             // Calibration types are registered last, after both factories and the HitRem logic
             // exist, since two of the three lists come from them.
             hardwareControl.AddCalibrationsTypes(GetCalibrationTypes());
@@ -188,7 +188,7 @@ namespace Audiometer.Device {
 
             // Calibration manager work runs before hardwareControl.Connect, right after the link
             // opens.
-            calibrationManager.h1y2C8dVQ();
+            calibrationManager.LoadEmptyCalibration();
             hardwareControl.Connect();
             // The removal handler is attached only after a successful connect and detached in
             // Disconnect, so repeated connects in between would attach it more than once.
@@ -334,7 +334,7 @@ namespace Audiometer.Device {
 
             if (typeFromHandle == typeof(ICalibrationInformation))
             {
-                return (T)(object)calibrationManager.S0O8hB4tc();
+                return (T)(object)calibrationManager.GetCalibrationInformation();
             }
 
             if (typeFromHandle == typeof(ICalibrationManager))
