@@ -20,7 +20,7 @@ namespace ZenveNo.AudiometerCore
 			this.hardware = hardware;
 		}
 
-		public T wj4lsMm87<T>()
+		public T CreateMeasurement<T>()
 		{
 			return default(T);
 		}

@@ -264,7 +264,7 @@ namespace Audiometer.Device {
 
             if (fullName.StartsWith("Landetor.Common.Measurements.Landetor.Hardware."))
             {
-                return measurementFactory.wj4lsMm87<T>();
+                return measurementFactory.CreateMeasurement<T>();
             }
 
             return default(T);
