@@ -95,7 +95,7 @@ namespace Audiometer.Device {
                 IStandardCommunication standardCommunication;
                 try
                 {
-                    standardCommunication = iQY6WgjeLWZ6aHDtun.rWG9VsFRBNDlUsE3pb.Rjy2MO0SaN(hardware);
+                    standardCommunication = UnitCommunication.CommunicationFactory.CreateCommunication(hardware);
                 }
                 catch (Exception ex)
                 {
