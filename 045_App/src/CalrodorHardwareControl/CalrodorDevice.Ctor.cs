@@ -17,7 +17,7 @@ namespace CalrodorHardwareControl
     using StandardDevices;
     using Storage;
     using Transducers;
-    using wYtwjhmi2tCZnKXWN4T;
+    using Keyboards;
     using ZenveNo.StandardCommunication;
 
     internal sealed partial class CalrodorDevice

@@ -12,7 +12,7 @@ namespace CalrodorHardwareControl
     using Licensing;
     using App.Hardware.Inputs;
     using Transducers;
-    using wYtwjhmi2tCZnKXWN4T;
+    using Keyboards;
     using WH2KDimhHpEPTBdypnS;
     using QShUdI9eFtmYxB46Jer;
     using MeasurementControls;

@@ -15,8 +15,8 @@ namespace QShUdI9eFtmYxB46Jer
 		private Version hardwareVersion;
 		private Version baseFirmwareVersion;
 		private Version expectedVersion;
-		private wYtwjhmi2tCZnKXWN4T.AudiometerKeyboard keyboard;
-		public VersionInfo(CommandSender sender, wYtwjhmi2tCZnKXWN4T.AudiometerKeyboard audiometerKeyboard)
+		private Keyboards.AudiometerKeyboard keyboard;
+		public VersionInfo(CommandSender sender, Keyboards.AudiometerKeyboard audiometerKeyboard)
 		{
 			keyboard = audiometerKeyboard;
 			ZenveNo.StandardCommunication.Parameters parameters;
@@ -101,7 +101,7 @@ namespace QShUdI9eFtmYxB46Jer
 			string s = name;
 			if (s != null && s == ErrorMessages.zYXpao1lF6(2674))
 			{
-				return keyboard.MFtTwmYxB4();
+				return keyboard.ReadVersion();
 			}
 			return null;
 		}

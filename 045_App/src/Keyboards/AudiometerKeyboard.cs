@@ -4,7 +4,7 @@ using StandardCommunication;
 using ZenveNo.GeneralHardware.Auxiliary;
 using ZenveNo.StandardCommunication;
 
-namespace wYtwjhmi2tCZnKXWN4T
+namespace Keyboards
 {
 	/// <summary>
 	/// The unit's audiometer keyboard: from connect on, the unit's key event (the key's code and
@@ -35,7 +35,7 @@ namespace wYtwjhmi2tCZnKXWN4T
 			connection.RegisterEventReceiver(CommandCode.CommandCode.KeyStateChanged, new NewEventDelegate(OnKeyEvent));
 		}
 
-		internal Version MFtTwmYxB4()
+		internal Version ReadVersion()
 		{
 			return null;
 		}
