@@ -14,7 +14,7 @@ namespace CalrodorHardwareControl
     using Transducers;
     using Keyboards;
     using WH2KDimhHpEPTBdypnS;
-    using QShUdI9eFtmYxB46Jer;
+    using VersionInformation;
     using MeasurementControls;
     using DnVQlcK9it9XLkOsZL;
     using ZenveNo.StandardCommunication;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using StandardCommunication;
 using TBFa4u9OvB0Yq6Bw0l9;
 using VersionConversion;
-namespace QShUdI9eFtmYxB46Jer
+namespace VersionInformation
 {
 	using CommandCode;
 
