@@ -7,7 +7,7 @@ using ZALNERO.Landetor.Common.HardwareControl;
 using App.FftMeasurement;
 using Communication;
 using CalrodorHardwareControl;
-using gPLgkrmqMGR7nNnIeH0;
+using AttackRelease;
 using InputOutput;
 using RawSample;
 using Rms;

@@ -6,7 +6,7 @@ using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.HardwareControl.Hardware;
 using CalrodorHardwareControl;
 
-namespace gPLgkrmqMGR7nNnIeH0
+namespace AttackRelease
 {
 	using CommandCode;
 
