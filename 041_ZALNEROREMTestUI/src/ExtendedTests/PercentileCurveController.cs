@@ -1,4 +1,4 @@
-namespace CnVYtVIfslrMgRDKau
+namespace ExtendedTests
 {
     using System;
     using System.Collections.Generic;
