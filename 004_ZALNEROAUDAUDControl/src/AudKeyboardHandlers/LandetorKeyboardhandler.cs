@@ -154,7 +154,7 @@ namespace ZALNERO.AUD.AUDControl.AudKeyboardHandlers
                 case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.QuickSIN:
                     // QuickSIN settings are read through a cast to SpeechSetup, which throws
                     // InvalidCastException if the object has another type.
-                    settings = ((SpeechSetup)mainLogic.ProtocolManager.CurrentProtocol.QuickSinSettings).AudiometerKeyboardSettings;
+                    settings = mainLogic.ProtocolManager.CurrentProtocol.QuickSinSettings.AudiometerKeyboardSettings;
                     break;
                 case ZenveNo.AudiogramSuiteAndModuleInterface.TestType.Ace3:
                     settings = null;

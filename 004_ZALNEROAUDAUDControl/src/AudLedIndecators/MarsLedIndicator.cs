@@ -186,11 +186,11 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             // again ends with it lit. The field starts at -1, so the first call switches nothing off.
             if (ch1TransducerIndex != -1)
             {
-                SetSingleLed((int)ch1TransducerIndex,StandardIndicatorState.Off);
+                SetSingleLed(ch1TransducerIndex,StandardIndicatorState.Off);
             }
             if (targetLight != -1)
             {
-                SetSingleLed((int)targetLight, StandardIndicatorState.Full);
+                SetSingleLed(targetLight, StandardIndicatorState.Full);
             }
             // Recorded even when -1 so the next call does not switch off an LED it never lit.
             ch1TransducerIndex = targetLight;
@@ -240,11 +240,11 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
             // LED, so the first call switches Tone off before lighting the new choice.
             if (ch1SignalIndex != -1)
             {
-                SetSingleLed((int)ch1SignalIndex, StandardIndicatorState.Off);
+                SetSingleLed(ch1SignalIndex, StandardIndicatorState.Off);
             }
             if (targetLight != -1)
             {
-                SetSingleLed((int)targetLight, StandardIndicatorState.Full);
+                SetSingleLed(targetLight, StandardIndicatorState.Full);
             }
             ch1SignalIndex = targetLight;
         }

@@ -92,8 +92,8 @@ internal class CurveMarkerPlotter {
       );
       // Every marker is placed at y = -10 whatever the point's threshold, so all markers sit on
       // one row at their frequency.
-      marker.Position = new ZenveNo.GeneralSuiteAndModuleInterface.XYPoint((double)point.Frequency, -10.0);
-      marker.Bitmap = new Bitmap((Image)bitmap);
+      marker.Position = new ZenveNo.GeneralSuiteAndModuleInterface.XYPoint(point.Frequency, -10.0);
+      marker.Bitmap = new Bitmap(bitmap);
       marker.CoordinateSystem = coordinateSystem;
       marker.TransParentColor = Color.White;
       markers.Add(marker);

@@ -248,7 +248,7 @@ namespace PlotItems
                 lineC.LineStyle = GetChartLineType(iaSymbol.LineType);
                 lineC.LineWidth = iaSymbol.LineThickness;
                 lineC.CoordinateSystem = _calculationCs;
-                lineC.DataList = (IList<XYPoint>)dataList;
+                lineC.DataList = dataList;
                 _linesForSpeech.Add(lineC);
                 _chart.AddCurve(lineC);
             }

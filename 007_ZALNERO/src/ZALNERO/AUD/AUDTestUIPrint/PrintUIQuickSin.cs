@@ -471,7 +471,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                             labelControl.Size),
                         labelControl.Text,
                         font,
-                        ((System.Windows.Forms.Label)labelControl).TextAlign,
+                        labelControl.TextAlign,
                         labelControl.ForeColor,
                         System.Drawing.Text.HotkeyPrefix.None,
                         true);

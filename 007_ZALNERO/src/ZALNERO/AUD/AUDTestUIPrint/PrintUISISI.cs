@@ -288,7 +288,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                     var controlFontFR = new Font(this.Font,
                         (ctrl.Font.Bold || this.Font.Bold) ? this.Font.Style | FontStyle.Bold : this.Font.Style);
                     ZenveNo.UI.Shapes.DrawText(content, new Rectangle(controlRectFR, ctrl.Size), ctrl.Text, controlFontFR,
-                        ((System.Windows.Forms.Label)ctrl).TextAlign, ctrl.ForeColor, HotkeyPrefix.None, true);
+                        ctrl.TextAlign, ctrl.ForeColor, HotkeyPrefix.None, true);
                 }
             }
 

@@ -203,7 +203,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                 // each ear then supplies that ear's average.
                 foreach (SpeechData speechTest in activeSession.TestDataSet.SpeechDataSet.GetSortedList())
                 {
-                    TestDataList.Add((TestData)speechTest);
+                    TestDataList.Add(speechTest);
                 }
             }
         }

@@ -398,7 +398,7 @@ namespace ZALNERO.AUD.TestUI
 				// still come from the symbol.
 				LcTemp.Color = AsColored ? theSymbol.LineColor : Color.Gray;
 				LcTemp.LineStyle = GetLineStyle(theSymbol.LineType);
-				LcTemp.LineWidth = (float)theSymbol.LineThickness;
+				LcTemp.LineWidth = theSymbol.LineThickness;
 				LcTemp.CoordinateSystem = coord;
 				LcTemp.DataList = linePointArray;
 				m_LineCurveList.Add(LcTemp);

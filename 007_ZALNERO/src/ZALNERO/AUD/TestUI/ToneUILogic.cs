@@ -161,7 +161,7 @@ namespace ZALNERO.AUD.TestUI
 
                 l.Color = asColored ? sym.LineColor : System.Drawing.Color.Gray;
                 l.LineStyle = lineTypeToStyle(sym.LineType);
-                l.LineWidth = (float)sym.LineThickness;
+                l.LineWidth = sym.LineThickness;
                 l.CoordinateSystem = coordinateSystem;
                 l.DataList = pts;
 

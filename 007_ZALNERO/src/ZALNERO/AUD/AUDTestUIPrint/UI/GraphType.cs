@@ -219,7 +219,7 @@ namespace ZALNERO.AUD.AUDTestUIPrint.UI
         public int PhonemesFontSize
         {
             get { return (int)m_nudPhonemesSize.Value; }
-            set { m_nudPhonemesSize.Value = (decimal)value; }
+            set { m_nudPhonemesSize.Value = value; }
         }
 
         public bool ShowSoundExamples
