@@ -41,7 +41,7 @@ namespace ZenveNo.Compress
             }
             // Truncates the source stream to the stated length, dropping any trailing bytes; the
             // stream must be writable and seekable.
-            compressedData.SetLength((long)length);
+            compressedData.SetLength(length);
 
             CompressionMethod method = (CompressionMethod)reader.ReadInt32();
             if (method != compressor.CompressionMethod)

@@ -213,7 +213,7 @@ namespace FrequencyExport
                 // start is above end it returns an empty list.
                 for (int index = startIndex; index <= endIndex; index += step)
                 {
-                    frequencies.Add((double)Octave[index]);
+                    frequencies.Add(Octave[index]);
                 }
             }
 

@@ -296,7 +296,7 @@ namespace ZenveNo.StandardCommunication.Tools
                     break;
 
                 case TypeCode.Byte:
-                    *(byte*)pData = (byte)value;
+                    *pData = (byte)value;
                     pData += 1;
                     break;
                 case TypeCode.UInt16:
@@ -349,7 +349,7 @@ namespace ZenveNo.StandardCommunication.Tools
                     pData += 8;
                     break;
                 case TypeCode.Byte:
-                    retVal = *(byte*)pData;
+                    retVal = *pData;
                     pData += 1;
                     break;
                 case TypeCode.UInt16:

@@ -223,7 +223,7 @@ namespace ZenveNo.InterfaceRemoteControl {
 					// handlers that the other side never removed.
 					if ((methodId & DelgateAddMask) == DelgateAddMask)
 					{
-						var removeInfo = new RemoveDelegateInfo(objectId, (methodId & ~(int)DelgateAddMask) | (int)DelgateRemoveMask, objectParameters);
+						var removeInfo = new RemoveDelegateInfo(objectId, (methodId & ~DelgateAddMask) | DelgateRemoveMask, objectParameters);
 						this.removeDelegateInfos.Add(removeInfo);
 					}
 					if ((methodId & DelgateRemoveMask) == DelgateRemoveMask)

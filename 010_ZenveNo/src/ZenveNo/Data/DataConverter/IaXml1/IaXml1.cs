@@ -78,7 +78,7 @@ namespace ZenveNo.Data.DataConverter.IaXml1
 		{
 			if(audiogram != null)
 			{
-				XmlNode currentNode = (XmlNode)audiogram.SelectSingleNode("measureCondition");
+				XmlNode currentNode = audiogram.SelectSingleNode("measureCondition");
 				if(currentNode != null)
 				{
                     signalType1 = (SignalTypeEnum)Enum.Parse(typeof(SignalTypeEnum), currentNode.Attributes.GetNamedItem("SignalType1").InnerXml);

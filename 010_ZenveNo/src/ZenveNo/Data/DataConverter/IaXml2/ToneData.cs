@@ -168,7 +168,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
         {
             for (int i = 0; i < curve.Count; i++)
             {
-                toFind = curve[i] as TonePoint;
+                toFind = curve[i];
                 if (toFind.Frequency == threshold.Frequency)
                 {
                     return i;
