@@ -327,7 +327,7 @@ namespace ZenveNo.FittingPrescription
                 SetExperience(ConvertHearingAidExperience(settings.HearingAidExperience));
                 SetCompSpeed(ConvertCompressionSpeed(settings.CompressionSpeed));
                 SetTonalLanguage((int)settings.LanguageType);
-                SetGender((int)ConvertGender(settings.Gender));
+                SetGender(ConvertGender(settings.Gender));
 
                 // Chirps use the full insertion-gain curve. Speech asks for each of the 19 bands
                 // one at a time through GainAt_NL2.
@@ -343,7 +343,7 @@ namespace ZenveNo.FittingPrescription
                         // is passed as freqRequired.
                         centerF[1] = i;
 
-                        REIG[i] = GainAt_NL2((int)centerF[1], (int)TargetType.REIG, AC, BC, L, limiting, channels, direction, mic, ACother, noOfAids, verification, 0, aidType, tubing, vent, 1);
+                        REIG[i] = GainAt_NL2(centerF[1], (int)TargetType.REIG, AC, BC, L, limiting, channels, direction, mic, ACother, noOfAids, verification, 0, aidType, tubing, vent, 1);
                     }
                 }
                 Trace.WriteLine("REIG is calculated for NAL-NL2");
@@ -477,7 +477,7 @@ namespace ZenveNo.FittingPrescription
                 SetExperience(ConvertHearingAidExperience(settings.HearingAidExperience));
                 SetCompSpeed(ConvertCompressionSpeed(settings.CompressionSpeed));
                 SetTonalLanguage((int)settings.LanguageType);
-                SetGender((int)ConvertGender(settings.Gender));
+                SetGender(ConvertGender(settings.Gender));
                 
                 if (verification == 0)
                     RealEarAidedGain_NL2(REAG, AC, BC, L, limiting, channels, direction, mic, ACother, noOfAids);
@@ -1654,13 +1654,13 @@ namespace ZenveNo.FittingPrescription
                 if (this.settings.VerificationSignal == VerificationSignal.Speech)
                 {
                     for (int i = 0; i < temp.Count; i++)
-                        result.Add(new ThressholdPoint(temp[i].frequency, temp[i].intensity + (double)inputLevel));
+                        result.Add(new ThressholdPoint(temp[i].frequency, temp[i].intensity + inputLevel));
                 }
                 else
                 {
                     for (int i = 0; i < temp.Count; i++)
                         result.Add(new ThressholdPoint(temp[i].frequency,
-                            temp[i].intensity + (double)inputLevel + LTASS.GetLTASSValue((int)temp[i].frequency)));
+                            temp[i].intensity + inputLevel + LTASS.GetLTASSValue((int)temp[i].frequency)));
                 }
                 return result;
             }
