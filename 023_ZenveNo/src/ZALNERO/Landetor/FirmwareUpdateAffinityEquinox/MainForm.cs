@@ -35,9 +35,9 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
     public MainForm()
     {
       this.InitializeComponent();
-      this.additionalControl = (System.Windows.Forms.Control) null;
+      this.additionalControl = null;
       this.labelFileFirmwareVersion.Text = Resources.textNotLoaded;
-      this.buttonDetect_Click((object) null, (EventArgs) null);
+      this.buttonDetect_Click(null, null);
     }
 
     public MainForm(System.Windows.Forms.Control additionalControl)
@@ -58,7 +58,7 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
       // Only the embedded constructor switches FirmwareTools into service mode.
       FirmwareTools.SetServiceMode();
       this.labelFileFirmwareVersion.Text = Resources.textNotLoaded;
-      this.buttonDetect_Click((object) null, (EventArgs) null);
+      this.buttonDetect_Click(null, null);
     }
 
     private void buttonDetect_Click(object sender, EventArgs e)
@@ -66,7 +66,7 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
       this.SuspendLayout();
       this.comboBoxHardware.Items.Clear();
       foreach (ZenveNo.CodeDownloader.IHardware detectedHardware in (IEnumerable) FirmwareTools.DetectedHardware)
-        this.comboBoxHardware.Items.Add((object) detectedHardware);
+        this.comboBoxHardware.Items.Add(detectedHardware);
       this.ResumeLayout();
       // With exactly one device, setting the index raises SelectedIndexChanged. Otherwise the
       // handler is called directly so that currentHardware follows the current selection, which is
@@ -77,7 +77,7 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
       }
       else
       {
-        this.comboBoxHardware_SelectedIndexChanged((object) null, (EventArgs) null);
+        this.comboBoxHardware_SelectedIndexChanged(null, null);
       }
     }
 
@@ -89,9 +89,9 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
       // The bundled images must be loaded before CheckUpgradeFileState, which reads
       // FileFirmwareVersion. DspUpgrade needs at least two entries.
       // No version given (null Version, as Load takes): each image's own version is read.
-      this.currentHardware.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, (Version) null);
-      this.currentHardware.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, (Version) null);
-      this.currentHardware.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, (Version) null);
+      this.currentHardware.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, null);
+      this.currentHardware.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, null);
+      this.currentHardware.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, null);
       this.CheckUpgradeFileState();
       if (this.currentHardware == null)
       {
@@ -116,12 +116,12 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
         else
         {
           this.comboBoxHardware.SelectedIndex = -1;
-          this.comboBoxHardware.Items.Remove((object) this.currentHardware);
+          this.comboBoxHardware.Items.Remove(this.currentHardware);
         }
         // The embedded panel receives the selected hardware through its Tag.
         if (this.additionalControl != null)
         {
-          this.additionalControl.Tag = (object) this.currentHardware;
+          this.additionalControl.Tag = this.currentHardware;
           this.additionalControl.Text = "";
         }
         this.ResumeLayout();
@@ -139,7 +139,7 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
         this.groupBoxUpgrade.Enabled = false;
         this.buttonSend.Enabled = false;
       }
-      else if (this.currentHardware.FileFirmwareVersion == (Version) null)
+      else if (this.currentHardware.FileFirmwareVersion == null)
       {
         this.groupBoxUpgrade.Enabled = true;
         this.buttonSend.Enabled = false;
@@ -174,7 +174,7 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
         MessageBox.Show(Resources.textUpgradeFailedRestart, Resources.textUpgradeFailed, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       // Detection runs again after success or failure so the shown versions match the device.
-      this.buttonDetect_Click((object) null, (EventArgs) null);
+      this.buttonDetect_Click(null, null);
     }
 
     protected override void Dispose(bool disposing)

@@ -244,7 +244,7 @@ namespace ZenveNo.CodeDownloader.Landetor
                 data.Position = 0;
                 Parameters parameters = new Parameters();
                 parameters.Write(flashType);
-                parameters.Write((int)0);
+                parameters.Write(0);
                 parameters.Write((int)data.Length);
                 // 0x0405 opens the flash transfer with the type, start 0 and length; 0x0406 closes
                 // it with the same range.
@@ -261,10 +261,10 @@ namespace ZenveNo.CodeDownloader.Landetor
                     else
                         lastPart = true;
                     parameters.Clear();
-                    comm.SendCommand(0x8000, ref parameters, data, (int)diff);
+                    comm.SendCommand(0x8000, ref parameters, data, diff);
                 }
                 parameters.Clear();
-                parameters.Write((int)0);
+                parameters.Write(0);
                 parameters.Write((int)data.Length);
                 comm.SendCommand(0x0406, ref parameters);
             }

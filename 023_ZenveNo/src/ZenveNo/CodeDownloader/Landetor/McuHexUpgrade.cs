@@ -142,7 +142,7 @@ namespace ZenveNo.CodeDownloader.Landetor
                 // We may need more than one try, since we also overwrite the MCU code.
                 for (int i = 0; i < 10; i++)
                 {
-                    if (LandetorHardware.SendData(comm, (short)1, buffer, lowestAddress, highestAddress))
+                    if (LandetorHardware.SendData(comm, 1, buffer, lowestAddress, highestAddress))
                     {
                         return;
                     }
@@ -231,7 +231,7 @@ namespace ZenveNo.CodeDownloader.Landetor
             count *= 2;
             count += 2;
             data[0] = (byte)(count);
-            data[1] = (byte)0x03; // Descriptor type 3
+            data[1] = 0x03; // Descriptor type 3
             WriteData(address, data, 64);
         }
 
