@@ -1249,14 +1249,14 @@ namespace ZALNERO.HIT.SettingsUI
         {
             if (fullListOfAllActivatedProtocolTests.SelectedItems.Count > 0)
                 ChangeSetUpTestStructure(false);
-            ((Control)this.fullListOfAllActivatedProtocolTests).Focus();
+            this.fullListOfAllActivatedProtocolTests.Focus();
         }
 
         private void btnMoveUp_Click(object sender, EventArgs e)
         {
             if (fullListOfAllActivatedProtocolTests.SelectedItems.Count > 0)
                 ChangeSetUpTestStructure(true);
-            ((Control)this.fullListOfAllActivatedProtocolTests).Focus();
+            this.fullListOfAllActivatedProtocolTests.Focus();
         }
         private void ChangeSetUpTestStructure(bool direction)
         {

@@ -409,7 +409,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.minFrequencyUpDownControl_StopFrequency.StartIndex = 16;
             this.minFrequencyUpDownControl_StopFrequency.StopIndex = 176;
 
-            this.batterySimulatorList.BatterySimulator = (BatterySimulatorType)this.mTestSetupEquivalentInputNoise.BatterySimulator[0];
+            this.batterySimulatorList.BatterySimulator = this.mTestSetupEquivalentInputNoise.BatterySimulator[0];
 
             //test settings controls
             this.minFrequencyUpDownControl_StartFrequency.Value = OctaveFrequencyList.GetIndexForFrequency(this.mTestSetupEquivalentInputNoise.StartFreq);

@@ -226,7 +226,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.scrollBarInputLevel.Value = this.settings.InputLevel;
             this.UpdateTextBoxes();
             // Only the first element of BatterySimulator is read and written by this panel.
-            this.battery.BatterySimulator = (BatterySimulatorType)this.settings.BatterySimulator[0];
+            this.battery.BatterySimulator = this.settings.BatterySimulator[0];
             // Colours are stored as ARGB integers, so FromArgb here and ToArgb in SaveSettings
             // round-trip the same value, alpha included.
             this.buttonInputLeft.BackColor = Color.FromArgb(this.settings.ColorLeft);

@@ -114,7 +114,7 @@ namespace ZALNERO.HIT.SettingsUI
 
                 // The guided locks are applied after SetData, so the stored values stay visible
                 // while the fields are disabled.
-                switch (((TestSetup)mTestSetupTestGain).ProtocolType)
+                switch (mTestSetupTestGain.ProtocolType)
                 {
                     case ProtocolType.HFA:
                         {
@@ -257,14 +257,14 @@ namespace ZALNERO.HIT.SettingsUI
             setupScrollBarInputLevel.Value = mTestSetupTestGain.InputLevel;
 
             // Only the first battery simulator entry is shown and edited.
-            comboBoxBatterySimulator.BatterySimulator = (BatterySimulatorType)(((TestSetup)mTestSetupTestGain).BatterySimulator[0]);
+            comboBoxBatterySimulator.BatterySimulator = mTestSetupTestGain.BatterySimulator[0];
 
-            comboBoxStimulus.SelectedStimulus = ((TestSetup)mTestSetupTestGain).StimulusType;
+            comboBoxStimulus.SelectedStimulus = mTestSetupTestGain.StimulusType;
             
             // Colours are stored as ARGB ints. GetData writes them back with ToArgb, so the alpha
             // channel is kept on the round trip.
-            buttonTestLeft.BackColor = Color.FromArgb(((TestSetup)mTestSetupTestGain).ColorLeft);
-            buttonTestRight.BackColor = Color.FromArgb(((TestSetup)mTestSetupTestGain).ColorRight);
+            buttonTestLeft.BackColor = Color.FromArgb(mTestSetupTestGain.ColorLeft);
+            buttonTestRight.BackColor = Color.FromArgb(mTestSetupTestGain.ColorRight);
 
             // general texts
             // group boxes
@@ -419,14 +419,14 @@ namespace ZALNERO.HIT.SettingsUI
         private void GetData()
         {
             // test parameters
-            ((TestSetup)mTestSetupTestGain).BatterySimulator[0] = comboBoxBatterySimulator.BatterySimulator;
+            mTestSetupTestGain.BatterySimulator[0] = comboBoxBatterySimulator.BatterySimulator;
 
             mTestSetupTestGain.InputLevel = setupScrollBarInputLevel.Value;
 
-            ((TestSetup)mTestSetupTestGain).StimulusType = comboBoxStimulus.SelectedStimulus;
+            mTestSetupTestGain.StimulusType = comboBoxStimulus.SelectedStimulus;
 
-            ((TestSetup)mTestSetupTestGain).ColorLeft = buttonTestLeft.BackColor.ToArgb();
-            ((TestSetup)mTestSetupTestGain).ColorRight = buttonTestRight.BackColor.ToArgb();
+            mTestSetupTestGain.ColorLeft = buttonTestLeft.BackColor.ToArgb();
+            mTestSetupTestGain.ColorRight = buttonTestRight.BackColor.ToArgb();
 
             ReferenceFrequency refFrequency = new ReferenceFrequency();
             refFrequency.Frequency = new List<int>();

@@ -54,7 +54,7 @@ namespace ZALNERO.HIT.SettingsUI
         {
             // When every bit of All is set, every CheckBox directly on the form is ticked and the
             // per-flag checks below are skipped.
-            if ((e & (IconItems)IconItems.All) == (IconItems.All))
+            if ((e & IconItems.All) == (IconItems.All))
             {
                 foreach (Control c in this.Controls)
                     if (c is ZenveNo.UI.CheckBox) (c as ZenveNo.UI.CheckBox).Checked = true;
@@ -99,7 +99,7 @@ namespace ZALNERO.HIT.SettingsUI
                         iconstate = (IconItems)c.Tag;
                         first = false;
                     }
-                    else iconstate |= (IconItems)(c as Control).Tag;
+                    else iconstate |= (IconItems)c.Tag;
                 }
         }
         private void buttonOk_Click(object sender, EventArgs e)

@@ -176,7 +176,7 @@ namespace ZALNERO.HIT.SettingsUI {
    {
      // A custom file name, like any text not in the dictionary, is expected to map to
      // UserDefinedSound. The selected text is kept so it can be reselected later.
-     if((StimulusType)StimulusTypeDictionary.GetStimulusTypeEnum((string)SelectedItem) == StimulusType.UserDefinedSound)
+     if(StimulusTypeDictionary.GetStimulusTypeEnum((string)SelectedItem) == StimulusType.UserDefinedSound)
      {
        customSoundFile = (string)SelectedItem;
      }
@@ -199,7 +199,7 @@ namespace ZALNERO.HIT.SettingsUI {
        {
          if((t.TestType == protocolSetup.Tests[i].TestType) && (mainLogic.SessionLogic.TestLogics[i] == mainLogic.SessionLogic.CurrentTestLogic))
          {
-           if((StimulusType)protocolSetup.Tests[i].StimulusType == StimulusType.UserDefinedSound)
+           if(protocolSetup.Tests[i].StimulusType == StimulusType.UserDefinedSound)
            {
              // FindString returns -1 when nothing matches, and that clears the selection.
              SelectedIndex = FindString(customSoundFile);

@@ -514,7 +514,7 @@ namespace ZALNERO.Imp.ImpSettingsData
       if (m_userSettingsXMLfile == null)
         return;
 
-      var hiddenProtocolListNode = XmlHelper.SelectSingleNode(m_userSettingsXMLfile.DocumentElement, ProtocolList.HiddenSettingNode) as XmlElement;
+      var hiddenProtocolListNode = XmlHelper.SelectSingleNode(m_userSettingsXMLfile.DocumentElement, ProtocolList.HiddenSettingNode);
       if (hiddenProtocolListNode == null)
         return;
 
