@@ -17,7 +17,7 @@ namespace GradientMaterials {
             InitializeTexturePoints();
             // Default ramp from blue through cyan, green and yellow to red. This constructor
             // builds an opaque material, so stop alpha is ignored.
-            colors = InterpolateColors(new System.Windows.Media.Color[]{System.Windows.Media.Color.FromRgb((byte)0, (byte)0, (byte)255), System.Windows.Media.Color.FromRgb((byte)0, (byte)255, (byte)255), System.Windows.Media.Color.FromRgb((byte)0, (byte)255, (byte)0), System.Windows.Media.Color.FromRgb((byte)255, (byte)255, (byte)0), System.Windows.Media.Color.FromRgb((byte)255, (byte)0, (byte)0)});
+            colors = InterpolateColors(new System.Windows.Media.Color[]{System.Windows.Media.Color.FromRgb(0, 0, 255), System.Windows.Media.Color.FromRgb(0, 255, 255), System.Windows.Media.Color.FromRgb(0, 255, 0), System.Windows.Media.Color.FromRgb(255, 255, 0), System.Windows.Media.Color.FromRgb(255, 0, 0)});
             legendDirty = true;
             CreateOpaqueMaterial(colors);
         }
@@ -134,10 +134,10 @@ namespace GradientMaterials {
             for (index = 0; index < colorStops.Length; index++) {
                 position = index * step;
                 stop = colorStops[index];
-                alpha.AddValue(position, (double)stop.A);
-                red.AddValue(position, (double)stop.R);
-                green.AddValue(position, (double)stop.G);
-                blue.AddValue(position, (double)stop.B);
+                alpha.AddValue(position, stop.A);
+                red.AddValue(position, stop.R);
+                green.AddValue(position, stop.G);
+                blue.AddValue(position, stop.B);
             }
             // The ends are copied straight from the first and last stops, so they match exactly.
             // Only the inner entries use interpolation, and Convert.ToByte throws if an
@@ -145,10 +145,10 @@ namespace GradientMaterials {
             System.Windows.Media.Color[] result = new System.Windows.Media.Color[4096];
             result[0] = colorStops[0];
             for (int i = 1; i < result.Length - 1; i++) {
-                byte a = System.Convert.ToByte(alpha[(double)i]);
-                byte r = System.Convert.ToByte(red[(double)i]);
-                byte g = System.Convert.ToByte(green[(double)i]);
-                byte b = System.Convert.ToByte(blue[(double)i]);
+                byte a = System.Convert.ToByte(alpha[i]);
+                byte r = System.Convert.ToByte(red[i]);
+                byte g = System.Convert.ToByte(green[i]);
+                byte b = System.Convert.ToByte(blue[i]);
                 result[i] = System.Windows.Media.Color.FromArgb(a, r, g, b);
             }
             result[4095] = System.Linq.Enumerable.Last(colorStops);

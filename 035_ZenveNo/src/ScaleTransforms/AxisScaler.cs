@@ -28,7 +28,7 @@ namespace ScaleTransforms
             this.kind = kind;
 			this.scale = scale;
 			this.offset = offset;
-			this.origin = (double)origin;
+			this.origin = origin;
 		}
 
 		#endregion
