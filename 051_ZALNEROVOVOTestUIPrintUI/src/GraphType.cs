@@ -46,7 +46,7 @@ namespace ZALNERO.VO.VOTestUIPrint.UI
             // NumericUpDown throws ArgumentOutOfRangeException outside the 1 to 5 range set in
             // InitializeComponent, and by then the ImageCount setter has already stored the new
             // field value.
-            this.imageCountNumericUpDown.Value = (decimal)this.imageCount;
+            this.imageCountNumericUpDown.Value = this.imageCount;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

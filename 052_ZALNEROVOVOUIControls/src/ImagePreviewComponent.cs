@@ -135,7 +135,7 @@ namespace ZALNERO.VO.VOUIControls
             if (testData == null) return;
             foreach (ListViewItem itemone in imagePreviewListview.Items)
             {
-                if (((TestData)itemone.Tag).Equals((TestData)testData))
+                if (((TestData)itemone.Tag).Equals(testData))
                 {
                     imagePreviewListview.FocusedItem = itemone;
                     break;

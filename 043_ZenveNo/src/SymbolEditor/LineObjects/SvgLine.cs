@@ -83,7 +83,7 @@ namespace SymbolEditor.LineObjects
             // A line needs both endpoints; with zero or one point nothing is drawn.
             if (Points.Count <= 1)
                 return;
-            using (Pen penForline = new Pen(GetLineColor(), (float)BorderWidth))
+            using (Pen penForline = new Pen(GetLineColor(), BorderWidth))
             {
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 g.DrawLine(penForline, Points[0], Points[1]);
@@ -114,7 +114,7 @@ namespace SymbolEditor.LineObjects
         {
             if (Points.Count > 1)
             {
-                using (Pen pen = new Pen(color, (float)BorderWidth))
+                using (Pen pen = new Pen(color, BorderWidth))
                 {
                     g.SmoothingMode = SmoothingMode.HighQuality;
                     g.DrawLine(pen, Points[0], Points[1]);

@@ -637,7 +637,7 @@ namespace ZALNERO.VO.TestUI
                 {
                     // Clicking an empty area returns the view to live mode and clears the enlarged
                     // view.
-                    camera.ShowImage((ImageData)null);
+                    camera.ShowImage(null);
                     view.View = null;
                     labelViewInfo.Text = Common.Resource.textLiveView;
                 }
@@ -822,7 +822,7 @@ namespace ZALNERO.VO.TestUI
         {
             DrawingControl.SuspendDrawing(this);
             voLogic.SelectedData = null;
-            camera.ShowImage((ImageData)null);
+            camera.ShowImage(null);
             labelViewInfo.Text = Common.Resource.textLiveView;
 
             SetCorrectControlPosition();
