@@ -91,7 +91,7 @@ namespace Suite.Tests
             Assert.True(NewSuiteLogic(folder).SuiteSetting.PrintToFileSettings.Enabled);
         }
 
-        // A module's Save and Exit button (028 MainUi.2.cs) closes the suite's window; saving
+        // A module's Save and Exit button (028 MainUi.Measurement.cs) closes the suite's window; saving
         // happens once, though the closing window asks again.
         [Fact]
         public void SaveAndExitFromAModuleClosesTheWindowOnce()
