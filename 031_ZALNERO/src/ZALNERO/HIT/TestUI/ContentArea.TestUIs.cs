@@ -430,7 +430,7 @@ using ZALNERO.HIT.TestData;
             break;
         case HITTestTypes.Telecoil:
         case HITTestTypes.TelecoilSplits:
-            testUi = new fryqeyPoXq9lYQG7LH.HarmonicDistortionTestUI(e, GetCoordinateSystem(e.Settings.TestType), chart);
+            testUi = new HarmonicDistortionCurves.HarmonicDistortionTestUI(e, GetCoordinateSystem(e.Settings.TestType), chart);
             break;
         case HITTestTypes.IntermodulationDistortion:
             testUi = new IntermodulationTestUI.IntermodulationCurveView(e, GetCoordinateSystem(e.Settings.TestType), chart);

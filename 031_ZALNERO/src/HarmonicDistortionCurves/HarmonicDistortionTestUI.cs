@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Drawing;
 
-namespace fryqeyPoXq9lYQG7LH
+namespace HarmonicDistortionCurves
 {
     internal class HarmonicDistortionTestUI : TestUI
     {
