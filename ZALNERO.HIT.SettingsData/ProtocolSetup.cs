@@ -20,7 +20,7 @@ namespace ZALNERO.HIT.SettingsData
             ProtocolType = ProtocolType.CustomSetup;
             Tests = new List<TestSetup>();
             PrintTemplateID = string.Empty;
-            Market = (RegionCode)(-1);
+            Market = RegionCode.NotSpecified;
             Visible = true;
         }
 

@@ -19,7 +19,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
         public SISIData(bool ReadOnly)
             : base(ReadOnly)
         {
-            earSide = (EarSide)(-1);
+            earSide = EarSide.Unknown;
             frequency = int.MinValue;
             result = int.MinValue;
         }
