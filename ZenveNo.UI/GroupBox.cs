@@ -133,7 +133,7 @@ namespace ZenveNo.UI
             using (StringFormat format = CaptionStringFormat(captionFormat, captionTextAlign))
             {
                 captionSize = caption.Length == 0 ? SizeF.Empty : g.MeasureString(caption, Font, captionBounds.Width, format);
-                int top = (int)(Font.Height / 2);
+                int top = Font.Height / 2;
                 Rectangle frame = new Rectangle(0, top, Width - 1, Height - top - 1);
                 PaintFrame(g, frame);
 
