@@ -1,5 +1,5 @@
-// Moved here from src/ReportEditor/Report_Editor_App.cs, which keeps the program's Main (built into
-// the ReportEditor program), so that the library's EditorForm can fill templates with it.
+// In the library, apart from src/ReportEditor/Report_Editor_App.cs, which holds the program's Main
+// (built into the ReportEditor program), so that the library's EditorForm can fill templates with it.
 using System;
 using System.Collections;
 using ZenveNo.DatabaseInterface;
