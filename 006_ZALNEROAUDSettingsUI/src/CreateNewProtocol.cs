@@ -127,7 +127,7 @@ namespace ZALNERO.AUD.SettingsUI
         {
             // Cloning leaves the source protocol unchanged. It relies on a selected item, which
             // the preselection in LoadContext supplies.
-            newProtocol = (Protocol)((Protocol)comboBoxSelectedProtocol.SelectedItem).Clone();
+            newProtocol = ((Protocol)comboBoxSelectedProtocol.SelectedItem).Clone();
             newProtocol.FactoryProtocol = false;
             newProtocol.Visible = true;
             newProtocol.Market = RegionCode.All;

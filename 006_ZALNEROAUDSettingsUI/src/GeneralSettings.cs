@@ -165,7 +165,7 @@ namespace ZALNERO.AUD.SettingsUI
             {
                 // The enum's integer value is used directly as a row index. Rows must therefore be
                 // added in the same order as the enum values: Linear, FF_Equiv, Non_Linear.
-                this.cboFilterMode.Tag = (int)(this.cboFilterMode.SelectedIndex = (int)value);
+                this.cboFilterMode.Tag = this.cboFilterMode.SelectedIndex = (int)value;
             }
         }
 

@@ -21,7 +21,7 @@ namespace ZALNERO.AUD.SettingsUI
         /// mainLogic.
         /// </summary>
         public MainSetupTransferMode(bool temporary, MainLogic mainLogic)
-            : base(temporary, (IAvailability)null, mainLogic)
+            : base(temporary, null, mainLogic)
         {
         }
 
@@ -38,7 +38,7 @@ namespace ZALNERO.AUD.SettingsUI
         /// <para lang="de">The default protocol...</para>
         /// </param>
         public MainSetupTransferMode(bool temporary, Protocol defaultProtocol)
-            : base(temporary, defaultProtocol, (Availability)null)
+            : base(temporary, defaultProtocol, null)
         {
         }
 

@@ -760,7 +760,7 @@ namespace ZALNERO.AUD.SettingsUI.Common
             }
             if (_testLogic.TalkForwardLogic != null)
             {
-                _testLogic.TalkForwardLogic.InputCalibration = (double) scrollBarTalkForwardInputLevel.Value;
+                _testLogic.TalkForwardLogic.InputCalibration = scrollBarTalkForwardInputLevel.Value;
             }
             DataChangedEventHandler();
         }
