@@ -90,7 +90,7 @@ namespace ValraDor {
                         0x05,
                         0xAC});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
-            this.m_ConnectionPoint = ((IConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new ArrayList();
         }
         
@@ -109,7 +109,7 @@ namespace ValraDor {
                     tmp_Cookie = 0;
                     // Advise comes before the delegate is stored, so an event raised in that gap
                     // reaches a sink with a null delegate and is ignored.
-                    this.m_ConnectionPoint.Advise(((ValraDor._IIMCServerCtrlEvents_SinkHelper)(tmp_EventSink)), out tmp_Cookie);
+                    this.m_ConnectionPoint.Advise(tmp_EventSink, out tmp_Cookie);
                     tmp_EventSink.m_dwCookie = tmp_Cookie;
                     tmp_EventSink.m_ClientCmdDelegate = value;
                     this.m_aEventSinkHelpers.Add(tmp_EventSink);
@@ -175,7 +175,7 @@ namespace ValraDor {
                     }
                     tmp_EventSink = new _IIMCServerCtrlEvents_SinkHelper();
                     tmp_Cookie = 0;
-                    this.m_ConnectionPoint.Advise(((ValraDor._IIMCServerCtrlEvents_SinkHelper)(tmp_EventSink)), out tmp_Cookie);
+                    this.m_ConnectionPoint.Advise(tmp_EventSink, out tmp_Cookie);
                     tmp_EventSink.m_dwCookie = tmp_Cookie;
                     tmp_EventSink.m_StopDelegate = value;
                     this.m_aEventSinkHelpers.Add(tmp_EventSink);
