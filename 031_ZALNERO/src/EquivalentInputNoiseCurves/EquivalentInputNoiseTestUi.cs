@@ -171,7 +171,7 @@ namespace EquivalentInputNoiseCurves
                                 // value, which gives a horizontal line.
                                 for ( int i = 100; i <= 10000; i = OctaveFrequencyList.GetNextFrequency( i, OctaveFrequencyList.OctaveStep.OneThird ) )
                                 {
-                                    curve.DataList.Add( new XYPoint( ( double )i, ( ( EquivalentInputNoiseTest )testData ).EQUNoiseInput ) );
+                                    curve.DataList.Add( new XYPoint( i, ( ( EquivalentInputNoiseTest )testData ).EQUNoiseInput ) );
                                 }
                             }
                         }

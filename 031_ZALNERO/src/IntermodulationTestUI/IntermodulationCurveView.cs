@@ -150,11 +150,11 @@ namespace IntermodulationTestUI
                     distortion2Curve.Hidden = testData.HideCurve;
                     distortion3Curve.Hidden = testData.HideCurve;
 
-                    ((Curve)curve).DataList.Clear();
+                    curve.DataList.Clear();
                     ((BarCurve)curve).DataList2.Clear();
-                    ((Curve)distortion2Curve).DataList.Clear();
+                    distortion2Curve.DataList.Clear();
                     ((BarCurve)distortion2Curve).DataList2.Clear();
-                    ((Curve)distortion3Curve).DataList.Clear();
+                    distortion3Curve.DataList.Clear();
                     ((BarCurve)distortion3Curve).DataList2.Clear();
 
                     // A bar is drawn only when at least one of the three values adds up above
@@ -162,20 +162,20 @@ namespace IntermodulationTestUI
                     // which keeps each curve holding one data point.
                     if (distortionTest.DistortionTotal + distortionTest.Distortion2 + distortionTest.Distortion3 > 0)
                     {
-                        ((Curve)curve).DataList.Add(new XYPoint(distortionTest.Frequency, 0));
+                        curve.DataList.Add(new XYPoint(distortionTest.Frequency, 0));
                         ((BarCurve)curve).DataList2.Add(new XYPoint(distortionTest.Frequency, distortionTest.DistortionTotal));
-                        ((Curve)distortion2Curve).DataList.Add(new XYPoint(distortionTest.Frequency, 0));
+                        distortion2Curve.DataList.Add(new XYPoint(distortionTest.Frequency, 0));
                         ((BarCurve)distortion2Curve).DataList2.Add(new XYPoint(distortionTest.Frequency, distortionTest.Distortion2));
-                        ((Curve)distortion3Curve).DataList.Add(new XYPoint(distortionTest.Frequency, 0));
+                        distortion3Curve.DataList.Add(new XYPoint(distortionTest.Frequency, 0));
                         ((BarCurve)distortion3Curve).DataList2.Add(new XYPoint(distortionTest.Frequency, distortionTest.Distortion3));
                     }
                     else
                     {
-                        ((Curve)curve).DataList.Add(new XYPoint(10, 0));
+                        curve.DataList.Add(new XYPoint(10, 0));
                         ((BarCurve)curve).DataList2.Add(new XYPoint(10, 0.3));
-                        ((Curve)distortion2Curve).DataList.Add(new XYPoint(10, 0));
+                        distortion2Curve.DataList.Add(new XYPoint(10, 0));
                         ((BarCurve)distortion2Curve).DataList2.Add(new XYPoint(10, 0.3));
-                        ((Curve)distortion3Curve).DataList.Add(new XYPoint(10, 0));
+                        distortion3Curve.DataList.Add(new XYPoint(10, 0));
                         ((BarCurve)distortion3Curve).DataList2.Add(new XYPoint(10, 0.3));
                     }
                 }

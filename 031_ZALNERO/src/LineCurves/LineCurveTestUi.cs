@@ -103,7 +103,7 @@ namespace LineCurves
 
                     // Any exception from smoothing or the cast is swallowed by the empty catch,
                     // leaving the curve with whatever data it had before.
-                    SmoothData(testData.Settings.SmoothingIndex, (List<XYPoint>)testData.MeasurementData, ref points);
+                    SmoothData(testData.Settings.SmoothingIndex, testData.MeasurementData, ref points);
 
                     curve.DataChanged();
                 }

@@ -64,7 +64,7 @@ namespace ReferenceGainTestUI
 
             auxiliaryLineCurve = chart.NewCurve<LineCurve>();
             auxiliaryLineCurve.CoordinateSystem = coordinateSystem;
-            progressBarCurve = (BarCurve)chart.NewCurve<BarCurve>();
+            progressBarCurve = chart.NewCurve<BarCurve>();
             progressBarCurve.CoordinateSystem = coordinateSystem;
             progressBarCurve.BarWidth = 2;
 

@@ -221,7 +221,7 @@ namespace App.ResponseGain
 					// measurement or gain values using the settings' smoothing index. The chart
 					// reads these same lists through DataList, so DataChanged must run after
 					// smoothing for the redraw to pick up the new points.
-					SmoothData(testData.Settings.SmoothingIndex, (List<XYPoint>)testData.MeasurementData, ref responsePoints);
+					SmoothData(testData.Settings.SmoothingIndex, testData.MeasurementData, ref responsePoints);
 					SmoothData(testData.Settings.SmoothingIndex, ((ResponseCurveTest)testData).GainValues, ref gainPoints);
 					curve.DataChanged();
 					if (gainCurve != null)

@@ -58,7 +58,7 @@ namespace ZALNERO.HIT.TestUI
 					{
 						curve4 = chart.NewCurve<LineCurve>();
 						foreach (KeyValuePair<int, double> pair in frequencyResponse.UpperLimits)
-							curve4.DataList.Add(new XYPoint((double)pair.Key, pair.Value));
+							curve4.DataList.Add(new XYPoint(pair.Key, pair.Value));
 
 						if (testSetup.TestType == HITTestTypes.FrequencyResponse)
 							curve4.CoordinateSystem = mainCoordinates;
@@ -105,7 +105,7 @@ namespace ZALNERO.HIT.TestUI
 					{
 						curve5 = chart.NewCurve<LineCurve>();
 						foreach (KeyValuePair<int, double> pair in frequencyResponse.LowerLimits)
-							curve5.DataList.Add(new XYPoint((double)pair.Key, pair.Value));
+							curve5.DataList.Add(new XYPoint(pair.Key, pair.Value));
 
 						if (testSetup.TestType == HITTestTypes.FrequencyResponse)
 							curve5.CoordinateSystem = mainCoordinates;
@@ -149,7 +149,7 @@ namespace ZALNERO.HIT.TestUI
 					{
 						curve4 = chart.NewCurve<LineCurve>();
 						foreach (KeyValuePair<int, double> pair in eqNoise.UpperLimits)
-							curve4.DataList.Add(new XYPoint((double)pair.Key, pair.Value));
+							curve4.DataList.Add(new XYPoint(pair.Key, pair.Value));
 
 						// This case is only reached for equivalent input noise, so the check for
 						// frequency response is never true and the data coordinate system is
@@ -188,7 +188,7 @@ namespace ZALNERO.HIT.TestUI
 					{
 						curve5 = chart.NewCurve<LineCurve>();
 						foreach (KeyValuePair<int, double> pair in eqNoise.LowerLimits)
-							curve5.DataList.Add(new XYPoint((double)pair.Key, pair.Value));
+							curve5.DataList.Add(new XYPoint(pair.Key, pair.Value));
 
 						if (testSetup.TestType == HITTestTypes.FrequencyResponse)
 							curve5.CoordinateSystem = mainCoordinates;

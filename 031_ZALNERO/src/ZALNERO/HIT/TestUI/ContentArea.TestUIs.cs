@@ -128,17 +128,17 @@ using ZALNERO.HIT.TestData;
          // attached in CreateTestUI. A subclass of either would never be unhooked here.
          if (testUi.TestCurve.GetType() == typeof(LineCurve))
          {
-             ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MouseClicked -= ShowCurveContextMenu;
-             ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MouseEnter -= ShowCurveTooltip;
-             ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MouseLeave -= HideTooltipIfIdle;
-             ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MarkerMoved -= StoreLabelValue;
+             ((LineCurve)testUi.TestCurve).CurveTextMarker.MouseClicked -= ShowCurveContextMenu;
+             ((LineCurve)testUi.TestCurve).CurveTextMarker.MouseEnter -= ShowCurveTooltip;
+             ((LineCurve)testUi.TestCurve).CurveTextMarker.MouseLeave -= HideTooltipIfIdle;
+             ((LineCurve)testUi.TestCurve).CurveTextMarker.MarkerMoved -= StoreLabelValue;
          }
          if (testUi.TestCurve.GetType() == typeof(BarCurve))
          {
-             ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MouseClicked -= ShowCurveContextMenu;
-             ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MouseEnter -= ShowCurveTooltip;
-             ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MouseLeave -= HideTooltipIfIdle;
-             ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MarkerMoved -= StoreLabelValue;
+             ((BarCurve)testUi.TestCurve).CurveTextMarker.MouseClicked -= ShowCurveContextMenu;
+             ((BarCurve)testUi.TestCurve).CurveTextMarker.MouseEnter -= ShowCurveTooltip;
+             ((BarCurve)testUi.TestCurve).CurveTextMarker.MouseLeave -= HideTooltipIfIdle;
+             ((BarCurve)testUi.TestCurve).CurveTextMarker.MarkerMoved -= StoreLabelValue;
          }
 
          Curve[] additionalCurves = testUi.GetAdditionalCurves();
@@ -148,17 +148,17 @@ using ZALNERO.HIT.TestData;
              // cast.
              if (additionalCurve != null&&additionalCurve.GetType() == typeof(BarCurve))
              {
-                 ((Marker)((BarCurve)additionalCurve).CurveTextMarker).MouseClicked -= ShowCurveContextMenu;
-                 ((Marker)((BarCurve)additionalCurve).CurveTextMarker).MouseEnter -= ShowCurveTooltip;
-                 ((Marker)((BarCurve)additionalCurve).CurveTextMarker).MouseLeave -= HideTooltipIfIdle;
-                 ((Marker)((BarCurve)additionalCurve).CurveTextMarker).MarkerMoved -= StoreLabelValue;
+                 ((BarCurve)additionalCurve).CurveTextMarker.MouseClicked -= ShowCurveContextMenu;
+                 ((BarCurve)additionalCurve).CurveTextMarker.MouseEnter -= ShowCurveTooltip;
+                 ((BarCurve)additionalCurve).CurveTextMarker.MouseLeave -= HideTooltipIfIdle;
+                 ((BarCurve)additionalCurve).CurveTextMarker.MarkerMoved -= StoreLabelValue;
              }
              if (additionalCurve != null&&additionalCurve.GetType() == typeof(LineCurve))
              {
-                 ((Marker)((LineCurve)additionalCurve).CurveTextMarker).MouseClicked -= ShowCurveContextMenu;
-                 ((Marker)((LineCurve)additionalCurve).CurveTextMarker).MouseEnter -= ShowCurveTooltip;
-                 ((Marker)((LineCurve)additionalCurve).CurveTextMarker).MouseLeave -= HideTooltipIfIdle;
-                 ((Marker)((LineCurve)additionalCurve).CurveTextMarker).MarkerMoved -= StoreLabelValue;
+                 ((LineCurve)additionalCurve).CurveTextMarker.MouseClicked -= ShowCurveContextMenu;
+                 ((LineCurve)additionalCurve).CurveTextMarker.MouseEnter -= ShowCurveTooltip;
+                 ((LineCurve)additionalCurve).CurveTextMarker.MouseLeave -= HideTooltipIfIdle;
+                 ((LineCurve)additionalCurve).CurveTextMarker.MarkerMoved -= StoreLabelValue;
              }
          }
      }
@@ -476,17 +476,17 @@ using ZALNERO.HIT.TestData;
 
     if (testUi.TestCurve.GetType() == typeof(LineCurve))
     {
-        ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MouseClicked += ShowCurveContextMenu;
-        ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MouseEnter += ShowCurveTooltip;
-        ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MouseLeave += HideTooltipIfIdle;
-        ((Marker)((LineCurve)testUi.TestCurve).CurveTextMarker).MarkerMoved += StoreLabelValue;
+        ((LineCurve)testUi.TestCurve).CurveTextMarker.MouseClicked += ShowCurveContextMenu;
+        ((LineCurve)testUi.TestCurve).CurveTextMarker.MouseEnter += ShowCurveTooltip;
+        ((LineCurve)testUi.TestCurve).CurveTextMarker.MouseLeave += HideTooltipIfIdle;
+        ((LineCurve)testUi.TestCurve).CurveTextMarker.MarkerMoved += StoreLabelValue;
     }
     else if (testUi.TestCurve.GetType() == typeof(BarCurve))
     {
-        ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MouseClicked += ShowCurveContextMenu;
-        ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MouseEnter += ShowCurveTooltip;
-        ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MouseLeave += HideTooltipIfIdle;
-        ((Marker)((BarCurve)testUi.TestCurve).CurveTextMarker).MarkerMoved += StoreLabelValue;
+        ((BarCurve)testUi.TestCurve).CurveTextMarker.MouseClicked += ShowCurveContextMenu;
+        ((BarCurve)testUi.TestCurve).CurveTextMarker.MouseEnter += ShowCurveTooltip;
+        ((BarCurve)testUi.TestCurve).CurveTextMarker.MouseLeave += HideTooltipIfIdle;
+        ((BarCurve)testUi.TestCurve).CurveTextMarker.MarkerMoved += StoreLabelValue;
     }
 
     if (testUi.TestData.Settings.TestType == HITTestTypes.AttackRecovery)
@@ -497,10 +497,10 @@ using ZALNERO.HIT.TestData;
         additionalCurves = testUi.GetAdditionalCurves();
         for (int index = 1; index < additionalCurves.Length; index++)
         {
-            ((Marker)((LineCurve)additionalCurves[index]).CurveTextMarker).MouseClicked += ShowCurveContextMenu;
-            ((Marker)((LineCurve)additionalCurves[index]).CurveTextMarker).MouseEnter += ShowCurveTooltip;
-            ((Marker)((LineCurve)additionalCurves[index]).CurveTextMarker).MouseLeave += HideTooltipIfIdle;
-            ((Marker)((LineCurve)additionalCurves[index]).CurveTextMarker).MarkerMoved += StoreLabelValue;
+            ((LineCurve)additionalCurves[index]).CurveTextMarker.MouseClicked += ShowCurveContextMenu;
+            ((LineCurve)additionalCurves[index]).CurveTextMarker.MouseEnter += ShowCurveTooltip;
+            ((LineCurve)additionalCurves[index]).CurveTextMarker.MouseLeave += HideTooltipIfIdle;
+            ((LineCurve)additionalCurves[index]).CurveTextMarker.MarkerMoved += StoreLabelValue;
         }
     }
 

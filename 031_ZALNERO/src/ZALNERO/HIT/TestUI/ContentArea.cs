@@ -147,7 +147,7 @@ namespace ZALNERO.HIT.TestUI
             // curveInfoDialog stays null and callers must check it.
             if (ZALNERO.HIT.MainLogic.MainLogic.Instance.GeneralSettings.RunAsDualScreen)
             {
-                curveInfoDialog = new CurveInfomationDialog((ICurveUpdates)this);
+                curveInfoDialog = new CurveInfomationDialog(this);
                 curveInfoDialog.Location = new Point(10, 410);
                 curveInfoDialog.SetTestType(HITTestTypes.Threshold);
             }

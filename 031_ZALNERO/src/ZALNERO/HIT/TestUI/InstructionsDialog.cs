@@ -101,12 +101,12 @@ namespace ZALNERO.HIT.TestUI
             {
 
                 this.textBlock.Text = TestIntructions.textSetHearingAidLeft;
-                picture.Image = (Image)TestIntructionsBitmap.HearingAidPlacementLeft;
+                picture.Image = TestIntructionsBitmap.HearingAidPlacementLeft;
             }
             else
             {
                 this.textBlock.Text = TestIntructions.textSetHearingAidRight;
-                picture.Image = (Image)TestIntructionsBitmap.HearingAidPlacementRight;
+                picture.Image = TestIntructionsBitmap.HearingAidPlacementRight;
             }
         }
 

@@ -633,7 +633,7 @@ namespace ZALNERO.HIT.TestUI
 					// Gain is output minus input at the single frequency. For example, an output
 					// of 95 and an input of 60 give a bar height of 35 on the gain axis.
 					double gain = this.responseLogic.SingleFrequencyOutputLevel - this.responseLogic.SingleFrequencyIntputLevel;
-					XYPoint item = new XYPoint((double)this.responseLogic.SingleFrequencyFrequencyLevel, gain);
+					XYPoint item = new XYPoint(this.responseLogic.SingleFrequencyFrequencyLevel, gain);
 					((BarCurve)this.singleFrequencyCurve).DataList[0] = item;
 
 					((BarCurve)this.singleFrequencyCurve).CurveTextMarker.Text = this.responseLogic.GetSingleFrequencyCurveText();
@@ -776,7 +776,7 @@ namespace ZALNERO.HIT.TestUI
 				this.singleFrequencyBar.CoordinateSystem = this.inputOutputCoordinates;
 				this.singleFrequencyBar.Color = this.singleFrequencyCurve.Color;
 				this.singleFrequencyBar.BarWidth = 3;
-				this.inputOutputChart.AddCurve((Curve)this.singleFrequencyBar);
+				this.inputOutputChart.AddCurve(this.singleFrequencyBar);
 				// The bar starts with one placeholder point at the origin. Each later update
 				// overwrites index 0, so the list must keep exactly one element.
 				this.singleFrequencyBar.DataList = new XYPoint[1]
@@ -796,7 +796,7 @@ namespace ZALNERO.HIT.TestUI
 				}
 				if (this.singleFrequencyBar != null)
 				{
-					this.inputOutputChart.RemoveCurve((Curve)this.singleFrequencyBar);
+					this.inputOutputChart.RemoveCurve(this.singleFrequencyBar);
 				}
 				this.responseChart.UpdateUi();
 				this.inputOutputChart.UpdateUi();
@@ -2711,7 +2711,7 @@ namespace ZALNERO.HIT.TestUI
 			// ranges pass through unchanged.
 			if (frequency > 100 && frequency < 1000)
 			{
-				double fifties = (double)frequency / 50.0;
+				double fifties = frequency / 50.0;
 				int roundedFifties = (int)Math.Round(fifties, MidpointRounding.ToEven);
 				return roundedFifties * 50;
 			}
