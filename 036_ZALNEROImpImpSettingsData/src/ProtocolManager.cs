@@ -336,7 +336,7 @@ namespace ZALNERO.Imp.ImpSettingsData
     /// <param name="protocol"></param>
     public void Add(Protocol protocol)
     {
-      //BUG8555 Protocol with same guid couldn't be inserted in the protocol manager class' m_protocol dictionary.
+      //A protocol with same guid couldn't be inserted in the protocol manager class' m_protocol dictionary.
       //Result: the manager class manages only one protocol with the same guid, but epi info manages them. 
       //Manager class messes up.
       if (!m_protocols.ContainsKey(protocol.Guid))
