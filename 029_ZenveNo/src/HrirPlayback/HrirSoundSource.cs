@@ -223,7 +223,7 @@ namespace HrirPlayback
 				// The declared data size is clamped to the bytes left in the file, so a truncated
 				// file never gives a window past its end.
 				long a_Remaining = Math.Max(0L, o_FileStream.Length - o_FileStream.Position);
-				sampleCount = (uint)Math.Min((long)a_HeaderSize, a_Remaining);
+				sampleCount = (uint)Math.Min(a_HeaderSize, a_Remaining);
 			}
 
 			/// -------------------------------
@@ -234,7 +234,7 @@ namespace HrirPlayback
 				BinaryReader a_BinaryReader = new BinaryReader(o_FileStream);
 				uint a_HeaderSize = a_BinaryReader.ReadUInt32();
 				long a_Remaining = Math.Max(0L, o_FileStream.Length - 40);
-				sampleCount = (uint)Math.Min((long)a_HeaderSize, a_Remaining);
+				sampleCount = (uint)Math.Min(a_HeaderSize, a_Remaining);
 				computedData = new short[sampleCount]; /// change size of the read array
 				o_FileStream.Seek(40 /*skip the header information so read wave data preciesly*/, SeekOrigin.Begin);
 				currentPosition = (int) (sampleCount / 2);
@@ -573,8 +573,8 @@ namespace HrirPlayback
 			{
 				// The sum is divided as a long before the square root, so the fractional part of
 				// the mean square is dropped.
-				AmplitudeConversionRate[0] = Math.Sqrt((double)(lSL / iLength));
-				AmplitudeConversionRate[1] = Math.Sqrt((double)(lSR / iLength));
+				AmplitudeConversionRate[0] = Math.Sqrt(lSL / iLength);
+				AmplitudeConversionRate[1] = Math.Sqrt(lSR / iLength);
 			}
 			else
 			{
@@ -582,7 +582,7 @@ namespace HrirPlayback
 				// sums are pooled over twice the frame count and the same level and peak are given
 				// to both outputs.
 				iLength *= 2;
-				AmplitudeConversionRate[0] = Math.Sqrt((double)((lSL + lSR) / iLength));
+				AmplitudeConversionRate[0] = Math.Sqrt((lSL + lSR) / iLength);
 				AmplitudeConversionRate[1] = AmplitudeConversionRate[0];
 				iPeakRms_L = iPeakRms_R = Math.Max(iPeakRms_L, iPeakRms_R);
 			}

@@ -105,7 +105,7 @@ namespace App.Measurement
 			LinearizedSequence sync;
 			// Start, Stop and OnStepEnded all lock on this instance, so moving currentIndex and
 			// starting the next step never interleave.
-			Monitor.Enter((object)(sync = this));
+			Monitor.Enter(sync = this);
 			try
 			{
 				try
@@ -123,7 +123,7 @@ namespace App.Measurement
 			}
 			finally
 			{
-				Monitor.Exit((object)sync);
+				Monitor.Exit(sync);
 			}
 		}
 		
@@ -132,9 +132,9 @@ namespace App.Measurement
 		{
 			// The running measurement is picked up inside the lock but stopped after it is
 			// released, so an end callback from Stop can take the lock without blocking.
-			IMeasurement running = (IMeasurement)(null);
+			IMeasurement running = null;
 			LinearizedSequence sync;
-			Monitor.Enter((object)(sync = this));
+			Monitor.Enter(sync = this);
 			try
 			{
 				if (this.currentIndex < this.measurements.Length)
@@ -147,7 +147,7 @@ namespace App.Measurement
 			}
 			finally
 			{
-				Monitor.Exit((object)sync);
+				Monitor.Exit(sync);
 			}
 			if (running != null)
 			{
@@ -159,7 +159,7 @@ namespace App.Measurement
 		private void OnStepEnded(int result)
 		{
 			LinearizedSequence sync;
-			Monitor.Enter((object)(sync = this));
+			Monitor.Enter(sync = this);
 			try
 			{
 				this.currentIndex++;
@@ -193,7 +193,7 @@ namespace App.Measurement
 			}
 			finally
 			{
-				Monitor.Exit((object)sync);
+				Monitor.Exit(sync);
 			}
 		}
 		
@@ -236,7 +236,7 @@ namespace App.Measurement
 		{
 			IMeasurement measurement = this.measurements[this.currentIndex];
 			this.runner.ApplySettings(measurement);
-			measurement.BatteryMeasurement = (BatteryCurrentDelegate)(null);
+			measurement.BatteryMeasurement = null;
 			ReferenceMethod method = this.runner.ReferenceMethod;
 			if ((method == ReferenceMethod.External))
 			{

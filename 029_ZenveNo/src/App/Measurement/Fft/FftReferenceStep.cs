@@ -101,7 +101,7 @@ namespace App.Measurement.Fft
 			IReferenceControl reference = this.measurement.ReferenceControl;
 			reference.ReferenceMethod = ReferenceMethod.WithSubstitution;
 			reference.ReferenceLevel = this.ReferenceLevel;
-			((IMeasureInputControl)reference).Input.Input = MeasurementRunner.GetInputChannel(TransducerConfig.RefenceTransducer);
+			reference.Input.Input = MeasurementRunner.GetInputChannel(TransducerConfig.RefenceTransducer);
 			reference.Output.Output = MeasurementRunner.GetOutputChannel(TransducerConfig.OutputTransducer);
 			reference.Output.Signal.SignalType = ZenveNo.HardwareControl.Hardware.SignalType.Noise;
 			if (this.linearizationStep != null)
