@@ -279,7 +279,7 @@ namespace Direct3DRendering
 		{
 			if (this.device != null)
 			{
-				long availableTextureMemory = (long)this.device.AvailableTextureMemory;
+				long availableTextureMemory = this.device.AvailableTextureMemory;
 			}
 		}
 
@@ -699,10 +699,10 @@ namespace Direct3DRendering
 			// lands at (-1, 1). With width 200 and viewport.X 200, the scale is 0.01 and the
 			// offset is -3, so x = 200 maps to -1 and x = 400 maps to +1. Y is negated because
 			// screen Y grows downward.
-			float num = 2f / (float)this.renderControl.Width;
-			float num2 = -2f / (float)this.renderControl.Height;
-			float num3 = -1f - 2f * (float)this.viewport.X / (float)this.renderControl.Width;
-			float num4 = 1f + 2f * (float)this.viewport.Y / (float)this.renderControl.Height;
+			float num = 2f / this.renderControl.Width;
+			float num2 = -2f / this.renderControl.Height;
+			float num3 = -1f - 2f * this.viewport.X / this.renderControl.Width;
+			float num4 = 1f + 2f * this.viewport.Y / this.renderControl.Height;
 			Microsoft.DirectX.Direct3D.Transforms transform = this.device.Transform;
 			transform.World = Microsoft.DirectX.Matrix.Identity;
 			transform.View = Microsoft.DirectX.Matrix.Multiply(Microsoft.DirectX.Matrix.Scaling(num, num2, 2f), Microsoft.DirectX.Matrix.Translation(num3, num4, 0f));

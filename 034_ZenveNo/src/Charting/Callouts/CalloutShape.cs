@@ -120,18 +120,18 @@ namespace Charting.Callouts
 			}
 			// Divides by Length - 1 because the centre starts at zero and adds only itself, so
 			// only the outline vertices count.
-			base.vertices[0].Position *= 1f / (float)(base.vertices.Length - 1);
+			base.vertices[0].Position *= 1f / (base.vertices.Length - 1);
 		}
 
 		public void FitToRectangle(Rectangle bounds)
 		{
 			// Sections run from -90 degrees in steps of 90, so with screen Y pointing down they go
 			// top-right, bottom-right, bottom-left and top-left.
-			this.PlaceSection(0, new Microsoft.DirectX.Vector3((float)bounds.Right, (float)bounds.Top, 0f));
-			this.PlaceSection(1, new Microsoft.DirectX.Vector3((float)bounds.Right, (float)bounds.Bottom, 0f));
-			this.PlaceSection(2, new Microsoft.DirectX.Vector3((float)bounds.Left, (float)bounds.Bottom, 0f));
-			this.PlaceSection(3, new Microsoft.DirectX.Vector3((float)bounds.Left, (float)bounds.Top, 0f));
-			this.CenterPosition = new Microsoft.DirectX.Vector3((float)bounds.X + (float)bounds.Width / 2f, (float)bounds.Y + (float)bounds.Height / 2f, 0f);
+			this.PlaceSection(0, new Microsoft.DirectX.Vector3(bounds.Right, bounds.Top, 0f));
+			this.PlaceSection(1, new Microsoft.DirectX.Vector3(bounds.Right, bounds.Bottom, 0f));
+			this.PlaceSection(2, new Microsoft.DirectX.Vector3(bounds.Left, bounds.Bottom, 0f));
+			this.PlaceSection(3, new Microsoft.DirectX.Vector3(bounds.Left, bounds.Top, 0f));
+			this.CenterPosition = new Microsoft.DirectX.Vector3(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f, 0f);
 			this.ApplyColor();
 		}
 
@@ -220,7 +220,7 @@ namespace Charting.Callouts
 			double angle = startAngle;
 			// pointCount - 1 steps, so both ends of the arc are hit exactly; a pointCount of 1
 			// divides by zero and gives an infinite step.
-			double step = (endAngle - startAngle) / (double)(pointCount - 1);
+			double step = (endAngle - startAngle) / (pointCount - 1);
 			for (int i = 0; i < pointCount; i++)
 			{
 				double cos = Math.Cos(angle);

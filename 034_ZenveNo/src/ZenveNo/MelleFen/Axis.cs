@@ -989,13 +989,13 @@ namespace ZenveNo.MelleFen
                     // the joins between lines run along the edge at 0 and never cross the plot
                     // diagonally. For pixel 40 and bottom 300 the triple is (40,0), (40,300),
                     // (40,0).
-                    gridLineVertices[x] = new Vector3((float)position, 0f, 0f);
+                    gridLineVertices[x] = new Vector3(position, 0f, 0f);
                     x++;
 
-                    gridLineVertices[x] = new Vector3((float)position, (float)size, 0f);
+                    gridLineVertices[x] = new Vector3(position, size, 0f);
                     x++;
 
-                    gridLineVertices[x] = new Vector3((float)position, 0f, 0f);
+                    gridLineVertices[x] = new Vector3(position, 0f, 0f);
                     x++;
                 }
             }
@@ -1005,13 +1005,13 @@ namespace ZenveNo.MelleFen
                 int size = coords.Right;
                 foreach (int position in gridLinePixels)
                 {
-                    gridLineVertices[x] = new Vector3(0f, (float)position, 0f);
+                    gridLineVertices[x] = new Vector3(0f, position, 0f);
                     x++;
 
-                    gridLineVertices[x] = new Vector3((float)size, (float)position, 0f);
+                    gridLineVertices[x] = new Vector3(size, position, 0f);
                     x++;
 
-                    gridLineVertices[x] = new Vector3(0f, (float)position, 0f);
+                    gridLineVertices[x] = new Vector3(0f, position, 0f);
                     x++;
                 }
             }

@@ -180,7 +180,7 @@ namespace ZenveNo.MelleFen
             // height 400 gives a new height of 200.
             if (xvis < yvis)
             {
-                double fraction = (double)xvis / (double)yvis;
+                double fraction = xvis / (double)yvis;
                 scaledRect.Height = (int)(fraction * scaledRect.Height + 0.5);
                 // The shrunk side is centred, but never placed before the original start.
                 scaledRect.Y += (actualRectangle.Height - scaledRect.Height) / 2;
@@ -188,7 +188,7 @@ namespace ZenveNo.MelleFen
             }
             else if (xvis > yvis)
             {
-                double fraction2 = (double)yvis / (double)xvis;
+                double fraction2 = yvis / (double)xvis;
                 scaledRect.Width = (int)(fraction2 * scaledRect.Width + 0.5);
                 scaledRect.X += (actualRectangle.Width - scaledRect.Width) / 2;
                 if (scaledRect.X < actualRectangle.X) scaledRect.X = actualRectangle.X;
@@ -211,7 +211,7 @@ namespace ZenveNo.MelleFen
         }
         public int GetXposOffFrequency(int Frequency)
         {
-            return this.ToScreen(new XYPoint((double)Frequency, 0.0)).X;
+            return this.ToScreen(new XYPoint(Frequency, 0.0)).X;
         }
         public double AspectRatio
         {
