@@ -407,8 +407,8 @@ namespace ZALNERO.REM.SettingsUI
 			}
 			// This is the inverse of the scaling applied when loading, for example 25 becomes 2.5
 			// and 35 becomes 0.35.
-			setting.ModulationRate = (double)trackBarModRate.Value / 10.0;
-			setting.FrequencyDeviation = (double)trackBarFreqDev.Value / 100.0;
+			setting.ModulationRate = trackBarModRate.Value / 10.0;
+			setting.FrequencyDeviation = trackBarFreqDev.Value / 100.0;
 			setting.ShowWarning = checkBoxHeadPhProtection.Checked;
 			if (checkBoxUseLO.Visible)
 				setting.UseLineOutput = checkBoxUseLO.Checked;
@@ -479,13 +479,13 @@ namespace ZALNERO.REM.SettingsUI
 		}
 		private void trackBar1_Scroll(object sender, ScrollEventArgs e)
 		{
-			double val = ((double)e.NewValue) / ((double)10);
+			double val = e.NewValue / ((double)10);
 			labelModRate.Text = string.Format(Resource.textModulationRate, val.ToString("r4C+Ty8cEPLxXmPoG8GWEg=="));
 			dataChanged = true;
 		}
 		private void trackBar2_Scroll(object sender, ScrollEventArgs e)
 		{
-			double val = ((double)e.NewValue) / ((double)100);
+			double val = e.NewValue / ((double)100);
 			labelFreqDev.Text = string.Format(Resource.textFrequencyDeviation, val.ToString("r4C+Ty8cEPLxXmPoG8GWEg=="));
 			dataChanged = true;
 		}

@@ -469,10 +469,10 @@ namespace ZALNERO.REM.SettingsUI
 
                 // These step sizes come from the stored method. They are set again below from the
                 // combo selection once it has been restored.
-                scrollBarStartFreq.LargeChange = (int)octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
-                scrollBarStartFreq.SmallChange = (int)octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
-                scrollBarStopFreq.LargeChange = (int)octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
-                scrollBarStopFreq.SmallChange = (int)octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
+                scrollBarStartFreq.LargeChange = octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
+                scrollBarStartFreq.SmallChange = octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
+                scrollBarStopFreq.LargeChange = octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
+                scrollBarStopFreq.SmallChange = octaveFrequencyList.GetOctavestep(testSetupCommon.RecordingMethod);
                 scrollBarPreconditioning.Value = preconditioningList.GetIndexForPreconditioning(testSetupCommon.Preconditioning);
                 checkBoxContinuous.Checked = testSetupCommon.Continuous;
                 checkBoxShowPredictedCurve.Checked = testSetupCommon.ShowPredictedCurve;
@@ -483,10 +483,10 @@ namespace ZALNERO.REM.SettingsUI
                 // If the stored method has no entry in the current list, SelectedItem matches
                 // nothing and the selection is left unchanged.
                 comboBoxRecordingMethod.SelectedItem = GetRecordingMethodString(testSetupCommon.RecordingMethod);
-                scrollBarStartFreq.LargeChange = (int)octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
-                scrollBarStartFreq.SmallChange = (int)octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
-                scrollBarStopFreq.LargeChange = (int)octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
-                scrollBarStopFreq.SmallChange = (int)octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
+                scrollBarStartFreq.LargeChange = octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
+                scrollBarStartFreq.SmallChange = octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
+                scrollBarStopFreq.LargeChange = octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
+                scrollBarStopFreq.SmallChange = octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
 
 
                 // Load new display options
@@ -1034,13 +1034,13 @@ namespace ZALNERO.REM.SettingsUI
               octaveFrequencyList.GetOctavestep((RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1)));
             scrollBarStopFreq.Value = currentIndex;
 
-            scrollBarStartFreq.LargeChange = (int)octaveFrequencyList.GetOctavestep(
+            scrollBarStartFreq.LargeChange = octaveFrequencyList.GetOctavestep(
               (RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
-            scrollBarStartFreq.SmallChange = (int)octaveFrequencyList.GetOctavestep(
+            scrollBarStartFreq.SmallChange = octaveFrequencyList.GetOctavestep(
               (RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
-            scrollBarStopFreq.LargeChange = (int)octaveFrequencyList.GetOctavestep(
+            scrollBarStopFreq.LargeChange = octaveFrequencyList.GetOctavestep(
               (RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
-            scrollBarStopFreq.SmallChange = (int)octaveFrequencyList.GetOctavestep(
+            scrollBarStopFreq.SmallChange = octaveFrequencyList.GetOctavestep(
               (RecordingMethod)(comboBoxRecordingMethod.SelectedIndex + 1));
 
             DataChangedEventHandler();

@@ -236,7 +236,7 @@ namespace ZALNERO.REM.SettingsUI
         // Times from 60 to 299 s show as whole or half minutes: leftover seconds under 15 round
         // down, 15 to 44 show as a half minute, and 45 or more round up. For example, 100 s is 1
         // min 40 s and shows as 1 min 30, while 170 s shows as 3 min.
-        int nMins = (int)(time / 60);
+        int nMins = time / 60;
         int nSecs = time - (nMins * 60);
         int dMins = 0;
 
@@ -257,7 +257,7 @@ namespace ZALNERO.REM.SettingsUI
       {
         // From 300 s upward, time rounds to the nearest whole minute, with 30 s rounding up. For
         // example, 329 s shows as 5 min and 330 s shows as 6 min.
-        int nMins = (int)(time / 60);
+        int nMins = time / 60;
         int nSecs = time - (nMins * 60);
 
         if (nSecs >= 30)

@@ -367,10 +367,10 @@ namespace ZALNERO.REM.SettingsUI
                 // Step sizes follow the stored recording method. They are overwritten further down
                 // with the method actually selected in the combo box, which can differ if the
                 // stored one is not among the allowed items.
-                m_scrollbarStartFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
-                m_scrollbarStartFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
-                m_scrollbarStopFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
-                m_scrollbarStopFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
+                m_scrollbarStartFrequency.LargeChange = octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
+                m_scrollbarStartFrequency.SmallChange = octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
+                m_scrollbarStopFrequency.LargeChange = octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
+                m_scrollbarStopFrequency.SmallChange = octaveFreqList.GetOctavestep(m_testSetup.RecordingMethod);
                 m_scrollbarPreconditioning.Value = preconditioningList.GetIndexForPreconditioning(m_testSetup.Preconditioning);
                 m_checkboxContinuous.Checked = m_testSetup.Continuous;
                 m_checkboxTarget.Checked = m_testSetup.ShowTarget;
@@ -383,10 +383,10 @@ namespace ZALNERO.REM.SettingsUI
                 }
 
                 RecordingMethod menuIndex = SettingsCommonDialog.GetRecordingMethod((m_comboBoxRecordingMethod).SelectedItem.ToString());
-                m_scrollbarStartFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
-                m_scrollbarStartFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
-                m_scrollbarStopFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
-                m_scrollbarStopFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
+                m_scrollbarStartFrequency.LargeChange = octaveFreqList.GetOctavestep(menuIndex);
+                m_scrollbarStartFrequency.SmallChange = octaveFreqList.GetOctavestep(menuIndex);
+                m_scrollbarStopFrequency.LargeChange = octaveFreqList.GetOctavestep(menuIndex);
+                m_scrollbarStopFrequency.SmallChange = octaveFreqList.GetOctavestep(menuIndex);
                 m_scrollBarSmoothingIndex.Value = m_testSetup.SmoothingIndex;
 
                 // Live speech test
@@ -737,10 +737,10 @@ namespace ZALNERO.REM.SettingsUI
             m_scrollbarStartFrequency.Value = startFrequency;
             Int32 stopFrequency = octaveFreqList.GetNearestFrequencyIndex(octaveFreqList.GetFrequency(m_scrollbarStopFrequency.Value), octaveFreqList.GetOctavestep(menuIndex));
             m_scrollbarStopFrequency.Value = stopFrequency;
-            m_scrollbarStartFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
-            m_scrollbarStartFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
-            m_scrollbarStopFrequency.LargeChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
-            m_scrollbarStopFrequency.SmallChange = (Int32)octaveFreqList.GetOctavestep(menuIndex);
+            m_scrollbarStartFrequency.LargeChange = octaveFreqList.GetOctavestep(menuIndex);
+            m_scrollbarStartFrequency.SmallChange = octaveFreqList.GetOctavestep(menuIndex);
+            m_scrollbarStopFrequency.LargeChange = octaveFreqList.GetOctavestep(menuIndex);
+            m_scrollbarStopFrequency.SmallChange = octaveFreqList.GetOctavestep(menuIndex);
 
             m_labelStartFrequency.Text = String.Format(Resource.textStartFrequency, octaveFreqList.GetFrequency(m_scrollbarStartFrequency.Value));
             m_labelStopFrequency.Text = String.Format(Resource.textStopFrequency, octaveFreqList.GetFrequency(m_scrollbarStopFrequency.Value));

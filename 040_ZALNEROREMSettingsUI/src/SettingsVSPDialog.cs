@@ -279,7 +279,7 @@ namespace ZALNERO.REM.SettingsUI
             // instead of going out of range.
             testSetupVSP_.UCLCorrection = ucl[0, Math.Max(comboBoxUclCorrection.SelectedIndex, 0)];
             // This reverses the half-step scaling, so a slider value of 7 is saved as 3.5.
-            testSetupVSP_.RollingAverage = (((float)trackBarRollingAverage.Value) / 2.0f);
+            testSetupVSP_.RollingAverage = (trackBarRollingAverage.Value / 2.0f);
             // Colours are stored as 32-bit ARGB integers, and line 187 reads them back the same
             // way.
             testSetupVSP_.ColorLeft = testButtonLeft.BackColor.ToArgb();
