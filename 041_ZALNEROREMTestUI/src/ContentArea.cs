@@ -663,15 +663,15 @@ namespace ZALNERO.REM.TestUI
                     // tests also unhook their coupler curve marker.
                     if (ui.TestCurve.GetType() == typeof(LineCurve))
                     {
-                        ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseClicked -= new MarkerMouseClickedDelegate(ShowCurveMenu);
-                        ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseEnter -= new MarkerMouseEnter(ShowCurveToolTip);
-                        ((Marker)((LineCurve)ui.TestCurve).CurveTextMarker).MouseLeave -= new MarkerMouseLeave(HideToolTipOnLeave);
+                        ((LineCurve)ui.TestCurve).CurveTextMarker.MouseClicked -= new MarkerMouseClickedDelegate(ShowCurveMenu);
+                        ((LineCurve)ui.TestCurve).CurveTextMarker.MouseEnter -= new MarkerMouseEnter(ShowCurveToolTip);
+                        ((LineCurve)ui.TestCurve).CurveTextMarker.MouseLeave -= new MarkerMouseLeave(HideToolTipOnLeave);
 
                         if (ui.TestData.Settings.TestType == REMCommon.REMTestType.OPMMeasurement)
                         {
                             Curve couplerCurve = ((RecdTestUi.RecdCurveView)(ui)).GetCouplerCurve();
                             if (couplerCurve != null)
-                                ((Marker)((LineCurve)couplerCurve).CurveTextMarker).MouseClicked -= new MarkerMouseClickedDelegate(OnMarkerMouseClicked);
+                                ((LineCurve)couplerCurve).CurveTextMarker.MouseClicked -= new MarkerMouseClickedDelegate(OnMarkerMouseClicked);
 
                         }
                     }

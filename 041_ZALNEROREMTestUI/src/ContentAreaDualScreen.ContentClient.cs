@@ -129,16 +129,16 @@ namespace ZALNERO.REM.TestUI
 			double plotSizeY;
 
 			// Step 3: Determine if we need to exclude anything to fit the screen
-			if (yMargin > (double)this.Height)
+			if (yMargin > this.Height)
 			{
 				// The required height exceeds the control, so the plot height is limited by the
 				// height instead, and the charts take the full control height.
 				plotSizeY = this.Height - yMarginMaximum;
-				yMargin = (double)this.Height;
+				yMargin = this.Height;
 			}
 			else
 			{
-				plotSizeY = ((double)this.Width - xMargin) / graphWithExcessSpace;
+				plotSizeY = (this.Width - xMargin) / graphWithExcessSpace;
 				// The plot height is width-limited here; the 20 px is added to the chart height on
 				// top of the margin.
 				yMargin += 20.0;
@@ -303,7 +303,7 @@ namespace ZALNERO.REM.TestUI
 				if (labelRadioButton.Checked )
 				{
 					LineCurve curve = (LineCurve)tUI.TestCurve;
-                    XYPoint p = ((ZenveNo.MelleFen.Marker)(curve.CurveTextMarker)).Position;
+                    XYPoint p = curve.CurveTextMarker.Position;
 					tUI.TestData.LabelCoordinates = p;
 				}
 				else
@@ -315,7 +315,7 @@ namespace ZALNERO.REM.TestUI
 							LineCurve curve = (LineCurve)tUI.GainCurve;
                             if ((curve != null))
                             {
-                                XYPoint p = ((ZenveNo.MelleFen.Marker)(curve.CurveTextMarker)).Position;
+                                XYPoint p = curve.CurveTextMarker.Position;
                                 ti.LabelGainCoordinates = p;
                             }
 						}

@@ -242,7 +242,7 @@ namespace ZALNERO.REM.TestUI
 
                 // The menu is shown relative to this control, so the click location is passed
                 // through screen coordinates into this control's client coordinates.
-                Point p = ((Control)((CurveTextMarker)sender).Parent).PointToScreen(e.Location);
+                Point p = ((CurveTextMarker)sender).Parent.PointToScreen(e.Location);
                 p = this.PointToClient(p);
                 menu.Show(this, p);
             }//if(e.Button == MouseButtons.Right)

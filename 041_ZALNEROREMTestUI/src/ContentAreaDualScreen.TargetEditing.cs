@@ -191,7 +191,7 @@ namespace ZALNERO.REM.TestUI
                                     // In HL mode the points are converted from SPL. The converted
                                     // list is no longer the shared target list.
                                     pointsCurve.DataList =
-                            (IList<XYPoint>)ConvertSplToHl(pointsCurve.DataList);
+                            ConvertSplToHl(pointsCurve.DataList);
                                 }
                                 pointsCurve.PointType = ZenveNo.MelleFen.PointType.FilledCircle;
                                 leftChart.AddCurve(pointsCurve);
@@ -219,7 +219,7 @@ namespace ZALNERO.REM.TestUI
                                     if (IsHlModeActive())
                                     {
                                         pointsCurve.DataList =
-                (IList<XYPoint>)ConvertSplToHl(pointsCurve.DataList);
+                ConvertSplToHl(pointsCurve.DataList);
                                     }
                                     pointsCurve.PointType = ZenveNo.MelleFen.PointType.FilledCircle;
                                     leftChart.AddCurve(pointsCurve);
@@ -241,7 +241,7 @@ namespace ZALNERO.REM.TestUI
                         if (IsHlModeActive())
                         {
                             TargetCurve.DataList =
-    (IList<XYPoint>)ConvertSplToHl(TargetCurve.DataList);
+    ConvertSplToHl(TargetCurve.DataList);
                         }
                         lineCurves.Add(TargetCurve);
 
@@ -263,7 +263,7 @@ namespace ZALNERO.REM.TestUI
                         if (IsHlModeActive())
                         {
                             pointsCurve.DataList =
-                (IList<XYPoint>)ConvertSplToHl(pointsCurve.DataList);
+                ConvertSplToHl(pointsCurve.DataList);
                         }
                         pointsCurve.PointType = ZenveNo.MelleFen.PointType.FilledCircle;
                         leftChart.AddCurve(pointsCurve);

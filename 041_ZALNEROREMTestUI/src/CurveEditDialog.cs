@@ -211,7 +211,7 @@ namespace ZALNERO.REM.TestUI
             // the ear has none.
             if (testdatalist.Count > 0)
             {
-                testdatalistdata = (List<XYPoint>)testdatalist[0].MeasurementData;
+                testdatalistdata = testdatalist[0].MeasurementData;
                 stimulustype = testdatalist[0].Settings.StimulusType;
             }
 

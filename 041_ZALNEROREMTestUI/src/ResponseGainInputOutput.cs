@@ -863,7 +863,7 @@ namespace ZALNERO.REM.TestUI
 				{
 					toolTipChart = this.chart;
 				}
-				((System.Windows.Forms.ToolTip)this.toolTip).Hide( toolTipChart );
+				this.toolTip.Hide( toolTipChart );
 			}
 		}
 
@@ -895,7 +895,7 @@ namespace ZALNERO.REM.TestUI
 					}
 
 					System.Drawing.Point pos = this.PointToClient( System.Windows.Forms.Control.MousePosition );
-					((System.Windows.Forms.ToolTip)this.toolTip).Show( str, this.chartResponse, pos, 15000 );
+					this.toolTip.Show( str, this.chartResponse, pos, 15000 );
 				}
 			}
 		}
@@ -1375,7 +1375,7 @@ namespace ZALNERO.REM.TestUI
 					}
 					curve = chart.NewCurve<LineCurve>();
 					curve.CoordinateSystem = GetCoordinateSystem( testData.Settings.TestType );
-					newTestUI = new App.Measurement.GainTestView( testData, curve, curve.CoordinateSystem, true, (List<XYPoint>)null );
+					newTestUI = new App.Measurement.GainTestView( testData, curve, curve.CoordinateSystem, true, null );
 					chart.AddCurve( curve );
 					if( !showInputOutputCurve )
 					{
@@ -1722,7 +1722,7 @@ namespace ZALNERO.REM.TestUI
 				ya.SetAutoGrid( 11, LineStyle.Solid, 1 );
 			}
 
-			ya.AddMultipleLabels( 1, (double[])YaxisDefines.GetRange( ya.Min, ya.Max ) );
+			ya.AddMultipleLabels( 1, YaxisDefines.GetRange( ya.Min, ya.Max ) );
 			#endregion
 
 			#region 입력 레벨 설정
@@ -1789,7 +1789,7 @@ namespace ZALNERO.REM.TestUI
 				// 일정 간격으로 grid를 만들기
 				ya.SetAutoGrid( 11, LineStyle.Solid );
 			}
-			ya.AddMultipleLabels( 1, (double[])YaxisDefines.GetRange( ya.Min, ya.Max ) );
+			ya.AddMultipleLabels( 1, YaxisDefines.GetRange( ya.Min, ya.Max ) );
 			#endregion
 		}
 

@@ -135,17 +135,17 @@ namespace ZALNERO.REM.TestUI
             // casts assume that ConvertSPLtoHL returns a List of XYPoint.
             if (leftChart.GetReverseYAxis())
             {
-                filledCurveSeven.DataList2 = (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)
+                filledCurveSeven.DataList2 =
                     mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL(
                         (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)filledCurveSeven.DataList2);
-                filledCurveSeven.DataList = (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)
+                filledCurveSeven.DataList =
                                                mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL(
                                                    (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)filledCurveSeven.DataList);
 
-                filledCurveEight.DataList2 = (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)
+                filledCurveEight.DataList2 =
                                              mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL(
                                                  (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)filledCurveEight.DataList2);
-                filledCurveEight.DataList = (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)
+                filledCurveEight.DataList =
                                             mainLogic.SessionManager.SelectedSession.ConvertSPLtoHL(
                                                 (List<ZenveNo.GeneralSuiteAndModuleInterface.XYPoint>)filledCurveEight.DataList);
             }

@@ -163,20 +163,20 @@ namespace ZALNERO.REM.TestUI
                 {                   
                         ((LineCurve)this.curve).CurveTextMarker.AutoMarkerPosition = !action;
                        ((LineCurve)this.curve).CurveTextMarker.AutoMarkerStartPosition = !action;
-                    ((Marker)((LineCurve)this.curve).CurveTextMarker).Position = new ZenveNo.GeneralSuiteAndModuleInterface.XYPoint(this.TestData.LabelCoordinates.X, this.TestData.LabelCoordinates.Y);
+                    ((LineCurve)this.curve).CurveTextMarker.Position = new ZenveNo.GeneralSuiteAndModuleInterface.XYPoint(this.TestData.LabelCoordinates.X, this.TestData.LabelCoordinates.Y);
 
-                    ((Marker)((LineCurve)this.curve).CurveTextMarker).XPositionMoveable = action;
-                    ((Marker)((LineCurve)this.curve).CurveTextMarker).YPositionMoveable = action;
+                    ((LineCurve)this.curve).CurveTextMarker.XPositionMoveable = action;
+                    ((LineCurve)this.curve).CurveTextMarker.YPositionMoveable = action;
 
                 }
                 else if (this.curve.GetType() == typeof(BarCurve))
                 {
                     ((BarCurve)this.curve).CurveTextMarker.AutoMarkerPosition = !action;
                     ((BarCurve)this.curve).CurveTextMarker.AutoMarkerStartPosition = !action;
-                    ((Marker)((BarCurve)this.curve).CurveTextMarker).Position = new ZenveNo.GeneralSuiteAndModuleInterface.XYPoint(this.TestData.LabelCoordinates.X, this.TestData.LabelCoordinates.Y);
+                    ((BarCurve)this.curve).CurveTextMarker.Position = new ZenveNo.GeneralSuiteAndModuleInterface.XYPoint(this.TestData.LabelCoordinates.X, this.TestData.LabelCoordinates.Y);
 
-                    ((Marker)((BarCurve)this.curve).CurveTextMarker).XPositionMoveable = action;
-                    ((Marker)((BarCurve)this.curve).CurveTextMarker).YPositionMoveable = action;
+                    ((BarCurve)this.curve).CurveTextMarker.XPositionMoveable = action;
+                    ((BarCurve)this.curve).CurveTextMarker.YPositionMoveable = action;
                 }
             }
             else
@@ -185,13 +185,13 @@ namespace ZALNERO.REM.TestUI
                 // stays as it is.
                 if (this.curve.GetType() == typeof(LineCurve))
                 {
-                    ((Marker)((LineCurve)this.curve).CurveTextMarker).XPositionMoveable = action;
-                    ((Marker)((LineCurve)this.curve).CurveTextMarker).YPositionMoveable = action;
+                    ((LineCurve)this.curve).CurveTextMarker.XPositionMoveable = action;
+                    ((LineCurve)this.curve).CurveTextMarker.YPositionMoveable = action;
                 }
                 else if (this.curve.GetType() == typeof(BarCurve))
                 {
-                    ((Marker)((BarCurve)this.curve).CurveTextMarker).XPositionMoveable = action;
-                    ((Marker)((BarCurve)this.curve).CurveTextMarker).YPositionMoveable = action;
+                    ((BarCurve)this.curve).CurveTextMarker.XPositionMoveable = action;
+                    ((BarCurve)this.curve).CurveTextMarker.YPositionMoveable = action;
                 }
             }
 

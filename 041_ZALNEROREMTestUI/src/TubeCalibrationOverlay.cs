@@ -27,42 +27,42 @@ namespace ZALNERO.REM.TestUI
 			pending.Owner = this;
 			// Attach must run before any event arrives: tubeCurve and toleranceBand are null until
 			// then, and the handler reads the curve's parent control.
-			if (((Control)((Curve)tubeCurve).Parent).InvokeRequired)
+			if (tubeCurve.Parent.InvokeRequired)
 			{
-				((Control)((Curve)tubeCurve).Parent).BeginInvoke((Delegate)new MethodInvoker(pending.ApplyToCurves));
+				tubeCurve.Parent.BeginInvoke((Delegate)new MethodInvoker(pending.ApplyToCurves));
 				return;
 			}
 
-			((Curve)tubeCurve).Color = GetEarSideColor(pending.earSide);
+			tubeCurve.Color = GetEarSideColor(pending.earSide);
 			// Alpha 50 of 255 keeps the band at about a fifth of the curve's opacity, tinted red
 			// or blue to match the ear.
-			toleranceBand.Color2 = Color.FromArgb(50, ((Curve)tubeCurve).Color);
-			((Curve)tubeCurve).DataList = pending.tubecurvelist;
-			((GuiElement)tubeCurve).Hidden = ((GuiElement)toleranceBand).Hidden = false;
-			((Curve)tubeCurve).DataChanged();
+			toleranceBand.Color2 = Color.FromArgb(50, tubeCurve.Color);
+			tubeCurve.DataList = pending.tubecurvelist;
+			tubeCurve.Hidden = toleranceBand.Hidden = false;
+			tubeCurve.DataChanged();
 		}
 
 		public void Attach(Chart chart, CoordinateSystem coordinateSystem)
 		{
 			tubeCurve = chart.NewCurve<LineCurve>();
-			((Curve)tubeCurve).CoordinateSystem = coordinateSystem;
-			chart.AddCurve((Curve)tubeCurve);
+			tubeCurve.CoordinateSystem = coordinateSystem;
+			chart.AddCurve(tubeCurve);
 			chart.UpdateUi();
 			toleranceBand = chart.NewCurve<FilledCurve>();
-			((Curve)toleranceBand).CoordinateSystem = coordinateSystem;
-			((Curve)toleranceBand).DataList.Add(new XYPoint(100.0, 20.0));
-			((Curve)toleranceBand).DataList.Add(new XYPoint(10000.0, 20.0));
+			toleranceBand.CoordinateSystem = coordinateSystem;
+			toleranceBand.DataList.Add(new XYPoint(100.0, 20.0));
+			toleranceBand.DataList.Add(new XYPoint(10000.0, 20.0));
 			// The band spans 100 to 10000 on the x axis, between 20 above and -25 below zero.
 			toleranceBand.DataList2.Add(new XYPoint(100.0, -25.0));
 			toleranceBand.DataList2.Add(new XYPoint(10000.0, -25.0));
-			((Curve)toleranceBand).Color = Color.Transparent;
+			toleranceBand.Color = Color.Transparent;
 			// The -5.0 passed with the band differs from the tube curve's plain add.
-			chart.AddCurve(-5.0, (Curve)toleranceBand);
+			chart.AddCurve(-5.0, toleranceBand);
 		}
 
 		public void HideCurves()
 		{
-			((GuiElement)tubeCurve).Hidden = ((GuiElement)toleranceBand).Hidden = true;
+			tubeCurve.Hidden = toleranceBand.Hidden = true;
 		}
 
 		private Color GetEarSideColor(EarSide e)
@@ -85,11 +85,11 @@ namespace ZALNERO.REM.TestUI
 
 			public void ApplyToCurves()
 			{
-				((Curve)Owner.tubeCurve).Color = Owner.GetEarSideColor(earSide);
-				Owner.toleranceBand.Color2 = Color.FromArgb(50, ((Curve)Owner.tubeCurve).Color);
-				((Curve)Owner.tubeCurve).DataList = tubecurvelist;
-				((GuiElement)Owner.tubeCurve).Hidden = ((GuiElement)Owner.toleranceBand).Hidden = false;
-				((Curve)Owner.tubeCurve).DataChanged();
+				Owner.tubeCurve.Color = Owner.GetEarSideColor(earSide);
+				Owner.toleranceBand.Color2 = Color.FromArgb(50, Owner.tubeCurve.Color);
+				Owner.tubeCurve.DataList = tubecurvelist;
+				Owner.tubeCurve.Hidden = Owner.toleranceBand.Hidden = false;
+				Owner.tubeCurve.DataChanged();
 			}
 		}
 	}

@@ -450,11 +450,11 @@ namespace ZALNERO.REM.TestUI
                     // 50, and an ear gives 60 / 2 + 40 = 70 as the input level.
                     if (this.visibleSpeechLogic.UsingCoupler == true)
                     {
-                        this.RMS_Bar.Value = (int)20;
+                        this.RMS_Bar.Value = 20;
                     }
                     else
                     {
-                        this.RMS_Bar.Value = (int)60;
+                        this.RMS_Bar.Value = 60;
                     }
                 }
                 else
@@ -534,17 +534,17 @@ namespace ZALNERO.REM.TestUI
         {
             //Clear speech map curves
             if (this.uclLeftOLD != null)
-                this.Chart_Left.RemoveCurve((Curve)this.uclLeftOLD);
+                this.Chart_Left.RemoveCurve(this.uclLeftOLD);
             if (this.uclRightOLD != null)
-                this.Chart_Right.RemoveCurve((Curve)this.uclRightOLD);
+                this.Chart_Right.RemoveCurve(this.uclRightOLD);
             if (this.hlLeftOLD != null)
-                this.Chart_Left.RemoveCurve((Curve)this.hlLeftOLD);
+                this.Chart_Left.RemoveCurve(this.hlLeftOLD);
             if (this.hlRightOLD != null)
-                this.Chart_Right.RemoveCurve((Curve)this.hlRightOLD);
+                this.Chart_Right.RemoveCurve(this.hlRightOLD);
             if (this.speechBananaLeftOLD != null)
-                this.Chart_Left.RemoveCurve((Curve)this.speechBananaLeftOLD);
+                this.Chart_Left.RemoveCurve(this.speechBananaLeftOLD);
             if (this.speechBananaRightOLD != null)
-                this.Chart_Right.RemoveCurve((Curve)this.speechBananaRightOLD);
+                this.Chart_Right.RemoveCurve(this.speechBananaRightOLD);
 
 
             // The normal hearing flag must be set before CalculateSpeechMap, because the map is
@@ -750,26 +750,26 @@ namespace ZALNERO.REM.TestUI
         private void UpdateGraph_OLD()
         {
             if (this.inputLevelCurve != null)
-                this.Chart_Left.RemoveCurve((Curve)this.inputLevelCurve);
+                this.Chart_Left.RemoveCurve(this.inputLevelCurve);
             if (this.inputLevelCurveR != null)
-                this.Chart_Right.RemoveCurve((Curve)this.inputLevelCurveR);
+                this.Chart_Right.RemoveCurve(this.inputLevelCurveR);
 
             if (this.uclLeftOLD != null)
-                this.Chart_Left.RemoveCurve((Curve)this.uclLeftOLD);
+                this.Chart_Left.RemoveCurve(this.uclLeftOLD);
             if (this.uclRightOLD != null)
-                this.Chart_Right.RemoveCurve((Curve)this.uclRightOLD);
+                this.Chart_Right.RemoveCurve(this.uclRightOLD);
 
             if (this.hlLeftOLD != null)
-                this.Chart_Left.RemoveCurve((Curve)this.hlLeftOLD);
+                this.Chart_Left.RemoveCurve(this.hlLeftOLD);
 
             if (this.hlRightOLD != null)
-                this.Chart_Right.RemoveCurve((Curve)this.hlRightOLD);
+                this.Chart_Right.RemoveCurve(this.hlRightOLD);
 
             if (this.speechBananaLeftOLD != null)
-                this.Chart_Left.RemoveCurve((Curve)this.speechBananaLeftOLD);
+                this.Chart_Left.RemoveCurve(this.speechBananaLeftOLD);
 
             if (this.speechBananaRightOLD != null)
-                this.Chart_Right.RemoveCurve((Curve)this.speechBananaRightOLD);
+                this.Chart_Right.RemoveCurve(this.speechBananaRightOLD);
 
             // The input level band fills the whole 0–130 dB area with 30-of-255 alpha. It tints
             // the chart in the ear's colour: blue for left, red for right, and both in both-ears
@@ -805,14 +805,14 @@ namespace ZALNERO.REM.TestUI
             // The layer indices stack from the back: -5 is the background tint, -3 the speech
             // banana, -2 the threshold fill and -1 the discomfort fill. The discomfort and
             // threshold areas are therefore drawn over the banana.
-            this.Chart_Left.AddCurve(-5, (Curve)this.inputLevelCurve);
+            this.Chart_Left.AddCurve(-5, this.inputLevelCurve);
 
             this.visibleSpeechLogic.CalculateSpeechMap();
 
             this.CreateSpeechBanana(EarSide.Left);
 
             if (this.inputLevelCurveR != null)
-                this.Chart_Left.RemoveCurve((Curve)this.inputLevelCurveR);
+                this.Chart_Left.RemoveCurve(this.inputLevelCurveR);
 
             this.inputLevelCurveR = Chart_Right.NewCurve<FilledCurve>();
             this.inputLevelCurveR.CoordinateSystem = this.rightCoordinateSystem;
@@ -823,7 +823,7 @@ namespace ZALNERO.REM.TestUI
             this.inputLevelCurveR.Color2 = System.Drawing.Color.Transparent;
             this.inputLevelCurveR.Color = System.Drawing.Color.FromArgb(30, color2);
 
-            this.Chart_Right.AddCurve(-5, (Curve)this.inputLevelCurveR);
+            this.Chart_Right.AddCurve(-5, this.inputLevelCurveR);
             this.CreateSpeechBanana(EarSide.Right);
         }
 
@@ -835,24 +835,24 @@ namespace ZALNERO.REM.TestUI
             if (side == EarSide.Left)
             {
                 if (this.uclLeftOLD != null)
-                    this.Chart_Left.RemoveCurve((Curve)this.uclLeftOLD);
+                    this.Chart_Left.RemoveCurve(this.uclLeftOLD);
 
                 if (this.hlLeftOLD != null)
-                    this.Chart_Left.RemoveCurve((Curve)this.hlLeftOLD);
+                    this.Chart_Left.RemoveCurve(this.hlLeftOLD);
 
                 if (this.speechBananaLeftOLD != null)
-                    this.Chart_Left.RemoveCurve((Curve)this.speechBananaLeftOLD);
+                    this.Chart_Left.RemoveCurve(this.speechBananaLeftOLD);
             }
             if (side == EarSide.Right)
             {
                 if (this.uclRightOLD != null)
-                    this.Chart_Right.RemoveCurve((Curve)this.uclRightOLD);
+                    this.Chart_Right.RemoveCurve(this.uclRightOLD);
 
                 if (this.hlRightOLD != null)
-                    this.Chart_Right.RemoveCurve((Curve)this.hlRightOLD);
+                    this.Chart_Right.RemoveCurve(this.hlRightOLD);
 
                 if (this.speechBananaRightOLD != null)
-                    this.Chart_Right.RemoveCurve((Curve)this.speechBananaRightOLD);
+                    this.Chart_Right.RemoveCurve(this.speechBananaRightOLD);
             }
         }
 

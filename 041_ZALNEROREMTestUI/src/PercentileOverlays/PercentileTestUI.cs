@@ -53,7 +53,7 @@ namespace PercentileOverlays
 			this.CoordinateSystem = CoordinateSystem;
 			// The curve draws the data field; smoothing refills it and HL view swaps in a
 			// converted copy.
-			this.curve.DataList = (IList<XYPoint>) this.data;
+			this.curve.DataList = this.data;
 			if (this.testPanel != null)
 			{
 				this.ReferenceCurve = this.testPanel.NewCurve<LineCurve>();
@@ -105,7 +105,7 @@ namespace PercentileOverlays
 
 			this.testPanel = IndependetTestPanel;
 			this.printSpl = PrintSPL;
-			this.curve.DataList = (IList<XYPoint>) this.data;
+			this.curve.DataList = this.data;
 			if (this.testPanel != null)
 			{
 				this.ReferenceCurve = this.testPanel.NewCurve<LineCurve>();
@@ -140,16 +140,16 @@ namespace PercentileOverlays
 				if (tick)
 				{
                     if (this.curve != null)
-                        this.curve.DataList = (IList<XYPoint>) this.ConvertSPLtoHL(this.data);
+                        this.curve.DataList = this.ConvertSPLtoHL(this.data);
 					if (this.ReferenceCurve != null)
-						this.ReferenceCurve.DataList = (IList<XYPoint>) this.ConvertSPLtoHL(this.reference_data);
+						this.ReferenceCurve.DataList = this.ConvertSPLtoHL(this.reference_data);
 				}
 				else
 				{
                     if (this.curve != null)
-                        this.curve.DataList = (IList<XYPoint>) this.data;
+                        this.curve.DataList = this.data;
 					if (this.ReferenceCurve != null)
-						this.ReferenceCurve.DataList = (IList<XYPoint>) this.reference_data;
+						this.ReferenceCurve.DataList = this.reference_data;
 				}
 			}
 
@@ -313,9 +313,9 @@ namespace PercentileOverlays
             if (showAsHL == false) return;
 
             if (this.curve != null)
-                this.curve.DataList = (IList<XYPoint>) this.ConvertSPLtoHL(this.data);
+                this.curve.DataList = this.ConvertSPLtoHL(this.data);
             if (this.ReferenceCurve != null)
-                this.ReferenceCurve.DataList = (IList<XYPoint>) this.ConvertSPLtoHL(this.reference_data);
+                this.ReferenceCurve.DataList = this.ConvertSPLtoHL(this.reference_data);
 		}
 
     }
