@@ -201,7 +201,7 @@ namespace HitRemCalibration
         {
             // Adjustment elements are named after the enum member's name, so renaming a member
             // changes which element is read and written.
-            string value = node.ReadValue("Adjustment_" + input, (string)null);
+            string value = node.ReadValue("Adjustment_" + input, null);
             if (value == null)
             {
                 return;
