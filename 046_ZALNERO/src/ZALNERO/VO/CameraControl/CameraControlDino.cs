@@ -124,11 +124,11 @@ namespace ZALNERO.VO.CameraControl
             viewer.Image = image.Image;
 
             // set earside
-            labelEarside.Text = ((TestData)image).Earside.ToString();
+            labelEarside.Text = image.Earside.ToString();
 
             // set date/time
-            labelDate.Text = ((TestData)image).CreatedDateTime.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern);
-            labelTime.Text = ((TestData)image).CreatedDateTime.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortTimePattern);
+            labelDate.Text = image.CreatedDateTime.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern);
+            labelTime.Text = image.CreatedDateTime.ToString(System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortTimePattern);
 
             PositionLabels();
 

@@ -298,9 +298,9 @@ namespace ZALNERO.VO.CameraControl
 
             // The image is assumed to be TestData. Any other ImageData subtype throws
             // InvalidCastException here.
-            this.labelEarside.Text = ((TestData)image).Earside.ToString();
-            this.labelDate.Text = ((TestData)image).CreatedDateTime.ToString(DateTimeFormatInfo.CurrentInfo.ShortDatePattern);
-            this.labelTime.Text = ((TestData)image).CreatedDateTime.ToString(DateTimeFormatInfo.CurrentInfo.LongTimePattern);
+            this.labelEarside.Text = image.Earside.ToString();
+            this.labelDate.Text = image.CreatedDateTime.ToString(DateTimeFormatInfo.CurrentInfo.ShortDatePattern);
+            this.labelTime.Text = image.CreatedDateTime.ToString(DateTimeFormatInfo.CurrentInfo.LongTimePattern);
 
             // PositionLabels runs again because the new text can change label widths, and a size
             // change is not guaranteed.
