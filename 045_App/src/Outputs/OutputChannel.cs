@@ -242,7 +242,7 @@ namespace Outputs
             }
             else
             {
-                p.Write<short>((short)0);
+                p.Write<short>(0);
             }
 
             // The mask must be a single bit below 32, meaning channel index 0 to 4, or these loops

@@ -91,7 +91,7 @@ namespace SignalControls
             // Intensity is sent in hundredths with 0.5 added for rounding: 0.37 gives 37.5, sent
             // as 37.
             pars.Write<short>(wIntensity * 100 + 0.5);
-            pars.Write<short>((short)0);
+            pars.Write<short>(0);
             connection.SendParameters(CommandCode.WarbleControl, ref pars);
         }
         ChannelCode TranslateSignalType(SignalType type)
@@ -155,7 +155,7 @@ namespace SignalControls
         {
             Parameters pars = new Parameters();
             pars.Write<short>(value);
-            pars.Write<float>((float)frequency);
+            pars.Write<float>(frequency);
             connection.SendParameters(CommandCode.MasterChannel, ref pars);
         }
 

@@ -95,8 +95,8 @@ namespace SweepOctave
                 connection.SendValues(CommandCode.CommandCode.SetResolution, new object[] { this.Resolution });
 
                 Parameters p = new Parameters();
-                p.Write<float>((float)StartFrequency);
-                p.Write<float>((float)StopFrequency);
+                p.Write<float>(StartFrequency);
+                p.Write<float>(StopFrequency);
                 connection.SendParameters(CommandCode.CommandCode.SetOctaveFrequencies, ref p);
                 connection.RegisterEventReceiver(CommandCode.CommandCode.MeasurementResult, OnNewOctaveSample);
                 // Both flags are reset on each setup so a previous run cannot end this one early.

@@ -74,9 +74,9 @@ namespace TripleFrequency
                 Parameters p = new Parameters();
                 // Sent as floats in order Frequency1, Frequency2, Frequency3; the device reads
                 // them positionally.
-                p.Write<float>((float)Frequency1);
-                p.Write<float>((float)Frequency2);
-                p.Write<float>((float)Frequency3);
+                p.Write<float>(Frequency1);
+                p.Write<float>(Frequency2);
+                p.Write<float>(Frequency3);
 
                 connection.SendParameters(CommandCode.CommandCode.SetTriFrequencies, ref p);
             }

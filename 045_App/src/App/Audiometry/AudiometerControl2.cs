@@ -267,7 +267,7 @@ internal class AudiometerControl2 : HardwareConnection, IFilter, IAudiometerChan
     /// are 500 ms on and off and muted.
     /// </summary>
     public AudiometerControl2()
-        : base((StandardCommunication.CommandSender)null)
+        : base(null)
     {
         pulseTimer = new Timer();
         pulseTimer.Elapsed += OnTimerElapsed;

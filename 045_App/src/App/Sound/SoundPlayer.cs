@@ -40,7 +40,7 @@ internal class SoundPlayer : HardwareConnection, IWaveFileControl
     }
 
     public SoundPlayer()
-        : base((StandardCommunication.CommandSender)null)
+        : base(null)
     {
         stopRequested = true;
     }

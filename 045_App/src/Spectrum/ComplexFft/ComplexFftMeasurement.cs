@@ -159,7 +159,7 @@ namespace Spectrum.ComplexFft
             int ChIn = P.ReadInt16();
             float TriggeredAt = P.Read<float>();
             
-            double weight = (double)1 / ( avgCount + 1.0 );
+            double weight = 1 / ( avgCount + 1.0 );
             bool inverted;
             
             BinaryReader r = new BinaryReader( S );

@@ -225,7 +225,7 @@ namespace Spectrum.Fft
             // first frame replaces the average and later frames give an equal-weight mean. Once
             // averaged reaches AverageTarget, the weight stays fixed and older frames decay
             // exponentially.
-            double weight = (double)1 / (averaged + 1.0);
+            double weight = 1 / (averaged + 1.0);
 
             BinaryReader r = new BinaryReader( S );
             int cnt = Channel.channelCount;

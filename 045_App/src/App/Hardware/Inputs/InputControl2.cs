@@ -35,7 +35,7 @@ namespace App.Hardware.Inputs
       get
       {
         // Index must be 0 to 3; anything else throws from the array access.
-        return (IInput) inputs[index];
+        return inputs[index];
       }
     }
 
@@ -45,7 +45,7 @@ namespace App.Hardware.Inputs
       {
         // Returns the live array cast to the interface, so callers see the same channel objects
         // held here.
-        return (IEnumerable<IInput>) inputs;
+        return inputs;
       }
     }
 
@@ -54,10 +54,10 @@ namespace App.Hardware.Inputs
       get
       {
         // Yields lazily, so a fresh sequence is produced on each enumeration.
-        yield return (SignalType) SignalType.DigitizedContralateral;
-        yield return (SignalType) SignalType.DigitizedIpsilateral;
-        yield return (SignalType) SignalType.DigitizedContralateralAntinoise;
-        yield return (SignalType) SignalType.DigitizedIpsilateralAntinoise;
+        yield return SignalType.DigitizedContralateral;
+        yield return SignalType.DigitizedIpsilateral;
+        yield return SignalType.DigitizedContralateralAntinoise;
+        yield return SignalType.DigitizedIpsilateralAntinoise;
         yield return (SignalType) 4;
         yield return (SignalType) 5;
         yield return (SignalType) 6;
@@ -93,7 +93,7 @@ namespace App.Hardware.Inputs
     public int GetHardwareInputCalibrationVoltage()
     {
       // Hardware builds 1 and above report 10, earlier builds report 50.
-      if ((int) device.GetHardwareVersion().Build >= 1)
+      if (device.GetHardwareVersion().Build >= 1)
         return 10;
       return 50;
     }

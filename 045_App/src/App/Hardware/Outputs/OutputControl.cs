@@ -62,7 +62,7 @@ namespace App.Hardware.Outputs
     {
       get
       {
-        return (IOutput) outputs[index];
+        return outputs[index];
       }
     }
 
@@ -70,7 +70,7 @@ namespace App.Hardware.Outputs
     {
       get
       {
-        return (IEnumerable<IOutput>) outputs;
+        return outputs;
       }
     }
 
@@ -95,7 +95,7 @@ namespace App.Hardware.Outputs
       get
       {
         // Always null, so callers must handle the absence of wave file control here.
-        return (IWaveFileControl) null;
+        return null;
       }
     }
 
@@ -104,7 +104,7 @@ namespace App.Hardware.Outputs
       get
       {
         // Always a new empty dictionary, meaning no transducer is pinned to a channel.
-        return (IDictionary<OutputTransducer, int>) new Dictionary<OutputTransducer, int>();
+        return new Dictionary<OutputTransducer, int>();
       }
     }
 
@@ -115,7 +115,7 @@ namespace App.Hardware.Outputs
       SignalChannel.ResetRouting(connection);
       // First value is ConfigureOutputCommand (31), followed by 0 and five 12000 values, one per
       // output channel.
-      connection.SendValues((CommandCode) 1537, new object[] { (object) (short) 31, (object) 0, (object) 12000, (object) 12000, (object) 12000, (object) 12000, (object) 12000 });
+      connection.SendValues((CommandCode) 1537, new object[] { (short) 31, 0, 12000, 12000, 12000, 12000, 12000 });
       foreach (OutputChannel outputChannel in outputs)
         outputChannel.Connect();
     }

@@ -69,13 +69,13 @@ namespace App.Hardware.WaveFile
       // Gain is reset to 1.0 and playback stopped before the sound request handler is registered.
       this.Gain = 1.0;
       this.Stop();
-      this.connection.GetCommunication().SetEventReceiver((ushort) 20992, new NewRealtimeEventDelegate(this.OnSoundRequested));
+      this.connection.GetCommunication().SetEventReceiver(20992, new NewRealtimeEventDelegate(this.OnSoundRequested));
     }
 
     public override void Disconnect(bool stop)
     {
       if (this.connection.GetCommunication() != null)
-        this.connection.GetCommunication().SetEventReceiver((ushort) 20992, (NewRealtimeEventDelegate) null);
+        this.connection.GetCommunication().SetEventReceiver(20992, (NewRealtimeEventDelegate) null);
       if (!stop)
         return;
       this.Stop();
@@ -84,7 +84,7 @@ namespace App.Hardware.WaveFile
     private void OnSoundRequested(ushort eventId, ref Parameters parameters, Stream stream, int count)
     {
       // Byte count comes from a signed 16-bit value, so at most 32767 bytes per request.
-      int length = (int) parameters.ReadInt16();
+      int length = parameters.ReadInt16();
       // The buffer only grows; a smaller request reuses the larger buffer and writes just the
       // first length bytes.
       if (this.soundBuffer.Length < length)
@@ -99,7 +99,7 @@ namespace App.Hardware.WaveFile
     private void ClearBuffer()
     {
       for (int index = 0; index < this.soundBuffer.Length; ++index)
-        this.soundBuffer[index] = (byte) 0;
+        this.soundBuffer[index] = 0;
     }
   }
 }
