@@ -83,7 +83,7 @@ internal class CurveMarkerPlotter {
       ));
       // With native bitmaps the symbol keeps its own colours; otherwise it is drawn in black, at
       // size 15 either way.
-      Bitmap bitmap = GetUseNativeBitmap() ? symbol.GetBitmap(15) : symbol.GetBitmap(15, Color.Black);
+      Bitmap bitmap = GetUseNativeBitmap() ? symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize) : symbol.GetBitmap(SymbolManager.StandardSymbolPrintSize, Color.Black);
       BitmapMarker marker = chart.NewBitmapMarker(
         bitmap,
         false,
