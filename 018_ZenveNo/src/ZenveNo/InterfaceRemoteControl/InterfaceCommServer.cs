@@ -196,7 +196,7 @@ namespace ZenveNo.InterfaceRemoteControl {
 						}
 						// A 64-byte return value does not fit in the parameters, so it needs an
 						// output stream from a data call.
-						if (GetTypeSize(returnType) == 64)
+						if (GetTypeSize(returnType) == VariableDataLength)
 						{
 							if (outputStream == null)
 							{
@@ -277,7 +277,7 @@ namespace ZenveNo.InterfaceRemoteControl {
 						{
 							throw new ArgumentException("Types do not match.");
 						}
-						if (GetTypeSize(returnType) == 64 && outputStream == null)
+						if (GetTypeSize(returnType) == VariableDataLength && outputStream == null)
 						{
 							throw new NotSupportedException();
 						}
