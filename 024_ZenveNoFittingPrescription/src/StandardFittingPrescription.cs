@@ -165,7 +165,7 @@ namespace ZenveNo.FittingPrescription
         {
             // Keeps only the eleven standard audiometric frequencies so every retained point has a
             // column in the correction table.
-            return (p.Frequency != -32767 &&
+            return (p.Frequency != UndefInt &&
                 (p.Frequency == 125 ||
                 p.Frequency == 250 ||
                 p.Frequency == 500 ||
