@@ -131,31 +131,31 @@ namespace ZALNERO.REM.SettingsUI
       {
          // A style of -1, the getter's "no selection" value, matches here first and gets the Body
          // label.
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textBody;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textBTE;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CIC_DEEP || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textCIC_DEEP;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.CIC_SHALLOW || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textCIC_SHALLOW;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textITC;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.InTheEar || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.InTheEar || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textITE;
          }
-         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn || (int)e == -1)
+         if (e == ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn || e == ZenveNo.FittingPrescription.HearingAidStyle.Undef)
          {
             return REMCommon.Properties.Resource.textCIC;
          }
@@ -186,9 +186,9 @@ namespace ZALNERO.REM.SettingsUI
             {
                return m_HearingAid[SelectedIndex];
             }
-            // When nothing is selected or the index is outside the list, this returns -1 cast to
-            // the enum, not a real style. Callers must check for it.
-            return (ZenveNo.FittingPrescription.HearingAidStyle)(-1);
+            // When nothing is selected or the index is outside the list, this returns Undef (-1),
+            // not a real style. Callers must check for it.
+            return ZenveNo.FittingPrescription.HearingAidStyle.Undef;
          }
          set
          {

@@ -172,9 +172,9 @@ namespace ZALNERO.REM.SettingsUI
         {
             get 
             {
-                // Out-of-range value returned when the list is empty or nothing is selected, so
-                // callers must not treat the result as a defined enum member.
-                Transducers transtucer = (Transducers)(-1);
+                // Undef (-1) is returned when the list is empty or nothing is selected, so callers
+                // must not treat the result as a transducer.
+                Transducers transtucer = Transducers.Undef;
                 if (_transducerTypes.Count > 0 && SelectedIndex >= 0)
                     transtucer = _transducerTypes[SelectedIndex];
                 return transtucer;
