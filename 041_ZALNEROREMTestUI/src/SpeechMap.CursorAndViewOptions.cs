@@ -45,7 +45,7 @@ namespace ZALNERO.REM.TestUI
 				return;
 
 			// With no ear side chosen, the lines are removed and none are added.
-			if( earSide == ( EarSide )( -1 ) )
+			if( earSide == EarSide.Unknown )
 				return;
 
 			CoordinateSystem o = primaryCoordinates;
