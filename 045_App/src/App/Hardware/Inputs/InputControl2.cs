@@ -22,11 +22,11 @@ namespace App.Hardware.Inputs
       CommandSender sender)
       : base(sender)
     {
-      // The literal 4 matches InputChannelCount and NumberOfInputChannels; change all three
-      // together or the indexer and counts disagree.
-      inputs = new MicrophoneInputChannel[4];
+      // The array size, the loop and NumberOfInputChannels all use InputChannelCount, so the
+      // indexer and counts agree.
+      inputs = new MicrophoneInputChannel[InputChannelCount];
       this.device = device;
-      for (int index = 0; index < 4; ++index)
+      for (int index = 0; index < InputChannelCount; ++index)
         inputs[index] = new MicrophoneInputChannel(sender, index);
     }
 
@@ -102,7 +102,7 @@ namespace App.Hardware.Inputs
     {
       get
       {
-        return 4;
+        return InputChannelCount;
       }
     }
 

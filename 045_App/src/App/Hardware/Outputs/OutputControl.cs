@@ -86,7 +86,7 @@ namespace App.Hardware.Outputs
     {
       get
       {
-        return 5;
+        return OutputChannelCount;
       }
     }
 
