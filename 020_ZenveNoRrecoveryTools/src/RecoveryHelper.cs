@@ -80,8 +80,7 @@ namespace ZenveNo.RrecoveryTools {
             if(_BackupFileName == "" || _Database == null) return null;
             if(exportHelper == null) exportHelper = _Database.GetInterface<IExportHelpers>();
             if(exportHelper != null) {
-                var session = exportHelper.NewSession(moduleId, true, _Database.CurrentClient);
-                return session;
+                return exportHelper.NewSession(moduleId, true, _Database.CurrentClient);
             }
             return null;
         }
@@ -119,8 +118,7 @@ namespace ZenveNo.RrecoveryTools {
 
         public string GetRecoveryClientInformation() {
             if(_RecoveryClient == null) return "";
-            var info = _RecoveryClient.FirstName + Consts.RsGlobals.Separator + _RecoveryClient.LastName;
-            return info;
+            return _RecoveryClient.FirstName + Consts.RsGlobals.Separator + _RecoveryClient.LastName;
         }
 
         public string GetRecoveryClientFirstName() {
@@ -139,8 +137,7 @@ namespace ZenveNo.RrecoveryTools {
         public string GetClientInformation() {
             if(_RecoveryClient == null) return "";
 
-            var info = _RecoveryClient.FirstName + Consts.RsGlobals.Separator + _RecoveryClient.LastName;
-            return info;
+            return _RecoveryClient.FirstName + Consts.RsGlobals.Separator + _RecoveryClient.LastName;
         }
     }
 }

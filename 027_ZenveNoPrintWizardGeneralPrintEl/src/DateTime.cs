@@ -197,8 +197,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
             }
             // The time is read at each print, so every print or redraw shows the moment it was
             // produced.
-            string dateTime = System.DateTime.Now.ToString(dateFormat, culture);
-            return dateTime;
+            return System.DateTime.Now.ToString(dateFormat, culture);
         }
     }
 }

@@ -1569,8 +1569,7 @@ namespace ZALNERO.HIT.SettingsUI
                 else
                     attachProtocol.Guid = Guid.NewGuid();
             }
-            ProtocolSetup backupSetup = (ProtocolSetup)attachProtocol.Clone();
-            return backupSetup;
+            return (ProtocolSetup)attachProtocol.Clone();
         }
 
         private void btnDeleteProtocol_Click(object sender, EventArgs e)

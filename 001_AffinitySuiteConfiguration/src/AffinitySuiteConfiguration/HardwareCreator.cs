@@ -39,8 +39,7 @@ namespace AffinitySuiteConfiguration
 		public IGeneralHardware CreateLegacyHardware(HardwareId hardwareId, ModuleId moduleId, int comport)
 		{
 			// Always returns null, whatever device, module or port is passed.
-			IGeneralHardware result = null;
-			return result;
+			return null;
 		}
 	}
 }

@@ -158,8 +158,7 @@ namespace ClientFieldProviders
         public static string[] SplitFieldList(string blockedString)
         {
             string translatedString = blockedString.Replace(ClientFieldItemSeparator, (char)16 + "");
-            var retArray = translatedString.Split(new[] { (char)16 });
-            return retArray;
+            return translatedString.Split(new[] { (char)16 });
         }
 
         public static string GetClientFieldValue(IClient client, string blockName)

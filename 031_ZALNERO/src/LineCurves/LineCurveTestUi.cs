@@ -144,8 +144,7 @@ namespace LineCurves
         public override Curve[] GetAdditionalCurves()
         {
             // This test draws a single curve, so it reports no extra curves.
-            Curve[] all = new Curve[0];
-            return all;
+            return new Curve[0];
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace SmoothedCurves
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override Curve[] GetAdditionalCurves()
 		{
-			Curve[] array = new Curve[0];
-			return array;
+			return new Curve[0];
 		}
         
         public override bool CurveTextMarkerVisible

@@ -74,8 +74,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
 
         public override string ToString()
         {
-            string str = StimulusDictionary.GetStimulusText(stimulus) + " " + OutputDictionary.GetOutputText(output);
-            return str;
+            return StimulusDictionary.GetStimulusText(stimulus) + " " + OutputDictionary.GetOutputText(output);
         }
 
 
@@ -89,14 +88,12 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
 
         public string GetStimululs()
         {
-            string ret = "Stim: " + StimulusDictionary.GetStimulusLastPartAsString(stimulus) + ", Output: " + OutputDictionary.GetOutputText(output) + ", Level Change 0.2";
-            return ret;
+            return "Stim: " + StimulusDictionary.GetStimulusLastPartAsString(stimulus) + ", Output: " + OutputDictionary.GetOutputText(output) + ", Level Change 0.2";
         }
 
         public string GetStimululsAsSmallFormat()
         {
-            string ret = StimulusDictionary.GetStimulusLastPartAsString(stimulus) + " @ " + OutputDictionary.GetOutputTextAsSmallFormat(output);
-            return ret;
+            return StimulusDictionary.GetStimulusLastPartAsString(stimulus) + " @ " + OutputDictionary.GetOutputTextAsSmallFormat(output);
         }
 
         public string GetStimulusValueAsString()

@@ -38,8 +38,7 @@ namespace ZenveNo.StandardCommunication.Tools
         public IList<long> FindDevices()
         {
             // A single fake device with serial 1 is always reported, which matches Serial below.
-            long[] serials = new long[] { 1 };
-            return serials;
+            return new long[] { 1 };
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -190,8 +190,7 @@ namespace Rendering.Gdi
         {
             // Ranges from 0 to 255: opaque colours give 0 and fully transparent white gives 255,
             // e.g. alpha 0 with RGB 255,255,255 gives 255 * 765 / 1020.
-            float num = (255 - color.A) * (color.R + color.G + color.B) / 1020f;
-            return num;
+            return (255 - color.A) * (color.R + color.G + color.B) / 1020f;
         }
 
         private void AddTriangle(GraphicsPath path, PointF[] points, int first, int second, int third)

@@ -1559,8 +1559,7 @@ namespace ZenveNo.MelleFen
             // Converts the pixel size of the text into data units. It takes the data-space
             // difference between screen (0,0) and screen (w,h). On an inverted Y axis the height
             // comes out negative.
-            Size psSpos = new Size((int)(sPosP2.X - sPosP1.X), (int)(sPosP2.Y - sPosP1.Y));
-            return psSpos;
+            return new Size((int)(sPosP2.X - sPosP1.X), (int)(sPosP2.Y - sPosP1.Y));
         }
 
         private static Vector3[] GetBarCurveVertices(Curve c)
@@ -1720,8 +1719,7 @@ namespace ZenveNo.MelleFen
             double ep = csp.coordinateSystem.YAxis.Max;
             double mid = (st + ep) / 2;
             XYPoint middle = new XYPoint(csp.dataList[0].X, mid);
-            Point centerScreen = c.coordinateSystem.ToScreen(middle);
-            return centerScreen;
+            return c.coordinateSystem.ToScreen(middle);
         }
 
         /// <summary>

@@ -303,8 +303,7 @@ namespace ZenveNo.PelviLio
 
             offsetVector.Normalize();
             offsetVector *= 0.001 * _thickness;
-            var temp = offsetVector + point;
-            return temp;
+            return offsetVector + point;
         }
 
         /// <summary>

@@ -211,8 +211,7 @@ namespace ZALNERO.HIT.TestUI
         {
             // An empty array is returned rather than null, so callers can iterate over it without
             // a check.
-            Curve[] additionalCurves = new Curve[0];
-            return additionalCurves;
+            return new Curve[0];
         }
 
         /// <summary>

@@ -226,8 +226,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
         /// </summary>
         public object Clone()
         {
-            TonePoint tp = MemberwiseClone() as TonePoint;
-            return tp;
+            return MemberwiseClone() as TonePoint;
         }
 
         #endregion

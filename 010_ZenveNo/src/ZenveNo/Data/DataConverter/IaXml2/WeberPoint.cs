@@ -91,8 +91,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
         /// </summary>
         public object Clone()
         {
-            WeberPoint tp = MemberwiseClone() as WeberPoint;
-            return tp;
+            return MemberwiseClone() as WeberPoint;
         }
 
         #endregion
