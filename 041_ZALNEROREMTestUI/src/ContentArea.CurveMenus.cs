@@ -340,18 +340,18 @@ namespace ZALNERO.REM.TestUI
                 //
                 // Context menu for text marker??
                 //
-                bool flag = false;
+                bool readOnlyData = false;
                 var contextMenu = new ContextMenu();
-                // flag marks read-only test data, which hides the delete and transfer-to-ear
+                // readOnlyData marks read-only test data, which hides the delete and transfer-to-ear
                 // entries and enables transfer to the current session.
                 if (currentTestUI != null &&
                     currentTestUI.TestData != null &&
                     currentTestUI.TestData.ReadOnly)
                 {
-                    flag = true;
+                    readOnlyData = true;
                 }
 
-                if (!flag)
+                if (!readOnlyData)
                 {
                     var delete = new MenuItem(ResourceString.textDelete);
                     delete.Click += new EventHandler(DeleteCurveClicked);
@@ -359,7 +359,7 @@ namespace ZALNERO.REM.TestUI
                 }
 
                 // Delete All appears only when the current logic holds more than one test.
-                if (!flag &&
+                if (!readOnlyData &&
                     mainLogic
                         .SessionLogic.CurrentTestLogic
                             .TestDataSet.Tests.Count > 1)
@@ -413,7 +413,7 @@ namespace ZALNERO.REM.TestUI
                     currentTestUI.TestData.Settings.TestType == REMTestType.ReflectometerTest))
                 {
                     contextMenu.MenuItems.Add(seperator1);
-                    if (!flag)
+                    if (!readOnlyData)
                     {
                         string mouseRightClickText = currentTestUI.TestData.EarSide == EarSide.Left
                                                          ? ResourceString.textTransferToRightEar
@@ -425,9 +425,9 @@ namespace ZALNERO.REM.TestUI
                 }
 
                 // Read-only unaided or reflectometer data can be copied into the current session
-                // only if the current ear already has data for that test type. flag being set
+                // only if the current ear already has data for that test type. readOnlyData being set
                 // implies currentTestUI is not null.
-                if (flag &&
+                if (readOnlyData &&
                     ((currentTestUI.TestData is REURTest &&
                       mainLogic
                          .SessionLogic.TestHasData(mainLogic.CurrentEarSide,
@@ -685,12 +685,12 @@ namespace ZALNERO.REM.TestUI
                         .CurveTextMarker == e)
                 {
                     TestUI stationUiI = stationUi;
-                    string text =
+                    string toolTipText =
                         stationUiI.TestData.GetCurveInformationForToolTip(isCompactView);
                     Point position =
                         PointToClient(Control.MousePosition);
                     // The tooltip stays for 15000 ms, that is 15 seconds.
-                    toolTip.Show(text, chart, position, 15000);
+                    toolTip.Show(toolTipText, chart, position, 15000);
                 }
             }
         }
@@ -841,8 +841,8 @@ namespace ZALNERO.REM.TestUI
             string result = "";
             // Values are rounded half away from zero for the label, so 2.5 becomes 3 and -2.5
             // becomes -3.
-            var num = (int)Math.Round(o.X, MidpointRounding.AwayFromZero);
-            var num2 = (int)Math.Round(o.Y, MidpointRounding.AwayFromZero);
+            var roundedX = (int)Math.Round(o.X, MidpointRounding.AwayFromZero);
+            var roundedY = (int)Math.Round(o.Y, MidpointRounding.AwayFromZero);
             // The label format depends on which coordinate system the point came from. An unknown
             // system yields an empty string.
             if (e == frequencyCoordinateSystem)
@@ -850,23 +850,23 @@ namespace ZALNERO.REM.TestUI
                 // In the frequency system the Y unit follows the gain or response view.
                 if (gainRadioButton.Checked)
                 {
-                    result = string.Concat(num, StringLookup2.ResourceStrings.I8ugfGSjRn(9036), ResourceString.textHz, "/dB: ", num2,
+                    result = string.Concat(roundedX, StringLookup2.ResourceStrings.I8ugfGSjRn(9036), ResourceString.textHz, "/dB: ", roundedY,
                                            StringLookup2.ResourceStrings.I8ugfGSjRn(9050), ResourceString.textDB_Gain);
                 }
                 else
                 {
-                    result = string.Concat(num, StringLookup2.ResourceStrings.I8ugfGSjRn(9056), ResourceString.textHz, "/dBSPL: ", num2,
+                    result = string.Concat(roundedX, StringLookup2.ResourceStrings.I8ugfGSjRn(9056), ResourceString.textHz, "/dBSPL: ", roundedY,
                                            StringLookup2.ResourceStrings.I8ugfGSjRn(9070), ResourceString.textDBSPL);
                 }
             }
             else if (e == extendedCoordinates)
             {
-                result = string.Concat(num, StringLookup2.ResourceStrings.I8ugfGSjRn(9076), ResourceString.textDB_SPL_In, " / dB: ", num2,
+                result = string.Concat(roundedX, StringLookup2.ResourceStrings.I8ugfGSjRn(9076), ResourceString.textDB_SPL_In, " / dB: ", roundedY,
                                        StringLookup2.ResourceStrings.I8ugfGSjRn(9090), ResourceString.textDB_SPL_Out);
             }
             else if (e == axisCoordinateSystem)
             {
-                result = string.Concat(num, StringLookup2.ResourceStrings.I8ugfGSjRn(9096), ResourceString.textDB_SPL_In, " / dBr: ", num2,
+                result = string.Concat(roundedX, StringLookup2.ResourceStrings.I8ugfGSjRn(9096), ResourceString.textDB_SPL_In, " / dBr: ", roundedY,
                                        StringLookup2.ResourceStrings.I8ugfGSjRn(9108), ResourceString.textDB_SPL_Out);
             }
             return result;
