@@ -41,8 +41,8 @@ namespace ZALNERO.REM.TestUI
 
 			double max;
 			double min;
-			double max2;
-			double min2;
+			double maxX;
+			double minX;
 			// Each filled curve is a rectangle covering its whole chart. DataList is the lower
 			// edge at Y min and DataList2 is the upper edge at Y max, both across the full X
 			// range. For example, X 125..8000 and Y -10..130 give corners (125,-10),(8000,-10) and
@@ -50,24 +50,24 @@ namespace ZALNERO.REM.TestUI
 			max = filledCurve.CoordinateSystem.YAxis.Max;
 			min = filledCurve.CoordinateSystem.YAxis.Min;
 
-			max2 = filledCurve.CoordinateSystem.XAxis.Max;
-			min2 = filledCurve.CoordinateSystem.XAxis.Min;
+			maxX = filledCurve.CoordinateSystem.XAxis.Max;
+			minX = filledCurve.CoordinateSystem.XAxis.Min;
 			// The first call adds the two corner points of each edge. Later calls overwrite those
 			// points in place, so the curve objects already in the chart stay the same.
 			if( filledCurve.DataList == null || filledCurve.DataList.Count <= 0 )
 			{
-				filledCurve.DataList.Add( new XYPoint( min2, min ) );
-				filledCurve.DataList.Add( new XYPoint( max2, min ) );
-				filledCurve.DataList2.Add( new XYPoint( min2, max ) );
-				filledCurve.DataList2.Add( new XYPoint( max2, max ) );
+				filledCurve.DataList.Add( new XYPoint( minX, min ) );
+				filledCurve.DataList.Add( new XYPoint( maxX, min ) );
+				filledCurve.DataList2.Add( new XYPoint( minX, max ) );
+				filledCurve.DataList2.Add( new XYPoint( maxX, max ) );
 			}
 			else
 			{
-				filledCurve.DataList[0] = new XYPoint( min2, min );
-				filledCurve.DataList[1] = new XYPoint( max2, min );
+				filledCurve.DataList[0] = new XYPoint( minX, min );
+				filledCurve.DataList[1] = new XYPoint( maxX, min );
 
-				filledCurve.DataList2[0] = new XYPoint( min2, max );
-				filledCurve.DataList2[1] = new XYPoint( max2, max );
+				filledCurve.DataList2[0] = new XYPoint( minX, max );
+				filledCurve.DataList2[1] = new XYPoint( maxX, max );
 			}
 
 			// The second chart can have different axis limits, so its rectangle is computed from
@@ -75,23 +75,23 @@ namespace ZALNERO.REM.TestUI
 			max = secondFilledCurve.CoordinateSystem.YAxis.Max;
 			min = secondFilledCurve.CoordinateSystem.YAxis.Min;
 
-			max2 = secondFilledCurve.CoordinateSystem.XAxis.Max;
-			min2 = secondFilledCurve.CoordinateSystem.XAxis.Min;
+			maxX = secondFilledCurve.CoordinateSystem.XAxis.Max;
+			minX = secondFilledCurve.CoordinateSystem.XAxis.Min;
 
 			if( secondFilledCurve.DataList == null || secondFilledCurve.DataList.Count <= 0 )
 			{
-				secondFilledCurve.DataList.Add( new XYPoint( min2, min ) );
-				secondFilledCurve.DataList.Add( new XYPoint( max2, min ) );
-				secondFilledCurve.DataList2.Add( new XYPoint( min2, max ) );
-				secondFilledCurve.DataList2.Add( new XYPoint( max2, max ) );
+				secondFilledCurve.DataList.Add( new XYPoint( minX, min ) );
+				secondFilledCurve.DataList.Add( new XYPoint( maxX, min ) );
+				secondFilledCurve.DataList2.Add( new XYPoint( minX, max ) );
+				secondFilledCurve.DataList2.Add( new XYPoint( maxX, max ) );
 			}
 			else
 			{
-				secondFilledCurve.DataList[0] = new XYPoint( min2, min );
-				secondFilledCurve.DataList[1] = new XYPoint( max2, min );
+				secondFilledCurve.DataList[0] = new XYPoint( minX, min );
+				secondFilledCurve.DataList[1] = new XYPoint( maxX, min );
 
-				secondFilledCurve.DataList2[0] = new XYPoint( min2, max );
-				secondFilledCurve.DataList2[1] = new XYPoint( max2, max );
+				secondFilledCurve.DataList2[0] = new XYPoint( minX, max );
+				secondFilledCurve.DataList2[1] = new XYPoint( maxX, max );
 			}
 			// The crosshair endpoints are stored in axis units, so they must be recomputed when
 			// the axes change, or the lines would stop short of the new limits.

@@ -606,17 +606,17 @@ namespace ZALNERO.REM.TestUI
                 {
                     if (((LineCurve)testUi.TestCurve).CurveTextMarker == sender)
                     {
-                        string str = "";
+                        string toolTipText = "";
 
                         foundTestUI = testUi;
 
-                        str = foundTestUI.TestData.GetCurveInformationForToolTip(false);
+                        toolTipText = foundTestUI.TestData.GetCurveInformationForToolTip(false);
 
                         // The mouse position is taken in this control's client coordinates.
                         Point location = this.PointToClient(Control.MousePosition);
 
                         /// Set the ToolTip mouse position.
-                        toolTip.Show(str, leftChart, location, 15000);
+                        toolTip.Show(toolTipText, leftChart, location, 15000);
                     }
                 }
             }//foreach (TestUI testUi in testUIs)

@@ -33,12 +33,12 @@ namespace ZALNERO.REM.TestUI
             }
             // Loudness comparison swaps which filled area gets the ear colour. It goes to the
             // second area for that test and to the first for every other test.
-            bool flag = testLogic.TestSetup.TestType == REMTestType.LoudnessCompairison;
-            Color color = (flag ? right : Color.White);
-            Color color2 = (flag ? Color.White : right);
+            bool isLoudnessComparison = testLogic.TestSetup.TestType == REMTestType.LoudnessCompairison;
+            Color secondFillColor = (isLoudnessComparison ? right : Color.White);
+            Color fillColor = (isLoudnessComparison ? Color.White : right);
             // Alpha 30 keeps the fill faint so the curves over it stay readable.
-            secondFilledCurve.Color = Color.FromArgb(30, color);
-            filledCurve.Color = Color.FromArgb(30, color2);
+            secondFilledCurve.Color = Color.FromArgb(30, secondFillColor);
+            filledCurve.Color = Color.FromArgb(30, fillColor);
             // The current test logic is applied before any curves are rebuilt, so the updates
             // below read the new test's setup.
             ApplyTestLogic(mainLogic.SessionLogic.CurrentTestLogic);
@@ -70,9 +70,9 @@ namespace ZALNERO.REM.TestUI
             {
                 if (item.TestData == testdata)
                 {
-                    object obj = item;
+                    object lockedItem = item;
                     // The item is locked while its curve is refreshed.
-                    Monitor.Enter(obj);
+                    Monitor.Enter(lockedItem);
                     try
                     {
                         item.UpdateCurve();
@@ -80,7 +80,7 @@ namespace ZALNERO.REM.TestUI
                     }
                     finally
                     {
-                        Monitor.Exit(obj);
+                        Monitor.Exit(lockedItem);
                     }
                 }
             }
@@ -269,8 +269,8 @@ namespace ZALNERO.REM.TestUI
                 leftChart.RemoveCurve(item.TestCurve);
                 primaryChart.RemoveCurve(item.TestCurve);
                 DetachMarkerEvents(item.TestCurve);
-                Curve[] array = item.GetAdditionalCurves();
-                foreach (Curve additionalCurve in array ?? new Curve[0])
+                Curve[] curvesToDetach = item.GetAdditionalCurves();
+                foreach (Curve additionalCurve in curvesToDetach ?? new Curve[0])
                 {
                     DetachMarkerEvents(additionalCurve);
                 }
@@ -294,10 +294,10 @@ namespace ZALNERO.REM.TestUI
             {
                 if (testLogic != null && testLogic.TestDataSet.CurrentTest != null)
                 {
-                    List<string> list = new List<string>();
-                    List<string> list2 = new List<string>();
-                    testLogic.TestDataSet.CurrentTest.GetCurveInformation(list, list2);
-                    ShowCurveInformation(list, list2);
+                    List<string> labels = new List<string>();
+                    List<string> values = new List<string>();
+                    testLogic.TestDataSet.CurrentTest.GetCurveInformation(labels, values);
+                    ShowCurveInformation(labels, values);
                 }
             }
             Chart chart = testLogic == null ? null : GetChartForGroup(testLogic.TestGroup());
@@ -343,10 +343,10 @@ namespace ZALNERO.REM.TestUI
             }
             else if (activeTestUI.TestData is ISupportsGainData supportsGainData)
             {
-                LineCurve lineCurve2 = (LineCurve)activeTestUI.GainCurve;
-                if (lineCurve2 != null)
+                LineCurve gainLineCurve = (LineCurve)activeTestUI.GainCurve;
+                if (gainLineCurve != null)
                 {
-                    supportsGainData.LabelGainCoordinates = lineCurve2.CurveTextMarker.Position;
+                    supportsGainData.LabelGainCoordinates = gainLineCurve.CurveTextMarker.Position;
                 }
             }
         }
@@ -439,18 +439,18 @@ namespace ZALNERO.REM.TestUI
             {
                 if (curveRadioButton.Checked)
                 {
-                    IList<XYPoint> list = new List<XYPoint>();
-                    int num = 0;
+                    IList<XYPoint> gainPoints = new List<XYPoint>();
+                    int outputIndex = 0;
                     XYPoint[] singleFrequencyInput = testLogic.SingleFrequencyInput;
-                    foreach (XYPoint xYPoint2 in singleFrequencyInput)
+                    foreach (XYPoint inputPoint in singleFrequencyInput)
                     {
                         // The input and output arrays are paired by index, so output must have at
                         // least as many points as input. A shorter output array throws while the
                         // list is built.
-                        list.Add(new XYPoint(xYPoint2.X, testLogic.SingleFrequencyOutput[num].Y - xYPoint2.Y));
-                        num++;
+                        gainPoints.Add(new XYPoint(inputPoint.X, testLogic.SingleFrequencyOutput[outputIndex].Y - inputPoint.Y));
+                        outputIndex++;
                     }
-                    curve.DataList = list;
+                    curve.DataList = gainPoints;
                     ((LineCurve)curve).CurveTextMarker.AutoMarkerPosition = false;
                     ((LineCurve)curve).CurveTextMarker.Text = testLogic.GetSingleFrequencyCurveText(true);
                     ((LineCurve)curve).CurveTextMarker.Position = new XYPoint(testLogic.SingleFrequencyFrequencyLevel, testLogic.SingleFrequencyOutputLevel - testLogic.SingleFrequencyIntputLevel + 20);
@@ -470,8 +470,8 @@ namespace ZALNERO.REM.TestUI
             {
                 // Gain is plotted against the input level. For example, an input of 60 and an
                 // output of 90 give a bar at X=60 with height 30.
-                XYPoint xYPoint3 = new XYPoint(testLogic.SingleFrequencyIntputLevel, testLogic.SingleFrequencyOutputLevel - testLogic.SingleFrequencyIntputLevel);
-                barCurve.DataList[0] = xYPoint3;
+                XYPoint gainPoint = new XYPoint(testLogic.SingleFrequencyIntputLevel, testLogic.SingleFrequencyOutputLevel - testLogic.SingleFrequencyIntputLevel);
+                barCurve.DataList[0] = gainPoint;
                 barCurve.CurveTextMarker.AutoMarkerPosition = false;
                 barCurve.CurveTextMarker.Text = testLogic.GetSingleFrequencyCurveText(true);
                 barCurve.CurveTextMarker.Position = new XYPoint(barCurve.DataList[0].X, barCurve.DataList[0].Y + 13.0);
@@ -480,8 +480,8 @@ namespace ZALNERO.REM.TestUI
             }
             else
             {
-                XYPoint xYPoint4 = new XYPoint(testLogic.SingleFrequencyIntputLevel, testLogic.SingleFrequencyOutputLevel);
-                barCurve.DataList[0] = xYPoint4;
+                XYPoint outputPoint = new XYPoint(testLogic.SingleFrequencyIntputLevel, testLogic.SingleFrequencyOutputLevel);
+                barCurve.DataList[0] = outputPoint;
                 barCurve.CurveTextMarker.AutoMarkerPosition = false;
                 barCurve.CurveTextMarker.Text = testLogic.GetSingleFrequencyCurveText(false);
                 barCurve.CurveTextMarker.Position = new XYPoint(barCurve.DataList[0].X, barCurve.DataList[0].Y + 13.0);
