@@ -290,26 +290,26 @@ namespace ZALNERO.REM.TestUI
             filledCurve.CoordinateSystem = primaryCoordinates;
 
 
-            Color c1, c2;
+            Color leftFillColor, rightFillColor;
             // Left is blue and right is red. With both ears shown, each chart gets the colour of
             // its own ear.
             switch (mainLogic.CurrentEarSide)
             {
                 case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Left:
-                    c1 = Color.Blue;
-                    c2 = Color.Blue;
+                    leftFillColor = Color.Blue;
+                    rightFillColor = Color.Blue;
                     break;
                 case ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right:
-                    c1 = Color.Red;
-                    c2 = Color.Red;
+                    leftFillColor = Color.Red;
+                    rightFillColor = Color.Red;
                     break;
                 default:
-                    c1 = Color.Blue;
-                    c2 = Color.Red;
+                    leftFillColor = Color.Blue;
+                    rightFillColor = Color.Red;
                     break;
             }
             filledCurve.Color2 = Color.Transparent;
-            filledCurve.Color = Color.FromArgb(30, c1);
+            filledCurve.Color = Color.FromArgb(30, leftFillColor);
             // The point lists were just cleared. UpdateBoundaryCurves at the end fills them, and
             // it must run after both curves exist.
             leftChart.AddCurve(-5, filledCurve);
@@ -330,7 +330,7 @@ namespace ZALNERO.REM.TestUI
             axisCurve.DataList2.Clear();
             axisCurve.CoordinateSystem = secondaryCoordinates;
             axisCurve.Color2 = Color.Transparent;
-            axisCurve.Color = Color.FromArgb(30, c2);
+            axisCurve.Color = Color.FromArgb(30, rightFillColor);
             rightChart.AddCurve(-5, axisCurve);
  
             // ShowHideNoise also runs at line 288, before the ranges and the right-chart shading

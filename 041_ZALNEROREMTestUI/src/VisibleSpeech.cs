@@ -781,27 +781,27 @@ namespace ZALNERO.REM.TestUI
             this.inputLevelCurve.DataList2.Add(new XYPoint(100, 130));
             this.inputLevelCurve.DataList2.Add(new XYPoint(8000, 130));
 
-            System.Drawing.Color color;
-            System.Drawing.Color color2;
+            System.Drawing.Color leftFillColor;
+            System.Drawing.Color rightFillColor;
 
             if (this.uiController.CurrentEarSide == EarSide.Left)
             {
-                color = System.Drawing.Color.Blue;
-                color2 = System.Drawing.Color.Blue;
+                leftFillColor = System.Drawing.Color.Blue;
+                rightFillColor = System.Drawing.Color.Blue;
             }
             else if (this.uiController.CurrentEarSide == EarSide.Right)
             {
-                color = System.Drawing.Color.Red;
-                color2 = System.Drawing.Color.Red;
+                leftFillColor = System.Drawing.Color.Red;
+                rightFillColor = System.Drawing.Color.Red;
             }
             else
             {
-                color = System.Drawing.Color.Blue;
-                color2 = System.Drawing.Color.Red;
+                leftFillColor = System.Drawing.Color.Blue;
+                rightFillColor = System.Drawing.Color.Red;
             }
             
             this.inputLevelCurve.Color2 = System.Drawing.Color.Transparent;
-            this.inputLevelCurve.Color = System.Drawing.Color.FromArgb(30, color);
+            this.inputLevelCurve.Color = System.Drawing.Color.FromArgb(30, leftFillColor);
             // The layer indices stack from the back: -5 is the background tint, -3 the speech
             // banana, -2 the threshold fill and -1 the discomfort fill. The discomfort and
             // threshold areas are therefore drawn over the banana.
@@ -821,7 +821,7 @@ namespace ZALNERO.REM.TestUI
             this.inputLevelCurveR.DataList2.Add(new XYPoint(100, 130));
             this.inputLevelCurveR.DataList2.Add(new XYPoint(8000, 130));
             this.inputLevelCurveR.Color2 = System.Drawing.Color.Transparent;
-            this.inputLevelCurveR.Color = System.Drawing.Color.FromArgb(30, color2);
+            this.inputLevelCurveR.Color = System.Drawing.Color.FromArgb(30, rightFillColor);
 
             this.Chart_Right.AddCurve(-5, this.inputLevelCurveR);
             this.CreateSpeechBanana(EarSide.Right);
