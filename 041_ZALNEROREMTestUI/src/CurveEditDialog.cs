@@ -519,20 +519,20 @@ namespace ZALNERO.REM.TestUI
         {
             try
             {
-                string text = ((System.Windows.Forms.TextBox)sender).Text.Trim();
+                string enteredText = ((System.Windows.Forms.TextBox)sender).Text.Trim();
                 // A lone "-" is let through here so a negative number can be typed one character
                 // at a time.
-                if (text != "" && text != "-")
+                if (enteredText != "" && enteredText != "-")
                 {
-                    int.Parse(text);
+                    int.Parse(enteredText);
                 }
             }
             catch (Exception)
             {
                 // The last character is dropped on the assumption that it was just typed. Setting
                 // Text raises TextChanged again, so the shortened text is checked once more.
-                string text = ((System.Windows.Forms.TextBox)sender).Text.Remove(((System.Windows.Forms.TextBox)sender).Text.Length - 1);
-                ((System.Windows.Forms.TextBox)sender).Text = text;                
+                string shortenedText = ((System.Windows.Forms.TextBox)sender).Text.Remove(((System.Windows.Forms.TextBox)sender).Text.Length - 1);
+                ((System.Windows.Forms.TextBox)sender).Text = shortenedText;                
                 MessageBox.Show(REMCommon.Properties.ResourceMessageBoxText.textMustContainNumbers, REMCommon.Properties.ResourceMessageBoxText.textREM, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ((System.Windows.Forms.TextBox)sender).Focus();
             }
@@ -547,18 +547,18 @@ namespace ZALNERO.REM.TestUI
             {
                 // Unlike the change handler, a lone "-" is rejected on leaving the box, because
                 // int.Parse fails on it and the trailing character is dropped.
-                string text = ((ZenveNo.UI.TextBox)sender).Text.Trim();
-                if (text != "")
+                string enteredText = ((ZenveNo.UI.TextBox)sender).Text.Trim();
+                if (enteredText != "")
                 {
-                    int.Parse(text);
+                    int.Parse(enteredText);
                 }
             }
             catch (Exception)
             {
                 // Dropping the last character of a lone "-" leaves the box empty, so the box is
                 // then skipped when OK is pressed.
-                string text = ((ZenveNo.UI.TextBox)sender).Text.Remove(((ZenveNo.UI.TextBox)sender).Text.Length - 1);
-                ((ZenveNo.UI.TextBox)sender).Text = text;
+                string shortenedText = ((ZenveNo.UI.TextBox)sender).Text.Remove(((ZenveNo.UI.TextBox)sender).Text.Length - 1);
+                ((ZenveNo.UI.TextBox)sender).Text = shortenedText;
                 MessageBox.Show(REMCommon.Properties.ResourceMessageBoxText.textMustContainNumbers, REMCommon.Properties.ResourceMessageBoxText.textREM, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ((ZenveNo.UI.TextBox)sender).Focus();
             }

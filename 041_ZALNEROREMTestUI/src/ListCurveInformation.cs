@@ -526,18 +526,18 @@ namespace ZALNERO.REM.TestUI {
         MenuItem changeColor = new MenuItem(Resource.textChangeCurveColor);
         changeColor.Click += new EventHandler(ChangeColor_Click);
         menu.MenuItems.Add(changeColor);
-        string text = "";
+        string transferText = "";
         if (data.Settings.TestType == REMTestType.REUR || data.Settings.TestType == REMTestType.RECDCorrectedResponse) {
           // The same separator MenuItem instance is added here a second time.
           menu.MenuItems.Add(seperatLine);
           if (readOnly == false) {
             if (data.EarSide == EarSide.Left) {
-              text = Resource.textTransferToRightEar;
+              transferText = Resource.textTransferToRightEar;
             }
             else {
-              text = Resource.textTransferToLeftEar;
+              transferText = Resource.textTransferToLeftEar;
             }
-            MenuItem transferToOppositeEar = new MenuItem(text);
+            MenuItem transferToOppositeEar = new MenuItem(transferText);
             transferToOppositeEar.Click += new EventHandler(contextMenuItem_oppositeActiveCurve_Click);
             menu.MenuItems.Add(transferToOppositeEar);
           }

@@ -881,21 +881,21 @@ namespace ZALNERO.REM.TestUI
 				if( testui2.TestCurve.GetType() == typeof(LineCurve) && 
 					((LineCurve)testui2.TestCurve).CurveTextMarker == (Marker)marker )
 				{
-					String str = "";
+					String toolTipText = "";
 					testui = testui2;
 
 					// The flag chooses which variant of the tooltip text is built.
 					if( shouldToggleCurve == false )
 					{
-						str = testui.TestData.GetCurveInformationForToolTip( false );
+						toolTipText = testui.TestData.GetCurveInformationForToolTip( false );
 					}
 					else
 					{
-						str = testui.TestData.GetCurveInformationForToolTip( true );
+						toolTipText = testui.TestData.GetCurveInformationForToolTip( true );
 					}
 
 					System.Drawing.Point pos = this.PointToClient( System.Windows.Forms.Control.MousePosition );
-					this.toolTip.Show( str, this.chartResponse, pos, 15000 );
+					this.toolTip.Show( toolTipText, this.chartResponse, pos, 15000 );
 				}
 			}
 		}
@@ -2210,23 +2210,23 @@ namespace ZALNERO.REM.TestUI
 		/// </summary>
 		private string GetCursorText( CoordinateSystem coordinateSystem, XYPoint position )
 		{
-			string text = "";
+			string cursorText = "";
 			// Values are truncated, not rounded. For example, 999.8 Hz shows as 999.
 			int x = (int)position.X;
 			int y = (int)position.Y;
 			if( coordinateSystem == ysSPL )
 			{
-				text = x.ToString() + StringLookup2.ResourceStrings.I8ugfGSjRn( 16640 ) + REMCommon.Properties.Resource.textHz
+				cursorText = x.ToString() + StringLookup2.ResourceStrings.I8ugfGSjRn( 16640 ) + REMCommon.Properties.Resource.textHz
 					+ StringLookup2.ResourceStrings.I8ugfGSjRn( 16646 ) + y.ToString()
 					+ StringLookup2.ResourceStrings.I8ugfGSjRn( 16654 ) + REMCommon.Properties.Resource.textDBSPL;
 			}
 			else if( coordinateSystem == ysLL )
 			{
-				text = x.ToString() + StringLookup2.ResourceStrings.I8ugfGSjRn( 16660 ) + REMCommon.Properties.Resource.textDB_SPL_In
+				cursorText = x.ToString() + StringLookup2.ResourceStrings.I8ugfGSjRn( 16660 ) + REMCommon.Properties.Resource.textDB_SPL_In
 					+ StringLookup2.ResourceStrings.I8ugfGSjRn( 16666 ) + y.ToString()
 					+ StringLookup2.ResourceStrings.I8ugfGSjRn( 16674 ) + REMCommon.Properties.Resource.textDB_SPL_Out;
 			}
-			return text;
+			return cursorText;
 		}
 
 		private void chart_MouseMove( object sender, System.Windows.Forms.MouseEventArgs e )

@@ -200,11 +200,11 @@ namespace ZALNERO.REM.TestUI
         public override Curve[] GetAdditionalCurves()
         {
             // Entries are null in print mode.
-            Curve[] list = new Curve[2];
+            Curve[] additionalCurves = new Curve[2];
 
-            list[0] = CurveFront;
-            list[1] = CurveBack;
-            return list;
+            additionalCurves[0] = CurveFront;
+            additionalCurves[1] = CurveBack;
+            return additionalCurves;
         }
 
         /// <summary>

@@ -377,13 +377,13 @@ namespace App.Measurement
         /// </summary>
         public override Curve[] GetAdditionalCurves()
         {
-            Curve[] array = new Curve[0];
+            Curve[] additionalCurves = new Curve[0];
             if (GainLineCurve != null)
             {
-                array = new Curve[1];
-                array[0] = GainLineCurve;
+                additionalCurves = new Curve[1];
+                additionalCurves[0] = GainLineCurve;
             }
-            return array;
+            return additionalCurves;
         }
 
         public override bool CurveTextMarkerVisible
