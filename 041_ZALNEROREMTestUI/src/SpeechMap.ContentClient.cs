@@ -443,9 +443,9 @@ namespace ZALNERO.REM.TestUI
 			{
 				((SpeechMapTest)leftEarTest.TestData).UsedForSII = true;
 			}
-			if (leftEarTestUi != null && leftEarTestUi.GetTestType() == REMTestType.SpeechMap)
+			if (rightEarTestUi != null && rightEarTestUi.GetTestType() == REMTestType.SpeechMap)
 			{
-				((SpeechMapTest)leftEarTestUi.TestData).UsedForSII = true;
+				((SpeechMapTest)rightEarTestUi.TestData).UsedForSII = true;
 			}
 			// Copies the checkbox states into the setup so the printout matches what is shown on
 			// screen.
@@ -562,13 +562,13 @@ namespace ZALNERO.REM.TestUI
 						}
 					}
 				}
-				if (leftEarTestUi == null && !mainLogic.SessionManager.SelectedSession.IsCurrentSession)
+				if (rightEarTestUi == null && !mainLogic.SessionManager.SelectedSession.IsCurrentSession)
 				{
 					foreach (TestUI testUi2 in testUis)
 					{
 						if (testUi2.TestData.EarSide == ZenveNo.GeneralSuiteAndModuleInterface.EarSide.Right)
 						{
-							leftEarTestUi = testUi2;
+							rightEarTestUi = testUi2;
 						}
 					}
 				}
@@ -583,12 +583,12 @@ namespace ZALNERO.REM.TestUI
 						leftChart.TitleText = leftChart.TitleText + "SII-Left: " + leftPercent + "%";
 					}
 				}
-				if (leftEarTestUi != null && leftEarTestUi.GetTestType() == REMTestType.SpeechMap)
+				if (rightEarTestUi != null && rightEarTestUi.GetTestType() == REMTestType.SpeechMap)
 				{
-					double sIIValueAided2 = ((SpeechMapTest)leftEarTestUi.TestData).SII;
+					double sIIValueAided2 = ((SpeechMapTest)rightEarTestUi.TestData).SII;
 					if (sIIValueAided2 >= 0.0 && sIIValueAided2 <= 1.0)
 					{
-						int rightPercent = (int)(((SpeechMapTest)leftEarTestUi.TestData).SII * 100.0);
+						int rightPercent = (int)(((SpeechMapTest)rightEarTestUi.TestData).SII * 100.0);
 						rightChart.TitleText = rightChart.TitleText + "SII-Right: " + rightPercent + "%";
 					}
 				}

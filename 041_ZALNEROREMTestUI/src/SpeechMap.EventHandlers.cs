@@ -650,7 +650,7 @@ namespace ZALNERO.REM.TestUI
 				}
 				if (testData.EarSide == EarSide.Right)
 				{
-					this.leftEarTestUi = null;
+					this.rightEarTestUi = null;
 				}
 			}
 			this.UpdateSiiDisplay(null);
@@ -676,7 +676,7 @@ namespace ZALNERO.REM.TestUI
 					}
 					if (testUi.TestData.EarSide == EarSide.Right)
 					{
-						this.leftEarTestUi = testUi;
+						this.rightEarTestUi = testUi;
 					}
 					if (testUi.TestData.TestGroup() == MeasurementGroup.SpeechMap)
 					{
@@ -711,7 +711,7 @@ namespace ZALNERO.REM.TestUI
 				}
 				if (testUi.TestData.EarSide == EarSide.Right)
 				{
-					this.leftEarTestUi = null;
+					this.rightEarTestUi = null;
 				}
 			}
 			this.UpdateSiiDisplay(null);
@@ -737,7 +737,7 @@ namespace ZALNERO.REM.TestUI
 			}
 			if (testUi.TestData.EarSide == EarSide.Right)
 			{
-				this.leftEarTestUi = testUi;
+				this.rightEarTestUi = testUi;
 			}
 			if (testUi.TestData.TestGroup() == MeasurementGroup.SpeechMap)
 			{

@@ -29,7 +29,7 @@ namespace ZALNERO.REM.TestUI
 
             if (testData.EarSide == EarSide.Right)
             {
-                leftEarTestUi = null;
+                rightEarTestUi = null;
             }
 
             // Existing curves are removed before a new test UI is selected, so the old and new

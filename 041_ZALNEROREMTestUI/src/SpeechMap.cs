@@ -55,7 +55,7 @@ namespace ZALNERO.REM.TestUI
         private TestUI activeTestUi;
         private TestUI leftTest;
         private TestUI leftEarTest;
-        private TestUI leftEarTestUi;
+        private TestUI rightEarTestUi;
         private bool cursorShown;
 
         private LineCurve cursorLineA;
@@ -561,15 +561,14 @@ namespace ZALNERO.REM.TestUI
             UpdateEarTitlesAndIcons();
             RefreshCharts();
             UpdateInputLevelDisplay();
-            // Left selects the left-ear test saved in binaural mode; Right selects the test saved
-            // in leftEarTestUi, which holds the right-ear test.
+            // Left selects the left-ear test saved in binaural mode; Right the right-ear test.
             if (e == EarSide.Left)
             {
                 SelectTestUi(leftEarTest);
             }
             if (e == EarSide.Right)
             {
-                SelectTestUi(leftEarTestUi);
+                SelectTestUi(rightEarTestUi);
             }
             if (percentilesEnabled)
             {
@@ -656,7 +655,7 @@ namespace ZALNERO.REM.TestUI
                     else
                     {
                         activeTestUi = tu;
-                        leftEarTestUi = tu;
+                        rightEarTestUi = tu;
                     }
                 }
                 else { activeTestUi = tu; }
