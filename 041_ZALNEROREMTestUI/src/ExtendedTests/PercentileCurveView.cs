@@ -36,14 +36,12 @@ namespace ExtendedTests
 			curve.Parent.AddCurve(1.0, gainCurve);
 			// The label is set and the data smoothed only when measurements exist. A test with no
 			// data starts with an empty curve.
-			bool flag = testData.MeasurementData.Count > 0;
-			if (flag)
+			if (testData.MeasurementData.Count > 0)
 			{
 				((LineCurve)curve).CurveTextMarker.Text = testData.GetCurveHandleString();
 				UpdateCurve();
 			}
-			bool flag2 = testData.ColorAsOverlay;
-			if (flag2)
+			if (testData.ColorAsOverlay)
 			{
 				curve.Color = Color.Gray;
 			}
@@ -66,20 +64,17 @@ namespace ExtendedTests
 			gainCurve = curve.Parent.NewCurve<ZenveNo.MelleFen.LineCurve>();
 			gainCurve.CoordinateSystem = curve.CoordinateSystem;
 			gainCurve.DataList = smoothedGainData;
-			bool flag = showGainCurve;
-			if (flag)
+			if (showGainCurve)
 			{
 				curve.Parent.AddCurve(1.0, gainCurve);
 			}
 			// The main curve is taken off the chart, but it is still updated and coloured like a
 			// shown curve.
-			bool flag2 = !showMainCurve;
-			if (flag2)
+			if (!showMainCurve)
 			{
 				curve.Parent.RemoveCurve(curve);
 			}
-			bool flag3 = testData.ColorAsOverlay;
-			if (flag3)
+			if (testData.ColorAsOverlay)
 			{
 				curve.Color = Color.Gray;
 			}
@@ -90,13 +85,11 @@ namespace ExtendedTests
 			gainCurve.Color = curve.Color;
 			// UpdateCurve runs even with no measurements, unlike in the other constructor.
 			UpdateCurve();
-			bool flag4 = !showMainCurve;
-			if (flag4)
+			if (!showMainCurve)
 			{
 				((LineCurve)curve).TextMarkerVisible = false;
 			}
-			bool flag5 = !showGainCurve;
-			if (flag5)
+			if (!showGainCurve)
 			{
 				((LineCurve)gainCurve).TextMarkerVisible = false;
 			}
@@ -110,15 +103,12 @@ namespace ExtendedTests
 		{
 			// The data list is swapped only on a real change. A repeated request to show as HL
 			// leaves the converted list in place and does not convert it a second time.
-			bool flag = showAsHL && show;
-			if (!flag)
+			if (!(showAsHL && show))
 			{
-				bool flag2 = show;
-				if (flag2)
+				if (show)
 				{
 					base.ShowAsHL(true, conversionValues);
-					bool flag3 = curve != null;
-					if (flag3)
+					if (curve != null)
 					{
 						// The curve now holds a new converted list, not smoothedData. A later
 						// smoothing into smoothedData reaches the chart only through another
@@ -128,8 +118,7 @@ namespace ExtendedTests
 				}
 				else
 				{
-					bool flag4 = curve != null;
-					if (flag4)
+					if (curve != null)
 					{
 						// Going back to SPL points the curve at the shared smoothed list again, so
 						// later smoothing shows up directly.
@@ -146,8 +135,7 @@ namespace ExtendedTests
 
 		private void ApplyHLConversion()
 		{
-			bool flag = showAsHL && curve != null;
-			if (flag)
+			if (showAsHL && curve != null)
 			{
 				curve.DataList = ConvertSPLtoHL(smoothedData);
 			}
@@ -155,8 +143,7 @@ namespace ExtendedTests
 
 		public void DetachCurve(ZenveNo.MelleFen.Curve curveToDetach)
 		{
-			bool flag = curve == curveToDetach;
-			if (flag)
+			if (curve == curveToDetach)
 			{
 				curve.Parent.RemoveCurve(curve);
 				// The percentile overlay goes with the main curve. Detaching only the gain curve
@@ -201,8 +188,7 @@ namespace ExtendedTests
 					{
 						curve.Color = Color.FromArgb(testData.CurveColor);
 					}
-					bool flag2 = !curve.Hidden && !testData.ShowCurveAsGain;
-					if (flag2)
+					if (!curve.Hidden && !testData.ShowCurveAsGain)
 					{
 						// Only one series is re-smoothed per update: the measured data when it is
 						// shown as a level, otherwise the gain data when gain is shown. The series
@@ -211,8 +197,7 @@ namespace ExtendedTests
 					}
 					else
 					{
-						bool flag3 = !gainCurve.Hidden && testData.ShowCurveAsGain;
-						if (flag3)
+						if (!gainCurve.Hidden && testData.ShowCurveAsGain)
 						{
 							ZenveNo.HitRemCommon.HITREMTools.SmoothData(testData.Settings.SmoothingIndex, ((ZALNERO.REM.TestData.REARTest)testData).GainData, ref smoothedGainData);
 						}
@@ -237,8 +222,7 @@ namespace ExtendedTests
 
 		public override void AddRemoveCurves(bool removeMain)
 		{
-			bool flag = removeMain;
-			if (flag)
+			if (removeMain)
 			{
 				curve.Parent.RemoveCurve(curve);
 			}
@@ -251,11 +235,9 @@ namespace ExtendedTests
 		public override void HighlightAdditionalCurve(ZenveNo.MelleFen.Curve additionalCurve, bool highlight)
 		{
 			LineCurve lineCurve = additionalCurve as LineCurve;
-			bool flag = lineCurve == null;
-			if (!flag)
+			if (lineCurve != null)
 			{
-				bool flag2 = highlight;
-				if (flag2)
+				if (highlight)
 				{
 					lineCurve.LineWidth = 3f;
 					lineCurve.CurveTextMarker.Marked = true;
@@ -341,8 +323,7 @@ namespace ExtendedTests
 				}
 				else
 				{
-					bool flag2 = gainCurve != null && !gainCurve.Hidden && gainCurve.Parent.CurveExist(gainCurve) && ((LineCurve)gainCurve).CurveTextMarker.Marked;
-					if (flag2)
+					if (gainCurve != null && !gainCurve.Hidden && gainCurve.Parent.CurveExist(gainCurve) && ((LineCurve)gainCurve).CurveTextMarker.Marked)
 					{
 						result = gainCurve;
 					}
