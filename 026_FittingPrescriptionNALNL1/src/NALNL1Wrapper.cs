@@ -1316,29 +1316,29 @@ namespace FittingPrescriptionNALNL1
             // frequency with neither gets BC = 999 (no value), even if AC was known there.
             for (int cutoff = 0; cutoff < 9; cutoff++)
             {
-                bool flag = false;
+                bool found = false;
                 foreach (ThressholdPoint point in rawABG)
                 {
                     if (point.Frequency == GetFrequencyByIndex9(cutoff))
                     {
                         BC[cutoff] = AC[cutoff] - (int)point.Intensity;
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     foreach (ThressholdPoint point in smoothedABG)
                     {
                         if (point.Frequency == GetFrequencyByIndex9(cutoff))
                         {
                             BC[cutoff] = AC[cutoff] - (int)point.Intensity;
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     BC[cutoff] = 999;
                 }
