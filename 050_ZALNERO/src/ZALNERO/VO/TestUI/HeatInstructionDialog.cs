@@ -43,16 +43,16 @@ namespace ZALNERO.VO.TestUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void LoadHideState()
 		{
-			bool? flag;
+			bool? hide;
 			try
 			{
-				flag = new bool?(File.Exists(PathSingleton.Instance.Path + PayloadLoader.NativeLoader.DecryptString(236)));
+				hide = new bool?(File.Exists(PathSingleton.Instance.Path + PayloadLoader.NativeLoader.DecryptString(236)));
 			}
 			catch
 			{
-				flag = new bool?(false);
+				hide = new bool?(false);
 			}
-			HeatInstructionDialog.bHide = flag;
+			HeatInstructionDialog.bHide = hide;
 		}
 		public bool ShowIt
 		{
