@@ -136,8 +136,8 @@ private IntPtr GrabSnapshotBuffer()
         this.wantOneFrame = true;
         if (this.videoControl != null)
         {
-            int num = this.videoControl.SetMode(this.capturePin, VideoControlFlags.Trigger);
-            DsError.ThrowExceptionForHR(num);
+            int hr = this.videoControl.SetMode(this.capturePin, VideoControlFlags.Trigger);
+            DsError.ThrowExceptionForHR(hr);
         }
         // The wait lasts 3 s for BufferCB to deliver a frame. On a timeout or any other failure
         // the buffer is freed and IntPtr.Zero is returned, and the exception is not rethrown.
@@ -196,7 +196,7 @@ private IPin GetPinByName(IBaseFilter filter, string pinName)
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private IBaseFilter CreateFilter(string deviceName, Guid category)
 {
-	int num = 0;
+	int hr = 0;
 	DsDevice[] devices = DsDevice.GetDevicesOfCat(category);
 	foreach (DsDevice device in devices)
 	{
@@ -208,8 +208,8 @@ private IBaseFilter CreateFilter(string deviceName, Guid category)
 			IBindCtx ppbc = null;
 			try
 			{
-				num = CreateBindCtx(0, out ppbc);
-				DsError.ThrowExceptionForHR(num);
+				hr = CreateBindCtx(0, out ppbc);
+				DsError.ThrowExceptionForHR(hr);
 				Guid riid = typeof(IBaseFilter).GUID;
 				object comObject;
 				device.Mon.BindToObject(ppbc, null, ref riid, out comObject);
@@ -245,7 +245,7 @@ private DsDevice FindDevice(string deviceName, Guid category)
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Control preview)
 {
-	int num;
+	int hr;
 	ISampleGrabber grabber = null;
 	IBaseFilter sourceFilter = null;
 	IPin previewPin = null;
@@ -258,12 +258,12 @@ private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Contro
 		Guid cameraCategory = new Guid("{e5323777-f976-4f5b-9b55-b94699c46e44}");
 		Guid sampleGrabber = new Guid("{C1F400A0-3F08-11D3-9F0B-006008039E37}");
 		IBaseFilter baseFilter = CreateFilter("ImagingSource DFG/USB29", cameraCategory);
-		num = graphBuilder.AddFilter(baseFilter, "Ds.NET Video Capture Source");
-		CheckResult(num, "Can't add Video Capture device");
+		hr = graphBuilder.AddFilter(baseFilter, "Ds.NET Video Capture Source");
+		CheckResult(hr, "Can't add Video Capture device");
 
 		IBaseFilter baseFilter2 = CreateFilter("TransForm", filterGraph);
-		num = graphBuilder.AddFilter(baseFilter2, "Ds.NET Smart Tee");
-		CheckResult(num, "Can't add SmartTee");
+		hr = graphBuilder.AddFilter(baseFilter2, "Ds.NET Smart Tee");
+		CheckResult(hr, "Can't add SmartTee");
 
 		// The sum is positive when the settings ask for a specific format. Otherwise the device
 		// default is left in place.
@@ -272,19 +272,19 @@ private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Contro
 			SetStreamFormat(DsFindPin.ByCategory(baseFilter2, PinCategory.Capture, 0), width, height, bitsPerPixel);
 		}
 
-		num = graphBuilder.AddFilter(CreateFilter("AQ", sampleGrabber), "AQ");
-		CheckResult(num, "Can't add AQ");
+		hr = graphBuilder.AddFilter(CreateFilter("AQ", sampleGrabber), "AQ");
+		CheckResult(hr, "Can't add AQ");
 
-		num = graphBuilder.AddFilter(CreateFilter("", sampleGrabber), "?");
-		CheckResult(num, "Can't add ?");
+		hr = graphBuilder.AddFilter(CreateFilter("", sampleGrabber), "?");
+		CheckResult(hr, "Can't add ?");
 
 		IPin analogInPin = DsFindPin.ByCategory(baseFilter2, PinCategory.AnalogVideoIn, 0);
-		num = graphBuilder.ConnectDirect(GetPinByName(baseFilter, "EDtKxNCdfl5C6O99uL"), analogInPin, null);
-		CheckResult(num, "Can not connect pins");
+		hr = graphBuilder.ConnectDirect(GetPinByName(baseFilter, "EDtKxNCdfl5C6O99uL"), analogInPin, null);
+		CheckResult(hr, "Can not connect pins");
 
 		DsDevice device = FindDevice("FS-L Stream Device", filterGraph);
-		num = graphBuilder.AddSourceFilterForMoniker(device.Mon, null, device.Name, out sourceFilter);
-		DsError.ThrowExceptionForHR(num);
+		hr = graphBuilder.AddSourceFilterForMoniker(device.Mon, null, device.Name, out sourceFilter);
+		DsError.ThrowExceptionForHR(hr);
 
 		if (capturePin == null)
 		{
@@ -294,12 +294,12 @@ private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Contro
 			IBaseFilter smartTee = new SmartTee() as IBaseFilter;
 			try
 			{
-				num = graphBuilder.AddFilter(smartTee, "Preview SmartTee");
-				DsError.ThrowExceptionForHR(num);
+				hr = graphBuilder.AddFilter(smartTee, "Preview SmartTee");
+				DsError.ThrowExceptionForHR(hr);
 				captureOutPin = DsFindPin.ByCategory(baseFilter2, PinCategory.Capture, 0);
 				teeInputPin = DsFindPin.ByDirection(smartTee, PinDirection.Input, 0);
-				num = graphBuilder.Connect(captureOutPin, teeInputPin);
-				DsError.ThrowExceptionForHR(num);
+				hr = graphBuilder.Connect(captureOutPin, teeInputPin);
+				DsError.ThrowExceptionForHR(hr);
 				capturePin = DsFindPin.ByName(smartTee, "Capture");
 				previewPin = DsFindPin.ByName(smartTee, "Preview");
 			}
@@ -324,29 +324,29 @@ private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Contro
 		ConfigureSampleGrabber(grabber);
 		grabberInputPin = DsFindPin.ByDirection(grabberFilter, PinDirection.Input, 0);
 		IBaseFilter nullRenderer = new NullRenderer() as IBaseFilter;
-		num = graphBuilder.AddFilter(nullRenderer, "Null Renderer");
-		DsError.ThrowExceptionForHR(num);
+		hr = graphBuilder.AddFilter(nullRenderer, "Null Renderer");
+		DsError.ThrowExceptionForHR(hr);
 		rendererInputPin = DsFindPin.ByDirection(nullRenderer, PinDirection.Input, 0);
-		num = graphBuilder.AddFilter(grabberFilter, "Sample Grabber");
-		DsError.ThrowExceptionForHR(num);
+		hr = graphBuilder.AddFilter(grabberFilter, "Sample Grabber");
+		DsError.ThrowExceptionForHR(hr);
 		if (videoControl == null)
 		{
-			num = graphBuilder.Connect(capturePin, grabberInputPin);
-			DsError.ThrowExceptionForHR(num);
-			num = graphBuilder.Connect(previewPin, rendererInputPin);
-			DsError.ThrowExceptionForHR(num);
+			hr = graphBuilder.Connect(capturePin, grabberInputPin);
+			DsError.ThrowExceptionForHR(hr);
+			hr = graphBuilder.Connect(previewPin, rendererInputPin);
+			DsError.ThrowExceptionForHR(hr);
 		}
 		else
 		{
-			num = graphBuilder.Connect(previewPin, rendererInputPin);
-			DsError.ThrowExceptionForHR(num);
-			num = graphBuilder.Connect(capturePin, grabberInputPin);
-			DsError.ThrowExceptionForHR(num);
+			hr = graphBuilder.Connect(previewPin, rendererInputPin);
+			DsError.ThrowExceptionForHR(hr);
+			hr = graphBuilder.Connect(capturePin, grabberInputPin);
+			DsError.ThrowExceptionForHR(hr);
 		}
 		ReadVideoFormat(grabber);
 		IMediaControl mediaControl = graphBuilder as IMediaControl;
-		num = mediaControl.Run();
-		DsError.ThrowExceptionForHR(num);
+		hr = mediaControl.Run();
+		DsError.ThrowExceptionForHR(hr);
 	}
 	finally
 	{
@@ -376,7 +376,7 @@ private void BuildCaptureGraph(int width, int height, short bitsPerPixel, Contro
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public void BuildDeinterlaceGraph(int width, int height, short bitsPerPixel, Control preview)
 {
-	int num;
+	int hr;
 	IPin input0Pin = null;
 	IPin input1Pin = null;
 	IPin captureOutPin = null;
@@ -389,21 +389,21 @@ public void BuildDeinterlaceGraph(int width, int height, short bitsPerPixel, Con
 		Guid cameraCategory = new Guid("{e5323777-f976-4f5b-9b55-b94699c46e44}");
 		Guid rendererClsid = new Guid("{51B4ABF3-748F-4E3B-A276-C828330E926A}");
 		IBaseFilter baseFilter = CreateFilter("DFG/USB29", cameraCategory);
-		num = graphBuilder.AddFilter(baseFilter, "Ds.NET Video Capture Source");
-		CheckResult(num, "Can't add Video Capture device");
+		hr = graphBuilder.AddFilter(baseFilter, "Ds.NET Video Capture Source");
+		CheckResult(hr, "Can't add Video Capture device");
 
 		IBaseFilter baseFilter2 = CreateFilter("TransForm", filterGraph);
-		num = graphBuilder.AddFilter(baseFilter2, "Ds.NET Smart Tee");
-		CheckResult(num, "Can't add SmartTee");
+		hr = graphBuilder.AddFilter(baseFilter2, "Ds.NET Smart Tee");
+		CheckResult(hr, "Can't add SmartTee");
 		IBaseFilter renderer = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(rendererClsid));
-		num = graphBuilder.AddFilter(renderer, "Ds.NET VMR9");
-		CheckResult(num, "Could not create filter - VMR9");
+		hr = graphBuilder.AddFilter(renderer, "Ds.NET VMR9");
+		CheckResult(hr, "Could not create filter - VMR9");
 
 		grabber = (new SampleGrabber() as ISampleGrabber);
 		IBaseFilter grabberFilter = grabber as IBaseFilter;
 		ConfigureSampleGrabber(grabber);
-		num = graphBuilder.AddFilter(grabberFilter, "Sample Grabber");
-		CheckResult(num, "Can't add grabber to graph");
+		hr = graphBuilder.AddFilter(grabberFilter, "Sample Grabber");
+		CheckResult(hr, "Can't add grabber to graph");
 		captureOutPin = DsFindPin.ByCategory(baseFilter2, PinCategory.Capture, 0);
 		input0Pin = GetPinByName(renderer, "VMR Input0");
 		input1Pin = GetPinByName(renderer, "VMR Input1");
@@ -411,23 +411,23 @@ public void BuildDeinterlaceGraph(int width, int height, short bitsPerPixel, Con
 		grabberInputPin = DsFindPin.ByDirection(grabberFilter, PinDirection.Input, 0);
 		IPin analogInPin = DsFindPin.ByCategory(baseFilter2, PinCategory.AnalogVideoIn, 0);
 
-		num = graphBuilder.ConnectDirect(GetPinByName(baseFilter, "EDtKxNCdfl5C6O99uL"), analogInPin, null);
-		CheckResult(num, "Can not connect pins");
-		num = graphBuilder.Connect(captureOutPin, input0Pin);
-		CheckResult(num, "Can't connect Video Decompressor to VMR9 Input pin");
+		hr = graphBuilder.ConnectDirect(GetPinByName(baseFilter, "EDtKxNCdfl5C6O99uL"), analogInPin, null);
+		CheckResult(hr, "Can not connect pins");
+		hr = graphBuilder.Connect(captureOutPin, input0Pin);
+		CheckResult(hr, "Can't connect Video Decompressor to VMR9 Input pin");
 
 		if (height + width + bitsPerPixel > 0)
 		{
 			SetStreamFormat(DsFindPin.ByCategory(baseFilter2, PinCategory.Capture, 0), width, height, bitsPerPixel);
 		}
 
-		num = graphBuilder.Connect(input1Pin, grabberInputPin);
-		CheckResult(num, "Can't connect Sample Grabber to Video Decompressor");
+		hr = graphBuilder.Connect(input1Pin, grabberInputPin);
+		CheckResult(hr, "Can't connect Sample Grabber to Video Decompressor");
 		ReadVideoFormat(grabber);
 
 		IMediaControl mediaControl = graphBuilder as IMediaControl;
-		num = mediaControl.Run();
-		DsError.ThrowExceptionForHR(num);
+		hr = mediaControl.Run();
+		DsError.ThrowExceptionForHR(hr);
 	}
 	finally
 	{
@@ -457,10 +457,10 @@ public void BuildDeinterlaceGraph(int width, int height, short bitsPerPixel, Con
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void ReadVideoFormat(ISampleGrabber grabber)
 {
-	int num = 0;
+	int hr = 0;
 	AMMediaType aMMediaType = new AMMediaType();
-	num = grabber.GetConnectedMediaType(aMMediaType);
-	DsError.ThrowExceptionForHR(num);
+	hr = grabber.GetConnectedMediaType(aMMediaType);
+	DsError.ThrowExceptionForHR(hr);
 	// Only a VideoInfo format block is understood. Anything else, or a missing format block, is
 	// rejected before it is read as a VideoInfoHeader.
 	if ((aMMediaType.formatType != FormatType.VideoInfo) || (aMMediaType.formatPtr == IntPtr.Zero))
@@ -480,21 +480,21 @@ private void ReadVideoFormat(ISampleGrabber grabber)
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void ConfigureSampleGrabber(ISampleGrabber grabber)
 {
-	int num = 0;
+	int hr = 0;
 	AMMediaType aMMediaType = new AMMediaType();
 	aMMediaType.majorType = MediaType.Video;
 	// RGB24 is requested so that frames match the PixelFormat.Format24bppRgb used to wrap them as
 	// Bitmaps.
 	aMMediaType.subType = MediaSubType.RGB24;
 	aMMediaType.formatType = FormatType.VideoInfo;
-	num = grabber.SetMediaType(aMMediaType);
-	DsError.ThrowExceptionForHR(num);
+	hr = grabber.SetMediaType(aMMediaType);
+	DsError.ThrowExceptionForHR(hr);
 	DsUtils.FreeAMMediaType(aMMediaType);
 	aMMediaType = null;
 	// Callback mode 1 selects BufferCB, which receives a copy of the sample data. Mode 0 would
 	// call SampleCB instead.
-	num = grabber.SetCallback(this, 1);
-	DsError.ThrowExceptionForHR(num);
+	hr = grabber.SetCallback(this, 1);
+	DsError.ThrowExceptionForHR(hr);
 }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -504,10 +504,10 @@ private void SetStreamFormat(IPin pin, int width, int height, short bitsPerPixel
 	// current value; for example, width 640 with height 0 changes only the width.
 	if (height + width + bitsPerPixel > 0)
 	{
-		int num = 0;
+		int hr = 0;
 		IAMStreamConfig iAMStreamConfig = pin as IAMStreamConfig;
-		num = iAMStreamConfig.GetFormat(out AMMediaType ppmt);
-		DsError.ThrowExceptionForHR(num);
+		hr = iAMStreamConfig.GetFormat(out AMMediaType ppmt);
+		DsError.ThrowExceptionForHR(hr);
 		try
 		{
 			VideoInfoHeader videoInfoHeader = new VideoInfoHeader();
@@ -527,8 +527,8 @@ private void SetStreamFormat(IPin pin, int width, int height, short bitsPerPixel
 			// fDeleteOld is false because formatPtr belongs to the media type, which is freed in
 			// the finally block.
 			Marshal.StructureToPtr(videoInfoHeader, ppmt.formatPtr, fDeleteOld: false);
-			num = iAMStreamConfig.SetFormat(ppmt);
-			DsError.ThrowExceptionForHR(num);
+			hr = iAMStreamConfig.SetFormat(ppmt);
+			DsError.ThrowExceptionForHR(hr);
 		}
 		finally
 		{
