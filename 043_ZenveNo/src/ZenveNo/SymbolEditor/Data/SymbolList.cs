@@ -111,11 +111,11 @@ namespace ZenveNo.SymbolEditor.Data
             }
             Stream stream = new FileStream(installDirectory + StringTable.Ja4aq79nsk(4340) + listName + StringTable.Ja4aq79nsk(4346), FileMode.Open, FileAccess.Read);
             BinaryReader binaryReader = new BinaryReader(stream);
-            int num = binaryReader.ReadInt32();
+            int symbolCount = binaryReader.ReadInt32();
             // A fresh dictionary replaces the old one rather than merging into it. A key that
             // appears twice in the file makes Add throw.
             symbols = new Dictionary<string, IASymbol>();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < symbolCount; i++)
             {
                 IASymbol ia = new IASymbol(stream);
                 symbols.Add(ia.SymbolKey, ia);
