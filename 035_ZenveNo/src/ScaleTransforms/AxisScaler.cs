@@ -51,10 +51,10 @@ namespace ScaleTransforms
                 // 300, scale is 100 and offset is 0, so the value 100 maps to 2 * 100 + origin. If
                 // min or max is zero or negative, Log10 returns -Infinity or NaN, and every mapped
                 // value follows.
-                double num = Math.Log10(min);
-                double num2 = Math.Log10(max);
-                this.scale = length / (num2 - num);
-                this.offset = -num;
+                double logMin = Math.Log10(min);
+                double logMax = Math.Log10(max);
+                this.scale = length / (logMax - logMin);
+                this.offset = -logMin;
             }
 		}
 

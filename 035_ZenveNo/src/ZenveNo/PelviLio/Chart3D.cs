@@ -302,8 +302,8 @@ namespace ZenveNo.PelviLio
                 flipAngle = newFlipAngle;
                 zoom = newZoom;
                 this.vievingMode = vievingMode;
-                bool flag = IsFlatView(vievingMode);
-                HideCurves(flag);
+                bool flatView = IsFlatView(vievingMode);
+                HideCurves(flatView);
                 UpdateAxisGridVisibility();
                 UpdateCamera();
             } else {
@@ -568,7 +568,7 @@ namespace ZenveNo.PelviLio
                         vievingMode = stepCurveInfo.ViewMode;
 
                         //we aljust the gridlines while animating now
-                        bool bll = IsFlatView(vievingMode);
+                        bool flatView = IsFlatView(vievingMode);
                         // Grid-line status and curve hiding follow the view mode only when grid
                         // lines are enabled through GridLinesOn.
                         if (allowGridLines) {
@@ -576,7 +576,7 @@ namespace ZenveNo.PelviLio
                         }
                         UpdateAxisGridVisibility();
                         if (allowGridLines) {
-                            HideCurves(bll);
+                            HideCurves(flatView);
                         }
                     } else {
                         stepCurveDataQueue = null;
