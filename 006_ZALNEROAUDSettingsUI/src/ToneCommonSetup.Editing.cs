@@ -190,12 +190,12 @@ namespace ZALNERO.AUD.SettingsUI
             // The initial value is only a placeholder, since double.TryParse overwrites it.
             double value = double.MinValue;
             // With a null sender the text is empty and no check or cast below runs.
-            string text = sender != null ? ((TextBox) sender).Text : "";
+            string frequencyText = sender != null ? ((TextBox) sender).Text : "";
             // Parsing uses the current culture, so the decimal separator follows the machine
             // settings.
-            bool res = double.TryParse(text, out value);
+            bool res = double.TryParse(frequencyText, out value);
             // An empty box is allowed and means no frequency.
-            if (text != string.Empty)
+            if (frequencyText != string.Empty)
             {
                 // The allowed range is 125 to 20000 inclusive. For example, "20000" passes, while
                 // "20001" or "abc" shows the message, clears the box and returns focus to it.

@@ -22,12 +22,12 @@ namespace ZALNERO.AUD.SettingsUI
         /// </summary>
         private bool HasAidedOutputChannel()
         {
-            bool flag = this.outputChannel1 == Enums.OutputChannel.BoneReceiver;
-            flag |= this.outputChannel1 == Enums.OutputChannel.Insert1;
-            flag |= this.outputChannel1 == Enums.OutputChannel.Insert2;
-            flag |= this.outputChannel2 == Enums.OutputChannel.BoneReceiver;
-            flag |= this.outputChannel2 == Enums.OutputChannel.Insert1;
-            return (flag | (this.outputChannel2 == Enums.OutputChannel.Insert2));
+            bool hasAidedOutput = this.outputChannel1 == Enums.OutputChannel.BoneReceiver;
+            hasAidedOutput |= this.outputChannel1 == Enums.OutputChannel.Insert1;
+            hasAidedOutput |= this.outputChannel1 == Enums.OutputChannel.Insert2;
+            hasAidedOutput |= this.outputChannel2 == Enums.OutputChannel.BoneReceiver;
+            hasAidedOutput |= this.outputChannel2 == Enums.OutputChannel.Insert1;
+            return (hasAidedOutput | (this.outputChannel2 == Enums.OutputChannel.Insert2));
         }
 
         /// <summary>
@@ -632,16 +632,16 @@ namespace ZALNERO.AUD.SettingsUI
         {
             get
             {
-                int num = 0;
+                int addition = 0;
                 // With no selection, the addition is 0.
                 if (this.comboBoxMonitorSource.SelectedIndex != -1)
                 {
                     // The value is read by parsing the item's display text, so every item in this
                     // combo box must show a plain integer. Any other text makes Convert.ToInt32
                     // throw here.
-                    num = Convert.ToInt32(this.comboBoxMonitorSource.SelectedItem.ToString());
+                    addition = Convert.ToInt32(this.comboBoxMonitorSource.SelectedItem.ToString());
                 }
-                return num;
+                return addition;
             }
         }
 
