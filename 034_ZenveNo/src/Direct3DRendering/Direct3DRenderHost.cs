@@ -158,8 +158,8 @@ namespace Direct3DRendering
                 this.CreateDevice(true);
                 // 20971520 bytes is 20 MiB. Below that the device is released and the host stays
                 // in the failed state.
-                uint num = this.device != null ? (uint)this.device.AvailableTextureMemory : 0u;
-                if (this.device != null && num < 20971520u)
+                uint textureMemory = this.device != null ? (uint)this.device.AvailableTextureMemory : 0u;
+                if (this.device != null && textureMemory < 20971520u)
                 {
                     this.LogTextureMemory(MessageCatalog.GetString(1274));
                     this.hasFailed = true;
@@ -259,7 +259,7 @@ namespace Direct3DRendering
 				{
 					// Blocks until the device can be used again. TryRecoverDevice returns false
 					// for as long as the device stays lost.
-					for (bool flag = false; !flag; flag = this.TryRecoverDevice())
+					for (bool recovered = false; !recovered; recovered = this.TryRecoverDevice())
 					{
 					}
 				}
@@ -326,12 +326,12 @@ namespace Direct3DRendering
 			{
 				return false;
 			}
-			bool flag = this.device.CheckCooperativeLevel();
-			if (!flag)
+			bool deviceReady = this.device.CheckCooperativeLevel();
+			if (!deviceReady)
 			{
-				flag = this.TryRecoverDevice();
+				deviceReady = this.TryRecoverDevice();
 			}
-			return flag;
+			return deviceReady;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -469,17 +469,17 @@ namespace Direct3DRendering
 				catch (DirectXException directXException)
 				{
 						Exception ex = directXException;
-						string text = MessageCatalog.GetString(1372);
+						string message = MessageCatalog.GetString(1372);
 						if (this.renderControl == null)
 						{
-							text += MessageCatalog.GetString(1414);
+							message += MessageCatalog.GetString(1414);
 						}
 						while (ex != null)
 						{
-							text = text + ex.Message + MessageCatalog.GetString(1464);
+							message = message + ex.Message + MessageCatalog.GetString(1464);
 							ex = ex.InnerException;
 						}
-					Trace.WriteLine(text);
+					Trace.WriteLine(message);
 					this.hasFailed = true;
 					result = false;
 				}
@@ -539,29 +539,29 @@ namespace Direct3DRendering
 			}
 
 			Rectangle clientRectangle = aDrawingStrategy.ClientRectangle;
-			bool flag = false;
+			bool drawTiled = false;
 			int width = this.renderControl.Size.Width;
 			int height = this.renderControl.Size.Height;
 			Size size = clientRectangle.Size;
 			if (this.useTiling && (width < size.Width || height < size.Height))
 			{
-				flag = true;
+				drawTiled = true;
 			}
 
-			if (flag)
+			if (drawTiled)
 			{
 				// Ceiling division. For example, a 500x300 chart with a 200x200 control gives
 				// (499/200)+1 = 3 columns and (299/200)+1 = 2 rows, so 6 passes.
-				int num = (size.Width - 1) / width + 1;
-				int num2 = (size.Height - 1) / height + 1;
+				int columns = (size.Width - 1) / width + 1;
+				int rows = (size.Height - 1) / height + 1;
 				this.viewport = new Rectangle(0, 0, width, height);
-				for (int i = 0; i < num2; i++)
+				for (int i = 0; i < rows; i++)
 				{
 					// Each row starts again at the left edge, and the column loop moves X one
 					// control width per tile.
 					this.viewport.X = 0;
 					this.viewport.Y = i * height;
-					for (int j = 0; j < num; j++)
+					for (int j = 0; j < columns; j++)
 					{
 						// A failed BeginDraw may already have switched on tiling or marked the
 						// host failed, so the remaining tiles are abandoned.
@@ -699,13 +699,13 @@ namespace Direct3DRendering
 			// lands at (-1, 1). With width 200 and viewport.X 200, the scale is 0.01 and the
 			// offset is -3, so x = 200 maps to -1 and x = 400 maps to +1. Y is negated because
 			// screen Y grows downward.
-			float num = 2f / this.renderControl.Width;
-			float num2 = -2f / this.renderControl.Height;
-			float num3 = -1f - 2f * this.viewport.X / this.renderControl.Width;
-			float num4 = 1f + 2f * this.viewport.Y / this.renderControl.Height;
+			float scaleX = 2f / this.renderControl.Width;
+			float scaleY = -2f / this.renderControl.Height;
+			float offsetX = -1f - 2f * this.viewport.X / this.renderControl.Width;
+			float offsetY = 1f + 2f * this.viewport.Y / this.renderControl.Height;
 			Microsoft.DirectX.Direct3D.Transforms transform = this.device.Transform;
 			transform.World = Microsoft.DirectX.Matrix.Identity;
-			transform.View = Microsoft.DirectX.Matrix.Multiply(Microsoft.DirectX.Matrix.Scaling(num, num2, 2f), Microsoft.DirectX.Matrix.Translation(num3, num4, 0f));
+			transform.View = Microsoft.DirectX.Matrix.Multiply(Microsoft.DirectX.Matrix.Scaling(scaleX, scaleY, 2f), Microsoft.DirectX.Matrix.Translation(offsetX, offsetY, 0f));
 			transform.Projection = Microsoft.DirectX.Matrix.Identity;
 		}
 

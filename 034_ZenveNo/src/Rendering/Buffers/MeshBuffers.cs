@@ -72,25 +72,25 @@ namespace Rendering.Buffers
         /// </summary>
         protected void EnsureVertexCapacity(int size)
         {
-            int num;
+            int oldSize;
             lock (this)
             {
                 if (this.vertices == null)
                 {
-                    num = 0;
+                    oldSize = 0;
                 }
                 else
                 {
-                    num = this.vertices.Length;
+                    oldSize = this.vertices.Length;
                 }
-                if (num != size)
+                if (oldSize != size)
                 {
                     this.vertices = new CustomVertex.PositionColored[size];
                 }
             }
             // The device buffer is also rebuilt when the device differs from the one it was
             // created on, even if the size is unchanged.
-            if (((this.vertexBuffer == null) || (this.device != this.vertexBuffer.Device)) || (size != num))
+            if (((this.vertexBuffer == null) || (this.device != this.vertexBuffer.Device)) || (size != oldSize))
             {
                 if (this.vertexBuffer != null)
                 {
@@ -111,23 +111,23 @@ namespace Rendering.Buffers
 
         protected void EnsureIndexCapacity(int size)
         {
-            int num;
+            int oldSize;
             lock (this)
             {
                 if (this.indices == null)
                 {
-                    num = 0;
+                    oldSize = 0;
                 }
                 else
                 {
-                    num = this.indices.Length;
+                    oldSize = this.indices.Length;
                 }
-                if (num != size)
+                if (oldSize != size)
                 {
                     this.indices = new short[size];
                 }
             }
-            if (((this.indexBuffer == null) || (this.device != this.indexBuffer.Device)) || (size != num))
+            if (((this.indexBuffer == null) || (this.device != this.indexBuffer.Device)) || (size != oldSize))
             {
                 if (this.indexBuffer != null)
                 {

@@ -109,11 +109,11 @@ namespace Rendering.Gdi
                 // where the full-size image would be.
                 float width = (float) (bitmap.GetImage().Width / scale);
                 float height = (float) (bitmap.GetImage().Height / scale);
-                float num3 = (float) (bitmap.GetImage().Width / 2.0);
-                float num4 = (float) (bitmap.GetImage().Height / 2.0);
+                float halfWidth = (float) (bitmap.GetImage().Width / 2.0);
+                float halfHeight = (float) (bitmap.GetImage().Height / 2.0);
                 // Example: a 100 by 60 image at scale 2 draws 50 by 30, shifted by (25, 15) from
                 // the rounded anchor point.
-                this.graphics.DrawImage(image, pt.X + (num3 - (width / 2f)), pt.Y + (num4 - (height / 2f)), width, height);
+                this.graphics.DrawImage(image, pt.X + (halfWidth - (width / 2f)), pt.Y + (halfHeight - (height / 2f)), width, height);
             }
             catch (Exception)
             {
@@ -168,11 +168,11 @@ namespace Rendering.Gdi
                 foreach (CustomVertex.PositionColored colored in vertices)
                 {
                     Color argb = Color.FromArgb(colored.Color);
-                    float num2 = GetFaintness(argb);
+                    float faintness = GetFaintness(argb);
 
-                    if (maxValue > num2)
+                    if (maxValue > faintness)
                     {
-                        maxValue = num2;
+                        maxValue = faintness;
                         transparent = argb;
                     }
                 }

@@ -452,13 +452,13 @@ namespace ZenveNo.MelleFen
 
                 // First and last whole decades inside the range. For min 1 and max 1000 these are
                 // 0 and 3, giving four decades.
-                int x1 = (int)global::System.Math.Ceiling(global::System.Math.Log10(min));
-                int i1 = (int)global::System.Math.Floor(global::System.Math.Log10(max));
-                int size = i1 - x1 + 1;
+                int firstDecade = (int)global::System.Math.Ceiling(global::System.Math.Log10(min));
+                int lastDecade = (int)global::System.Math.Floor(global::System.Math.Log10(max));
+                int size = lastDecade - firstDecade + 1;
 
                 for (int i = 0; i < size; i++)
                 {
-                    double value = global::System.Math.Pow(10, x1 + i);
+                    double value = global::System.Math.Pow(10, firstDecade + i);
                     double positionValue = value;
                     if (min <= positionValue && positionValue <= max)
                     {
@@ -756,13 +756,13 @@ namespace ZenveNo.MelleFen
                     throw new OverflowException();
                 }
 
-                int x2 = (int)global::System.Math.Ceiling(global::System.Math.Log10(min));
-                int i2 = (int)global::System.Math.Floor(global::System.Math.Log10(max));
-                int size = i2 - x2 + 1;
+                int firstDecade = (int)global::System.Math.Ceiling(global::System.Math.Log10(min));
+                int lastDecade = (int)global::System.Math.Floor(global::System.Math.Log10(max));
+                int size = lastDecade - firstDecade + 1;
 
                 for (int i = 0; i < size; i++)
                 {
-                    double value = global::System.Math.Pow(10, x2 + i);
+                    double value = global::System.Math.Pow(10, firstDecade + i);
                     double val = value;
                     if (min <= val && val <= max)
                     {
