@@ -42,28 +42,28 @@ namespace Direct3DRendering
                 // Lock-free add. If another thread changed the delegate between the read and the
                 // exchange, the loop retries with the new value, so no subscriber is lost.
                 DeviceStateHandler handler = this.deviceLost;
-                DeviceStateHandler handler2;
+                DeviceStateHandler original;
                 do
                 {
-                    handler2 = handler;
-                    DeviceStateHandler value2 = (DeviceStateHandler)Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceLost, value2, handler2);
+                    original = handler;
+                    DeviceStateHandler desired = (DeviceStateHandler)Delegate.Combine(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceLost, desired, original);
                 }
-                while (handler != handler2);
+                while (handler != original);
             }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			remove
 			{
                 // Same compare-exchange retry as add, for removal.
                 DeviceStateHandler handler = this.deviceLost;
-                DeviceStateHandler handler2;
+                DeviceStateHandler original;
                 do
                 {
-                    handler2 = handler;
-                    DeviceStateHandler value2 = (DeviceStateHandler)Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceLost, value2, handler2);
+                    original = handler;
+                    DeviceStateHandler desired = (DeviceStateHandler)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceLost, desired, original);
                 }
-                while (handler != handler2);
+                while (handler != original);
             }
 		}
 
@@ -73,27 +73,27 @@ namespace Direct3DRendering
 			add
 			{
                 DeviceStateHandler handler = this.deviceReset;
-                DeviceStateHandler handler2;
+                DeviceStateHandler original;
                 do
                 {
-                    handler2 = handler;
-                    DeviceStateHandler value2 = (DeviceStateHandler)Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceReset, value2, handler2);
+                    original = handler;
+                    DeviceStateHandler desired = (DeviceStateHandler)Delegate.Combine(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceReset, desired, original);
                 }
-                while (handler != handler2);
+                while (handler != original);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             remove
 			{
                 DeviceStateHandler handler = this.deviceReset;
-                DeviceStateHandler handler2;
+                DeviceStateHandler original;
                 do
                 {
-                    handler2 = handler;
-                    DeviceStateHandler value2 = (DeviceStateHandler)Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceReset, value2, handler2);
+                    original = handler;
+                    DeviceStateHandler desired = (DeviceStateHandler)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<DeviceStateHandler>(ref this.deviceReset, desired, original);
                 }
-                while (handler != handler2);
+                while (handler != original);
             }
 		}
 
@@ -405,27 +405,27 @@ namespace Direct3DRendering
 			add
 			{
 				DeviceResetHandler handler = this.resourcesChanged;
-				DeviceResetHandler handler2;
+				DeviceResetHandler original;
 				do
 				{
-					handler2 = handler;
-					DeviceResetHandler value2 = (DeviceResetHandler)Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange<DeviceResetHandler>(ref this.resourcesChanged, value2, handler2);
+					original = handler;
+					DeviceResetHandler desired = (DeviceResetHandler)Delegate.Combine(original, value);
+					handler = System.Threading.Interlocked.CompareExchange<DeviceResetHandler>(ref this.resourcesChanged, desired, original);
 				}
-				while (handler != handler2);
+				while (handler != original);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			remove
 			{
 				DeviceResetHandler handler = this.resourcesChanged;
-				DeviceResetHandler handler2;
+				DeviceResetHandler original;
 				do
 				{
-					handler2 = handler;
-					DeviceResetHandler value2 = (DeviceResetHandler)Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DeviceResetHandler>(ref this.resourcesChanged, value2, handler2);
+					original = handler;
+					DeviceResetHandler desired = (DeviceResetHandler)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<DeviceResetHandler>(ref this.resourcesChanged, desired, original);
 				}
-				while (handler != handler2);
+				while (handler != original);
 			}
 		}
 
