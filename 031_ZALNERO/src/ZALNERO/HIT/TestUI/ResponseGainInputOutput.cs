@@ -1073,13 +1073,13 @@ namespace ZALNERO.HIT.TestUI
 			{
 				if (current.TestCurve.GetType() == typeof(LineCurve) && ((LineCurve)current.TestCurve).CurveTextMarker == sender)
 				{
-					string text = "";
+					string curveDescription = "";
 					testUI = current;
-					text = testUI.TestData.CurveDescription;
+					curveDescription = testUI.TestData.CurveDescription;
 					Point point = base.PointToClient(Control.MousePosition);
 					// The tooltip shows the curve description for 15 seconds. Its position is
 					// computed relative to this control but shown on the response chart.
-					this.curveToolTip.Show(text, this.responseChart, point, 15000);
+					this.curveToolTip.Show(curveDescription, this.responseChart, point, 15000);
 				}
 			}
 		}
@@ -1830,26 +1830,26 @@ namespace ZALNERO.HIT.TestUI
         140.0,
         150.0
             });
-			Axis xAxis2 = this.inputOutputCoordinates.XAxis;
-			xAxis2.ClearGridLines();
-			xAxis2.ClearLabels();
-			xAxis2.Min = 35.0;
-			xAxis2.Max = 100.0;
-			xAxis2.SetUnits(HITCommon.Properties.Resource.textDB_In, 1.0);
-			xAxis2.Logarithmic = false;
-			xAxis2.LabelFormat = FontResources.StringTable.GetText(2704);
-			xAxis2.OrderIndex = -1;
-			xAxis2.UnitTextPosition = UnitTextPlacement.LabelForced;
-			xAxis2.AddCustomLabel(40.0, FontResources.StringTable.GetText(2710));
-			xAxis2.AddCustomLabel(50.0, FontResources.StringTable.GetText(2718));
-			xAxis2.AddCustomLabel(60.0, FontResources.StringTable.GetText(2726));
-			xAxis2.AddCustomLabel(70.0, FontResources.StringTable.GetText(2734));
-			xAxis2.AddCustomLabel(80.0, FontResources.StringTable.GetText(2742));
-			xAxis2.AddCustomLabel(90.0, FontResources.StringTable.GetText(2750));
-			xAxis2.AddCustomLabel(100.0, FontResources.StringTable.GetText(2758));
+			Axis inputOutputXAxis = this.inputOutputCoordinates.XAxis;
+			inputOutputXAxis.ClearGridLines();
+			inputOutputXAxis.ClearLabels();
+			inputOutputXAxis.Min = 35.0;
+			inputOutputXAxis.Max = 100.0;
+			inputOutputXAxis.SetUnits(HITCommon.Properties.Resource.textDB_In, 1.0);
+			inputOutputXAxis.Logarithmic = false;
+			inputOutputXAxis.LabelFormat = FontResources.StringTable.GetText(2704);
+			inputOutputXAxis.OrderIndex = -1;
+			inputOutputXAxis.UnitTextPosition = UnitTextPlacement.LabelForced;
+			inputOutputXAxis.AddCustomLabel(40.0, FontResources.StringTable.GetText(2710));
+			inputOutputXAxis.AddCustomLabel(50.0, FontResources.StringTable.GetText(2718));
+			inputOutputXAxis.AddCustomLabel(60.0, FontResources.StringTable.GetText(2726));
+			inputOutputXAxis.AddCustomLabel(70.0, FontResources.StringTable.GetText(2734));
+			inputOutputXAxis.AddCustomLabel(80.0, FontResources.StringTable.GetText(2742));
+			inputOutputXAxis.AddCustomLabel(90.0, FontResources.StringTable.GetText(2750));
+			inputOutputXAxis.AddCustomLabel(100.0, FontResources.StringTable.GetText(2758));
 			if (mainLogic.GeneralSettings.ShowAdvancedGridlines)
 			{
-				xAxis2.AddGridLines(2f, LineStyle.Default, new double[]
+				inputOutputXAxis.AddGridLines(2f, LineStyle.Default, new double[]
 				{
 	            40.0,
                 50.0,
@@ -1859,7 +1859,7 @@ namespace ZALNERO.HIT.TestUI
                 90.0,
                 100.0
                 });
-				xAxis2.AddGridLines(1f, LineStyle.Default, new double[14]
+				inputOutputXAxis.AddGridLines(1f, LineStyle.Default, new double[14]
 				{
 	                36.0,
                     38.0,
@@ -1876,7 +1876,7 @@ namespace ZALNERO.HIT.TestUI
                     66.0,
                     68.0
                 });
-				xAxis2.AddGridLines(1f, LineStyle.Default, new double[12]
+				inputOutputXAxis.AddGridLines(1f, LineStyle.Default, new double[12]
 				{
 	                72.0,
                     74.0,
@@ -1894,7 +1894,7 @@ namespace ZALNERO.HIT.TestUI
 			}
 			else
 			{
-				xAxis2.AddGridLines(LineStyle.Default, new double[7]
+				inputOutputXAxis.AddGridLines(LineStyle.Default, new double[7]
 				{
 	        40.0,
             50.0,
@@ -1905,25 +1905,25 @@ namespace ZALNERO.HIT.TestUI
             100.0
                 });
 			}
-			Axis yAxis2 = this.inputOutputCoordinates.YAxis;
-			yAxis2.LabelFormat = FontResources.StringTable.GetText(2768);
-			yAxis2.SetUnits(this.levelUnitText, 1.0);
-			yAxis2.UnitTextPosition = UnitTextPlacement.LabelForced;
-			yAxis2.Min = 40.0;
-			yAxis2.Max = 150.0;
-			yAxis2.Logarithmic = false;
-			yAxis2.ClearGridLines();
-			yAxis2.ClearLabels();
+			Axis inputOutputYAxis = this.inputOutputCoordinates.YAxis;
+			inputOutputYAxis.LabelFormat = FontResources.StringTable.GetText(2768);
+			inputOutputYAxis.SetUnits(this.levelUnitText, 1.0);
+			inputOutputYAxis.UnitTextPosition = UnitTextPlacement.LabelForced;
+			inputOutputYAxis.Min = 40.0;
+			inputOutputYAxis.Max = 150.0;
+			inputOutputYAxis.Logarithmic = false;
+			inputOutputYAxis.ClearGridLines();
+			inputOutputYAxis.ClearLabels();
 			if (mainLogic.GeneralSettings.ShowAdvancedGridlines)
 			{
-				yAxis2.SetAutoGrid(11, LineStyle.Default, 2f);
-				yAxis2.SetAutoGrid(55, LineStyle.Default, 1f);
+				inputOutputYAxis.SetAutoGrid(11, LineStyle.Default, 2f);
+				inputOutputYAxis.SetAutoGrid(55, LineStyle.Default, 1f);
 			}
 			else
 			{
-				yAxis2.SetAutoGrid(11, LineStyle.Default);
+				inputOutputYAxis.SetAutoGrid(11, LineStyle.Default);
 			}
-			yAxis2.AddMultipleLabels(1, new double[]
+			inputOutputYAxis.AddMultipleLabels(1, new double[]
 {
             40.0,
             50.0,
@@ -2922,16 +2922,16 @@ namespace ZALNERO.HIT.TestUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowCurveInformation(List<string> Labels, List<string> Values)
 		{
-			string text = "";
+			string curveComment = "";
 			if (this.activeLogic == null)
 			{
 				return;
 			}
 			if (this.activeLogic.TestDataSet.CurrentTest != null)
 			{
-				text = this.activeLogic.TestDataSet.CurrentTest.CurveComment;
+				curveComment = this.activeLogic.TestDataSet.CurrentTest.CurveComment;
 			}
-			testInformations.PopulateDetails(Labels, Values, text);
+			testInformations.PopulateDetails(Labels, Values, curveComment);
 			testInformations.Update();
 		}
 		public bool ModuleVisible
@@ -3112,32 +3112,32 @@ namespace ZALNERO.HIT.TestUI
 			add
 			{
 				UpdateCurveListDelegate updateCurveListDelegate = this.updateCurveList;
-				UpdateCurveListDelegate updateCurveListDelegate2;
+				UpdateCurveListDelegate original;
 				// This is a lock-free add: it combines the delegates and retries the swap until no
 				// other thread has changed the field in between, so concurrent subscribers are
 				// never lost.
 				do
 				{
-					updateCurveListDelegate2 = updateCurveListDelegate;
-					UpdateCurveListDelegate value2 = (UpdateCurveListDelegate)Delegate.Combine(updateCurveListDelegate2, value);
-					updateCurveListDelegate = Interlocked.CompareExchange<UpdateCurveListDelegate>(ref this.updateCurveList, value2, updateCurveListDelegate2);
+					original = updateCurveListDelegate;
+					UpdateCurveListDelegate desired = (UpdateCurveListDelegate)Delegate.Combine(original, value);
+					updateCurveListDelegate = Interlocked.CompareExchange<UpdateCurveListDelegate>(ref this.updateCurveList, desired, original);
 				}
-				while (updateCurveListDelegate != updateCurveListDelegate2);
+				while (updateCurveListDelegate != original);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
 				UpdateCurveListDelegate updateCurveListDelegate = this.updateCurveList;
-				UpdateCurveListDelegate updateCurveListDelegate2;
+				UpdateCurveListDelegate original;
 				// Removal uses the same retry loop. Removing a handler that was never added leaves
 				// the list unchanged.
 				do
 				{
-					updateCurveListDelegate2 = updateCurveListDelegate;
-					UpdateCurveListDelegate value2 = (UpdateCurveListDelegate)Delegate.Remove(updateCurveListDelegate2, value);
-					updateCurveListDelegate = Interlocked.CompareExchange<UpdateCurveListDelegate>(ref this.updateCurveList, value2, updateCurveListDelegate2);
+					original = updateCurveListDelegate;
+					UpdateCurveListDelegate desired = (UpdateCurveListDelegate)Delegate.Remove(original, value);
+					updateCurveListDelegate = Interlocked.CompareExchange<UpdateCurveListDelegate>(ref this.updateCurveList, desired, original);
 				}
-				while (updateCurveListDelegate != updateCurveListDelegate2);
+				while (updateCurveListDelegate != original);
 			}
 		}
 		#endregion
