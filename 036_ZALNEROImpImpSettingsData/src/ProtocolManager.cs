@@ -291,12 +291,12 @@ namespace ZALNERO.Imp.ImpSettingsData
       //save changedProtocols
       {
         //save protocol and last user selected protocol name
-        var list = XmlHelper.SelectSingleNode(m_userSettingsXMLfile.DocumentElement, ProtocolList.ProcotolsNode);
-        list.RemoveAll();
+        var protocolsNode = XmlHelper.SelectSingleNode(m_userSettingsXMLfile.DocumentElement, ProtocolList.ProcotolsNode);
+        protocolsNode.RemoveAll();
 
         foreach (var protocol in m_protocols.Values)
         {
-          XmlHelper.AddElement(list, ProtocolList.Protocol, protocol.Guid.ToString());
+          XmlHelper.AddElement(protocolsNode, ProtocolList.Protocol, protocol.Guid.ToString());
         }
 
         // Old protocol nodes are removed before rewriting so that each user protocol appears only

@@ -32,18 +32,18 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
         {
             // Takes every character before the first slash and parses it, for example "678/..."
             // gives 678 and "1000" with no slash gives 1000.
-            string str = "";
+            string prefix = "";
             for (int i = 0; i < txt.Length; i++)
             {
                 if(txt.Substring(i, 1) == "/")
                 {
                     break;
                 }
-                str += txt[i];
+                prefix += txt[i];
             }
             // Convert.ToInt32 throws FormatException for text that is not a whole number, such as
             // "678 Hz" or an empty prefix; a null txt throws at txt.Length before this.
-            return Convert.ToInt32(str);
+            return Convert.ToInt32(prefix);
         }
 
         /// <summary>

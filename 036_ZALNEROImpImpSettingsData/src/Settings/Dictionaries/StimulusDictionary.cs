@@ -676,10 +676,10 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
         /// Returns 80 for any tone missing from the ipsi table. GetMaxLevel and GetMaxIpsiLevel
         /// never call Initialize, so before the first call that does, every tone reads as 80 here.
         /// </summary>
-        private static int GetIpsiMaximumLevel(Stimulus i)
+        private static int GetIpsiMaximumLevel(Stimulus stimulus)
         {
-            if (_ipsiMaximumLevelDict.ContainsKey(i))
-                return _ipsiMaximumLevelDict[i];
+            if (_ipsiMaximumLevelDict.ContainsKey(stimulus))
+                return _ipsiMaximumLevelDict[stimulus];
             else
                 return 80;
         }
@@ -688,10 +688,10 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings.Dictionaries
         /// Returns 80 for any tone missing from the contra table, such as WAV or INVALID. Before
         /// Initialize has run, every tone gets 80, because the table is still empty.
         /// </summary>
-        private static int GetContraMaximumLevel(Stimulus i)
+        private static int GetContraMaximumLevel(Stimulus stimulus)
         {
-            if (_contraMaximumLevelDict.ContainsKey(i))
-                return _contraMaximumLevelDict[i];
+            if (_contraMaximumLevelDict.ContainsKey(stimulus))
+                return _contraMaximumLevelDict[stimulus];
             else
                 return 80;
         }
