@@ -132,10 +132,10 @@ namespace ZALNERO.REM.SettingsUI
                     int yVal = int.MaxValue;
                     try
                     {
-                        string text = point.Text.Trim();
-                        if (text != "")
+                        string yText = point.Text.Trim();
+                        if (yText != "")
                         {
-                            yVal = int.Parse(text);
+                            yVal = int.Parse(yText);
                             // X comes from the box's Tag, not from Intensities. A Tag that does
                             // not parse lands in the same catch and shows the numbers-only
                             // message.

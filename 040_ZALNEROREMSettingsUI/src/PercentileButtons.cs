@@ -116,28 +116,28 @@ namespace ZALNERO.REM.SettingsUI
         {
             get
             {
-                List<int> list = new List<int>();
+                List<int> selectedPercentiles = new List<int>();
                 if (percentileCheckBox1.Checked)
                 {
-                    list.Add((int)percentileLabel1.Tag);
+                    selectedPercentiles.Add((int)percentileLabel1.Tag);
                 }
                 if (percentileCheckBox2.Checked)
                 {
-                    list.Add((int)percentileLabel2.Tag);
+                    selectedPercentiles.Add((int)percentileLabel2.Tag);
                 }
                 if (percentileCheckBox3.Checked)
                 {
-                    list.Add((int)percentileLabel3.Tag);
+                    selectedPercentiles.Add((int)percentileLabel3.Tag);
                 }
                 if (percentileCheckBox4.Checked)
                 {
-                    list.Add((int)percentileLabel4.Tag);
+                    selectedPercentiles.Add((int)percentileLabel4.Tag);
                 }
                 if (percentileCheckBox5.Checked)
                 {
-                    list.Add((int)percentileLabel5.Tag);
+                    selectedPercentiles.Add((int)percentileLabel5.Tag);
                 }
-                return list;
+                return selectedPercentiles;
             }
             set
             {

@@ -493,15 +493,15 @@ OnSettingsChanged ();
 /// </summary>
 private void scrollBarSmoothing_Scroll (object e,ScrollEventArgs m) {
 int value =m .NewValue ;
-string text =value .ToString ();
+string indexText =value .ToString ();
 
 // A value of 0 means smoothing is off and shows the resource text; any other value shows the
 // number.
 if (value ==0 )
 {
-text =Properties .Resource .textOff ;
+indexText =Properties .Resource .textOff ;
 }
-labelSmoothing .Text =String .Format ( Properties .Resource .textSmoothingIndex , text );
+labelSmoothing .Text =String .Format ( Properties .Resource .textSmoothingIndex , indexText );
 
 OnSettingsChanged ();
 }

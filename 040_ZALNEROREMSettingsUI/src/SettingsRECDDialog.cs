@@ -226,11 +226,11 @@ namespace ZALNERO.REM.SettingsUI
 
     private string FormatMeasurementTime(int time)
     {
-      String text;
+      String timeText;
       // Times under 60 s show in seconds unchanged. The scroll bar minimum of 1 keeps the value
       // above zero.
       if (time < 60)
-        text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeInSec, time.ToString());
+        timeText = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeInSec, time.ToString());
       else if (time < 300)
       {
         // Times from 60 to 299 s show as whole or half minutes: leftover seconds under 15 round
@@ -248,9 +248,9 @@ namespace ZALNERO.REM.SettingsUI
           nMins++;
 
         if (dMins != 0)
-          text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeMinSec, nMins.ToString(), dMins.ToString());
+          timeText = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeMinSec, nMins.ToString(), dMins.ToString());
         else
-          text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeInMin, nMins.ToString());
+          timeText = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeInMin, nMins.ToString());
 
       }
       else
@@ -263,11 +263,11 @@ namespace ZALNERO.REM.SettingsUI
         if (nSecs >= 30)
           nMins++;
 
-        text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeInMin, nMins.ToString());
+        timeText = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textMeasurementTimeInMin, nMins.ToString());
 
       }
 
-      return text;
+      return timeText;
     }
 
     private void SaveSettings()
@@ -420,15 +420,15 @@ namespace ZALNERO.REM.SettingsUI
     private void scrollBarSmoothing_Scroll(object sender, ScrollEventArgs e)
     {
       int level = e.NewValue;
-      String text = level.ToString();
+      String indexText = level.ToString();
 
       if (level == 0)
       {
         //Off
-        text = ZALNERO.REM.SettingsUI.Properties.Resource.textOff;
+        indexText = ZALNERO.REM.SettingsUI.Properties.Resource.textOff;
       }
 
-      labelSmoothing.Text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textSmoothingIndex, text);
+      labelSmoothing.Text = String.Format(ZALNERO.REM.SettingsUI.Properties.Resource.textSmoothingIndex, indexText);
       OnSettingsChanged();
     }
 

@@ -909,12 +909,12 @@ namespace ZALNERO.REM.SettingsUI
 		private void smoothingIndexScrollBar_Scroll(object sender, ScrollEventArgs e)
 		{
 			int si = e.NewValue;
-			string text = si.ToString();
+			string indexText = si.ToString();
 			if (si == 0) // zero -> off
 			{
-				text = REM.SettingsUI.Properties.Resource.textOff;
+				indexText = REM.SettingsUI.Properties.Resource.textOff;
 			}
-			smoothingIndexLabel.Text = String.Format(REM.SettingsUI.Properties.Resource.textSmoothingIndex, text);
+			smoothingIndexLabel.Text = String.Format(REM.SettingsUI.Properties.Resource.textSmoothingIndex, indexText);
 			OnControlValueChanged();
 		}
 

@@ -116,7 +116,7 @@ namespace ZALNERO.REM.SettingsUI
         {
             // setValue stays true, so the else branch runs for every checked box after the first.
             bool setValue = true;
-            bool flag = false;
+            bool anyChecked = false;
             foreach (Control panel in flowPanel.Controls)
             {
                 // Only the tagged checkbox rows are scanned; the icon controls in the same panel
@@ -130,15 +130,15 @@ namespace ZALNERO.REM.SettingsUI
                             IconItems iconItem = (IconItems)child.Tag;
                             if (iconItem != IconItems.UNKNOWN)
                             {
-                                if (flag == false)
+                                if (anyChecked == false)
                                 {
                                     // The first checked item replaces the previous state and later
                                     // ones are ORed in. If nothing is checked, iconsState keeps
                                     // its earlier value and is not cleared.
                                     iconsState = iconItem;
-                                    flag = true;
+                                    anyChecked = true;
                                 }
-                                else if (flag == setValue)
+                                else if (anyChecked == setValue)
                                 {
                                     iconsState |= iconItem;
                                 }
