@@ -692,15 +692,15 @@ namespace HrirPlayback
 			if (!ReadSummaryPower())
 			{
 				Stopwatch a_Stopwatch = new Stopwatch();
-				Stopwatch a_Stopwatch2 = new Stopwatch();
+				Stopwatch a_WriteStopwatch = new Stopwatch();
 
 				a_Stopwatch.Start();
 				computedPowers = SpectrumAverager.ComputeAverageSpectrum(CreateSoundRequestDelegate(), phasePeriod);
-				a_Stopwatch2.Start();
+				a_WriteStopwatch.Start();
 				WriteSummaryPower();
-				a_Stopwatch2.Stop();
+				a_WriteStopwatch.Stop();
 				a_Stopwatch.Stop();
-				Trace.WriteLine(a_Stopwatch.ElapsedMilliseconds + " " + a_Stopwatch2.ElapsedMilliseconds);
+				Trace.WriteLine(a_Stopwatch.ElapsedMilliseconds + " " + a_WriteStopwatch.ElapsedMilliseconds);
 
 			    // The spectrum pass drains audio through FillBuffer, so the stream is rewound so
 			    // that playback starts at the first sample.
