@@ -688,7 +688,7 @@ namespace ZALNERO.HIT.TestUI
             if (e.Button == MouseButtons.Right)
             {
                 bool noDelete = false;
-                ContextMenu contextMenu1 = new ContextMenu();
+                ContextMenu curveMenu = new ContextMenu();
                 ListViewItem item = null;
                 // The menu targets the selected item if there is one, otherwise the last pick. If
                 // neither exists, no menu is shown.
@@ -714,7 +714,7 @@ namespace ZALNERO.HIT.TestUI
                 {
                     MenuItem menuItemDelete = new MenuItem(Resource.textDelete);
                     menuItemDelete.Click += new EventHandler(deleteMenuItem_Click);
-                    contextMenu1.MenuItems.Add(menuItemDelete);
+                    curveMenu.MenuItems.Add(menuItemDelete);
                 }
 
                 if (!noDelete)
@@ -725,22 +725,22 @@ namespace ZALNERO.HIT.TestUI
                     {
                         MenuItem menuItemDeleteAll = new MenuItem(Resource.textDeleteAll);
                         menuItemDeleteAll.Click += new EventHandler(deleteAllMenuItem_Click);
-                        contextMenu1.MenuItems.Add(menuItemDeleteAll);
+                        curveMenu.MenuItems.Add(menuItemDeleteAll);
                     }
                 }
 
                 // A menu item whose text is "-" is drawn by Windows Forms as a separator line.
                 MenuItem menuItemSeperator = new MenuItem( "-" );
-                contextMenu1.MenuItems.Add( menuItemSeperator );
+                curveMenu.MenuItems.Add( menuItemSeperator );
 
                 MenuItem menuItemColor = new MenuItem(Resource.textChangeCurveColor);
                 menuItemColor.Click += new EventHandler(menuItemColor_Click);
-                contextMenu1.MenuItems.Add(menuItemColor);
+                curveMenu.MenuItems.Add(menuItemColor);
 
 
                 Point menuPos = e.Location;
 
-                contextMenu1.Show(this, menuPos);
+                curveMenu.Show(this, menuPos);
 
             }
         }
