@@ -326,11 +326,11 @@ namespace ZALNERO.VO.Data
 				XmlElement guidNode = XmlHelper.AddElement(docClass, "Guid");
 				guidNode.InnerText = Guid.ToString();
 				{
-					Stream stream1 = destinationISession.Settings;
+					Stream settingsStream = destinationISession.Settings;
 					// Truncating before writing keeps a shorter document from leaving old trailing
 					// bytes in the stream.
-					stream1.SetLength(0);
-					temporaryXmlDoc.Save(stream1);
+					settingsStream.SetLength(0);
+					temporaryXmlDoc.Save(settingsStream);
 				}
 				// The settings content is cleared from the caller's document once written, and
 				// each test is then built in a fresh "MyClass" document.
