@@ -876,15 +876,15 @@ namespace ZALNERO.REM.SettingsUI
         {
             int smoothingIndex = e.NewValue;
 
-            string s = smoothingIndex.ToString();
+            string indexText = smoothingIndex.ToString();
 
             // A value of 0 shows the Off text, the same as on load.
             if (smoothingIndex == 0)
             {
-                s = Properties.Resource.textOff;
+                indexText = Properties.Resource.textOff;
             }
 
-            labelSmoothing.Text = string.Format(Properties.Resource.textSmoothingIndex, s);
+            labelSmoothing.Text = string.Format(Properties.Resource.textSmoothingIndex, indexText);
 
             OnSettingsChanged();
 
