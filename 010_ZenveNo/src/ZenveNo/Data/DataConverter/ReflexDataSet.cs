@@ -84,10 +84,10 @@ namespace ZenveNo.Data.DataConverter
             this.ipsiIntensityList.Clear();
             this.contraFreqList.Clear();
             this.contraIntensityList.Clear();
-            List<int> list = new List<int>();
-            List<int> list2 = new List<int>();
-            List<int> list3 = new List<int>();
-            List<int> list4 = new List<int>();
+            List<int> contraPlainFreqs = new List<int>();
+            List<int> contraSuffixedFreqs = new List<int>();
+            List<int> ipsiPlainFreqs = new List<int>();
+            List<int> ipsiSuffixedFreqs = new List<int>();
             foreach (ReflexData data in this.reflexDataList)
             {
                 // A measurement with no points adds no column or row, even if its frequency or
@@ -101,14 +101,14 @@ namespace ZenveNo.Data.DataConverter
                         if (data.Contra == 0)
                         {
                             // Duplicates are dropped, so each frequency appears once per variant.
-                            if (!list.Contains(data.Frequency))
+                            if (!contraPlainFreqs.Contains(data.Frequency))
                             {
-                                list.Add(data.Frequency);
+                                contraPlainFreqs.Add(data.Frequency);
                             }
                         }
-                        else if (!list2.Contains(data.Frequency))
+                        else if (!contraSuffixedFreqs.Contains(data.Frequency))
                         {
-                            list2.Add(data.Frequency);
+                            contraSuffixedFreqs.Add(data.Frequency);
                         }
                         if (!this.contraIntensityList.Contains(data.Level))
                         {
@@ -119,14 +119,14 @@ namespace ZenveNo.Data.DataConverter
                     {
                         if (data.Contra == 0)
                         {
-                            if (!list3.Contains(data.Frequency))
+                            if (!ipsiPlainFreqs.Contains(data.Frequency))
                             {
-                                list3.Add(data.Frequency);
+                                ipsiPlainFreqs.Add(data.Frequency);
                             }
                         }
-                        else if (!list4.Contains(data.Frequency))
+                        else if (!ipsiSuffixedFreqs.Contains(data.Frequency))
                         {
-                            list4.Add(data.Frequency);
+                            ipsiSuffixedFreqs.Add(data.Frequency);
                         }
                         if (!this.ipsiIntensityList.Contains(data.Level))
                         {
@@ -137,21 +137,21 @@ namespace ZenveNo.Data.DataConverter
             }
             // Column order is plain frequencies first, in first-seen order, then the 'T'-suffixed
             // contra ones. For example, 500 and 1000 plus a contra 500 give "500", "1000", "500T".
-            foreach (int num in list)
+            foreach (int freq in contraPlainFreqs)
             {
-                this.contraFreqList.Add(num.ToString());
+                this.contraFreqList.Add(freq.ToString());
             }
-            foreach (int num2 in list2)
+            foreach (int freq in contraSuffixedFreqs)
             {
-                this.contraFreqList.Add(num2.ToString() + 'T');
+                this.contraFreqList.Add(freq.ToString() + 'T');
             }
-            foreach (int num3 in list3)
+            foreach (int freq in ipsiPlainFreqs)
             {
-                this.ipsiFreqList.Add(num3.ToString());
+                this.ipsiFreqList.Add(freq.ToString());
             }
-            foreach (int num4 in list4)
+            foreach (int freq in ipsiSuffixedFreqs)
             {
-                this.ipsiFreqList.Add(num4.ToString() + 'T');
+                this.ipsiFreqList.Add(freq.ToString() + 'T');
             }
             // Intensities are sorted ascending, but frequencies keep their first-seen order.
             this.ipsiIntensityList.Sort();
@@ -159,28 +159,28 @@ namespace ZenveNo.Data.DataConverter
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int GetIndex(int i, int ear, int contra)
+        private int GetIndex(int freq, int ear, int contra)
         {
-            string str = i.ToString();
+            string freqKey = freq.ToString();
             if (contra == 1)
             {
-                str = str + 'T';
+                freqKey = freqKey + 'T';
             }
             if (ear == 0)
             {
-                return this.contraFreqList.IndexOf(str);
+                return this.contraFreqList.IndexOf(freqKey);
             }
-            return this.ipsiFreqList.IndexOf(str);
+            return this.ipsiFreqList.IndexOf(freqKey);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int GetIntensityIndex(int i, int ear)
+        private int GetIntensityIndex(int level, int ear)
         {
             if (ear == 0)
             {
-                return this.contraIntensityList.IndexOf(i);
+                return this.contraIntensityList.IndexOf(level);
             }
-            return this.ipsiIntensityList.IndexOf(i);
+            return this.ipsiIntensityList.IndexOf(level);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -199,21 +199,21 @@ namespace ZenveNo.Data.DataConverter
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void PutData(XmlElement row, int ear, int i, int j, int ipsiColIndex, int contraColIndex, string freqString)
+        private void PutData(XmlElement row, int ear, int freq, int level, int ipsiColIndex, int contraColIndex, string freqString)
         {
             XmlHelper.AddElement(row, "FreqI", StringTable.StringTable.GetString(24182));
-            string text0 = "C";
+            string earLabel = "C";
             // Ear 0 gives "I" and any other ear gives "C".
             if (ear == 0)
             {
-                text0 = "I";
+                earLabel = "I";
             }
-            XmlHelper.AddElement(row, "EarL", text0);
+            XmlHelper.AddElement(row, "EarL", earLabel);
             XmlHelper.AddElement(row, "FreqAcous", contraColIndex.ToString());
             XmlHelper.AddElement(row, "FreqI", ipsiColIndex.ToString());
-            XmlHelper.AddElement(row, "IntAcous", j.ToString());
+            XmlHelper.AddElement(row, "IntAcous", level.ToString());
             XmlHelper.AddElement(row, StringTable.StringTable.GetString(24292), StringTable.StringTable.GetString(24312));
-            XmlHelper.AddElement(row, "FreqC", ReflexData.FrequencyToString(i));
+            XmlHelper.AddElement(row, "FreqC", ReflexData.FrequencyToString(freq));
             XmlHelper.AddElement(row, "FreqStimDesc", freqString);
             XmlHelper.AddElement(row, "BinauralC", ReflexData.FrequencyToString(0xe2));
             XmlHelper.AddElement(row, "IntTypeC", StringTable.StringTable.GetString(24426));
@@ -224,26 +224,26 @@ namespace ZenveNo.Data.DataConverter
         private void MakeTable(int ear, List<string> freqlist, List<int> intlist, XmlElement data)
         {
             int ipsiColIndex = 0;
-            foreach (int num2 in intlist)
+            foreach (int level in intlist)
             {
                 int contraColIndex = 0;
-                foreach (string str in freqlist)
+                foreach (string freqKey in freqlist)
                 {
                     string freqString = "C";
-                    int num4 = 0;
+                    int freq = 0;
                     // A trailing 'T' marks a contra frequency. It is stripped before parsing.
                     // Convert.ToInt16 throws on values above 32767 or on non-numeric text.
-                    if (str.Substring(str.Length - 1, 1) == "T")
+                    if (freqKey.Substring(freqKey.Length - 1, 1) == "T")
                     {
                         freqString = "I";
-                        num4 = Convert.ToInt16(str.Substring(0, str.Length - 1));
+                        freq = Convert.ToInt16(freqKey.Substring(0, freqKey.Length - 1));
                     }
                     else
                     {
-                        num4 = Convert.ToInt16(str);
+                        freq = Convert.ToInt16(freqKey);
                     }
                     XmlElement row = XmlHelper.AddElement(data, "gridReflex");
-                    this.PutData(row, ear, num4, num2, ipsiColIndex, contraColIndex, freqString);
+                    this.PutData(row, ear, freq, level, ipsiColIndex, contraColIndex, freqString);
                     contraColIndex++;
                 }
                 ipsiColIndex++;
@@ -277,39 +277,39 @@ namespace ZenveNo.Data.DataConverter
             // Must run before both grid loops, because they and the index lookups read the lists
             // it fills.
             this.FillLists();
-            string text1 = "III";
+            string freqString = "III";
             // The outer loop is frequency and the inner loop is intensity, so emitted rows are
             // grouped by frequency.
-            foreach (string str2 in this.ipsiFreqList)
+            foreach (string freqKey in this.ipsiFreqList)
             {
-                foreach (int num in this.ipsiIntensityList)
+                foreach (int level in this.ipsiIntensityList)
                 {
-                    int num2 = 0;
+                    int contra = 0;
                     // The row description is reset on every cell. It stays "CXXX" unless the
                     // frequency carries the 'T' suffix.
-                    text1 = "CXXX";
-                    int num3 = 0;
-                    if (str2.Substring(str2.Length - 1, 1) == "T")
+                    freqString = "CXXX";
+                    int freq = 0;
+                    if (freqKey.Substring(freqKey.Length - 1, 1) == "T")
                     {
-                        num2 = 1;
-                        num3 = Convert.ToInt16(str2.Substring(0, str2.Length - 1));
-                        text1 = "CIXX";
+                        contra = 1;
+                        freq = Convert.ToInt16(freqKey.Substring(0, freqKey.Length - 1));
+                        freqString = "CIXX";
                     }
                     else
                     {
-                        num3 = Convert.ToInt16(str2);
+                        freq = Convert.ToInt16(freqKey);
                     }
                     XmlElement element7 = XmlHelper.AddElement(element2, "gridReflex");
-                    ReflexData reflexForFreqInt = this.GetReflexForFreqInt(num3, num, 1, num2);
+                    ReflexData reflexForFreqInt = this.GetReflexForFreqInt(freq, level, 1, contra);
                     // A real measurement writes its own row. Otherwise a default row keeps the
                     // grid rectangular.
                     if (reflexForFreqInt != null)
                     {
-                        reflexForFreqInt.SaveToXML(element7, this.GetIndex(num3, 1, num2), this.GetIntensityIndex(num, 1));
+                        reflexForFreqInt.SaveToXML(element7, this.GetIndex(freq, 1, contra), this.GetIntensityIndex(level, 1));
                     }
                     else
                     {
-                        this.PutData(element7, 1, num3, num, this.GetIntensityIndex(num, 1), this.GetIndex(num3, 1, num2), text1);
+                        this.PutData(element7, 1, freq, level, this.GetIntensityIndex(level, 1), this.GetIndex(freq, 1, contra), freqString);
                     }
                 }
             }
@@ -359,32 +359,32 @@ namespace ZenveNo.Data.DataConverter
             XmlHelper.AddElement(element17, StringTable.StringTable.GetString(26460), StringTable.StringTable.GetString(26514));
             // Mirrors the ipsi loop above for ear 0. It uses the same key parsing and fallback
             // rows.
-            foreach (string str3 in this.contraFreqList)
+            foreach (string freqKey in this.contraFreqList)
             {
-                foreach (int num4 in this.contraIntensityList)
+                foreach (int level in this.contraIntensityList)
                 {
-                    int num5 = 0;
-                    text1 = "CXXX";
-                    int num6 = 0;
-                    if (str3.Substring(str3.Length - 1, 1) == "T")
+                    int contra = 0;
+                    freqString = "CXXX";
+                    int freq = 0;
+                    if (freqKey.Substring(freqKey.Length - 1, 1) == "T")
                     {
-                        num5 = 1;
-                        text1 = "CIXX";
-                        num6 = Convert.ToInt16(str3.Substring(0, str3.Length - 1));
+                        contra = 1;
+                        freqString = "CIXX";
+                        freq = Convert.ToInt16(freqKey.Substring(0, freqKey.Length - 1));
                     }
                     else
                     {
-                        num6 = Convert.ToInt16(str3);
+                        freq = Convert.ToInt16(freqKey);
                     }
                     XmlElement element10 = XmlHelper.AddElement(element13, "gridReflex");
-                    ReflexData data2 = this.GetReflexForFreqInt(num6, num4, 0, num5);
-                    if (data2 != null)
+                    ReflexData reflexForFreqInt = this.GetReflexForFreqInt(freq, level, 0, contra);
+                    if (reflexForFreqInt != null)
                     {
-                        data2.SaveToXML(element10, this.GetIndex(num6, 0, num5), this.GetIntensityIndex(num4, 0));
+                        reflexForFreqInt.SaveToXML(element10, this.GetIndex(freq, 0, contra), this.GetIntensityIndex(level, 0));
                     }
                     else
                     {
-                        this.PutData(element10, 0, num6, num4, this.GetIntensityIndex(num4, 0), this.GetIndex(num6, 0, num5), text1);
+                        this.PutData(element10, 0, freq, level, this.GetIntensityIndex(level, 0), this.GetIndex(freq, 0, contra), freqString);
                     }
                 }
             }
