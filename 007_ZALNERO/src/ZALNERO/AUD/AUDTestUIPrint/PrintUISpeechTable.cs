@@ -730,15 +730,15 @@ namespace ZALNERO.AUD.AUDTestUIPrint
         /// </summary>
         private static string GetEarText(EarSide ear, ConductionTypes conduction, UI.SpeechTableWR.DisplayMode a_mode)
         {
-            string str = "";
+            string earText = "";
             switch (conduction)
             {
                 case ConductionTypes.BoneConduction:
-                    str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Bone; break;
+                    earText = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Bone; break;
                 case ConductionTypes.FreeField:
-                    str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField; break;
+                    earText = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.FreeField; break;
                 case ConductionTypes.Insert:
-                    str = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Insert; break;
+                    earText = ZALNERO.AUD.AUDTestUIPrint.Properties.Resources.Insert; break;
                 case ConductionTypes.AirConduction:
                     break;
             }
@@ -749,26 +749,26 @@ namespace ZALNERO.AUD.AUDTestUIPrint
 
             if (ear == EarSide.Left)
             {
-                str += conduction == ConductionTypes.FreeField ? "2" : strLeft;
+                earText += conduction == ConductionTypes.FreeField ? "2" : strLeft;
             }
             else if (ear == EarSide.Right)
             {
-                str += conduction == ConductionTypes.FreeField ? "1" : strRight;
+                earText += conduction == ConductionTypes.FreeField ? "1" : strRight;
             }
             else if (ear == EarSide.Both)
             {
                 // The numbers are joined as strings, so this gives "1,2" rather than a sum.
-                str += conduction == ConductionTypes.FreeField ? 1 + "," + 2 : strComb;
+                earText += conduction == ConductionTypes.FreeField ? 1 + "," + 2 : strComb;
             }
 
             // The US text swap matches only the whole string, so a label with an ear suffix
             // attached passes through unchanged.
             if (a_mode == UI.SpeechTableWR.DisplayMode.US)
             {
-                str = ReplaceTransducerText(str);
+                earText = ReplaceTransducerText(earText);
             }
 
-            return str;
+            return earText;
         }
 
         /// <summary>
