@@ -67,7 +67,7 @@ internal partial class AudiometerChannel : HardwareConnection, IAudiometerChanne
 		ToneSwitchMode mode = toneSwitch.Mode;
 		PulseMode pulseMode = pulse.PulseMode;
 		// Starts from this channel's bit; modes 2 and 3 add the master channel's bit.
-		int num = channelMask;
+		int channelBits = channelMask;
 		AudiometerDriver.AudiometerDevice.PulseEnable arg;
 		switch (mode)
 		{
@@ -79,7 +79,7 @@ internal partial class AudiometerChannel : HardwareConnection, IAudiometerChanne
 			break;
 		case (ToneSwitchMode)2:
 			arg = AudiometerDriver.AudiometerDevice.PulseEnable.Off;
-			num |= 1 << signalSource.Signal.MasterChannel;
+			channelBits |= 1 << signalSource.Signal.MasterChannel;
 			break;
 		case (ToneSwitchMode)3:
 			// In mode 3, pulse mode 2 turns pulse enable off and is sent as pulse mode 3.
@@ -92,7 +92,7 @@ internal partial class AudiometerChannel : HardwareConnection, IAudiometerChanne
 			{
 				arg = AudiometerDriver.AudiometerDevice.PulseEnable.On;
 			}
-			num |= 1 << signalSource.Signal.MasterChannel;
+			channelBits |= 1 << signalSource.Signal.MasterChannel;
 			break;
 		default:
 			// Any mode other than 0 to 3 throws before anything is sent.
@@ -103,7 +103,7 @@ internal partial class AudiometerChannel : HardwareConnection, IAudiometerChanne
 		{
 			pulseMode = (PulseMode)0;
 		}
-		connection.SendValues(CommandCode.CommandCode.SetToneSwitch, new object[] { num, arg, pulse.ToHardwarePulseMode(pulseMode) });
+		connection.SendValues(CommandCode.CommandCode.SetToneSwitch, new object[] { channelBits, arg, pulse.ToHardwarePulseMode(pulseMode) });
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
