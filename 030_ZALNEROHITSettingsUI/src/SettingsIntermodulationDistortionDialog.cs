@@ -471,10 +471,10 @@ namespace ZALNERO.HIT.SettingsUI
             {
                 int i = 0;
                 this.frequency.Clear();
-                foreach (int num in frequencies)
+                foreach (int freq in frequencies)
                 {
                     FrequencyLimit frequencyLimit = new FrequencyLimit();
-                    frequencyLimit.Frequency = num;
+                    frequencyLimit.Frequency = freq;
                     frequencyLimit.PercentTHD = settingsHarmonicDistortionGraph.DistortionLevels[i++];
                     frequency.Add(frequencyLimit);
                 }
