@@ -80,8 +80,8 @@ namespace ZenveNo.CodeDownloader.Common
             // Expects exactly length ASCII hex digits; Convert throws FormatException on non-hex
             // text.
             data.Read(tmp, 0, length);
-            var str = Encoding.ASCII.GetString(tmp);
-            return Convert.ToUInt32(str, 16);
+            var hexText = Encoding.ASCII.GetString(tmp);
+            return Convert.ToUInt32(hexText, 16);
         }
 
 
