@@ -586,30 +586,30 @@ namespace ZALNERO.HIT.SettingsUI
             // setter.
             get
             {
-                List<int> list = new List<int>();
+                List<int> checkedPercentiles = new List<int>();
 
                 if (_checkBox1.Checked)
                 {
-                    list.Add((int)_percentileLabel1.Tag);
+                    checkedPercentiles.Add((int)_percentileLabel1.Tag);
                 }
                 if (_checkBox2.Checked)
                 {
-                    list.Add((int)_percentileLabel2.Tag);
+                    checkedPercentiles.Add((int)_percentileLabel2.Tag);
                 }
                 if (_checkBox3.Checked)
                 {
-                    list.Add((int)_percentileLabel3.Tag);
+                    checkedPercentiles.Add((int)_percentileLabel3.Tag);
                 }
                 if (_checkBox4.Checked)
                 {
-                    list.Add((int)_percentileLabel4.Tag);
+                    checkedPercentiles.Add((int)_percentileLabel4.Tag);
                 }
                 if (_checkBox5.Checked)
                 {
-                    list.Add((int)_percentileLabel5.Tag);
+                    checkedPercentiles.Add((int)_percentileLabel5.Tag);
                 }
                 
-                return list;
+                return checkedPercentiles;
             }
 
             set
