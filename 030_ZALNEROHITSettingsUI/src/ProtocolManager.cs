@@ -299,8 +299,8 @@ namespace ZALNERO.HIT.SettingsUI
 
         private void ReallySaveAndCloseProtocolManagerWindow(object sender, EventArgs e)
         {
-            bool b = ProtocolExistsAndWantToSaveItFirst(false);
-            if (b == true)
+            bool ok = ProtocolExistsAndWantToSaveItFirst(false);
+            if (ok == true)
             {
                 if ((savedProtocolIsNotTemporary || unsavedChanges))
                 {
@@ -311,7 +311,7 @@ namespace ZALNERO.HIT.SettingsUI
 
                 }
             }
-            if (b == true)
+            if (ok == true)
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
