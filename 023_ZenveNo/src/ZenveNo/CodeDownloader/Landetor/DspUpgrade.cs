@@ -493,10 +493,10 @@ namespace ZenveNo.CodeDownloader.Landetor
             DateTime dt;
             if (DateTime.TryParse(dateString, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AssumeLocal, out dt))
             {
-                int v3 = VersionFormatter.ToRawDate(dt);
-                int v4 = VersionFormatter.ToRawTime(dt);
+                int rawDate = VersionFormatter.ToRawDate(dt);
+                int rawTime = VersionFormatter.ToRawTime(dt);
 
-                return new Version(hwv, fwv, v3, v4);
+                return new Version(hwv, fwv, rawDate, rawTime);
             }
             else
             {
