@@ -167,7 +167,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
             var requested = new XYPoint(frequency, intensity);
             // Stays null until a threshold matches, so callers get null rather than an empty list
             // when nothing is found.
-            IList<ToneData> list = null;
+            IList<ToneData> matches = null;
 
             foreach (var data in m_ptaData)
             {
@@ -178,16 +178,16 @@ namespace ZenveNo.Data.DataConverter.IaXml2
                     var threshold = data.FindThreshold(requested);
                      if (threshold != null)
                     {
-                        if (list == null)
+                        if (matches == null)
                         {
-                            list = new List<ToneData>();
+                            matches = new List<ToneData>();
                         }
-                        list.Add(data);
+                        matches.Add(data);
                     }
                 }
             }
 
-            return list;
+            return matches;
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace ZenveNo.Data.DataConverter.IaXml2
             var requested = new XYPoint(intensity, score);
             // Stays null until a point matches, so callers get null rather than an empty list when
             // nothing is found.
-            IList<SpeechData> list = null;
+            IList<SpeechData> matches = null;
 
             foreach (var data in m_srtData)
             {
@@ -347,16 +347,16 @@ namespace ZenveNo.Data.DataConverter.IaXml2
                     // not in the entry.
                     if (point != Int32.MinValue)
                     {
-                        if (list == null)
+                        if (matches == null)
                         {
-                            list = new List<SpeechData>();
+                            matches = new List<SpeechData>();
                         }
-                        list.Add(data);
+                        matches.Add(data);
                     }
                 }
             }
 
-            return list;
+            return matches;
             
         }
         /// <summary>
