@@ -52,8 +52,8 @@ namespace CalibrationNodes
 
         private static DateTime ReadDate(XmlElement node, string name, DateTime defaultValue)
         {
-            string text = node.ReadValue(name, "");
-            return text.Length == 0 ? defaultValue : XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+            string dateText = node.ReadValue(name, "");
+            return dateText.Length == 0 ? defaultValue : XmlConvert.ToDateTime(dateText, XmlDateTimeSerializationMode.RoundtripKind);
         }
     }
 }
