@@ -107,29 +107,29 @@ namespace VuMeterControl
 			add
 			{
 				ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate vuMeterDataDelegate = this.vuMeterData;
-				ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate vuMeterDataDelegate2;
+				ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate snapshot;
 				// Lock-free add: the combined delegate is swapped in only if no other thread
 				// changed the field meanwhile; otherwise the loop retries with the new value.
 				do
 				{
-					vuMeterDataDelegate2 = vuMeterDataDelegate;
-					ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate value2 = (ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate)Delegate.Combine(vuMeterDataDelegate2, value);
-					vuMeterDataDelegate = System.Threading.Interlocked.CompareExchange<ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate>(ref this.vuMeterData, value2, vuMeterDataDelegate2);
+					snapshot = vuMeterDataDelegate;
+					ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate updated = (ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate)Delegate.Combine(snapshot, value);
+					vuMeterDataDelegate = System.Threading.Interlocked.CompareExchange<ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate>(ref this.vuMeterData, updated, snapshot);
 				}
-				while (vuMeterDataDelegate != vuMeterDataDelegate2);
+				while (vuMeterDataDelegate != snapshot);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
 				ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate vuMeterDataDelegate = this.vuMeterData;
-				ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate vuMeterDataDelegate2;
+				ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate snapshot;
 				do
 				{
-					vuMeterDataDelegate2 = vuMeterDataDelegate;
-					ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate value2 = (ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate)Delegate.Remove(vuMeterDataDelegate2, value);
-					vuMeterDataDelegate = System.Threading.Interlocked.CompareExchange<ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate>(ref this.vuMeterData, value2, vuMeterDataDelegate2);
+					snapshot = vuMeterDataDelegate;
+					ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate updated = (ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate)Delegate.Remove(snapshot, value);
+					vuMeterDataDelegate = System.Threading.Interlocked.CompareExchange<ZenveNo.HardwareControl.Audiometer.VuMeterDataDelegate>(ref this.vuMeterData, updated, snapshot);
 				}
-				while (vuMeterDataDelegate != vuMeterDataDelegate2);
+				while (vuMeterDataDelegate != snapshot);
 			}
 		}
 
