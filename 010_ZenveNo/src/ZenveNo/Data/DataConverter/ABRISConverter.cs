@@ -427,19 +427,19 @@ namespace ZenveNo.Data.DataConverter
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ParsePoints(string str, List<XYPoint> list )
+		private void ParsePoints(string pointsText, List<XYPoint> points )
 		{
 		    string value = "";
 		    double column = 0;
-		    foreach (char ch in str)
+		    foreach (char ch in pointsText)
 		    {
 		        if (ch == ' ')
 		        {
 		            // XmlConvert parses culture-independently with a '.' decimal point. A
 		            // malformed value throws, and GetData's catch turns that into failure.
-		            double p2 = XmlConvert.ToDouble(value);
+		            double y = XmlConvert.ToDouble(value);
 		            // X is the zero-based position in the list, not a value from the input.
-		            list.Add(new XYPoint(column, p2));
+		            points.Add(new XYPoint(column, y));
 		            column++;
 		            value = "";
 		        }
@@ -450,7 +450,7 @@ namespace ZenveNo.Data.DataConverter
 		    }
 		    if (value.Trim().Length > 0)
 		    {
-		        list.Add(new XYPoint(column, XmlConvert.ToDouble(value)));
+		        points.Add(new XYPoint(column, XmlConvert.ToDouble(value)));
 		    }
 		}
 
