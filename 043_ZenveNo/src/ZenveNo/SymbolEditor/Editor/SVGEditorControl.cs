@@ -51,7 +51,7 @@ namespace ZenveNo.SymbolEditor.Editor
 
         private int OriginalPoint = 0;
 
-        private int newX = 0, newY = 0;
+        private int snappedHandle = 0, handleSnapOffset = 0;
 
         /// <summary>
         ///  Züm renderelendirilen nesneler
@@ -420,13 +420,13 @@ namespace ZenveNo.SymbolEditor.Editor
             {
                 CircleSymbols.CircleObject C = (CircleSymbols.CircleObject)selectedObject;
 
-                double temp1 = OriginalPoint + newY;
+                double temp1 = OriginalPoint + handleSnapOffset;
 
-                // With the values from PMouseDown (Width 40 at X 90, so newX 100, newY 10,
+                // With the values from PMouseDown (Width 40 at X 90, so snappedHandle 100, handleSnapOffset 10,
                 // OriginalPoint 10), snapping the cursor to X 140 gives 10 + (140 + 20 - 100) + 10
                 // = 80. The half-size comes from the values stored at mouse down, so each move
                 // starts from the original size.
-                C.Width = OriginalPoint + (MouCoor.X + (int)Math.Round(temp1) - newX) + newY;
+                C.Width = OriginalPoint + (MouCoor.X + (int)Math.Round(temp1) - snappedHandle) + handleSnapOffset;
 
                 ObjectSelected(selectedObject);
             }
@@ -435,11 +435,11 @@ namespace ZenveNo.SymbolEditor.Editor
             {
                 CircleSymbols.CircleObject C = (CircleSymbols.CircleObject)selectedObject;
 
-                double temp2 = OriginalPoint + newY;
+                double temp2 = OriginalPoint + handleSnapOffset;
 
                 // Works like the width case above. PMouseDown has stored the Y-handle values in
-                // newX and newY.
-                C.Height = OriginalPoint + (MouCoor.Y + (int)Math.Round(temp2) - newX) + newY;
+                // snappedHandle and handleSnapOffset.
+                C.Height = OriginalPoint + (MouCoor.Y + (int)Math.Round(temp2) - snappedHandle) + handleSnapOffset;
 
                 ObjectSelected(selectedObject);
             }
@@ -497,22 +497,22 @@ namespace ZenveNo.SymbolEditor.Editor
                 if (XX == xy)
                 {
                     MovingX = true;
-                    // newX is the snapped handle coordinate, and newY is how far the real handle
+                    // snappedHandle is the snapped handle coordinate, and handleSnapOffset is how far the real handle
                     // lies from it. For example, Position.X 90 with Width 40 puts the handle at
-                    // 110, which snaps to 100, so newY = 10 and OriginalPoint = 20 - 10 = 10.
-                    newX = XX.X;
-                    newY = C.Position.X + (C.Width / 2) - newX;
-                    OriginalPoint = (C.Width / 2) - newY;
+                    // 110, which snaps to 100, so handleSnapOffset = 10 and OriginalPoint = 20 - 10 = 10.
+                    snappedHandle = XX.X;
+                    handleSnapOffset = C.Position.X + (C.Width / 2) - snappedHandle;
+                    OriginalPoint = (C.Width / 2) - handleSnapOffset;
                 }
 
                 if (YY == xy)
                 {
                     MovingY = true;
-                    // This reuses newX and newY for the vertical handle. Only one handle's values
+                    // This reuses snappedHandle and handleSnapOffset for the vertical handle. Only one handle's values
                     // survive if both handles share a cell.
-                    newX = YY.Y;
-                    newY = C.Position.Y + C.Height / 2 - newX;
-                    OriginalPoint = C.Height / 2 - newY;
+                    snappedHandle = YY.Y;
+                    handleSnapOffset = C.Position.Y + C.Height / 2 - snappedHandle;
+                    OriginalPoint = C.Height / 2 - handleSnapOffset;
                 }
             }
 
