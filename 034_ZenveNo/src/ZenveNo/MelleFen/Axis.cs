@@ -1314,9 +1314,9 @@ namespace ZenveNo.MelleFen
             FontCacheEntry font)
         {
             // On the vertical axis, maximum maps to the smaller pixel (top) and minimum to the
-            // larger one. Visible labels therefore lie between xPos and xPos2.
-            int xPos = scaleMapper.ToPixel(maximum);
-            int xPos2 = scaleMapper.ToPixel(minimum);
+            // larger one. Visible labels therefore lie between yPos and yPos2.
+            int yPos = scaleMapper.ToPixel(maximum);
+            int yPos2 = scaleMapper.ToPixel(minimum);
             int offset;
             ContentAlignment ca;
             switch (GetEffectivePlacement())
@@ -1341,7 +1341,7 @@ namespace ZenveNo.MelleFen
                 int k = 0;
                 foreach (AxisLabel label in labels)
                 {
-                    if (label.Position().Y < xPos || label.Position().Y > xPos2)
+                    if (label.Position().Y < yPos || label.Position().Y > yPos2)
                     {
                         k++;
                         continue;
@@ -1368,7 +1368,7 @@ namespace ZenveNo.MelleFen
                             size1.X = size1.X + (textScreenPosition - offset);
                             // Outside the plot, the unit text sits just above the top end of the
                             // axis.
-                            size1.Y = size1.Y + (xPos - size1.Height);
+                            size1.Y = size1.Y + (yPos - size1.Height);
 
                             sprite.DrawText(font,
                                 unitsText,
@@ -1386,16 +1386,16 @@ namespace ZenveNo.MelleFen
                             {
                                 case UnitTextCorner.BottomLeft:
                                     size1.X = size1.X + textScreenPosition - offset + size1.Width + labelOffset + 6;
-                                    size1.Y = size1.Y + (xPos2 - size1.Height + 4);
+                                    size1.Y = size1.Y + (yPos2 - size1.Height + 4);
                                     break;
                                 case UnitTextCorner.TopLeft:
 
                                     size1.X = size1.X + textScreenPosition - offset + size1.Width + labelOffset + 7;
-                                    size1.Y = size1.Y + (xPos + size1.Height - 5);
+                                    size1.Y = size1.Y + (yPos + size1.Height - 5);
                                     break;
                                 case UnitTextCorner.TopRight:
                                     size1.X = size1.X + textScreenPosition - offset - size1.Width - labelOffset - 6;
-                                    size1.Y = size1.Y + (xPos + size1.Height - 5);
+                                    size1.Y = size1.Y + (yPos + size1.Height - 5);
                                     break;
                                 default:
                                     // Without a set corner, the unit text goes to the inner side
@@ -1411,7 +1411,7 @@ namespace ZenveNo.MelleFen
                                         size1.X = size1.X + textScreenPosition - offset - size1.Width - labelOffset;
                                     }
 
-                                    size1.Y = size1.Y + (xPos + size1.Height);
+                                    size1.Y = size1.Y + (yPos + size1.Height);
                                     break;
                             }
 
@@ -1433,8 +1433,8 @@ namespace ZenveNo.MelleFen
             // pixel at the axis position.
             axisLinePoints[0].X = axisLinePoints[1].X = axisScreenPosition;
 
-            axisLinePoints[0].Y = xPos;
-            axisLinePoints[1].Y = xPos2;
+            axisLinePoints[0].Y = yPos;
+            axisLinePoints[1].Y = yPos2;
 
             sprite.DrawLine(axisLine,
                 axisLinePoints,
