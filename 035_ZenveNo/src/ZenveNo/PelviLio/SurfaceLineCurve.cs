@@ -32,27 +32,27 @@ namespace ZenveNo.PelviLio
 
         /// <summary>
         /// Returns two neighbouring grid indices and linear weights that sum to 1. Example: grid
-        /// {0, 10}, i = 2.5 gives lower 1, upper 0, wlow 0.75, wup 0.25.
+        /// {0, 10}, i = 2.5 gives upper 1, lower 0, wlow 0.75, wup 0.25.
         /// </summary>
-        static void GetInterpolationWeights(double i, double[] j, out int upper, out int lower, out double wlow, out double wup)
+        static void GetInterpolationWeights(double i, double[] j, out int lower, out int upper, out double wlow, out double wup)
         {
-            lower = FindSliceIndex(i, j);
-            upper = lower - 1;
+            upper = FindSliceIndex(i, j);
+            lower = upper - 1;
             // At or below the first grid value there is no lower neighbour, so both indices are 0
             // and the first row is used unweighted.
-            if (upper < 0)
+            if (lower < 0)
             {
-                upper = 0;
+                lower = 0;
                 wlow = 0.0;
                 wup = 1.0;
                 return;
             }
 
-            var dx = j[lower] - j[upper];
+            var dx = j[upper] - j[lower];
             // Weights are not clamped, so a value past the last grid entry extrapolates from the
             // last two rows.
-            wlow = 1.0 - ((i - j[upper]) / dx);
-            wup = 1.0 - ((j[lower] - i) / dx);
+            wlow = 1.0 - ((i - j[lower]) / dx);
+            wup = 1.0 - ((j[upper] - i) / dx);
         }
 
         private readonly bool isXAxis;
@@ -73,23 +73,23 @@ namespace ZenveNo.PelviLio
                 slicePoints.Clear();
                 if (isXAxis)
                 {
-                    GetInterpolationWeights(value, xAxisData, out var upper, out var lower,
+                    GetInterpolationWeights(value, xAxisData, out var lower, out var upper,
                         out var wlow, out var wup);
                     for (var i = 0; i < yAxisData.Length; i++)
                     {
                         // Data is indexed [x, y]; an X cut varies the second index across all Y
                         // values.
-                        var interpolated = (wlow * zData[upper, i]) + (wup * zData[lower, i]);
+                        var interpolated = (wlow * zData[lower, i]) + (wup * zData[upper, i]);
                         slicePoints.Add(new Point3D(value, yAxisData[i], interpolated));
                     }
                 }
                 else
                 {
-                    GetInterpolationWeights(value, yAxisData, out var upper, out var lower,
+                    GetInterpolationWeights(value, yAxisData, out var lower, out var upper,
                         out var wlow, out var wup);
                     for (var i = 0; i < xAxisData.Length; i++)
                     {
-                        var interpolated = (wlow * zData[i, upper]) + (wup * zData[i, lower]);
+                        var interpolated = (wlow * zData[i, lower]) + (wup * zData[i, upper]);
                         slicePoints.Add(new Point3D(xAxisData[i], value, interpolated));
                     }
                 }
