@@ -94,7 +94,7 @@ namespace ZenveNo.FilterTools
 			Lambdaf0,
 			Kef20k,
 			Lambdaf20k,
-			LowPassFilterForZeroPhaseFilter;
+			Gain;
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		static
@@ -109,7 +109,7 @@ namespace ZenveNo.FilterTools
 
 			Kef20k = ToPolynomial( Kef20kCoefficients );
 			Lambdaf20k = ToPolynomial( Lambdaf20kCoefficients );
-			LowPassFilterForZeroPhaseFilter = ToPolynomial( GainCoefficients );
+			Gain = ToPolynomial( GainCoefficients );
 
 			WriteChart( "ZenveNo.FilterTools.NarrowbandNoiseFilters.Kef0", Kef0, 1000 );
 			WriteChart( "ZenveNo.FilterTools.NarrowbandNoiseFilters.Lambdaf0", Lambdaf0, 1000 );
@@ -135,7 +135,7 @@ namespace ZenveNo.FilterTools
 			if ( frequency>18300.0 )
 				return HighBandGain;
 			else
-				return normalFrequency*LowPassFilterForZeroPhaseFilter.Evaluate( frequency/SamplingFrequency*2.0 );
+				return normalFrequency*Gain.Evaluate( frequency/SamplingFrequency*2.0 );
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -181,13 +181,13 @@ namespace ZenveNo.FilterTools
 		CreateFilter( double frequency )
 		{
 			double[]
-				num = BandPass2ndOrderCoeffients( frequency, 1 ),
-				den = BandPass2ndOrderCoeffients( frequency, 2 );
+				first = BandPass2ndOrderCoeffients( frequency, 1 ),
+				second = BandPass2ndOrderCoeffients( frequency, 2 );
 
 			double
 				gain = BandPass2ndOrderGain( frequency );
 
-			return new DoubleSimpleIirFilter( num, den, gain );
+			return new DoubleSimpleIirFilter( first, second, gain );
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
