@@ -424,16 +424,16 @@ namespace ZenveNo.SymbolEditor.Editor
         }
 
         private void ChangeImage
-            (object e, EventArgs g)
+            (object sender, EventArgs e)
         {
-            PictureBox pictureBox = (PictureBox) e;
+            PictureBox pictureBox = (PictureBox) sender;
             pictureBox.BackColor = Color.LightBlue;
         }
 
         private void LeaveImage
-            (object e, EventArgs g)
+            (object sender, EventArgs e)
         {
-            PictureBox pictureBox = (PictureBox)e;
+            PictureBox pictureBox = (PictureBox)sender;
             pictureBox.BackColor = Color.Transparent;
         }
 
@@ -721,7 +721,7 @@ namespace ZenveNo.SymbolEditor.Editor
         /// Transparent, it takes a clone snapshot and turns the icon grey. On the second click it
         /// restores that snapshot and goes back to Transparent.
         /// </summary>
-        private void saveSymbolToolStripButton_Click(object sender, EventArgs e)
+        private void pbxClone_Click(object sender, EventArgs e)
         {
             if (pbxClone.BackColor == Color.Transparent)
             {
@@ -891,7 +891,7 @@ namespace ZenveNo.SymbolEditor.Editor
             resources.ApplyResources(this.pbxClone, "pbxClone");
             this.pbxClone.Name = "pbxClone";
             this.pbxClone.TabStop = false;
-            this.pbxClone.Click += new System.EventHandler(this.saveSymbolToolStripButton_Click);
+            this.pbxClone.Click += new System.EventHandler(this.pbxClone_Click);
             // 
             // clearAllToolStripButton
             // 
