@@ -21,7 +21,7 @@ namespace ZenveNo.Report
 		/// The editor's DocumentText as of the last load or save. CheckIfSaveRequired compares
 		/// against it to tell whether there are unsaved edits.
 		/// </summary>
-		private string newTemplates = "";
+		private string baselineDocumentText = "";
 		private System.Collections.ArrayList templateKeywordList = null;
 
 		public ReportTemplates ReportTemplates
@@ -38,7 +38,7 @@ namespace ZenveNo.Report
 		public TemplateEditor()
 		{
 			currentTemplateName = "";
-			newTemplates = "";
+			baselineDocumentText = "";
 			//
 			// Required for Windows Form Designer support
 			//
@@ -93,7 +93,7 @@ namespace ZenveNo.Report
                 ReportTemplate template = this.templates.GetTemplate(this.currentTemplateName);
                 if (template != null)
                 {
-                    if (this.editor.DocumentText != this.newTemplates)
+                    if (this.editor.DocumentText != this.baselineDocumentText)
                     {
                         DialogResult result = ZenveNo.UI.MessageBox.Show(Properties.Resources.TEMPLATE_CHANGED_SAVE, "", MessageBoxButtons.YesNo);
                         if (result == DialogResult.Yes)
@@ -117,7 +117,7 @@ namespace ZenveNo.Report
                                 template.Template = EditorForm.HtmlToMHT(this.editor.DocumentText);
 
                                 this.templates.Templates.Add(template);
-                                this.newTemplates = this.editor.DocumentText;
+                                this.baselineDocumentText = this.editor.DocumentText;
                                 this.RefreshTemplatesList();
                                 this.templateCB.SelectedText = this.currentTemplateName;
                                 this.templateCB.Text = this.currentTemplateName;
@@ -156,7 +156,7 @@ namespace ZenveNo.Report
                     this.currentTemplateName = selectedTemplate.Name;
                     // Take the baseline only after InnerHtml is set, so it matches what the editor
                     // reports back. An unchanged template then does not count as edited.
-                    this.newTemplates = this.editor.DocumentText;
+                    this.baselineDocumentText = this.editor.DocumentText;
                     this.currentDateCheckBox.Checked = selectedTemplate.CurrentTemplate;
                 }
             }
@@ -196,7 +196,7 @@ namespace ZenveNo.Report
                     template.CurrentTemplate = this.currentDateCheckBox.Checked;
                     // Resetting the baseline means a later switch or close does not prompt for
                     // content that has just been saved.
-                    this.newTemplates = this.editor.DocumentText;
+                    this.baselineDocumentText = this.editor.DocumentText;
                 }
                 else
                 {
@@ -204,13 +204,13 @@ namespace ZenveNo.Report
                     template.Template = EditorForm.HtmlToMHT(this.editor.DocumentText);
                     template.Name = this.templateCB.Text;
                     template.CurrentTemplate = this.currentDateCheckBox.Checked;
-                    this.newTemplates = this.editor.DocumentText;
+                    this.baselineDocumentText = this.editor.DocumentText;
                     this.templates.Templates.Add(template);
                 }
 
                 // Rebuilding the list drops the selection, so the saved name is looked up and
                 // reselected. That raises OnTemplateIndexChanged, which finds no changes because
-                // newTemplates was just updated.
+                // baselineDocumentText was just updated.
                 this.RefreshTemplatesList();
                 for (int i = 0; i < this.templateCB.Items.Count; i++)
                 {
