@@ -56,14 +56,14 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
         }
 
         /// <summary>
-        /// With a null database _db stays null, and the field list is then built without a current
+        /// With a null database _client stays null, and the field list is then built without a current
         /// client.
         /// </summary>
         public ClientInfo(IDatabase db) : this()
         {
             if (db != null)
             {
-                _db = db.CurrentClient;
+                _client = db.CurrentClient;
                 _isAustrian = db.DatabaseType == DatabaseType.IAustria;
             }
             
@@ -263,7 +263,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
 
             ClientFieldResolver itemFilterChecker = new ClientFieldResolver(this.ElementSettings);
 
-            foreach(Property p in itemFilterChecker.GetClientProperties(_db))
+            foreach(Property p in itemFilterChecker.GetClientProperties(_client))
             {
                 if (p.IsChecked)
                 {
@@ -374,7 +374,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
 
             ClientFieldResolver itemFilterChecker = new ClientFieldResolver(this.ElementSettings);
 
-            foreach (Property p in itemFilterChecker.GetClientProperties(_db))
+            foreach (Property p in itemFilterChecker.GetClientProperties(_client))
             {
                 ListViewItem li = new ListViewItem(p.DisplayName);
                 // The Tag holds the Property, and its ToString output is what gets stored as the
@@ -413,7 +413,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements
         private const string _gppFieldsMenu = "SelectFields";
         private const string _gppFormatMenu = "FormatText";
         private const string _gppClientInfoMenu = "ClientInfo";
-        private readonly IClient _db;
+        private readonly IClient _client;
         private readonly StringFormat _format;
         private bool _isAustrian;
 
