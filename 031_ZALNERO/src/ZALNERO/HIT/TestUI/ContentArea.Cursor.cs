@@ -137,9 +137,9 @@ namespace ZALNERO.HIT.TestUI
 
 				List<XYPoint> dlc = new List<XYPoint> ();
 
-				// With expanded axes the accepted Y band is Max..Min, the reverse of the normal
+				// With a reversed Y axis the accepted Y band is Max..Min, the reverse of the normal
 				// Min..Max check below.
-				if ( chart.IsExpandAxes () )
+				if ( chart.IsYAxisReversed () )
 				{
 					if ( PointC.Y > horizontalCurve.CoordinateSystem.YAxis.Min )
 						return;
@@ -221,7 +221,7 @@ namespace ZALNERO.HIT.TestUI
 				if ( PointC.X > horizontalCurve.CoordinateSystem.XAxis.Max )
 					return;
 
-				if ( chart.IsExpandAxes () )
+				if ( chart.IsYAxisReversed () )
 				{
 					if ( PointC.Y > horizontalCurve.CoordinateSystem.YAxis.Min )
 						return;

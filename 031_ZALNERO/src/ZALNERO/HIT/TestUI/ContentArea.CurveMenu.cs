@@ -482,16 +482,16 @@ namespace ZALNERO.HIT.TestUI
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return chart.IsExpandAxes();
+                return chart.IsYAxisReversed();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 // The axes are only flipped when the state actually changes. Setting the same
                 // value twice would otherwise swap every axis back.
-                if (chart.IsExpandAxes() != value)
+                if (chart.IsYAxisReversed() != value)
                 {
-                    chart.SetExpandAxes(value);
+                    chart.SetYAxisReversed(value);
                     ReapplyAxisLabels();
                 }
             }
@@ -500,7 +500,7 @@ namespace ZALNERO.HIT.TestUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ReapplyAxisLabels()
         {
-            if (chart.IsExpandAxes())
+            if (chart.IsYAxisReversed())
             {
                 double dMax = mainCoordinates.YAxis.Max;
                 double dMin = mainCoordinates.YAxis.Min;
@@ -580,8 +580,8 @@ namespace ZALNERO.HIT.TestUI
             }
             else
             {
-                // The non-expanded branch also swaps Max and Min. ReversedCoordinateSystem only
-                // calls this when the expand state changes, so each call flips the axes relative
+                // The non-reversed branch also swaps Max and Min. ReversedCoordinateSystem only
+                // calls this when the reversed state changes, so each call flips the axes relative
                 // to their previous state.
                 double dMax = mainCoordinates.YAxis.Max;
                 double dMin = mainCoordinates.YAxis.Min;

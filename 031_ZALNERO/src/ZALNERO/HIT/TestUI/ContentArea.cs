@@ -185,10 +185,10 @@ namespace ZALNERO.HIT.TestUI
             double minY = 0;
             maxY = filledCurve.CoordinateSystem.YAxis.Max;
             minY = filledCurve.CoordinateSystem.YAxis.Min;
-            // When expanded axes invert the Y direction, the axis max is stored as the minimum
+            // When the Y axis is reversed, the axis max is stored as the minimum
             // intensity and the min as the maximum, so the stored pair keeps the orientation the
             // test expects.
-            if (chart.IsExpandAxes() && testLogic != null && testLogic.TestDataSet != null)//inverse up/down mode
+            if (chart.IsYAxisReversed() && testLogic != null && testLogic.TestDataSet != null)//inverse up/down mode
             {
                 // Values are truncated to int, so a scrolled axis limit such as 87.6 is stored as
                 // 87.
@@ -197,7 +197,7 @@ namespace ZALNERO.HIT.TestUI
                 testLogic.TestSetup.MinimumChartIntensity = (int)maxY;
                 testLogic.TestSetup.MaximumChartIntensity = (int)minY;
             }
-            else if (!chart.IsExpandAxes() && testLogic != null && testLogic.TestDataSet != null)
+            else if (!chart.IsYAxisReversed() && testLogic != null && testLogic.TestDataSet != null)
             {
                 testLogic.TestDataSet.MinimumChartIntensity = (int)minY;
                 testLogic.TestDataSet.MaximumChartIntensity = (int)maxY;
@@ -212,14 +212,14 @@ namespace ZALNERO.HIT.TestUI
                 {
                     // The null check on logic runs after logic.TestSetup has already been read in
                     // the condition above, so it cannot stop a null entry from throwing there.
-                    if (chart.IsExpandAxes() && logic != null && logic.TestDataSet != null)//inverse up/down mode
+                    if (chart.IsYAxisReversed() && logic != null && logic.TestDataSet != null)//inverse up/down mode
                     {
                         logic.TestDataSet.MinimumChartIntensity = (int)maxY;
                         logic.TestDataSet.MaximumChartIntensity = (int)minY;
                         logic.TestSetup.MinimumChartIntensity = (int)maxY;
                         logic.TestSetup.MaximumChartIntensity = (int)minY;
                     }
-                    else if (!chart.IsExpandAxes() && logic != null && logic.TestDataSet != null)
+                    else if (!chart.IsYAxisReversed() && logic != null && logic.TestDataSet != null)
                     {
                         logic.TestDataSet.MinimumChartIntensity = (int)minY;
                         logic.TestDataSet.MaximumChartIntensity = (int)maxY;

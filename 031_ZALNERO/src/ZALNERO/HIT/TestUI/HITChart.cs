@@ -64,7 +64,7 @@ namespace ZALNERO.HIT.TestUI {
     /// <summary>
     /// If the chart is allowed to increase at the upper limit and/or increase at the lower limit
     /// </summary>
-    private bool m_OnlyYaxisBigger;
+    private bool m_ReverseYAxis;
     /// <summary>
     /// If the label should have AutoGrid lines or not
     /// </summary>
@@ -200,9 +200,9 @@ namespace ZALNERO.HIT.TestUI {
           CoordinateSystem alreadyCheckedCoordinateSystem = coords.Find(cs => cs.YAxis == c.YAxis);
           if (alreadyCheckedCoordinateSystem == null) {
             coords.Add(c);
-            // With expanding axes the directions are swapped: false moves toward MaxValue through
+            // With a reversed Y axis the directions are swapped: false moves toward MaxValue through
             // GetNextValue, and true moves toward MinValue.
-            if (m_OnlyYaxisBigger) {
+            if (m_ReverseYAxis) {
               if (!direction && c.YAxis.Min < YaxisDefines.MaxValue())
                 continue;
               if (direction && c.YAxis.Max > YaxisDefines.MinValue())
@@ -219,7 +219,7 @@ namespace ZALNERO.HIT.TestUI {
       }
 
       foreach (CoordinateSystem c in coords) {
-        if (m_OnlyYaxisBigger) {
+        if (m_ReverseYAxis) {
           if (!direction) {
             if (c.YAxis.Min < YaxisDefines.MaxValue()) {
               c.YAxis.ClearGridLines();
@@ -296,7 +296,7 @@ namespace ZALNERO.HIT.TestUI {
         }
       }
 
-      // Listeners get the direction that was asked for, even when the expanding-axes mode moved
+      // Listeners get the direction that was asked for, even when the reversed Y axis moved
       // the scale the other way.
       if (AxisScaleChanged != null)
         AxisScaleChanged(this, direction);
@@ -321,7 +321,7 @@ namespace ZALNERO.HIT.TestUI {
           CoordinateSystem alreadyCheckedCoordinateSystem = coords.Find(cs => cs.YAxis == c.YAxis);
           if (alreadyCheckedCoordinateSystem == null) {
             coords.Add(c);
-            if (m_OnlyYaxisBigger) {
+            if (m_ReverseYAxis) {
               if (!direction && c.YAxis.Min < YaxisMax)
                 continue;
               if (direction && c.YAxis.Max > YaxisMin)
@@ -338,7 +338,7 @@ namespace ZALNERO.HIT.TestUI {
       }
 
       foreach (CoordinateSystem c in coords) {
-        if (m_OnlyYaxisBigger) {
+        if (m_ReverseYAxis) {
           if (!direction) {
             if (c.YAxis.Min < YaxisMax) {
               c.YAxis.ClearGridLines();
@@ -729,11 +729,11 @@ namespace ZALNERO.HIT.TestUI {
     internal void SetDualGridEnabled(bool value) {
       m_ShowLabelGridLines = value;
     }
-    internal bool IsExpandAxes() {
-      return m_OnlyYaxisBigger;
+    internal bool IsYAxisReversed() {
+      return m_ReverseYAxis;
     }
-    internal void SetExpandAxes(bool value) {
-      m_OnlyYaxisBigger = value;
+    internal void SetYAxisReversed(bool value) {
+      m_ReverseYAxis = value;
     }
     internal bool IsChartEnabled() {
       // This reports the control's Enabled property, not the flag set by SetInteractionEnabled.

@@ -2252,10 +2252,10 @@ namespace ZALNERO.HIT.TestUI
 				{
 					return;
 				}
-				// When the chart reports expanded axes, the Y bounds are compared the other way
+				// When the chart reports a reversed Y axis, the Y bounds are compared the other way
 				// round. In that mode a point counts as inside when it lies between Max and Min,
 				// not between Min and Max.
-				if (((HITChart)this.cursorHorizontalLine.Parent).IsExpandAxes())
+				if (((HITChart)this.cursorHorizontalLine.Parent).IsYAxisReversed())
 				{
 					if (cursorPoint.Y > this.cursorHorizontalLine.CoordinateSystem.YAxis.Min)
 					{
@@ -2330,7 +2330,7 @@ namespace ZALNERO.HIT.TestUI
 				curvePoint = this.cursorHorizontalLine.Parent.GetCurvePosition(this.selectedTestUI.HighlightedCurve, point.X);
 			}
 			List<XYPoint> curveVerticalPoints = new List<XYPoint>();
-			if (((HITChart)this.cursorHorizontalLine.Parent).IsExpandAxes())
+			if (((HITChart)this.cursorHorizontalLine.Parent).IsYAxisReversed())
 			{
 				if (curvePoint.Y > this.cursorHorizontalLine.CoordinateSystem.YAxis.Min)
 				{
