@@ -63,10 +63,10 @@ namespace ZALNERO.REM.SettingsUI
             DialogResponse = new SettingsCommonDialog(pTestSetup.ResponseSetup, CompleteDialogWhenSaved, secretDude, fAvailability);
             DialogInputOutput = new SettingsInputOutputDialog(pTestSetup.InputOutputSetup, CompleteDialogWhenSaved, secretDude);
 
-            // Changes in either tab are forwarded through IsModified, so editing either tab raises
+            // Changes in either tab are forwarded through OnTabSettingsChanged, so editing either tab raises
             // this panel's SettingsChangedEvent and marks it as unsaved.
-            DialogResponse.SettingsChangedEvent +=new TestSetupChangeddelegate(IsModified);
-            DialogInputOutput.SettingsChangedEvent +=new TestSetupChangeddelegate(IsModified);
+            DialogResponse.SettingsChangedEvent +=new TestSetupChangeddelegate(OnTabSettingsChanged);
+            DialogInputOutput.SettingsChangedEvent +=new TestSetupChangeddelegate(OnTabSettingsChanged);
             DialogInputOutput.BackColor = System.Drawing.Color.Transparent;
             DialogInputOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             DialogInputOutput.Location = new System.Drawing.Point(0, 0);
@@ -89,7 +89,7 @@ namespace ZALNERO.REM.SettingsUI
             this.tabPage1.Controls.Add(this.DialogInputOutput);
         }
 
-        void IsModified()
+        void OnTabSettingsChanged()
         {
             SettingsHasChanged();
         }
