@@ -134,7 +134,7 @@ namespace PercentileOverlays
 		{
 			conversionValuesSPLtoHL = converValues;
 			// Data lists are swapped only when switching from SPL to HL or when returning to SPL;
-			// a repeated HL request leaves them to ConvertHLtoSPL in UpdateCurveProcess.
+			// a repeated HL request leaves them to ApplyHLConversion in UpdateCurveProcess.
 			if ((showAsHL == false) || (tick == false))
 			{
 				if (tick)
@@ -215,7 +215,7 @@ namespace PercentileOverlays
 
 					// Runs after smoothing, so in HL view the curves get a conversion of the
 					// current contents of data and reference_data.
-					this.ConvertHLtoSPL();
+					this.ApplyHLConversion();
 
 					this.curve.Hidden = this.testData.HideCurve;
 					this.ReferenceCurve.Hidden = this.testData.HideCurve;
@@ -306,9 +306,9 @@ namespace PercentileOverlays
 		}
 		
 		/// <summary>
-		/// Despite the name, converts SPL to HL into new lists; does nothing in SPL view.
+		/// Converts SPL to HL into new lists; does nothing in SPL view.
 		/// </summary>
-		private void ConvertHLtoSPL()
+		private void ApplyHLConversion()
 		{
             if (showAsHL == false) return;
 
