@@ -35,7 +35,7 @@ namespace App.Measurement
 
         private double ReugValue = double.MaxValue;
 
-        private bool show_gain_curves = false;
+        private bool gain_curves_hidden = false;
 
 
         /// <summary>
@@ -188,9 +188,9 @@ namespace App.Measurement
             GainLineCurve.DataList.Clear();
         }
 
-        private bool ShowGainCurves 
+        private bool GainCurvesHidden 
         {
-            get { return show_gain_curves; }
+            get { return gain_curves_hidden; }
         }
 
         /// <summary>
@@ -198,9 +198,9 @@ namespace App.Measurement
         /// </summary>
         public void SetExternallyHidden(bool value)
         {
-            if (show_gain_curves != value)
+            if (gain_curves_hidden != value)
             {
-                show_gain_curves = value;
+                gain_curves_hidden = value;
                 UpdateCurve(); 
             }
         }
@@ -220,8 +220,8 @@ namespace App.Measurement
               try
                 {
                     // The same hidden state is applied to both curves: either the test data hides
-                    // them or SetExternallyHidden has set show_gain_curves to true.
-                    curve.Hidden = GainLineCurve.Hidden = (testData.HideCurve || this.ShowGainCurves);
+                    // them or SetExternallyHidden has set gain_curves_hidden to true.
+                    curve.Hidden = GainLineCurve.Hidden = (testData.HideCurve || this.GainCurvesHidden);
                     //draws curve
                     if (testData.ColorAsOverlay)
                         curve.Color = Color.Gray;  //if overlayed gray curve will be drawn
