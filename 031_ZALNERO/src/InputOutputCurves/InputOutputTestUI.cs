@@ -13,8 +13,8 @@ namespace InputOutputCurves
         private List<XYPoint> outputMeasurementData;
         private List<XYPoint> gainMeasurementData;
         private List<XYPoint> phaseInputMeasurementData;
-        private List<XYPoint> phaseOutputMeasurementData;
-        private Curve inputMeasurementCurve;
+        private List<XYPoint> gainValuesData;
+        private Curve gainValuesCurve;
         private CoordinateSystem gainCoordinateSystem;
         private bool inputShown = true;
         private bool outputShown;
@@ -34,18 +34,18 @@ namespace InputOutputCurves
             {
                 this.gainCoordinateSystem = gainCoordinateSystem;
                 //Coordinates for the gain curve
-                graph.RemoveCurve(inputMeasurementCurve);
-                inputMeasurementCurve = graph.NewCurve<LineCurve>();
+                graph.RemoveCurve(gainValuesCurve);
+                gainValuesCurve = graph.NewCurve<LineCurve>();
                 // Shares the list that UpdateCurve fills from the gain values, so the smoothed
                 // gain data appears without a reassignment.
-                inputMeasurementCurve.DataList = phaseOutputMeasurementData;
-                inputMeasurementCurve.CoordinateSystem = this.gainCoordinateSystem;
-                inputMeasurementCurve.Color = curve.Color;
-                (inputMeasurementCurve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
-                (inputMeasurementCurve as LineCurve).CurveTextMarker.Text = gainLabelIndex.ToString() + "\u2022" + ZALNERO.HIT.HITCommon.Properties.Resource.textGain
+                gainValuesCurve.DataList = gainValuesData;
+                gainValuesCurve.CoordinateSystem = this.gainCoordinateSystem;
+                gainValuesCurve.Color = curve.Color;
+                (gainValuesCurve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
+                (gainValuesCurve as LineCurve).CurveTextMarker.Text = gainLabelIndex.ToString() + "\u2022" + ZALNERO.HIT.HITCommon.Properties.Resource.textGain
 ;
                 //inserting
-                graph.AddCurve(inputMeasurementCurve);
+                graph.AddCurve(gainValuesCurve);
                 // Both flags are set because a test with gain values shows both curves by default.
                 this.inputShown = true;
                 this.outputShown = true;
@@ -57,7 +57,7 @@ namespace InputOutputCurves
             // Removal runs after UpdateCurve so the data is still refreshed for a later ShowCurve.
             if (!showOutputGainCurve)
             {
-                graph.RemoveCurve(inputMeasurementCurve);
+                graph.RemoveCurve(gainValuesCurve);
             }
             if (!inputCoherenceShow)
             {
@@ -80,7 +80,7 @@ namespace InputOutputCurves
             this.outputMeasurementData = new List<XYPoint>();
             this.gainMeasurementData = new List<XYPoint>();
             this.phaseInputMeasurementData = new List<XYPoint>();
-            this.phaseOutputMeasurementData = new List<XYPoint>();
+            this.gainValuesData = new List<XYPoint>();
             this.inputShown = true;
             this.inputCoherenceShow = true;
             this.outputCoherenceShow = true;
@@ -95,18 +95,18 @@ namespace InputOutputCurves
             curve.DataList = outputMeasurementData;
 
             //Coordinates for output curve
-            inputMeasurementCurve = graph.NewCurve<LineCurve>();
-            inputMeasurementCurve.DataList = phaseOutputMeasurementData;
+            gainValuesCurve = graph.NewCurve<LineCurve>();
+            gainValuesCurve.DataList = gainValuesData;
             // A positive print order draws the gain curve on the input axis, so in print output
             // both curves share one axis.
             if (test.PrintOrder > 0)
-                inputMeasurementCurve.CoordinateSystem = CoordinateSystemInput;
+                gainValuesCurve.CoordinateSystem = CoordinateSystemInput;
             else
-                inputMeasurementCurve.CoordinateSystem = CoordinateSystemOutput;
+                gainValuesCurve.CoordinateSystem = CoordinateSystemOutput;
 
             //inserting
             if (((TestSetupInputOutput)test.Settings).ShowGainValues)
-                graph.AddCurve(inputMeasurementCurve);
+                graph.AddCurve(gainValuesCurve);
 
             //update the curve
             if (testData.MeasurementData.Count > 0)
@@ -127,15 +127,15 @@ namespace InputOutputCurves
                 curve.Color = Color.Black;
             // The gain curve always takes the measured curve's final colour so the pair reads as
             // one test.
-            inputMeasurementCurve.Color = curve.Color;
+            gainValuesCurve.Color = curve.Color;
             (curve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
             (curve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
             (curve as LineCurve).CurveTextMarker.TextColor = curve.Color;
-            (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
-            (inputMeasurementCurve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
-            (inputMeasurementCurve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+            (gainValuesCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
+            (gainValuesCurve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+            (gainValuesCurve as LineCurve).CurveTextMarker.TextColor = curve.Color;
 
-            (inputMeasurementCurve as LineCurve).CurveTextMarker.Font = (curve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
+            (gainValuesCurve as LineCurve).CurveTextMarker.Font = (curve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
             
 
             // For printing, the gain curve gets its own label built from the curve handle and is
@@ -144,12 +144,12 @@ namespace InputOutputCurves
             {
                 if (((InputOutputTest)test).GainValues != null && ((InputOutputTest)test).GainValues.Count > 0)
                 {
-                    inputMeasurementCurve.Color = curve.Color;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Text = test.CurveHandleString + "\u2022" + ZALNERO.HIT.HITCommon.Properties.Resource.textGain
+                    gainValuesCurve.Color = curve.Color;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.Font = new Font(Resources.Times_New_Roman, 8f, FontStyle.Regular, GraphicsUnit.Pixel);
+                    (gainValuesCurve as LineCurve).CurveTextMarker.Text = test.CurveHandleString + "\u2022" + ZALNERO.HIT.HITCommon.Properties.Resource.textGain
 ;
-                    (inputMeasurementCurve as LineCurve).TextMarkerVisible = true;
-                    graph.AddCurve(inputMeasurementCurve);
+                    (gainValuesCurve as LineCurve).TextMarkerVisible = true;
+                    graph.AddCurve(gainValuesCurve);
                 }
             }
             // The measured curve is added last, after its colour and label are complete.
@@ -168,7 +168,7 @@ namespace InputOutputCurves
             {
                 if (showOutputGainCurve)
                 {
-                    graph.AddCurve(inputMeasurementCurve);
+                    graph.AddCurve(gainValuesCurve);
                 }
             }
             // Removal happens after the chained constructor added the curve, so the curve objects
@@ -193,7 +193,7 @@ namespace InputOutputCurves
             this.inputCoherenceShow = inputCurveShow;
             this.outputCoherenceShow = outputCoherenceShow;
             if (!outputCoherenceShow)
-                graph.RemoveCurve(inputMeasurementCurve);
+                graph.RemoveCurve(gainValuesCurve);
             if (!inputCoherenceShow)
                 graph.RemoveCurve(curve);
 
@@ -207,10 +207,10 @@ namespace InputOutputCurves
             // refills the same instance.
             curve.DataList.Clear();
             graph.RemoveCurve(curve);
-            if (inputMeasurementCurve != null)
+            if (gainValuesCurve != null)
             {
-                inputMeasurementCurve.DataList.Clear();
-                graph.RemoveCurve(inputMeasurementCurve);
+                gainValuesCurve.DataList.Clear();
+                graph.RemoveCurve(gainValuesCurve);
             }
         }
         /// <summary>
@@ -233,15 +233,15 @@ namespace InputOutputCurves
                     curve.Hidden = testData.HideCurve;
 
                     //update the gain curve, too
-                    if (inputMeasurementCurve != null)
+                    if (gainValuesCurve != null)
                     {
-                        inputMeasurementCurve.Color = curve.Color;
-                        inputMeasurementCurve.Hidden = testData.HideCurve;
+                        gainValuesCurve.Color = curve.Color;
+                        gainValuesCurve.Hidden = testData.HideCurve;
                     }
                     //update measurement data
                     SmoothDataIntensity(testData.Settings.SmoothingIndex, testData.MeasurementData, ref outputMeasurementData);
                     // Gain values are smoothed into the list the gain curve displays.
-                    SmoothDataIntensity(testData.Settings.SmoothingIndex, ((InputOutputTest)testData).GainValues, ref phaseOutputMeasurementData);
+                    SmoothDataIntensity(testData.Settings.SmoothingIndex, ((InputOutputTest)testData).GainValues, ref gainValuesData);
                     curve.DataChanged();
                 }
                 catch
@@ -253,7 +253,7 @@ namespace InputOutputCurves
                     SmoothDataIntensity(testData.Settings.SmoothingIndex, testData.MeasurementData, ref outputMeasurementData);
                     // Recomputes both lists with index 0 so the curves still show data after a
                     // failure.
-                    SmoothDataIntensity(testData.Settings.SmoothingIndex, ((InputOutputTest)testData).GainValues, ref phaseOutputMeasurementData);
+                    SmoothDataIntensity(testData.Settings.SmoothingIndex, ((InputOutputTest)testData).GainValues, ref gainValuesData);
                 }
             }
         }
@@ -275,12 +275,12 @@ namespace InputOutputCurves
                     (curve as LineCurve).CurveTextMarker.TextColor = curve.Color;
                     // Highlighting the measured curve puts the gain curve back to normal width and
                     // frame-only label, so only one curve is marked.
-                    if (this.inputMeasurementCurve != null)
+                    if (this.gainValuesCurve != null)
                     {
-                        (this.inputMeasurementCurve as LineCurve).LineWidth = 1;
-                        (inputMeasurementCurve as LineCurve).CurveTextMarker.Marked = false;
-                        (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
-                        (inputMeasurementCurve as LineCurve).CurveTextMarker.TextColor = curve.Color;
+                        (this.gainValuesCurve as LineCurve).LineWidth = 1;
+                        (gainValuesCurve as LineCurve).CurveTextMarker.Marked = false;
+                        (gainValuesCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
+                        (gainValuesCurve as LineCurve).CurveTextMarker.TextColor = curve.Color;
                     }
                 }
                 else
@@ -300,10 +300,10 @@ namespace InputOutputCurves
         {
             // Returns an empty array rather than null when there is no gain curve.
             Curve[] result = new Curve[0];
-            if (inputMeasurementCurve != null)
+            if (gainValuesCurve != null)
             {
                 result = new Curve[1];
-                result[0] = inputMeasurementCurve;
+                result[0] = gainValuesCurve;
             }
             return result;
         }
@@ -324,9 +324,9 @@ namespace InputOutputCurves
         public override void RemoveCurve()
         {
             graph.RemoveCurve(curve);
-            if (inputMeasurementCurve != null)
+            if (gainValuesCurve != null)
             {
-                graph.RemoveCurve(inputMeasurementCurve);
+                graph.RemoveCurve(gainValuesCurve);
             }
         }
         /// <summary>
@@ -336,9 +336,9 @@ namespace InputOutputCurves
         {
             // The gain curve is only shown again when the test settings enable gain values.
             graph.AddCurve(curve);
-            if (inputMeasurementCurve != null && ((TestSetupInputOutput)this.TestData.Settings).ShowGainValues)
+            if (gainValuesCurve != null && ((TestSetupInputOutput)this.TestData.Settings).ShowGainValues)
             {
-                graph.AddCurve(inputMeasurementCurve);
+                graph.AddCurve(gainValuesCurve);
             }
         }
         /// <summary>
@@ -361,25 +361,25 @@ namespace InputOutputCurves
         public override void HighlightAdditionalCurve(Curve curve, bool highlight)
         {
             // Ignores curves that are not this test's gain curve.
-            if (curve == this.inputMeasurementCurve)
+            if (curve == this.gainValuesCurve)
             {
                 if (highlight)
                 {
                     // Unhighlights the measured curve first so the two curves are never marked
                     // together.
                     this.HighlightCurve = false;
-                    (this.inputMeasurementCurve as LineCurve).LineWidth = 3;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Marked = true;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
+                    (this.gainValuesCurve as LineCurve).LineWidth = 3;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.Marked = true;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.FillColor = Color.FromArgb(50, Color.Orange);
+                    (gainValuesCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FilledRectangle;
                     // Marks the gain axis along with the gain curve.
                     this.gainCoordinateSystem.Marked = true;
                 }
                 else
                 {
-                    (this.inputMeasurementCurve as LineCurve).LineWidth = 1;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Marked = false;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
+                    (this.gainValuesCurve as LineCurve).LineWidth = 1;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.Marked = false;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.TextBoxStyle = TextBoxStyle.FrameOnly;
                     this.gainCoordinateSystem.Marked = false;
                 }
             }
@@ -395,8 +395,8 @@ namespace InputOutputCurves
                 if ((curve as LineCurve).CurveTextMarker.Marked)
                     return curve;
                 // Relies on the gain curve existing, which both base constructors ensure.
-                if ((inputMeasurementCurve as LineCurve).CurveTextMarker.Marked)
-                    return inputMeasurementCurve;
+                if ((gainValuesCurve as LineCurve).CurveTextMarker.Marked)
+                    return gainValuesCurve;
                 // Returns null when neither curve is marked.
                 return null;
             }
@@ -411,7 +411,7 @@ namespace InputOutputCurves
             // label.
             base.MakeCurveLabelsMovable(movable);
             InputOutputTest it = (InputOutputTest)this.TestData;
-            if (this.inputMeasurementCurve == null)
+            if (this.gainValuesCurve == null)
                 return;
             // A stored label position of (0,0) counts as none, so the label is only placed when X
             // or Y is positive.
@@ -419,22 +419,22 @@ namespace InputOutputCurves
             {
                 // With a stored position, automatic placement is turned off while movable so the
                 // label stays where the user put it.
-                if (this.inputMeasurementCurve.GetType() == typeof(LineCurve))
+                if (this.gainValuesCurve.GetType() == typeof(LineCurve))
                 {
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.AutoMarkerPosition = !movable;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.AutoMarkerStartPosition = !movable;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.Position  = new XYPoint(it.LabelGainCoordinates.X, it.LabelGainCoordinates.Y);
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.XPositionMoveable = movable;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.YPositionMoveable = movable;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.AutoMarkerPosition = !movable;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.AutoMarkerStartPosition = !movable;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.Position  = new XYPoint(it.LabelGainCoordinates.X, it.LabelGainCoordinates.Y);
+                    (gainValuesCurve as LineCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.YPositionMoveable = movable;
                 }
                 //barcurve
                 else if (this.curve.GetType() == typeof(BarCurve))
                 {
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.AutoMarkerPosition = !movable;
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.AutoMarkerStartPosition = !movable;
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.Position = new XYPoint(it.LabelGainCoordinates.X, it.LabelGainCoordinates.Y);
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.XPositionMoveable = movable;
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.YPositionMoveable = movable;
+                    (gainValuesCurve as BarCurve).CurveTextMarker.AutoMarkerPosition = !movable;
+                    (gainValuesCurve as BarCurve).CurveTextMarker.AutoMarkerStartPosition = !movable;
+                    (gainValuesCurve as BarCurve).CurveTextMarker.Position = new XYPoint(it.LabelGainCoordinates.X, it.LabelGainCoordinates.Y);
+                    (gainValuesCurve as BarCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (gainValuesCurve as BarCurve).CurveTextMarker.YPositionMoveable = movable;
                 }
             }
             else
@@ -443,14 +443,14 @@ namespace InputOutputCurves
                 // changes.
                 if (this.curve.GetType() == typeof(LineCurve))
                 {
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.XPositionMoveable = movable;
-                    (inputMeasurementCurve as LineCurve).CurveTextMarker.YPositionMoveable = movable;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (gainValuesCurve as LineCurve).CurveTextMarker.YPositionMoveable = movable;
                 }
                 //barcurve
                 else if (this.curve.GetType() == typeof(BarCurve))
                 {
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.XPositionMoveable = movable;
-                    (inputMeasurementCurve as BarCurve).CurveTextMarker.YPositionMoveable = movable;
+                    (gainValuesCurve as BarCurve).CurveTextMarker.XPositionMoveable = movable;
+                    (gainValuesCurve as BarCurve).CurveTextMarker.YPositionMoveable = movable;
                 }
             }
         }
