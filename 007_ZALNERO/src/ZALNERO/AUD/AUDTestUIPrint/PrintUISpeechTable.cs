@@ -345,26 +345,26 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                             //HUIT-3855 - only in the case of dual mono, we won't know where and when we will play with the left/right channel.
                             if (data.DualChannelCh1 || data.DualChannelCh2)
                             {
-                                string ch1Database = "";
-                                string ch2Database = "";
+                                string leftEarIntensities = "";
+                                string rightEarIntensities = "";
 
                                 string intensityCh1 = InVal(examPoint.IntensityCh1);
                                 string intensityCh2 = InVal(examPoint.IntensityCh2);
 
                                 if (data.DualChannelCh1)
                                 {
-                                    ch1Database = intensityCh1;
-                                    ch2Database = intensityCh1;
+                                    leftEarIntensities = intensityCh1;
+                                    rightEarIntensities = intensityCh1;
                                 }
                                 else
                                 {
                                     if (data.EarSideInCh1 == EarSide.Left)
                                     {
-                                        ch1Database = intensityCh1;
+                                        leftEarIntensities = intensityCh1;
                                     }
                                     else
                                     {
-                                        ch2Database = intensityCh1;
+                                        rightEarIntensities = intensityCh1;
                                     }
                                 }
 
@@ -374,39 +374,39 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                                 {
                                     if (data.DualChannelCh2)
                                     {
-                                        if (ch1Database.Length > 0)
+                                        if (leftEarIntensities.Length > 0)
                                         {
-                                            ch1Database += ";";
+                                            leftEarIntensities += ";";
                                         }
-                                        if (ch2Database.Length > 0)
+                                        if (rightEarIntensities.Length > 0)
                                         {
-                                            ch2Database += ";";
+                                            rightEarIntensities += ";";
                                         }
-                                        ch1Database += intensityCh2;
-                                        ch2Database += intensityCh2;
+                                        leftEarIntensities += intensityCh2;
+                                        rightEarIntensities += intensityCh2;
                                     }
                                     else
                                     {
                                         if (data.EarSideInCh2 == EarSide.Left)
                                         {
-                                            if (ch1Database.Length > 0)
+                                            if (leftEarIntensities.Length > 0)
                                             {
-                                                ch1Database += ";";
+                                                leftEarIntensities += ";";
                                             }
-                                            ch1Database += intensityCh2;
+                                            leftEarIntensities += intensityCh2;
                                         }
                                         else
                                         {
-                                            if (ch2Database.Length > 0)
+                                            if (rightEarIntensities.Length > 0)
                                             {
-                                                ch2Database += ";";
+                                                rightEarIntensities += ";";
                                             }
-                                            ch2Database += intensityCh2;
+                                            rightEarIntensities += intensityCh2;
                                         }
                                     }
                                 }
 
-                                intensityValue = ch1Database + " / " + ch2Database;
+                                intensityValue = leftEarIntensities + " / " + rightEarIntensities;
                             }
 
                             // int.MinValue + 1 is a separate marker for the legacy-instrument
@@ -524,26 +524,26 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                         //HUIT-3855 - only in the case of dual mono, we won't know where and when we will play with the left/right channel.
                         if (data.DualChannelCh1 || data.DualChannelCh2)
                         {
-                            string ch1Database = "";
-                            string ch2Database = "";
+                            string leftEarIntensities = "";
+                            string rightEarIntensities = "";
 
                             string intensityCh1 = InVal(examPoint.IntensityCh1);
                             string intensityCh2 = InVal(examPoint.IntensityCh2);
 
                             if (data.DualChannelCh1)
                             {
-                                ch1Database = intensityCh1;
-                                ch2Database = intensityCh1;
+                                leftEarIntensities = intensityCh1;
+                                rightEarIntensities = intensityCh1;
                             }
                             else
                             {
                                 if (data.EarSideInCh1 == EarSide.Left)
                                 {
-                                    ch1Database = intensityCh1;
+                                    leftEarIntensities = intensityCh1;
                                 }
                                 else
                                 {
-                                    ch2Database = intensityCh1;
+                                    rightEarIntensities = intensityCh1;
                                 }
                             }
 
@@ -553,39 +553,39 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                             {
                                 if (data.DualChannelCh2)
                                 {
-                                    if (ch1Database.Length > 0)
+                                    if (leftEarIntensities.Length > 0)
                                     {
-                                        ch1Database += ";";
+                                        leftEarIntensities += ";";
                                     }
-                                    if (ch2Database.Length > 0)
+                                    if (rightEarIntensities.Length > 0)
                                     {
-                                        ch2Database += ";";
+                                        rightEarIntensities += ";";
                                     }
-                                    ch1Database += intensityCh2;
-                                    ch2Database += intensityCh2;
+                                    leftEarIntensities += intensityCh2;
+                                    rightEarIntensities += intensityCh2;
                                 }
                                 else
                                 {
                                     if (data.EarSideInCh2 == EarSide.Left)
                                     {
-                                        if (ch1Database.Length > 0)
+                                        if (leftEarIntensities.Length > 0)
                                         {
-                                            ch1Database += ";";
+                                            leftEarIntensities += ";";
                                         }
-                                        ch1Database += intensityCh2;
+                                        leftEarIntensities += intensityCh2;
                                     }
                                     else
                                     {
-                                        if (ch2Database.Length > 0)
+                                        if (rightEarIntensities.Length > 0)
                                         {
-                                            ch2Database += ";";
+                                            rightEarIntensities += ";";
                                         }
-                                        ch2Database += intensityCh2;
+                                        rightEarIntensities += intensityCh2;
                                     }
                                 }
                             }
 
-                            intensityValue = ch1Database + " / " + ch2Database;
+                            intensityValue = leftEarIntensities + " / " + rightEarIntensities;
                         }
                         // Here the status text is applied after the channel values, so
                         // could-not-test and no-response replace any channel pair.
