@@ -64,7 +64,7 @@ namespace ZenveNo.Data.DataConverter
                 return;
             // True when the curve starts below zero. CheckOpenCondition then expects pressure to
             // rise; for a start at or above zero it expects pressure to fall.
-            bool isPositive = Etf2Points[0].Pressure < 0;
+            bool startsBelowZero = Etf2Points[0].Pressure < 0;
 
             int currentOpEtf = GetEtfOpenById(currentEtf);
             int currentClEtf = GetEtfCloseById(currentEtf);
@@ -83,7 +83,7 @@ namespace ZenveNo.Data.DataConverter
 
                 if (findOpen)
                 {
-                    if (CheckOpenCondition(i, isPositive))
+                    if (CheckOpenCondition(i, startsBelowZero))
                     {
                         measuredOpenEtf[currentEtf] = Etf2Points[i].Time;
                         findOpen = false;
@@ -92,7 +92,7 @@ namespace ZenveNo.Data.DataConverter
                 }
                 else
                 {
-                    if (CheckNextCondition(i, isPositive))
+                    if (CheckNextCondition(i, startsBelowZero))
                     {
                         measuredCloseEtf[currentEtf] = Etf2Points[i].Time;
                         // A closing moves on to the next event. Index 3 makes GetEtfOpenById
@@ -136,7 +136,7 @@ namespace ZenveNo.Data.DataConverter
         /// pressure must fall, e.g. 120 to 110 (delta 10). For a negative start it must rise, e.g.
         /// -120 to -110.
         /// </summary>
-        private bool CheckOpenCondition(int i, bool isPositive)
+        private bool CheckOpenCondition(int i, bool startsBelowZero)
         {
             const int pointsUntilCheck = 1;
             const int deltaPressureOffsetCheck = 5;
@@ -147,9 +147,9 @@ namespace ZenveNo.Data.DataConverter
             for (int k = 0; k < pointsUntilCheck; ++k)
             {
                 int currentDeltaP = Etf2Points[i+k].Pressure - Etf2Points[i+k+1].Pressure;
-                if (!isPositive && currentDeltaP <= deltaPressureOffsetCheck)
+                if (!startsBelowZero && currentDeltaP <= deltaPressureOffsetCheck)
                     return false;
-                if (isPositive && currentDeltaP >= -deltaPressureOffsetCheck)
+                if (startsBelowZero && currentDeltaP >= -deltaPressureOffsetCheck)
                     return false;
             }
             return true;
@@ -158,7 +158,7 @@ namespace ZenveNo.Data.DataConverter
         /// A closing uses the reverse difference with a threshold of 1. The pressure must move
         /// against the opening direction by at least 2 per sample.
         /// </summary>
-        private bool CheckNextCondition(int i, bool isPositive)
+        private bool CheckNextCondition(int i, bool startsBelowZero)
         {
             const int pointsUntilCheck = 1;
             const int deltaPressureOffsetCheck = 1;
@@ -169,9 +169,9 @@ namespace ZenveNo.Data.DataConverter
             for (int k = 0; k < pointsUntilCheck; ++k)
             {
                 int currentDeltaP = Etf2Points[i+k+1].Pressure - Etf2Points[i+k].Pressure;
-                if (!isPositive && currentDeltaP <= deltaPressureOffsetCheck)
+                if (!startsBelowZero && currentDeltaP <= deltaPressureOffsetCheck)
                     return false;
-                if (isPositive && currentDeltaP >= -deltaPressureOffsetCheck)
+                if (startsBelowZero && currentDeltaP >= -deltaPressureOffsetCheck)
                     return false;
             }
             return true;
