@@ -15,7 +15,7 @@ namespace Measurement
         private ConductionTypes _conduction;
         private SubMeasurementTypes _subMeasurementType;
         private SpeechMeasurementTypes _speechMeasurementType;
-        private THCondidtion _isAided;
+        private THCondidtion _condition;
         private ThresholdStatus _heardStatus;
         private bool _isMasked;
         private bool _isBSAMasked;
@@ -30,13 +30,13 @@ namespace Measurement
         /// </summary>
         public ThresholdInfoSnapshot(TestType testType, ZenveNo.GeneralSuiteAndModuleInterface.EarSide earSide, ConductionTypes conduction,
                                      SubMeasurementTypes subMeasurementType, SpeechMeasurementTypes speechMeasurementType,
-                                     THCondidtion isAided, ThresholdStatus heardStatus, bool isMasked, bool isBSAMasked)
+                                     THCondidtion condition, ThresholdStatus heardStatus, bool isMasked, bool isBSAMasked)
         {
             _testType = testType;
             _earSide = earSide;
             _conduction = conduction;
             // Assignment order has no effect; each field is set once and all are independent.
-            _isAided = isAided;
+            _condition = condition;
             _heardStatus = heardStatus;
             _isMasked = isMasked;
             _isBSAMasked = isBSAMasked;
@@ -101,8 +101,8 @@ namespace Measurement
         public THCondidtion IsAided
         {
             // Despite the name, this holds an aided or unaided condition, not a bool.
-            get { return _isAided; }
-            set { _isAided = value; }
+            get { return _condition; }
+            set { _condition = value; }
         }
 
         /// <summary>

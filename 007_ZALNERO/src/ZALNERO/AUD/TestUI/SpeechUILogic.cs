@@ -653,7 +653,7 @@ namespace ZALNERO.AUD.TestUI
             private readonly SpeechMeasurementTypes m_SpeechMeasurementType;
             private readonly SubMeasurementTypes m_SubMeasurementType;
 
-            private readonly THCondidtion m_IsAided;
+            private readonly THCondidtion m_Condition;
 			private readonly ThresholdStatus m_HeardStatus;
 			private readonly bool m_IsMasked;
 
@@ -669,7 +669,7 @@ namespace ZALNERO.AUD.TestUI
                 }
 
                 m_SubMeasurementType = theTestData.SubMeasurementType;
-                m_IsAided = theTestData.THCondition;
+                m_Condition = theTestData.THCondition;
 				m_HeardStatus = thePoint.Status;
 				m_IsMasked = isMasked;
 			}
@@ -679,7 +679,7 @@ namespace ZALNERO.AUD.TestUI
 			public ConductionTypes Conduction { get { return m_ConductionTypes; } }
 			public SpeechMeasurementTypes SpeechMeasurementType { get { return m_SpeechMeasurementType; } }
 			public SubMeasurementTypes SubMeasurementType { get { return m_SubMeasurementType; } }
-			public THCondidtion IsAided { get { return m_IsAided; } }
+			public THCondidtion IsAided { get { return m_Condition; } }
 			public ThresholdStatus HeardStatus { get { return m_HeardStatus; } }
 			public bool IsMasked { get { return m_IsMasked; } }
             public bool IsBSAMasked { get { return false; } }
