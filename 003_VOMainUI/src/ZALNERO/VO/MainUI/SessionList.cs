@@ -99,7 +99,7 @@ namespace ZALNERO.VO.MainUI
         /// <param name="createDateTime">The create date time.</param>
         public bool GotoDateTime(DateTime createDateTime)
         {
-            bool _wheretofindTheDate = false;
+            bool dateFound = false;
             if (_main.SessionLogic.HistoricalSessions != null)
             {
                 // Searching from the end means that when several sessions share a creation time,
@@ -112,7 +112,7 @@ namespace ZALNERO.VO.MainUI
                         // This raises OnSelectedIndexChanged, which loads and activates the
                         // session.
                         this.SelectedIndex = item;
-                        _wheretofindTheDate = true;
+                        dateFound = true;
                         break;
                     }
                 }
@@ -120,7 +120,7 @@ namespace ZALNERO.VO.MainUI
             Parent.Focus();
             // False when there are no historical sessions or no exact match; the selection is then
             // left unchanged.
-            return _wheretofindTheDate;
+            return dateFound;
         }
 
         //***********************************************************************
