@@ -105,21 +105,20 @@ namespace ZenveNo.Data.DataConverter
                 side = "LE";
             }
             System.Collections.Generic.List<Etf1Point> aux = null;
-            string DecayLevel = "";
+            string pressureText = "";
             // The index chooses the curve and its pressure: 1 gives Curve1 and Pressure1, 2 gives
             // Curve2 and Pressure2, and any other value gives Curve3 and Pressure3. The local
-            // DecayLevel hides the field of the same name and carries that pressure into the
-            // Pressure element.
+            // pressureText carries that pressure into the Pressure element.
             if (index == 1) {
                 aux = Curve1;
-                DecayLevel = this.Pressure1.ToString();
+                pressureText = this.Pressure1.ToString();
             }
             else if (index == 2) {
                 aux = Curve2;
-                DecayLevel = this.Pressure2.ToString();
+                pressureText = this.Pressure2.ToString();
             } else {
                 aux = Curve3;
-                DecayLevel = this.Pressure3.ToString();
+                pressureText = this.Pressure3.ToString();
             }
 
             XmlHelper.AddElement(parent, "Side", side);
@@ -127,7 +126,7 @@ namespace ZenveNo.Data.DataConverter
             // Volume is held in mm3 and written divided by 1000 (cm3, ml). For example, 1250
             // becomes 1.25.
             XmlHelper.AddElement(parent, "Volume", IAConvert.GetString(Volume / 1000.0, 4));
-            XmlHelper.AddElement(parent, "Pressure", DecayLevel);
+            XmlHelper.AddElement(parent, "Pressure", pressureText);
 			XmlHelper.AddElement(parent, "_unit_PumpSpeed", "_unit_PumpSpeed");
 			// PumpSpeed, DecayLevel and TestSignal are fixed values here; the fields of this
 			// object are not used for them.
