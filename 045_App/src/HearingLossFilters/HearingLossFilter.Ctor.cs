@@ -14,7 +14,7 @@ namespace HearingLossFilters
 			: base(sender)
 		{
 			calrodorDevice = device;
-			startupVersion = channelMask;
+			channelBit = channelMask;
 			xducerControl = output;
 			hearingLossAttenuation = new short[hearingLossFrequencies.Count];
 		}

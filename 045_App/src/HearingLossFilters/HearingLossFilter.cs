@@ -21,7 +21,7 @@ namespace HearingLossFilters
 	internal partial class HearingLossFilter : HardwareConnection, IFilter
 	{
 		private readonly CalrodorDevice calrodorDevice;
-		private readonly int startupVersion;
+		private readonly int channelBit;
 
 		private readonly OutputChannel xducerControl;
 
@@ -94,14 +94,14 @@ namespace HearingLossFilters
 			if ((_filter & FilterType.HearingLosses) != 0)
 			{
 				Parameters p = new Parameters();
-				// The payload is startupVersion first, then the seven attenuations in frequency
+				// The payload is channelBit first, then the seven attenuations in frequency
 				// order from 125 Hz to 8000 Hz.
-				p.Write<short>(startupVersion);
+				p.Write<short>(channelBit);
 				foreach (short i in hearingLossAttenuation) p.Write<short>(i);
 				connection.SendParameters(CommandCode.PTAEditSetValues, ref p);
 			}
 
-			connection.SendValues(CommandCode.PTAEditSetFilter, new object[] { startupVersion, _filter });
+			connection.SendValues(CommandCode.PTAEditSetFilter, new object[] { channelBit, _filter });
 		}
 		#endregion
 
@@ -115,7 +115,7 @@ namespace HearingLossFilters
 			Coupler = Coupler.None;
 			xducerControl.SetTransducerType(HwTransducerType.Unspecified);
 			connection.SendValues(CommandCode.CommonHardwareTransducerSetSelectedTransduction, new object[] { Coupler.None });
-			connection.SendValues(CommandCode.PTAEditSetFilter, new object[] { startupVersion, FilterType.None });
+			connection.SendValues(CommandCode.PTAEditSetFilter, new object[] { channelBit, FilterType.None });
 		}
 		#endregion
 	}
