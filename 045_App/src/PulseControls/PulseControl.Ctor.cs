@@ -13,7 +13,7 @@ namespace PulseControls
 			: base(sender)
 		{
 			_channel = channel;
-			_startupVersion = channelMask;
+			_channelBit = channelMask;
 			_toneSwitchPulseOnTime = 500;
 			_toneSwitchPulseOffTime = 500;
 		}

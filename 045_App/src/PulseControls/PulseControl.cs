@@ -14,7 +14,7 @@ namespace PulseControls
 	internal partial class PulseControl : HardwareConnection, IPulse
 	{
 		private readonly AudiometerChannel _channel;
-		private readonly int _startupVersion;
+		private readonly int _channelBit;
 
 		private PulseMode _toneSwitchPulseMode;
 		private ZenveNo.GeneralHardware.Audiometer.PulseType _toneSwitchPulseType;
@@ -64,9 +64,9 @@ namespace PulseControls
 			set
 			{
 				_amPulseActive = value;
-				// The enable flag comes from the channel, derived from startupVersion and the new
+				// The enable flag comes from the channel, derived from _channelBit and the new
 				// state.
-				int flag = _channel.QueryChannel(_startupVersion, _amPulseActive);
+				int flag = _channel.QueryChannel(_channelBit, _amPulseActive);
 				connection.SendValues(CommandCode.ImmiSetPulsedEnable, new object[] { flag });
 			}
 		}
@@ -93,7 +93,7 @@ namespace PulseControls
 			if (_toneSwitchPulseType == ZenveNo.GeneralHardware.Audiometer.PulseType.AmPulse)
 			{
 				// The AM level goes in hundredths of a dB, so 1.5 becomes 150.
-				connection.SendValues(CommandCode.ImmiSetAMPulseSettings, new object[] { _startupVersion, _toneSwitchPulseOnTime, _toneSwitchPulseOffTime, _toneSwitchPulseMode, _amPulseLevel * 100d });
+				connection.SendValues(CommandCode.ImmiSetAMPulseSettings, new object[] { _channelBit, _toneSwitchPulseOnTime, _toneSwitchPulseOffTime, _toneSwitchPulseMode, _amPulseLevel * 100d });
 			}
 			else
 			{
@@ -103,11 +103,11 @@ namespace PulseControls
 				switch (_toneSwitchPulseMode)
 				{
 					case PulseMode.BurstOff:
-						connection.SendValues(CommandCode.ImmiSetPulsedSettings, new object[] { _startupVersion, _toneSwitchPulseOnTime });
+						connection.SendValues(CommandCode.ImmiSetPulsedSettings, new object[] { _channelBit, _toneSwitchPulseOnTime });
 						break;
 					case PulseMode.BurstOn:
 					case PulseMode.On:
-						connection.SendValues(CommandCode.ImmiSetAlternatingPulsedSettings, new object[] { _startupVersion, _toneSwitchPulseOnTime, _toneSwitchPulseOffTime });
+						connection.SendValues(CommandCode.ImmiSetAlternatingPulsedSettings, new object[] { _channelBit, _toneSwitchPulseOnTime, _toneSwitchPulseOffTime });
 						break;
 				}
 			}
