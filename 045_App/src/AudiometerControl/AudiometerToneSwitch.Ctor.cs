@@ -12,7 +12,7 @@ namespace AudiometerControl
 		{
 			calrodorDevice = device;
 			audiometerChannel = channel;
-			channelIndex = channelMask;
+			channelBit = channelMask;
 		}
 	}
 }

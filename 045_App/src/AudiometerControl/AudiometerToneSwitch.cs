@@ -14,7 +14,7 @@ namespace AudiometerControl
 	{
 		private readonly CalrodorHardwareControl.CalrodorDevice calrodorDevice;
 		private readonly AudiometerChannels.AudiometerChannel audiometerChannel;
-		private readonly int channelIndex;
+		private readonly int channelBit;
 		private bool mute;
 		private bool toneSwitch;
 		private ZenveNo.GeneralHardware.Audiometer.ToneSwitchMode mode;
@@ -36,7 +36,7 @@ namespace AudiometerControl
 				{
 					this.connection.SendValues((CommandCode.CommandCode)1557, new object[]
 					{
-						this.channelIndex,
+						this.channelBit,
 						(AudiometerDriver.AudiometerDevice.SwitchState)2
 					});
 				}
@@ -56,7 +56,7 @@ namespace AudiometerControl
 					}
 					this.connection.SendValues((CommandCode.CommandCode)1557, new object[]
 					{
-						this.channelIndex,
+						this.channelBit,
 						(AudiometerDriver.AudiometerDevice.SwitchState)3
 					});
 				}
@@ -90,7 +90,7 @@ namespace AudiometerControl
 				{
 					this.connection.SendValues((CommandCode.CommandCode)1557, new object[]
 					{
-						this.channelIndex,
+						this.channelBit,
 						(AudiometerDriver.AudiometerDevice.SwitchState)1
 					});
 				}
@@ -98,7 +98,7 @@ namespace AudiometerControl
 				{
 					this.connection.SendValues((CommandCode.CommandCode)1557, new object[]
 					{
-						this.channelIndex,
+						this.channelBit,
 						(AudiometerDriver.AudiometerDevice.SwitchState)0
 					});
 				}
