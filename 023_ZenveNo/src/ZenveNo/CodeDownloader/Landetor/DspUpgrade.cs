@@ -284,17 +284,17 @@ namespace ZenveNo.CodeDownloader.Landetor
                 if (baseAddress >= startAddress && baseAddress < startAddress + blockLength)
                 {
                     uint offset = baseAddress - startAddress;
-                    uint unusedBytes;
+                    uint copyLength;
                     if (offset + loadSize > blockLength)
                     {
-                        unusedBytes = blockLength - offset;
+                        copyLength = blockLength - offset;
                     }
                     else
                     {
-                        unusedBytes = loadSize;
+                        copyLength = loadSize;
                     }
-                    ReadMemory(dataBytes, dataType, bytes, offset, unusedBytes);
-                    remainingBytes -= unusedBytes;
+                    ReadMemory(dataBytes, dataType, bytes, offset, copyLength);
+                    remainingBytes -= copyLength;
                 }
                 blockCount++;
             }
