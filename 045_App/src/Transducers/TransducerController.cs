@@ -123,43 +123,43 @@ namespace Transducers
             // Throws KeyNotFoundException for any transducer that is not in the table.
             entry = transducers[o];
 			// Skip all commands when the bits this entry controls already hold its wanted values.
-			// SetFlags acts as the mask of controlled bits and ClearFlags as their wanted values.
+			// ControlledFlags acts as the mask of controlled bits and WantedFlags as their wanted values.
 			// Example: entry 3 (mask ModeMask, value ModeA) with ModeB current sends SetMode
 			// Mode1, but with ModeA current it sends nothing.
-			if( ( currentFlags & entry.SetFlags) != entry.ClearFlags )
+			if( ( currentFlags & entry.ControlledFlags) != entry.WantedFlags )
 			{
-                if ((entry.SetFlags & TransducerFlags.ChannelMask) != 0)
+                if ((entry.ControlledFlags & TransducerFlags.ChannelMask) != 0)
                 {
                     TransducerFlags reverseFlag;
                     // If the entry does not control Reverse, keep the current direction so a
                     // channel change does not flip it.
-                    if ((entry.SetFlags & TransducerFlags.Reverse) != 0)
-						reverseFlag = ( entry.ClearFlags & TransducerFlags.Reverse);
+                    if ((entry.ControlledFlags & TransducerFlags.Reverse) != 0)
+						reverseFlag = ( entry.WantedFlags & TransducerFlags.Reverse);
 					else
 						reverseFlag = ( currentFlags & TransducerFlags.Reverse);
                     Direction direction = reverseFlag == TransducerFlags.Reverse ? Direction.Backward : Direction.Forward;
                     // ChannelA chooses between Channel0 (bit clear) and Channel1 (bit set);
                     // ChannelB below does the same for Channel2 and Channel3.
-                    if ((entry.SetFlags & TransducerFlags.ChannelA) != 0)
+                    if ((entry.ControlledFlags & TransducerFlags.ChannelA) != 0)
                     {
-                        if ((entry.ClearFlags & TransducerFlags.ChannelA) == 0)
+                        if ((entry.WantedFlags & TransducerFlags.ChannelA) == 0)
                             connection.SendValues(CommandCode.SetChannel, ChannelIndex.Channel0, direction);
                         else
                             connection.SendValues(CommandCode.SetChannel, ChannelIndex.Channel1, direction);
                     }
                     
-					if( ( entry.SetFlags & TransducerFlags.ChannelB ) != 0 )
+					if( ( entry.ControlledFlags & TransducerFlags.ChannelB ) != 0 )
 					{
-						if( ( entry.ClearFlags & TransducerFlags.ChannelB ) == 0 )
+						if( ( entry.WantedFlags & TransducerFlags.ChannelB ) == 0 )
 							connection.SendValues(CommandCode.SetChannel, ChannelIndex.Channel2, direction);
 						else
 							connection.SendValues(CommandCode.SetChannel, ChannelIndex.Channel3, direction);
 					}
 				}
                 
-				if( ( entry.SetFlags & TransducerFlags.Switch ) != 0 )
+				if( ( entry.ControlledFlags & TransducerFlags.Switch ) != 0 )
 				{
-					if( ( entry.ClearFlags & TransducerFlags.Switch ) == 0 )
+					if( ( entry.WantedFlags & TransducerFlags.Switch ) == 0 )
 						connection.SendValues(CommandCode.SetSwitch, Toggle.Off);
 					else
 						connection.SendValues(CommandCode.SetSwitch, Toggle.On);
@@ -167,9 +167,9 @@ namespace Transducers
                 
 				// A mode combination other than None, ModeA or ModeB sends no command, yet
 				// currentFlags is still updated below.
-				if( ( entry.SetFlags & TransducerFlags.ModeMask ) != 0 )
+				if( ( entry.ControlledFlags & TransducerFlags.ModeMask ) != 0 )
 				{
-					TransducerFlags mode = ( entry.ClearFlags & TransducerFlags.ModeMask );
+					TransducerFlags mode = ( entry.WantedFlags & TransducerFlags.ModeMask );
 					switch( mode )
 					{
 					case TransducerFlags.None:
@@ -186,30 +186,30 @@ namespace Transducers
 					}
 				}
 				// Clear only the bits this entry controls, then OR in its wanted values. Other
-				// bits keep their state. ClearFlags must stay within SetFlags, or bits outside the
+				// bits keep their state. WantedFlags must stay within ControlledFlags, or bits outside the
 				// mask get set without any command being sent.
-				currentFlags = (TransducerFlags)((int)currentFlags & ~(int)entry.SetFlags );
-				currentFlags = currentFlags | entry.ClearFlags;
+				currentFlags = (TransducerFlags)((int)currentFlags & ~(int)entry.ControlledFlags );
+				currentFlags = currentFlags | entry.WantedFlags;
             }
 			// The output route is returned whether or not any command was sent.
 			return entry.OutputValue;
         }
 
         /// <summary>
-        /// OutputValue is the route. SetFlags is the mask of hardware bits the transducer depends
-        /// on, and ClearFlags is the values those bits must hold.
+        /// OutputValue is the route. ControlledFlags is the mask of hardware bits the transducer depends
+        /// on, and WantedFlags is the values those bits must hold.
         /// </summary>
         private struct TransducerEntry
         {
             public readonly OutputLevel OutputValue;
-            public readonly TransducerFlags SetFlags;
-            public readonly TransducerFlags ClearFlags;
+            public readonly TransducerFlags ControlledFlags;
+            public readonly TransducerFlags WantedFlags;
 
-            public TransducerEntry(OutputLevel o, TransducerFlags am, TransducerFlags an)
+            public TransducerEntry(OutputLevel o, TransducerFlags controlled, TransducerFlags wanted)
             {
                 OutputValue = o;
-                SetFlags = am;
-                ClearFlags = an;
+                ControlledFlags = controlled;
+                WantedFlags = wanted;
             }
         }
     }//class      
