@@ -5,10 +5,10 @@ namespace SymbolLayouts
 	internal class GridCursor
 	{
 		Size size; //the size of each cell
-		int setHeight; //the number of rows
-		int setWidth; //maximum number of columns        
-		int initialSetX; //the current row
-		int initialSetY; //the current column
+		int maxRow; //the number of rows
+		int columnCount; //maximum number of columns        
+		int currentRow; //the current row
+		int currentColumn; //the current column
 
 		public Size GetCellSize()
 		{
@@ -20,57 +20,57 @@ namespace SymbolLayouts
 		}
 		public int GetMaxRow()
 		{
-			return setHeight;
+			return maxRow;
 		}
 		public void SetMaxRow(int value)
 		{
-			setHeight = value;
+			maxRow = value;
 		}
 		public int GetColumnCount()
 		{
-			return setWidth;
+			return columnCount;
 		}
 		public void SetColumnCount(int value)
 		{
-			setWidth = value;
+			columnCount = value;
 		}
 		public int GetColumn()
 		{
-			return initialSetY;
+			return currentColumn;
 		}
 		public void SetColumn(int value)
 		{
-			initialSetY = value;
+			currentColumn = value;
 		}
 		public GridCursor(Size parGridLayoutSize, int numberOfRows, int numberOfCols)
 		{
-			initialSetY = initialSetX = 0;
+			currentColumn = currentRow = 0;
 			size = parGridLayoutSize;
-			setHeight = numberOfRows;
-			setWidth = numberOfCols;
+			maxRow = numberOfRows;
+			columnCount = numberOfCols;
 		}
 		public Rectangle NextCellRectangle()
 		{
 			// x is column times cell width and y is row times cell height, e.g. a 40x20 cell at
 			// column 2, row 1 starts at (80, 20).
-			Rectangle result = new Rectangle(new Point(size.Width * initialSetY, size.Height * initialSetX), size);
+			Rectangle result = new Rectangle(new Point(size.Width * currentColumn, size.Height * currentRow), size);
 			IncrementCounters();
 			return result;
 		}
 		private void IncrementCounters()
 		{
-			++initialSetY; //advance to the next cell
+			++currentColumn; //advance to the next cell
 
-			// Columns wrap at setWidth. A count of 0 or less never matches, so the column would
+			// Columns wrap at columnCount. A count of 0 or less never matches, so the column would
 			// keep growing.
-			if (initialSetY == setWidth)
+			if (currentColumn == columnCount)
 			{ //check to see if we're at the end of the set of columns
-				initialSetY = 0; //reset the column counter               
-				++initialSetX; //advance to the next row
+				currentColumn = 0; //reset the column counter               
+				++currentRow; //advance to the next row
 				//check to see if we're outside the bounds of the rows in our table
-				if (initialSetX > setHeight)
+				if (currentRow > maxRow)
 				{
-					initialSetX = 0; //just in case a number too large is thrown I start anew
+					currentRow = 0; //just in case a number too large is thrown I start anew
 				}
 			}
 		}
@@ -79,7 +79,7 @@ namespace SymbolLayouts
 		/// </summary>
 		public void ResetColumn()
 		{
-			initialSetY = 0;
+			currentColumn = 0;
 		}
 	}
 }
