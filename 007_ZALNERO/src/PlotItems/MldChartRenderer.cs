@@ -370,15 +370,15 @@ namespace PlotItems
         {
             // Only called after the first point, so prevSp is set; null here is a calling error.
             if (prevSp == null) throw new Exception("Programming Error: previous speech point is null and you checking the status");
-            var prevScore = prevSp.Status;
+            var prevStatus = prevSp.Status;
             // Both branches apply the same test, so the masked flag has no effect: the points are
             // joined only when neither is NoResponse.
             if (spLast.HasMaskedThreshold)
             {
-                if (spLast.Status != ThresholdStatus.NoResponse && prevScore != ThresholdStatus.NoResponse)
+                if (spLast.Status != ThresholdStatus.NoResponse && prevStatus != ThresholdStatus.NoResponse)
                     return true;
             }
-            else if (spLast.Status != ThresholdStatus.NoResponse && prevScore != ThresholdStatus.NoResponse)
+            else if (spLast.Status != ThresholdStatus.NoResponse && prevStatus != ThresholdStatus.NoResponse)
                 return true;
             return false;
         }
