@@ -663,7 +663,7 @@ namespace ZALNERO.AUD.SettingsUI
         private void comboBoxInputChannel1_SelectedIndexChanged(object sender, EventArgs e)
         {
             var input = comboBoxInputChannel1.SelectedItem as EnumWrapper<InputChannel>;
-            comboBoxInputChannel2.Enabled = input == null || !IsChannelTenSelected(input);
+            comboBoxInputChannel2.Enabled = input == null || !IsStereoSelected(input);
             SettingsChanged();
         }
 

@@ -24,10 +24,9 @@ namespace ZALNERO.AUD.SettingsUI
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool IsChannelTenSelected(ZenveNo.Logic.Tools.EnumWrapper<ZALNERO.AUD.AUDCommon.Enums.InputChannel> i)
+        private static bool IsStereoSelected(ZenveNo.Logic.Tools.EnumWrapper<ZALNERO.AUD.AUDCommon.Enums.InputChannel> i)
         {
-            // Converts the wrapped value to InputChannel and returns true only when it is Stereo,
-            // despite the method's name.
+            // Converts the wrapped value to InputChannel and returns true only when it is Stereo.
             return (InputChannel)i == InputChannel.Stereo;
         }
     }
