@@ -99,24 +99,24 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
         /// </summary>
         private void SwitchStepSize(int state)
         {
-            int newStepsize;
+            int newStepSizeIndex;
             switch (state)
             {
                 default:
                     return;
                 case 0:
-                    newStepsize = 28;
+                    newStepSizeIndex = 28;
                     break;
                 case 1:
-                    newStepsize = 29;
+                    newStepSizeIndex = 29;
                     break;
                 case 2:
-                    newStepsize = 30;
+                    newStepSizeIndex = 30;
                     break;
             }
             SetSingleLed(stepSizeIndex, StandardIndicatorState.Off);
-            SetSingleLed(newStepsize, StandardIndicatorState.Full);
-            stepSizeIndex = newStepsize;
+            SetSingleLed(newStepSizeIndex, StandardIndicatorState.Full);
+            stepSizeIndex = newStepSizeIndex;
         }
 
  
