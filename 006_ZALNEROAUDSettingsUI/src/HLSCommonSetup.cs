@@ -392,8 +392,7 @@ namespace ZALNERO.AUD.SettingsUI
             {
                 // Goes through the enum wrapper the combo was filled with. The item comes from
                 // Items, so the cast matches.
-                InputChannel wrapper = (InputChannel)(EnumWrapper<InputChannel>)cb_Channel1.SelectedItem;
-                return wrapper;
+                return (InputChannel)(EnumWrapper<InputChannel>)cb_Channel1.SelectedItem;
             }
         }
 
@@ -404,8 +403,7 @@ namespace ZALNERO.AUD.SettingsUI
         {
             get
             {
-                InputChannel wrapper = (InputChannel)(EnumWrapper<InputChannel>)cb_Channel2.SelectedItem;
-                return wrapper;
+                return (InputChannel)(EnumWrapper<InputChannel>)cb_Channel2.SelectedItem;
             }
         }
 
