@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Threading;
 using Xunit;
@@ -151,6 +152,23 @@ namespace Suite.Tests
             string xml = "<Commands><Command Id='0105' Name='SetLevel'><Parameter Name='Level' Type='Uint16Hex'/></Command></Commands>";
 
             Assert.Throws<NotSupportedException>(() => new CommandsFromXML(new CommandFile(device.HardwareTypeId, xml), device));
+        }
+
+        /// <summary>
+        /// A telegram line of the log, with date, time and protocol label before the bytes, adds
+        /// its command to the script.
+        /// </summary>
+        [Fact]
+        public void LogTelegramLineAddsItsCommandToTheScript()
+        {
+            var device = new SimulatedCommunication("Sim");
+            var processor = new RawLogProcessor(new CommandFile(device.HardwareTypeId, SetLevel), device);
+
+            processor.ProcessLog("Senden CIFX > TELEGRAM: 5.3.2008  14:27:19.461UDPIP:PAC 05 01 01 00 D8 FF 00 00 00 00 00 00 00 00 00 00\r\n");
+
+            var interpreter = (ScriptInterpreter)typeof(RawLogProcessor)
+                .GetField("m_ScriptInterpreter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(processor);
+            Assert.StartsWith("0105 ", interpreter.Script.ScriptLines.Single().ToString());
         }
     }
 }

@@ -45,9 +45,9 @@ namespace ZenveNo.StandardCommunication.Tools
                     pos = line.IndexOf("TELEGRAM:", pos);
                     if (pos != -1)
                     {
-                        // pos + 5 points into "TELEGRAM:", so LogPacket receives the text starting
-                        // at "RAM:" plus the rest of the line.
-                        var packetInfo = new LogPacket(line.Substring(pos + 5));
+                        // The bytes follow the protocol label after the time ("UDPIP:PAC" above), so
+                        // LogPacket receives the text after the first space behind the line's last colon.
+                        var packetInfo = new LogPacket(line.Substring(line.IndexOf(' ', line.LastIndexOf(':')) + 1));
                         ushort command = packetInfo.GetCommand();
                         // For command 15 (echo) the first parameter word is read and the parameter
                         // position reset, and that echoed command is passed on below.
@@ -88,9 +88,8 @@ namespace ZenveNo.StandardCommunication.Tools
             public LogPacket(string line)
             {
                 line = line.Trim();
-                // Removes every run of three spaces; a single space between bytes remains and
-                // counts toward the expected length.
-                line = line.Replace("   ", ""); // durch PC-Interface protokolliert?
+                // Removes the spaces between the bytes, single ones as above or runs of three.
+                line = line.Replace(" ", ""); // durch PC-Interface protokolliert?
                 // Only exactly 32 or 64 characters are accepted; anything else throws
                 // FormatException, which ProcessLog does not catch.
                 if (line.Length != 32 && line.Length != 64)
