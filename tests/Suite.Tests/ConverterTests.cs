@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Text;
 using System.Xml;
 using Xunit;
@@ -297,6 +298,29 @@ namespace Suite.Tests
             Assert.Equal(67, octave.FindClosestFrequency(65, 12));
             Assert.Equal(200, octave.FindClosestIndex(25000, 3));
             Assert.Equal(20000, octave.FindClosestFrequency(25000, 24));
+        }
+
+        /// <summary>
+        /// A rejected report whose completion state carries a D_4_B_MA element converts: the
+        /// element's result code and its reference are written.
+        /// </summary>
+        [Fact]
+        public void ReportWithACompletionElementConverts()
+        {
+            Type type = typeof(AudConverter).Assembly.GetType("ElementMapping.XmlElementConverter", true);
+            object converter = Activator.CreateInstance(type, true);
+            object header = Activator.CreateInstance(typeof(AudConverter).Assembly.GetType("Headers.ReportHeader", true), true);
+            XmlDocument source = Xml(
+                "<UserRejectSCO><D_1_MA>3</D_1_MA><D_4_B_MA A_12_A_MA='A7'><B_4_A_MA>R-1</B_4_A_MA></D_4_B_MA>" +
+                "<CommonInformation/></UserRejectSCO>");
+            XmlDocument target = Xml("<Issue/>");
+            object[] arguments = { source.DocumentElement, target.DocumentElement, header, null };
+
+            type.GetMethod("ConvertElement", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(converter, arguments);
+
+            XmlElement element = (XmlElement)arguments[3];
+            Assert.Equal("A7", element.SelectSingleNode("OperationalS_DT").InnerText);
+            Assert.Equal("R-1", element.SelectSingleNode("OperationalReferenceRe_US").InnerText);
         }
     }
 }

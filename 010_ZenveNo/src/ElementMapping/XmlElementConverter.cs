@@ -138,7 +138,7 @@ namespace ElementMapping
 
         /// <summary>
         /// A null element gives an empty string rather than an error. Any element name other than
-        /// the three cases raises FormatException.
+        /// the cases below raises FormatException.
         /// </summary>
         internal string ReadTypeName(XmlElement element)
         {
@@ -153,6 +153,7 @@ namespace ElementMapping
             {
                 case "EX_4_MA":
                 case "ReportFlow":
+                case "D_4_B_MA":
                     {
                         Profiletype = ConvertOrKeep(element.GetAttribute("A_12_A_MA"), ConverterBase.ResultCodeMap);
                         break;
