@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -129,6 +130,23 @@ namespace Suite.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
+        /// The embedded form looks for both instrument families, so the unit is listed twice and
+        /// none is selected: nothing can be sent until one is chosen.
+        /// </summary>
+        [Fact]
+        public void FormWithoutASelectedUnitKeepsSendOff()
+        {
+            using (MainForm form = new MainForm(new System.Windows.Forms.Panel()))
+            {
+                Func<string, System.Windows.Forms.Control> field = name => (System.Windows.Forms.Control)typeof(MainForm)
+                    .GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal(2, ((System.Windows.Forms.ComboBox)field("comboBoxHardware")).Items.Count);
+                Assert.False(field("buttonSend").Enabled);
+                Assert.False(field("groupBoxUpgrade").Enabled);
             }
         }
     }

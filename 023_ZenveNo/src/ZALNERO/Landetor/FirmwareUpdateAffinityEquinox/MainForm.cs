@@ -84,14 +84,16 @@ namespace ZALNERO.Landetor.FirmwareUpdateAffinityEquinox
     private void comboBoxHardware_SelectedIndexChanged(object sender, EventArgs e)
     {
       this.currentHardware = (ZenveNo.CodeDownloader.IHardware) this.comboBoxHardware.SelectedItem;
-      if (this.currentHardware == null)
-        return;
       // The bundled images must be loaded before CheckUpgradeFileState, which reads
       // FileFirmwareVersion. DspUpgrade needs at least two entries.
       // No version given (null Version, as Load takes): each image's own version is read.
-      this.currentHardware.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, null);
-      this.currentHardware.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, null);
-      this.currentHardware.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, null);
+      // Without a selection nothing is loaded, and Send and the version labels are reset below.
+      if (this.currentHardware != null)
+      {
+        this.currentHardware.McuUpgrade.Load(FirmwareTools.EmbeddedFirmwareMcu, null);
+        this.currentHardware.DspUpgrade[0].Load(FirmwareTools.EmbeddedFirmwareDsp1, null);
+        this.currentHardware.DspUpgrade[1].Load(FirmwareTools.EmbeddedFirmwareDsp2, null);
+      }
       this.CheckUpgradeFileState();
       if (this.currentHardware == null)
       {
