@@ -302,7 +302,8 @@ namespace Suite.Tests
 
         /// <summary>
         /// A rejected report whose completion state carries a D_4_B_MA element converts: the
-        /// element's result code and its reference are written.
+        /// element's result code and its reference are written; so does a print intervention's
+        /// result element G_4_MA.
         /// </summary>
         [Fact]
         public void ReportWithACompletionElementConverts()
@@ -321,6 +322,11 @@ namespace Suite.Tests
             XmlElement element = (XmlElement)arguments[3];
             Assert.Equal("A7", element.SelectSingleNode("OperationalS_DT").InnerText);
             Assert.Equal("R-1", element.SelectSingleNode("OperationalReferenceRe_US").InnerText);
+
+            // A print intervention's result element is read the same way.
+            arguments[0] = Xml("<PrintReportIntervention><G_4_MA A_12_A_MA='P3'/></PrintReportIntervention>").DocumentElement;
+            type.GetMethod("ConvertElement", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(converter, arguments);
+            Assert.Equal("P3", ((XmlElement)arguments[3]).SelectSingleNode("ResultCode").InnerText);
         }
     }
 }

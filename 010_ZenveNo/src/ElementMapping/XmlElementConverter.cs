@@ -154,6 +154,7 @@ namespace ElementMapping
                 case "EX_4_MA":
                 case "ReportFlow":
                 case "D_4_B_MA":
+                case "G_4_MA":
                     {
                         Profiletype = ConvertOrKeep(element.GetAttribute("A_12_A_MA"), ConverterBase.ResultCodeMap);
                         break;
