@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -170,6 +171,28 @@ namespace Suite.Tests
 
             Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the label search did not end");
             Assert.Null(error);
+        }
+
+        [Fact]
+        public void FilledLabelBoxIsDrawnAsOneTrianglePerThreeIndices()
+        {
+            // The label box is internal; it is drawn here as a chart label draws it.
+            Assembly suite = typeof(Chart).Assembly;
+            Type shape = suite.GetType("Charting.Callouts.CalloutShape");
+            object callout = shape.GetMethod("CreateCallout").Invoke(null, new object[] { null, 8 });
+            using (Bitmap page = new Bitmap(100, 100))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                object renderer = Activator.CreateInstance(suite.GetType("Charts.Rendering.Gdi.GdiChartRenderer"), g);
+                shape.GetMethod("FitToRectangle").Invoke(callout, new object[] { new Rectangle(10, 10, 50, 30) });
+                shape.GetMethod("DrawFilled").Invoke(callout, new[] { renderer });
+            }
+
+            // The count handed to Direct3D's DrawIndexedPrimitives with the index buffer.
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            short[] indices = (short[])shape.GetMethod("GetIndices", flags).Invoke(callout, null);
+            Assert.Equal(32, indices.Length / 3);
+            Assert.Equal(indices.Length / 3, (int)shape.GetMethod("GetPrimitiveCount", flags).Invoke(callout, null));
         }
     }
 }

@@ -150,7 +150,7 @@ namespace Charting.Callouts
 				if (base.indices != null && base.vertices != null)
 				{
 					base.UploadBuffers();
-					base.primitiveCount = base.vertices.Length;
+					base.primitiveCount = base.indices.Length / 3;
 					renderer.DrawVertexes(this);
 				}
 			}
