@@ -194,5 +194,55 @@ namespace Suite.Tests
             Assert.Equal(32, indices.Length / 3);
             Assert.Equal(indices.Length / 3, (int)shape.GetMethod("GetPrimitiveCount", flags).Invoke(callout, null));
         }
+
+        [Fact]
+        public void FilledBandFollowsPointsChangedInTheirLists()
+        {
+            using (Chart chart = new Chart())
+            {
+                chart.Size = new Size(400, 300);
+                chart.TitleText = "";
+                CoordinateSystem cs = chart.NewCoordinateSystem();
+                cs.XAxis.Min = 0;
+                cs.XAxis.Max = 100;
+                cs.YAxis.Min = 0;
+                cs.YAxis.Max = 100;
+                var lower = new List<XYPoint> { new XYPoint(0, 20), new XYPoint(100, 20) };
+                var upper = new List<XYPoint> { new XYPoint(0, 40), new XYPoint(100, 40) };
+                FilledCurveExtended band = chart.NewCurve<FilledCurveExtended>();
+                band.Initialize(2, cs, new[] { lower, upper });
+                band.Color = Color.Red;
+                // Bars as wide as their spacing fill the band.
+                band.BarWidth = 10;
+                chart.AddCurve(band);
+                Func<double, bool> filledAt = y =>
+                {
+                    using (Bitmap bitmap = new Bitmap(400, 300))
+                    {
+                        chart.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+                        Point p = cs.ToScreen(new XYPoint(50, y));
+                        Color pixel = bitmap.GetPixel(p.X, p.Y);
+                        return pixel.R > 200 && pixel.G < 100;
+                    }
+                };
+                Assert.True(filledAt(30));
+
+                // Moved in the curve's own lists, then redrawn.
+                List<XYPoint>[] data = band.LineCurveData;
+                data[0][0] = new XYPoint(0, 60); data[0][1] = new XYPoint(100, 60);
+                data[1][0] = new XYPoint(0, 80); data[1][1] = new XYPoint(100, 80);
+                chart.UpdateUi();
+                Assert.True(filledAt(70));
+                Assert.False(filledAt(30));
+
+                // Moved back in the same lists, which are then assigned again.
+                lower[0] = new XYPoint(0, 20); lower[1] = new XYPoint(100, 20);
+                upper[0] = new XYPoint(0, 40); upper[1] = new XYPoint(100, 40);
+                band.LineCurveData = new[] { lower, upper };
+                chart.UpdateUi();
+                Assert.True(filledAt(30));
+                Assert.False(filledAt(70));
+            }
+        }
     }
 }

@@ -271,7 +271,8 @@ namespace ZenveNo.MelleFen
 						}
 					}
 				}
-				this.lastLocalLineCurveData = this.lineCurveData;
+				// A copy, so points changed later in the same lists compare as changed.
+				this.lastLocalLineCurveData = Array.ConvertAll(this.lineCurveData, list => new List<XYPoint>(list));
 				// The middle of the lower data list; with 5 points it is the point at index 2.
 				this.centerPoint = lineCurveData[0][lineCurveData[0].Count / 2];
 
@@ -284,16 +285,15 @@ namespace ZenveNo.MelleFen
 				this.lastClientRectangle = drawingStrategy.ClientRectangle;
 
 				// Skip the rebuild only when the Y axis minimum, the resize flag and the client
-				// rectangle are all unchanged, and in addition either no reinit was requested or
-				// the points compare equal. Changes to offset, distance, bar width, slope or fill
-				// type alone do not force a rebuild.
-				var hasUpdated = (!this._needsToReinit || !dataChanged) &&
+				// rectangle are all unchanged, no reinit was requested and the points compare
+				// equal. Changes to offset, distance, bar width, slope or fill type alone do not
+				// force a rebuild.
+				var hasUpdated = (!this._needsToReinit && !dataChanged) &&
 								 (this.lastYAxisMin.Equals(this.coordinateSystem.YAxis.Min) &&
 								 !this.hasResized) &&
 								 !hasClientRecChanged;
 
-				// Cleared on every call that gets this far, so a reinit request is used up even
-				// when the rebuild is skipped.
+				// Cleared on every call that gets this far.
 				this._needsToReinit = false;
 
 				if (hasUpdated) {
@@ -963,7 +963,8 @@ namespace ZenveNo.MelleFen
 		float tiltedSlope;
 		double lastYAxisMin;
 		bool hasResized;
-		object dataLock;
+		// Made here: the base constructor already calls UpdateParent, which locks it.
+		object dataLock = new object();
 		List<XYPoint>[] lastLocalLineCurveData;
 
 		#endregion "Class member"
