@@ -203,6 +203,11 @@ namespace ZALNERO.Imp.ImpSettingsData
       {
         m_hasFailedToLoadXmlFile = true;
         m_errorMessageOnStart = ErrorMessageOnStart + Environment.NewLine + Resources.ImpUserSettingWrongFileFormat;
+        // The failed load left the document empty; it gets the nodes of a new user file.
+        m_userSettingsXMLfile = XmlHelper.CreateDocument(Protocol.RootNameMain, Protocol.RootName, ProtocolList.ListName);
+        XmlHelper.AutoGetElement(m_userSettingsXMLfile.DocumentElement, ProtocolList.SortNode);
+        XmlHelper.AutoGetElement(m_userSettingsXMLfile.DocumentElement, ProtocolList.SettingNode);
+        XmlHelper.AutoGetElement(m_userSettingsXMLfile.DocumentElement, ProtocolList.ProcotolsNode);
       }
       catch (FileNotFoundException)
       {
@@ -241,8 +246,8 @@ namespace ZALNERO.Imp.ImpSettingsData
         m_defaultSettingsXMLfile = XmlHelper.CreateDocument(Protocol.RootNameMain);
       }
 
-      // This step needs the sort node. A user file that failed to parse keeps the empty document
-      // made in the constructor, which has no such node.
+      // This step needs the sort node; a new user file and one that failed to parse get an empty
+      // one above.
       var sortNodeElement = XmlHelper.SelectSingleNode(m_userSettingsXMLfile.DocumentElement, ProtocolList.SortNode);
 
       int i = 0;

@@ -163,6 +163,17 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void MalformedUserFileIsReportedAndTheFactoryProtocolsLoad()
+        {
+            File.WriteAllText(Path.Combine(settingsPath, "Protocols", "user.settings.xml"), "<ImpSettings><Protocol>");
+
+            var manager = new ProtocolManager(new Suite(settingsPath));
+
+            Assert.True(manager.HasFaildToLoadXMLFile);
+            Assert.Contains(manager, p => p.Name == "Tympanometry" && p.IsFactoryProtocol);
+        }
+
+        [Fact]
         public void ReflexTablePrintsIntoABitmap()
         {
             var table = new PrintReflexTableControl { EarSide = EarSide.Left };
