@@ -174,6 +174,22 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ReflexSettingsWithoutTestStopCriteriaFallBackToAutomatic()
+        {
+            XmlDocument document = XmlHelper.CreateDocument("StandardReflex");
+            new StandardReflexSettings(TestType.StandardReflex).SaveSettingsToXML(document.DocumentElement);
+            // As a file from an older version has them: without the test stop criteria.
+            XmlHelper.SelectSingleNode(document.DocumentElement, "TestStopCriteria").Remove();
+            XmlHelper.SelectSingleNode(document.DocumentElement, "ReflexAutoSearchTestStopCriteria").Remove();
+            var settings = new StandardReflexSettings(TestType.StandardReflex) { TestStopCriteria = TestStopCriteria.Robust, ReflexAutoSearchTestStopCriteria = TestStopCriteria.Robust };
+
+            settings.LoadSettingsFromXML(document.DocumentElement);
+
+            Assert.Equal(TestStopCriteria.Automatic, settings.TestStopCriteria);
+            Assert.Equal(TestStopCriteria.Automatic, settings.ReflexAutoSearchTestStopCriteria);
+        }
+
+        [Fact]
         public void ReflexTablePrintsIntoABitmap()
         {
             var table = new PrintReflexTableControl { EarSide = EarSide.Left };

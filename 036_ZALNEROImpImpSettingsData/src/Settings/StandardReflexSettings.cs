@@ -67,11 +67,11 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             LevelIncrease =
                 XmlConvert.ToInt32(ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.LevelIncrease).
                     InnerText);
-            // Only ArgumentException is caught, which Enum.Parse raises for empty or unknown text.
-            // Any other failure, such as a missing node, still propagates.
+            // Only ArgumentException is caught, which Enum.Parse raises for empty or unknown text;
+            // a missing node is read as empty text.
             try
             {
-                TestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), (ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.TestStopCriteria).InnerText));
+                TestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), ZenveNo.XmlTools.XmlHelper.ReadValue(testTypeElement, Constant.TestStopCriteria, string.Empty));
             }
             catch (ArgumentException) // a config file from an older version has no TestStopCriteria setting in xml.
             {
@@ -84,7 +84,7 @@ namespace ZALNERO.Imp.ImpSettingsData.Settings
             {
                 // Handled like TestStopCriteria above. Each setting falls back on its own, so one
                 // failing does not reset the other.
-                ReflexAutoSearchTestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), (ZenveNo.XmlTools.XmlHelper.SelectSingleNode(testTypeElement, Constant.ReflexAutoSearchTestStopCriteria).InnerText));
+                ReflexAutoSearchTestStopCriteria = (TestStopCriteria)Enum.Parse(typeof(TestStopCriteria), ZenveNo.XmlTools.XmlHelper.ReadValue(testTypeElement, Constant.ReflexAutoSearchTestStopCriteria, string.Empty));
             }
             catch (ArgumentException) // a config file from an older version has no such setting in xml.
             {
