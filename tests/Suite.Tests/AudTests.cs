@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using MeasuringUnit;
 using SessionStore;
 using Xunit;
 using ZALNERO.AUD.AUDControl;
+using ZALNERO.AUD.AUDControl.AudLedIndecators;
 using ZALNERO.AUD.AUDData;
 using ZALNERO.AUD.AUDLogic;
 using ZALNERO.AUD.AUDLogic.TestLogic;
@@ -25,6 +27,7 @@ using ZenveNo.PrintWizard;
 using Code = CommandCode.CommandCode;
 using CommandIds = ZALNERO.AUD.AUDCommon.Enums.CommandIds;
 using OutputChannel = ZALNERO.AUD.AUDCommon.Enums.OutputChannel;
+using PulseType = ZALNERO.AUD.AUDCommon.Enums.PulseType;
 
 namespace Suite.Tests
 {
@@ -476,6 +479,54 @@ namespace Suite.Tests
             keys.ExecuteCommand(CommandIds.HighFrequenceModeSwitch);
             tone.PreviousFrequency();
             Assert.Equal(8000, tone.Frequency);
+        }
+    
+
+        /// <summary>
+        /// A unit of the Mars model whose LED control keeps the LEDs it was told to light.
+        /// </summary>
+        private class MarsUnit : IGeneralHardware, ILedControl
+        {
+            public readonly SortedSet<int> Lit = new SortedSet<int>();
+            public bool Connected { get { return true; } }
+            public ConnectionType ConnectionType { get { return default(ConnectionType); } }
+            public string ProductName { get { return "Mars"; } }
+            public bool Connect(long serial) { return true; }
+            public void Disconnect() { }
+            public T CreateMeasurement<T>() { return default(T); }
+            public T GetInterface<T>() { return typeof(T) == typeof(HardwareId) ? (T)(object)HardwareId.MarsRev1 : (T)(object)this; }
+            public bool GetFeatureSupported(string feature) { return false; }
+            public event ConnectionLostDelegate ConnectionLost { add { } remove { } }
+            public int GroupCount { get { return 0; } }
+            public ILedGroup this[int index] { get { return null; } }
+            public int SingleDiodeCount { get { return 15; } }
+            public IEnumerable<int> SingleDiodeIndexes { get { return Enumerable.Range(0, 15); } }
+            public void SetSingleDiode(int index, bool value) { }
+            public void SetSingleDiode(int index, LedState value) { }
+            public void SetSingleColoredDiode(int index, LedState value, int color)
+            {
+                if (color > 0) Lit.Add(index); else Lit.Remove(index);
+            }
+            public short Intensity { get; set; }
+            public short FlashRate { get; set; }
+            public void Clear() { }
+            public IEnumerable<int> SupportedColors { get { return new int[0]; } }
+        }
+
+        // The Mars unit's panel shows the tone's pulse mode: multi pulse lights its Multi LED (11),
+        // single pulse its Single LED (10), a continuous tone neither.
+        [Fact]
+        public void MarsPanelLightsTheLedOfThePulseMode()
+        {
+            var unit = new MarsUnit();
+            IAudLedIndicator leds = LedIndecatorFactory.CreateLedIndecater(unit);
+
+            leds.SetLedIndicator((int)Indicator.PulseMode, (int)PulseType.MultiPulse);
+            Assert.Equal(new[] { 11 }, unit.Lit);
+            leds.SetLedIndicator((int)Indicator.PulseMode, (int)PulseType.SinglePulse);
+            Assert.Equal(new[] { 10 }, unit.Lit);
+            leds.SetLedIndicator((int)Indicator.PulseMode, (int)PulseType.Continuous);
+            Assert.Empty(unit.Lit);
         }
     }
 }

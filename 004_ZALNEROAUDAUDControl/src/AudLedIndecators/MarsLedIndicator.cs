@@ -87,11 +87,11 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
 
         private void SwitchPulsMode(int state)
         {
-            // Continuous lights Multi, single pulse lights Single, and multi pulse leaves both
+            // Multi pulse lights Multi, single pulse lights Single, and continuous leaves both
             // dark; any other value throws.
             switch ((PulseType)state)
             {
-                case PulseType.Continuous:
+                case PulseType.MultiPulse:
                     SetSingleLed((int)MarsLedIndex.Single, StandardIndicatorState.Off);
                     SetSingleLed((int)MarsLedIndex.Multi, StandardIndicatorState.Full);
                     break;
@@ -99,7 +99,7 @@ namespace ZALNERO.AUD.AUDControl.AudLedIndecators
                     SetSingleLed((int)MarsLedIndex.Single, StandardIndicatorState.Full);
                     SetSingleLed((int)MarsLedIndex.Multi, StandardIndicatorState.Off);
                     break;
-                case PulseType.MultiPulse:
+                case PulseType.Continuous:
                     SetSingleLed((int)MarsLedIndex.Single, StandardIndicatorState.Off);
                     SetSingleLed((int)MarsLedIndex.Multi, StandardIndicatorState.Off);
                     break;
