@@ -832,5 +832,26 @@ namespace Suite.Tests
                 }
             Assert.Empty(faults);
         }
+    
+
+        // The monitor channel selector of the settings pages keeps channel 1 in its first
+        // checkbox and channel 2 in its second, both when shown and when read back.
+        [Fact]
+        public void MonitorChannelsAreShownAndReadInTheirOwnCheckboxes()
+        {
+            using (var monitor = new ZALNERO.AUD.SettingsUI.Common.MonitorChannelUserControl())
+            {
+                var channel1 = (CheckBox)monitor.Controls["checkBoxChannel1"];
+                var channel2 = (CheckBox)monitor.Controls["checkBoxChannel2"];
+
+                monitor.Channel1Selected = true;
+                Assert.True(channel1.Checked);
+                Assert.False(channel2.Checked);
+                channel1.Checked = false;
+                channel2.Checked = true;
+                Assert.False(monitor.Channel1Selected);
+                Assert.True(monitor.Channel2Selected);
+            }
+        }
     }
 }

@@ -60,16 +60,16 @@ namespace ZALNERO.AUD.SettingsUI.Common
 		{
 			get
 			{
-				return checkBoxChannel2.Checked;
+				return checkBoxChannel1.Checked;
 			}
 
 			set
 			{
 				// Assigning only on a real change keeps the checkbox from raising CheckedChanged
 				// needlessly.
-				if(value != checkBoxChannel2.Checked)
+				if(value != checkBoxChannel1.Checked)
 				{
-					checkBoxChannel2.Checked = value;
+					checkBoxChannel1.Checked = value;
 				}
 			}
 		}
@@ -81,16 +81,16 @@ namespace ZALNERO.AUD.SettingsUI.Common
 		{
 			get
 			{
-				return checkBoxChannel1.Checked;
+				return checkBoxChannel2.Checked;
 			}
 
 			set
 			{
 				// Assigning only on a real change keeps the checkbox from raising CheckedChanged
 				// needlessly.
-				if(value != checkBoxChannel1.Checked)
+				if(value != checkBoxChannel2.Checked)
 				{
-					checkBoxChannel1.Checked = value;
+					checkBoxChannel2.Checked = value;
 				}
 			}
 		}
