@@ -853,5 +853,21 @@ namespace Suite.Tests
                 Assert.True(monitor.Channel2Selected);
             }
         }
+
+        // The symbol legend's print types choose its set: the speech symbols type shows the speech
+        // set, the tone symbols type the tone set.
+        [Fact]
+        public void SymbolLegendShowsTheSetOfTheChosenPrintType()
+        {
+            using (var legend = new PrintUISymbols())
+            {
+                IPrintable printable = legend;
+
+                printable.PrintType = legend.GetPrintTypes[2];
+                Assert.Equal(Symbols.Speech, legend.ElementSettings.Symbols);
+                printable.PrintType = legend.GetPrintTypes[1];
+                Assert.Equal(Symbols.Tone, legend.ElementSettings.Symbols);
+            }
+        }
     }
 }

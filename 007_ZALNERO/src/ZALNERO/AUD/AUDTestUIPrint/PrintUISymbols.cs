@@ -127,12 +127,13 @@ namespace ZALNERO.AUD.AUDTestUIPrint
                             this.SetData();
                             break;
                         case symbols:
+                        case toneSymbols:
                             ElementSettings.Symbols = Symbols.Tone;
                             this.SetSymbols(Symbols.Tone);
                             this.SetData();
                             SymbolsChanged(null, null);
                                 break;
-                        case toneSymbols:
+                        case speechSymbols:
                             ElementSettings.Symbols = Symbols.Speech;
                             this.SetSymbols(Symbols.Speech);
                             this.SetData();
