@@ -869,5 +869,20 @@ namespace Suite.Tests
                 Assert.Equal(Symbols.Tone, legend.ElementSettings.Symbols);
             }
         }
+
+        // A Weber point found deaf or normal on the right keeps that ear and finding for its
+        // symbol, as the left ear's points do.
+        [Theory]
+        [InlineData(ThresholdStatus.LeftDeaf, EarSide.Left)]
+        [InlineData(ThresholdStatus.RightDeaf, EarSide.Right)]
+        [InlineData(ThresholdStatus.RightWNL, EarSide.Right)]
+        public void WeberPointKeepsItsEarAndFinding(ThresholdStatus status, EarSide ear)
+        {
+            var info = new ZALNERO.AUD.TestUI.WeberThresholdInformation(new WeberData(), new WeberPoint { Frequency = 1000, Status = status });
+
+            Assert.Equal(ear, info.EarSide);
+            Assert.Equal(status, info.HeardStatus);
+            Assert.Equal(THCondidtion.Unaided, info.IsAided);
+        }
     }
 }

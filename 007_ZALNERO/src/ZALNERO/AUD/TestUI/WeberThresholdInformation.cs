@@ -41,11 +41,11 @@ namespace ZALNERO.AUD.TestUI
                     break;
 
                 case ThresholdStatus.RightDeaf:
-                    es = EarSide.Left; tc = THCondidtion.Unaided; ts = ThresholdStatus.Threshold;
+                    es = EarSide.Right; tc = THCondidtion.Unaided; ts = ThresholdStatus.RightDeaf;
                     break;
 
                 case ThresholdStatus.RightWNL:
-                    es = EarSide.Right; tc = THCondidtion.Unaided; ts = ThresholdStatus.Threshold;
+                    es = EarSide.Right; tc = THCondidtion.Unaided; ts = ThresholdStatus.RightWNL;
                     break;
             }
         }
