@@ -42,6 +42,14 @@ namespace ZALNERO.REM.SettingsUI
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
                SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
                break;
+
+            case ZenveNo.FittingPrescription.FittingPrescriptionType.NAL_NL2:
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
+               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
+               SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
+               break;
          }
       }
 

@@ -40,8 +40,7 @@ namespace ZALNERO.REM.SettingsUI
         {
             ventTypes = new List<VentTypes>();
             InitializeComponent();
-            // Only RIC and ITC are filled here. Any other type leaves the list empty, whereas
-            // PopulateList also handles CIC.
+            // The same lists as PopulateList. Any other type leaves the list empty.
             if (fittingPrescriptionType == FittingPrescriptionType.DSL_mi_o)
             {
                 AddItem(VentTypes.WithoutVent);
@@ -55,6 +54,16 @@ namespace ZALNERO.REM.SettingsUI
                 SelectedItem = VentTypes.WithoutVent;
             }
             else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
+            {
+                AddItem(VentTypes.TIGHT);
+                AddItem(VentTypes.OCCLUDED);
+                AddItem(VentTypes.MM1);
+                AddItem(VentTypes.MM2);
+                AddItem(VentTypes.MM3);
+                AddItem(VentTypes.OPEN);
+                SelectedItem = VentTypes.OCCLUDED;
+            }
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL2)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);

@@ -1235,6 +1235,27 @@ namespace Suite.Tests
                 Assert.True(screen.Visible);
             }
         }
+
+        // The hearing-aid style and vent lists made for a prescription offer what PopulateList
+        // offers for it.
+        [Theory]
+        [InlineData(FittingPrescriptionType.DSL_mi_o)]
+        [InlineData(FittingPrescriptionType.NAL_NL1)]
+        [InlineData(FittingPrescriptionType.NAL_NL2)]
+        public void StyleAndVentListsMadeForAPrescriptionOfferWhatPopulateListOffers(FittingPrescriptionType type)
+        {
+            ZALNERO.REM.SettingsUI.HearingAidComboBox styles = new ZALNERO.REM.SettingsUI.HearingAidComboBox();
+            styles.PopulateList(type);
+            ZALNERO.REM.SettingsUI.HearingAidComboBox madeForType = new ZALNERO.REM.SettingsUI.HearingAidComboBox(type);
+            Assert.Equal(styles.Items.Cast<object>(), madeForType.Items.Cast<object>());
+            Assert.Equal(HearingAidStyle.RIC_MicroBTE, madeForType.SelectedItem);
+
+            ZALNERO.REM.SettingsUI.VentSizeComboBox vents = new ZALNERO.REM.SettingsUI.VentSizeComboBox();
+            vents.PopulateList(type);
+            ZALNERO.REM.SettingsUI.VentSizeComboBox ventsForType = new ZALNERO.REM.SettingsUI.VentSizeComboBox(type);
+            Assert.Equal(vents.Items.Cast<object>(), ventsForType.Items.Cast<object>());
+            Assert.Equal(vents.SelectedItem, ventsForType.SelectedItem);
+        }
     }
 }
 
