@@ -177,6 +177,7 @@ namespace ZALNERO.REM.TestUI {
 
                         //copy plot data
                         filledCurveBoth.DataList2 = speechBananaMax;
+                        filledCurveBoth.DataList = speechBananaMin;
                         
                         List<XYPoint> convertedData;
                         if (IsHlModeActive()) {
@@ -187,7 +188,6 @@ namespace ZALNERO.REM.TestUI {
                             convertedData = ConvertSplToHl(filledCurveBoth.DataList2);
                             filledCurveBoth.DataList2 = convertedData;
                         }
-                        filledCurveBoth.DataList = speechBananaMin;
 
                         filledCurveBoth.Color = Color.FromArgb(175, Color.Thistle);
                         // The speech range is added only when it has points and the test setup
