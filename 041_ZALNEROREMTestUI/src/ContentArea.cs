@@ -754,9 +754,9 @@ namespace ZALNERO.REM.TestUI
 
         private void UpdateUclCurve(bool displayUclCurve, List<XYPoint> listUCLCurve)
         {
-            // If the UCL is turned off, the curve is removed and set to null, so a later call
-            // creates it again.
-            if (!displayUclCurve && uclCurve != null)
+            // If the UCL is turned off, any curve is removed and set to null and none is
+            // created, so a later call with the UCL on creates it again.
+            if (!displayUclCurve)
             {
                 chart.RemoveCurve(uclCurve);
                 chart.UpdateUi();

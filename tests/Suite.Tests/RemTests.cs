@@ -1256,6 +1256,22 @@ namespace Suite.Tests
             Assert.Equal(vents.Items.Cast<object>(), ventsForType.Items.Cast<object>());
             Assert.Equal(vents.SelectedItem, ventsForType.SelectedItem);
         }
+
+        // The test's logic turns the UCL display off before any UCL curve is drawn: none is drawn.
+        [Fact]
+        public void UclTurnedOffBeforeAnyUclCurveIsDrawnDrawsNone()
+        {
+            ContentArea area;
+            TestInformations information;
+            TestLogic reig;
+            using (ShowSingleChartWithCurve(out area, out information, out reig))
+            {
+                Delegate uclChanged = (Delegate)typeof(TestLogic).GetField("UCLValueChangedEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reig);
+                uclChanged.DynamicInvoke(false, new List<XYPoint> { new XYPoint(1000, 100) });
+
+                Assert.Null(Field<LineCurve>(area, "uclCurve"));
+            }
+        }
     }
 }
 
