@@ -172,10 +172,6 @@ namespace ExtendedTests
 			{
 				try
 				{
-					// This runs before smoothing, so when showing as HL the curve gets a
-					// conversion of the previous smoothed data. It does not pick up the new
-					// smoothing until the next update.
-					ApplyHLConversion();
 					// The main curve and the gain curve share one hidden flag, taken from the test
 					// data.
 					curve.Hidden = (gainCurve.Hidden = testData.HideCurve);
@@ -202,6 +198,9 @@ namespace ExtendedTests
 							ZenveNo.HitRemCommon.HITREMTools.SmoothData(testData.Settings.SmoothingIndex, ((ZALNERO.REM.TestData.REARTest)testData).GainData, ref smoothedGainData);
 						}
 					}
+					// This runs after smoothing, so when showing as HL the curve gets a
+					// conversion of the new smoothed data.
+					ApplyHLConversion();
 					bool showCurveAsGain = testData.ShowCurveAsGain;
 					if (showCurveAsGain)
 					{
