@@ -536,6 +536,7 @@ namespace ZALNERO.REM.TestUI
 		#region Enable
 		public void Enable()
 		{
+			isControlEnabled = true;
 			this.Show();
 		}
 		#endregion
@@ -543,6 +544,7 @@ namespace ZALNERO.REM.TestUI
 		#region Disable
 		public void Disable()
 		{
+			isControlEnabled = false;
 			this.Hide();
 		}
 		#endregion

@@ -1272,6 +1272,36 @@ namespace Suite.Tests
                 Assert.Null(Field<LineCurve>(area, "uclCurve"));
             }
         }
+
+        // The main screen run as dual screen draws the curve stored for the ear when it is shown.
+        [Fact]
+        public void DualScreenDrawsTheCurveStoredForTheEarWhenShown()
+        {
+            MainLogic logic = new MainLogic();
+            logic.ProtocolManager.CurrentProtocol = Protocol(Reig());
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            TestLogic reig = logic.SessionLogic.TestLogics[0];
+            reig.AddCopy(new REARTest(reig.TestSetup, EarSide.Left) { InputLevel = 65, MeasurementData = { new XYPoint(1000, 80) } }, EarSide.Left);
+            ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = true;
+            try
+            {
+                using (Form form = new Form())
+                {
+                    ZALNERO.REM.MainUI.MainUi mainUi = new ZALNERO.REM.MainUI.MainUi(logic, null);
+                    form.Controls.Add(mainUi);
+                    form.Show();
+                    ContentAreaDualScreen dual = Field<ContentAreaDualScreen>(mainUi, "contentArea");
+
+                    TestUI shown = Field<List<TestUI>>(dual, "testUIs").Single();
+                    Assert.Same(reig.TestDataSet.CurrentTest, shown.TestData);
+                }
+            }
+            finally
+            {
+                ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = false;
+            }
+        }
     }
 }
 
