@@ -250,5 +250,20 @@ namespace Suite.Tests
             Assert.Equal(new[] { "City" }, back.LocalSettings.SelectedClientFields);
             Assert.Equal(new[] { "Name" }, back.LocalSettings.SortedClinicFields);
         }
+
+        [Fact]
+        public void DateFormatsShowTheDateAndTimeDetailTheyAreNamedFor()
+        {
+            CultureInfo us = new CultureInfo("en-US");
+            System.DateTime date = new System.DateTime(2024, 3, 5, 14, 7, 9);
+            Func<DateTimeFormat, string> text = format => date.ToString(ZenveNo.PrintWizard.GeneralPrintElements.UI.DateSetup.GetFormat(format), us);
+
+            Assert.Equal(text(DateTimeFormat.LongDate) + " " + text(DateTimeFormat.LongTime), text(DateTimeFormat.FullDateLongTime));
+            Assert.Equal(text(DateTimeFormat.LongDate) + " " + text(DateTimeFormat.ShortTime), text(DateTimeFormat.FullDateShortTime));
+            Assert.Equal(text(DateTimeFormat.ShortDate) + " " + text(DateTimeFormat.LongTime), text(DateTimeFormat.GeneralDateLongTime));
+            Assert.Equal(text(DateTimeFormat.ShortDate) + " " + text(DateTimeFormat.ShortTime), text(DateTimeFormat.GeneralDateShortTime));
+            Assert.Equal("Tuesday, March 5, 2024", text(DateTimeFormat.LongDate));
+            Assert.Equal("2:07:09 PM", text(DateTimeFormat.LongTime));
+        }
     }
 }

@@ -75,22 +75,22 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.UI
       switch ( format )
       {
         case DateTimeFormat.FullDateLongTime:
-          return "f";
-        case DateTimeFormat.FullDateShortTime:
           return "F";
+        case DateTimeFormat.FullDateShortTime:
+          return "f";
         default:
         case DateTimeFormat.GeneralDateLongTime:
-          return "g";
-        case DateTimeFormat.GeneralDateShortTime:
           return "G";
+        case DateTimeFormat.GeneralDateShortTime:
+          return "g";
         case DateTimeFormat.LongDate:
-          return "d";
+          return "D";
         case DateTimeFormat.LongTime:
           return "T";
         case DateTimeFormat.Month:
           return "y";
         case DateTimeFormat.ShortDate:
-          return "D";
+          return "d";
         case DateTimeFormat.ShortTime:
           return "t";
         case DateTimeFormat.Year:
