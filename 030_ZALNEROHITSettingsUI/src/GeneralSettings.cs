@@ -438,8 +438,8 @@ namespace ZALNERO.HIT.SettingsUI
             // under the same name, which then overwrites it.
             AddBattery addBatterySimDlg;
 
-            // Check if some simulator types exist.
-            if (this.cbBatteries.Items.Count > 0)
+            // Check if a simulator type is selected (after a removal none is, though others remain).
+            if (this.cbBatteries.SelectedItem != null)
             {
                 //// Initiate the dialog with the selected simulator type.
                 addBatterySimDlg = new AddBattery((BatterySimulatorType)this.cbBatteries.SelectedItem);
@@ -536,8 +536,13 @@ namespace ZALNERO.HIT.SettingsUI
         /// <param name="e">Event arguments.</param>
         private void OnBatteriesSelectedIndexChanged(object sender, EventArgs e)
         {
-            // The selected item is cast and read without a null check. Removing the selected item
-            // can raise this handler while nothing is selected.
+            // Removing the selected item raises this handler while nothing is selected; the labels
+            // then keep their text.
+            if (this.cbBatteries.SelectedItem == null)
+            {
+                return;
+            }
+
             this.lImpedance.Text = String.Format(Resource.textImpedance, ((BatterySimulatorType)this.cbBatteries.SelectedItem).Impedance);
             this.lVoltage.Text = String.Format(Resource.textVoltage, ((BatterySimulatorType)this.cbBatteries.SelectedItem).Voltage);
         }

@@ -651,5 +651,41 @@ namespace Suite.Tests
             Assert.Equal(101d, read.MeasurementData[0].Y);
             Assert.False(read.ReadOnly);
         }
+
+        [Fact]
+        public void GeneralSettingsRemoveTheSelectedBatteryAndAddAnotherAfterwards()
+        {
+            MainLogic logic = NewLogic();
+            logic.GeneralSettings.CustomBatteries.Add(new BatterySimulatorType(BatterySimulatorTypes.USER, "Zinc-air", 1.4d, 6.6d));
+            logic.GeneralSettings.CustomBatteries.Add(new BatterySimulatorType(BatterySimulatorTypes.USER, "Silver", 1.5d, 5d));
+            bool opened = false;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form is ZALNERO.HIT.SettingsUI.AddBattery)
+                    {
+                        opened = true;
+                        closer.Stop();
+                        form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                        return;
+                    }
+                }
+            };
+            using (ZALNERO.HIT.SettingsUI.GeneralSettings settings = new ZALNERO.HIT.SettingsUI.GeneralSettings())
+            {
+                settings.Show();
+                settings.GetType().GetMethod("OnRemoveClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { null, EventArgs.Empty });
+                Assert.Single(Field<System.Windows.Forms.ComboBox>(settings, "cbBatteries").Items);
+
+                // With the remaining battery not selected, Add opens an empty dialog.
+                closer.Start();
+                settings.GetType().GetMethod("OnAddClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { null, EventArgs.Empty });
+            }
+            closer.Dispose();
+
+            Assert.True(opened);
+        }
     }
 }
