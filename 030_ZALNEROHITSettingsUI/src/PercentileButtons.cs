@@ -531,8 +531,7 @@ namespace ZALNERO.HIT.SettingsUI
                 // Rows 4 and 5 have no default. A Tag of 0 copies the previous row's value.
                 updatePercentile(4, (int)_percentileLabel4.Tag);
 
-                // Unlike the earlier checkboxes, this one notifies on checking rather than
-                // unchecking. Unchecking it relies on the cascade and on label changes alone.
+                // Unlike the earlier checkboxes, this one also notifies on checking.
                 if (SettingsChangedEvent != null)
                 {
                     SettingsChangedEvent();
@@ -546,6 +545,11 @@ namespace ZALNERO.HIT.SettingsUI
 
                 enableRow(5, false);
                 checkRow(5, false);
+
+                if (SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
             }
         }
 

@@ -687,5 +687,21 @@ namespace Suite.Tests
 
             Assert.True(opened);
         }
+
+        [Fact]
+        public void PercentileButtonsReportTheFourthRowUnchecked()
+        {
+            using (ZALNERO.HIT.SettingsUI.PercentileButtons buttons = new ZALNERO.HIT.SettingsUI.PercentileButtons())
+            {
+                buttons.Percentiles = new List<int> { 30, 65, 90, 95 };
+                List<int> reported = null;
+                buttons.SettingsChangedEvent += () => reported = buttons.Percentiles;
+
+                // As a click on it does.
+                Field<System.Windows.Forms.CheckBox>(buttons, "_checkBox4").CheckState = System.Windows.Forms.CheckState.Unchecked;
+
+                Assert.Equal(new List<int> { 30, 65, 90 }, reported);
+            }
+        }
     }
 }
