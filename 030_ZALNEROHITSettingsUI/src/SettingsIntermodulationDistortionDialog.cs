@@ -231,6 +231,7 @@ namespace ZALNERO.HIT.SettingsUI
             // round-trip the same value, alpha included.
             this.buttonInputLeft.BackColor = Color.FromArgb(this.settings.ColorLeft);
             this.buttonInputRight.BackColor = Color.FromArgb(this.settings.ColorRight);
+            this.textBox1.Text = this.settings.TestName;
             this.isChanged = false;
         }
 
@@ -417,6 +418,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.settings.BatterySimulator[0] = battery.BatterySimulator;
             this.settings.ColorLeft = this.buttonInputLeft.BackColor.ToArgb();
             this.settings.ColorRight = this.buttonInputRight.BackColor.ToArgb();
+            this.settings.TestName = this.textBox1.Text;
         }
         private void buttonInputRight_Click(object sender, EventArgs e)
         {
@@ -496,7 +498,8 @@ namespace ZALNERO.HIT.SettingsUI
         }
 
         /// <summary>
-        /// Shared by all frequency checkboxes, so any check change marks the setup as changed.
+        /// Shared by all frequency checkboxes and the name box, so any check or name change marks
+        /// the setup as changed.
         /// </summary>
         private void controlEventHandler(object sender, EventArgs e)
         {
@@ -611,6 +614,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.textBox1.ForeColor = System.Drawing.SystemColors.WindowText;
             this.textBox1.Name = "textBox1";
             this.textBox1.TextBackColor = System.Drawing.SystemColors.Window;
+            this.textBox1.TextChanged += new EventHandler(this.controlEventHandler);
             // 
             // frequencySelectionGroupBox
             // 

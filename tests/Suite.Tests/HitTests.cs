@@ -703,5 +703,22 @@ namespace Suite.Tests
                 Assert.Equal(new List<int> { 30, 65, 90 }, reported);
             }
         }
+
+        [Fact]
+        public void IntermodulationPanelShowsAndSavesTheTestName()
+        {
+            NewLogic();
+            TestSetupIntermodulationDistortion distortion = new TestSetupIntermodulationDistortion(HITTestTypes.IntermodulationDistortion, ProtocolType.Manual) { TestName = "IMD" };
+            using (ZALNERO.HIT.SettingsUI.SettingsIntermodulationDistortionDialog panel = new ZALNERO.HIT.SettingsUI.SettingsIntermodulationDistortionDialog(distortion, true))
+            {
+                System.Windows.Forms.TextBox name = Field<System.Windows.Forms.TextBox>(panel, "textBox1");
+                Assert.Equal("IMD", name.Text);
+
+                name.Text = "IMD 70 dB";
+
+                Assert.True(panel.Save(false));
+                Assert.Equal("IMD 70 dB", distortion.TestName);
+            }
+        }
     }
 }
