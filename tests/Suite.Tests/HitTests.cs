@@ -720,5 +720,32 @@ namespace Suite.Tests
                 Assert.Equal("IMD 70 dB", distortion.TestName);
             }
         }
+
+        [Fact]
+        public void CurvesBuiltForPrintingKeepTheirPrintOrderLabel()
+        {
+            NewLogic();
+            TestData common = new TestData(new TestSetupCommon(HITTestTypes.ResponseCurve, ProtocolType.Manual), EarSide.Right) { CurveHandleString = "A" };
+            SingleFrequencyTest single = new SingleFrequencyTest(new TestSetupCommon(HITTestTypes.SingleFrequency, ProtocolType.Manual), EarSide.Right) { CurveHandleString = "B", Frequency = 1000 };
+            EquivalentInputNoiseTest noise = new EquivalentInputNoiseTest(new TestSetupEquivalentInputNoise(HITTestTypes.EquivalentInputNoise, ProtocolType.Manual), EarSide.Right) { CurveHandleString = "C" };
+            foreach (TestData curve in new TestData[] { common, single, noise })
+            {
+                curve.MeasurementData.Add(new XYPoint(500, 80d));
+                curve.MeasurementData.Add(new XYPoint(2000, 85d));
+            }
+            using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
+            {
+                ZenveNo.MelleFen.CoordinateSystem coordinates = area.HITGraph.NewCoordinateSystem();
+                ZALNERO.HIT.TestUI.TestUI[] views =
+                {
+                    new ZALNERO.HIT.TestUI.TestUICommon(common, coordinates, area.HITGraph, 1),
+                    new ZALNERO.HIT.TestUI.TestUISingleFrequency(single, coordinates, area.HITGraph, 2),
+                    new EquivalentInputNoiseCurves.EquivalentInputNoiseTestUi(noise, coordinates, area.HITGraph, 3),
+                };
+                views[1].UpdateCurve();
+
+                Assert.Equal(new[] { "1", "2", "3" }, Array.ConvertAll(views, view => view.TestCurve.CurveTextMarker.Text));
+            }
+        }
     }
 }

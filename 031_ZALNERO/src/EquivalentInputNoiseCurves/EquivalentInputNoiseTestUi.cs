@@ -48,10 +48,10 @@ namespace EquivalentInputNoiseCurves
           : this( t, cooSystem, hitChart )
         {
 
-            ( ( LineCurve )curve ).CurveTextMarker.Text = idx.ToString();
             // Goes through the property setter, which still hides the marker while the test is
-            // unfinished.
+            // unfinished and sets the label to the handle string, so the index is written after it.
             this.CurveTextMarkerVisible = true;
+            ( ( LineCurve )curve ).CurveTextMarker.Text = idx.ToString();
             this.UpdateCurve();
         }
 

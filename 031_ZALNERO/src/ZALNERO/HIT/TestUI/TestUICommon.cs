@@ -17,17 +17,17 @@ namespace ZALNERO.HIT.TestUI
         #endregion
 
         /// <summary>
-        /// The label shows the print order number, and the marker is then switched on, which resets
-        /// the label to the handle string.
+        /// The marker is switched on, which sets the label to the handle string, and the label then
+        /// shows the print order number.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TestUICommon(TestData.TestData testdata, CoordinateSystem coord, HITChart graph, int printOrder)
             : this(testdata, coord, graph)
         {
+            CurveTextMarkerVisible=true;
+
             curve.CurveTextMarker.Text = printOrder.ToString();
             UpdateCurve();
-
-            CurveTextMarkerVisible=true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

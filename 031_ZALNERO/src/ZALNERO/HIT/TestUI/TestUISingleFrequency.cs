@@ -18,6 +18,10 @@ namespace ZALNERO.HIT.TestUI
         /// </summary>
         List<XYPoint> finalMeasurementPoints;
         /// <summary>
+        /// The print order number the label shows instead of the handle string; null without one.
+        /// </summary>
+        string printOrderText;
+        /// <summary>
         /// Erstelle neue TestUISingleFrequency basierend auf einem verrechneten Testdatensatz inkl. PrintOrder
         /// </summary>
         /// <param name="testdata">Testdatensatz, der dargestellt werden soll</param>
@@ -27,9 +31,10 @@ namespace ZALNERO.HIT.TestUI
         public TestUISingleFrequency(TestData.TestData testdata, CoordinateSystem coord, HITChart graph, int printOrder)
             : this(testdata, coord, graph)
         {
-            ((LineCurve)curve).CurveTextMarker.Text = printOrder.ToString();
+            printOrderText = printOrder.ToString();
+            ((LineCurve)curve).CurveTextMarker.Text = printOrderText;
             // This runs after the delegated constructor, so the print order replaces the handle
-            // text that was set there.
+            // text that was set there; UpdateCurve keeps it.
             UpdateCurve();
         }
 
@@ -122,7 +127,7 @@ namespace ZALNERO.HIT.TestUI
                     // The smoothed result replaces the contents of the list the curve draws from.
                     // This is why DataList is bound once in the constructor and never rebound.
                     SmoothData(testData.Settings.SmoothingIndex, testData.MeasurementData, ref finalMeasurementPoints);
-                    ((LineCurve)curve).CurveTextMarker.Text = ((SingleFrequencyTest)testData).CurveHandleStringForCurve;
+                    ((LineCurve)curve).CurveTextMarker.Text = printOrderText ?? ((SingleFrequencyTest)testData).CurveHandleStringForCurve;
                     double markermd = 0;
                     foreach (XYPoint val in finalMeasurementPoints)
                     {
@@ -227,7 +232,7 @@ namespace ZALNERO.HIT.TestUI
                 {
                     value = true; //zeige zumindest den Test-Kurven-Marker an
                 }
-                ((LineCurve)curve).CurveTextMarker.Text = ((SingleFrequencyTest)testData).CurveHandleStringForCurve;
+                ((LineCurve)curve).CurveTextMarker.Text = printOrderText ?? ((SingleFrequencyTest)testData).CurveHandleStringForCurve;
                 ((LineCurve)curve).TextMarkerVisible = value;
                 // The update also sets the marker position, so the label is placed again whenever
                 // its visibility changes.
