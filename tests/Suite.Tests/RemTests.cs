@@ -1302,6 +1302,40 @@ namespace Suite.Tests
                 ZALNERO.REM.SettingsData.GeneralSettings.Instance.RunAsDualScreen = false;
             }
         }
+
+        // A percentile test shown as HL: the unit's next curve shows, converted to HL, at its update.
+        [Fact]
+        public void PercentileCurveShownAsHLShowsTheNewMeasurementAtItsUpdate()
+        {
+            MainLogic logic = new MainLogic();
+            TestSetupCommon setup = new TestSetupCommon(REMTestType.Percentile) { TestName = "Percentile" };
+            logic.ProtocolManager.CurrentProtocol = Protocol(setup);
+            logic.SessionLogic.ApplyProtocol(logic.ProtocolManager.CurrentProtocol);
+            logic.CurrentEarSide = EarSide.Left;
+            logic.SessionManager.CurrentSession.ConversionSPLtoHL[4] = 10;
+            TestLogic percentile = logic.SessionLogic.TestLogics[0];
+            REARTest test = new REARTest(setup, EarSide.Left) { InputLevel = 65, MeasurementData = { new XYPoint(1000, 60) } };
+            percentile.TestDataSet.Add(test);
+            ContentArea area = new ContentArea();
+            IContentClient screen = area;
+            screen.TestInformationControl = new TestInformations();
+            screen.Initialize();
+            screen.Enable();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(area);
+                form.Show();
+                screen.Show();
+                screen.ReversedCoordinateSystem = true;
+                TestUI shown = Field<List<TestUI>>(area, "testUIs").Single();
+
+                // The unit's next curve replaces the points, as a new measurement does.
+                test.MeasurementData.Clear();
+                percentile.AddMeasurementData(new[] { new XYPoint(1000, 70) });
+
+                Assert.Equal(new[] { 60d }, shown.TestCurve.DataList.Select(p => p.Y));
+            }
+        }
     }
 }
 
