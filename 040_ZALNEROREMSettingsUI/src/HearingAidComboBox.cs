@@ -36,13 +36,6 @@ namespace ZALNERO.REM.SettingsUI
                break;
 
             case ZenveNo.FittingPrescription.FittingPrescriptionType.NAL_NL1:
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheEar);
-               AddItem(ZenveNo.FittingPrescription.HearingAidStyle.BodyWorn);
-               SelectedItem = ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE;
-               break;
-
             case ZenveNo.FittingPrescription.FittingPrescriptionType.NAL_NL2:
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.RIC_MicroBTE);
                AddItem(ZenveNo.FittingPrescription.HearingAidStyle.InTheCanal);

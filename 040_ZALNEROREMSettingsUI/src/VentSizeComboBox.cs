@@ -53,17 +53,7 @@ namespace ZALNERO.REM.SettingsUI
                 // index, and not through ComboBox.SelectedItem.
                 SelectedItem = VentTypes.WithoutVent;
             }
-            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
-            {
-                AddItem(VentTypes.TIGHT);
-                AddItem(VentTypes.OCCLUDED);
-                AddItem(VentTypes.MM1);
-                AddItem(VentTypes.MM2);
-                AddItem(VentTypes.MM3);
-                AddItem(VentTypes.OPEN);
-                SelectedItem = VentTypes.OCCLUDED;
-            }
-            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL2)
+            else if (fittingPrescriptionType == FittingPrescriptionType.NAL_NL1 || fittingPrescriptionType == FittingPrescriptionType.NAL_NL2)
             {
                 AddItem(VentTypes.TIGHT);
                 AddItem(VentTypes.OCCLUDED);
