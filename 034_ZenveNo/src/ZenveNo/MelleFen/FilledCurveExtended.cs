@@ -271,8 +271,10 @@ namespace ZenveNo.MelleFen
 						}
 					}
 				}
-				// A copy, so points changed later in the same lists compare as changed.
-				this.lastLocalLineCurveData = Array.ConvertAll(this.lineCurveData, list => new List<XYPoint>(list));
+				// A copy, so points changed later in the same lists compare as changed; unchanged
+				// points keep the copy they equal.
+				if (dataChanged)
+					this.lastLocalLineCurveData = Array.ConvertAll(this.lineCurveData, list => new List<XYPoint>(list));
 				// The middle of the lower data list; with 5 points it is the point at index 2.
 				this.centerPoint = lineCurveData[0][lineCurveData[0].Count / 2];
 
