@@ -832,7 +832,6 @@ namespace Suite.Tests
                 }
             Assert.Empty(faults);
         }
-    
 
         // The monitor channel selector of the settings pages keeps channel 1 in its first
         // checkbox and channel 2 in its second, both when shown and when read back.

@@ -480,7 +480,6 @@ namespace Suite.Tests
             tone.PreviousFrequency();
             Assert.Equal(8000, tone.Frequency);
         }
-    
 
         /// <summary>
         /// A unit of the Mars model whose LED control keeps the LEDs it was told to light.
