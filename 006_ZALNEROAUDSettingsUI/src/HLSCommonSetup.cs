@@ -312,9 +312,10 @@ namespace ZALNERO.AUD.SettingsUI
         {
             get
             {
-                // Falls back to the stored location when the box is empty, holds the
-                // embedded-hardware notice, or names a folder that no longer exists.
-                if (Directory.Exists(WaveFileLocationTexbox.Text))
+                // An empty (cleared) box gives no location. Falls back to the stored location
+                // when the box holds the embedded-hardware notice or names a folder that no
+                // longer exists.
+                if (WaveFileLocationTexbox.Text == "" || Directory.Exists(WaveFileLocationTexbox.Text))
                     return WaveFileLocationTexbox.Text;
                 else
                     return m_koHLSSetupData.WaveFileLocation;

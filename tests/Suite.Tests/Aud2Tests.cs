@@ -421,6 +421,26 @@ namespace Suite.Tests
             Assert.Equal(KnasterLevels.Two, saved.KnasterSettings.KnasterLevelChannel1HighPass);
         }
 
+        // The HLS page's clear button empties the wave file location, and the settings window's
+        // Apply stores it so.
+        [Fact]
+        public void HlsWaveFileLocationClearedIsStoredEmpty()
+        {
+            string folder = NewFolder();
+            MainLogic logic = NewModule(folder);
+            Protocol protocol = logic.ProtocolManager.CurrentProtocol;
+            protocol.HLSSettings.WaveFileLocation = folder;
+            using (var setup = new MainSetup(false, (ZALNERO.AUD.AUDLogic.FeatureStrategies.IAvailability)null, logic))
+            {
+                var hls = Field<HLSCommonSetup>(setup, "hlsCommonSetup");
+                Click(hls, "ClearEntryTextBox_Click");
+                Assert.True(hls.DataChanged);
+                typeof(MainSetup).GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(setup, null);
+            }
+            Protocol saved = Protocol.Load(Path.Combine(folder, ProtocolManager.ProtocolFolderName, protocol.Guid.ToString("N") + ".xml"));
+            Assert.Equal("", saved.HLSSettings.WaveFileLocation);
+        }
+
         // A stored channel 2 intensity off the common page's 5 dB steps selects nothing there;
         // the settings window's Apply keeps it in the protocol instead of failing.
         [Fact]
