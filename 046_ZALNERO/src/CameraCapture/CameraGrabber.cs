@@ -56,6 +56,13 @@ public CameraGrabber(CameraSettings settings, Control preview)
 	try
 	{
 		previewControl = preview;
+		// The events are created before the graph is built, as its Run starts the frames that
+		// BufferCB passes through them.
+		pictureReady = new ManualResetEvent(false);
+		frameWritten = new ManualResetEvent(false);
+		// writerReady starts signaled so live frames pass AddRecordingFrame when no recording is
+		// active. frameWritten starts unsignaled until the first recorded frame.
+		writerReady = new ManualResetEvent(true);
 		if (settings.Deinterlace)
 		{
 			BuildDeinterlaceGraph(settings.Width, settings.Height, settings.BitsPerPixel, preview);
@@ -64,12 +71,6 @@ public CameraGrabber(CameraSettings settings, Control preview)
 		{
 			BuildCaptureGraph(settings.Width, settings.Height, settings.BitsPerPixel, preview);
 		}
-		// The events are created only after the graph is built and running.
-		pictureReady = new ManualResetEvent(false);
-		frameWritten = new ManualResetEvent(false);
-		// writerReady starts signaled so live frames pass AddRecordingFrame when no recording is
-		// active. frameWritten starts unsignaled until the first recorded frame.
-		writerReady = new ManualResetEvent(true);
 	}
 	catch
 	{
