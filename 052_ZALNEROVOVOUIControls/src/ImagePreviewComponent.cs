@@ -464,14 +464,14 @@ namespace ZALNERO.VO.VOUIControls
             int index = 0;
             foreach (ListViewItem item in imagePreviewListview.Items)
             {
-                ImageData imageData = item.Tag as ImageData;
-                if (imageData == tData as ImageData)
+                TestData itemData = item.Tag as TestData;
+                if (itemData == tData)
                 {
                     ImageList _imageListTemp = new ImageList();
 
                     // The number is slot + 1 + page start, matching the numbering in
                     // InsertDataInImageList.
-                    _imageListTemp.Images.Add(CreateImageThumbnail(tData as ImageData, (index + 1 + this.index).ToString()));
+                    _imageListTemp.Images.Add(CreateImageThumbnail(tData, (index + 1 + this.index).ToString()));
                     // The temporary ImageList scales the new thumbnail to the strip's size before
                     // it replaces the old image.
                     _imageListTemp.ImageSize = CalculateMaxImageThumbSize();
