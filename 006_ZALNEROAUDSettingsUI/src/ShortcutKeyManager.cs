@@ -365,6 +365,9 @@ namespace ZALNERO.AUD.SettingsUI
                 // A white border shows that the default key is the one in effect.
                 defaultShortcutLabel.BorderColor = (shortcutKey.GetDefaultShortcut == shortcutKey.GetUsedShortcutKey) ? Color.White : Color.DarkGray;
                 customShortcutLabel.Text = GetAsString(shortcutKey.GetCustomShortcut);
+                // The key shown replaces one recorded for an earlier command, so Save never stores
+                // that one for this command.
+                customShortcutLabel.Tag = shortcutKey.GetCustomShortcut;
                 // An empty custom key gets a grey border.
                 customShortcutLabel.BorderColor = (customShortcutLabel.Text == "") ? Color.DarkGray : Color.White;
                 ShowClear(customShortcutLabel.Text != "");

@@ -400,6 +400,34 @@ namespace Suite.Tests
             Assert.Equal(Keys.F7, NewModule(folder).GeneralSettings.CurrentShortCutManager.GetShortcutList(TestType.Tone)
                 .Single(n => n.Key == CommandIds.CommandToolAuto).GetUsedShortcutKey);
         }
+        // In the shortcut editor a key recorded for one command and cancelled is not saved for
+        // the next command chosen: that command's own custom key stays.
+        [Fact]
+        public void ShortcutKeyRecordedAndCancelledIsNotSavedForTheNextCommand()
+        {
+            MainLogic logic = NewModule(NewFolder());
+            ShortcutManager shortcuts = logic.GeneralSettings.CurrentShortCutManager;
+            List<ShortcutKey> keys = shortcuts.GetShortcutList(TestType.Tone);
+            keys[1].CustomValue = Keys.F8.ToString();
+            shortcuts.UpdateShortcut(keys[1]);
+            using (var editor = new ShortcutKeyManager(logic))
+            {
+                MethodInfo click = typeof(ShortcutKeyManager).GetMethod("CommandLabel_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                typeof(ShortcutKeyManager).GetMethod("ModuleLabel_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(editor, new object[] { Field<List<ZenveNo.UI.Label>>(editor, "moduleLabels").First(n => (TestType)n.Tag == TestType.Tone), null });
+                List<ZenveNo.UI.Label> commands = Field<List<ZenveNo.UI.Label>>(editor, "commandsLabel");
+                click.Invoke(editor, new object[] { commands[0], null });
+                Click(editor, "CustomShortcutLabel_Click");
+                Assert.True(editor.ProcessKey(Keys.F7));
+                Click(editor, "CancelLabel_Click");
+                click.Invoke(editor, new object[] { commands[1], null });
+                Click(editor, "CustomShortcutLabel_Click");
+                if (Field<ZenveNo.UI.Label>(editor, "saveLabel").Enabled)
+                    Click(editor, "SaveLabel_Click");
+            }
+            Assert.Equal(Keys.F8, keys[1].GetUsedShortcutKey);
+        }
+
         // The Knaster settings chosen on its page are stored by the settings window's
         // Apply in the protocol's setups, and the saved protocol file reads them back.
         [Fact]
