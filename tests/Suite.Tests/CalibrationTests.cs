@@ -5,11 +5,14 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using HitRemCalibration;
 using Xunit;
 using ZALNERO.Landetor.CalibrationAffinityEquinox;
 using ZALNERO.Landetor.Common.Hardware;
 using ZenveNo.GeneralHardware;
+using ZenveNo.GeneralHardware.HitRem;
 using ZenveNo.UI.CalibrationUi;
+using ZenveNo.XmlTools;
 
 namespace Suite.Tests
 {
@@ -200,6 +203,21 @@ namespace Suite.Tests
 				Assert.True(changed);
 				hardware.Disconnect();
 			});
+		}
+
+		[Fact]
+		public void HitRemPreRecordedDataSavedLoadsBack()
+		{
+			XmlElement node = XmlHelper.CreateDocument("Calibration").DocumentElement;
+			HitRemCalibrationNode saved = new HitRemCalibrationNode(null, false);
+			saved.Load(node);
+			saved.InternalWritePreRecordedData(70, SignalType.Speech, InputTransducer.PDataOnSPL, OutputTransducer.SpeakerLeft, new PreRecordedData { Levels = new[] { 1.5, 2.5 } });
+			saved.Save(node);
+
+			HitRemCalibrationNode loaded = new HitRemCalibrationNode(null, false);
+			loaded.Load(node);
+
+			Assert.Equal(new[] { 1.5, 2.5 }, loaded.ReadPreRecordedData(70, SignalType.Speech, InputTransducer.PDataOnSPL, OutputTransducer.SpeakerLeft));
 		}
 
 		[Fact]

@@ -335,9 +335,9 @@ namespace HitRemCalibration
             }
 
             string level = XmlConvert.ToString(key.Level);
-            // Looks up an existing element to overwrite by Type, transducer, level, order and the
-            // bare signal name, the same text as the attribute written below.
-            string xPath = string.Format("HearingAidPhoneProbes/preRecordedProbeData[@Type='{0}'][@TransducerType='{1}'][@Signal={2}][@order='{3}'][@Input_signal='{4}']", type, transducerType, level, key.CalibrationLevel, key.Signal.ToString());
+            // Looks up an existing element to overwrite by Type, transducer, level, calibration level
+            // and the bare signal name, the same text as the attributes written below.
+            string xPath = string.Format("preRecordedProbeData[@Type='{0}'][@TransducerType='{1}'][@Signal={2}][@MaximumGain='{3}'][@Input_signal='{4}']", type, transducerType, level, key.CalibrationLevel, key.Signal.ToString());
             XmlElement dataNode = node.SelectSingleNode(xPath) as XmlElement;
 
             // A null value removes the matching element instead of writing an empty one.
@@ -353,14 +353,12 @@ namespace HitRemCalibration
 
             if (dataNode == null)
             {
-                // Created under HearingAidPhoneProbes, while Import reads preRecordedProbeData
-                // directly under the calibration node.
-                node = node.AutoGetElement("HearingAidPhoneProbes");
+                // Created directly under the calibration node, where Import reads it.
                 dataNode = node.AddElement("preRecordedProbeData");
                 dataNode.SetAttribute("Type", type);
                 dataNode.SetAttribute("TransducerType", transducerType);
                 dataNode.SetAttribute("Signal", level);
-                dataNode.SetAttribute("order", XmlConvert.ToString(key.CalibrationLevel));
+                dataNode.SetAttribute("MaximumGain", XmlConvert.ToString(key.CalibrationLevel));
                 dataNode.SetAttribute("Input_signal", key.Signal.ToString());
                 dataNode.SetAttribute("Version", XmlConvert.ToString(key.InsituVersion));
             }
