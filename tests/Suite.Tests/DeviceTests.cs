@@ -4,6 +4,7 @@ using System.Threading;
 using MeasuringUnit;
 using Xunit;
 using ZALNERO.Landetor.Common.HardwareControl;
+using ZenveNo.GeneralHardware.Audiometer.Calibration;
 using ZenveNo.GeneralHardware.Auxiliary;
 using ZenveNo.HardwareControl;
 using ZenveNo.HardwareControl.Audiometer;
@@ -196,6 +197,16 @@ namespace Suite.Tests
 
             Assert.Throws<NotLicensedException>(() => toneSwitch.ToneSwitch = true);
             Assert.Null(FindSwitchOn(unit));
+        }
+
+        [Fact]
+        public void FreeFieldTransducersCountTheirSpeakerChannels()
+        {
+            IAudiometerControl audiometer = Connect(new MeasuringUnitLink()).GetControlInterface<IAudiometerControl>();
+
+            Assert.Equal(1, audiometer.CountSupportedFreeField(TransducerType.FreefieldOneSpeaker));
+            Assert.Equal(2, audiometer.CountSupportedFreeField(TransducerType.FreefieldTwoSpeaker));
+            Assert.Equal(2, audiometer.CountSupportedFreeField(TransducerType.FreefieldMultiSpeaker));
         }
 
         private static SentCommand FindSwitchOn(MeasuringUnitLink unit)

@@ -292,10 +292,10 @@ namespace AudiometerDriver
 			switch (type)
 			{
 				case TransducerType.FreefieldOneSpeaker:
-				case TransducerType.FreefieldTwoSpeaker:
-					return 2;
-				case TransducerType.FreefieldMultiSpeaker:
 					return 1;
+				case TransducerType.FreefieldTwoSpeaker:
+				case TransducerType.FreefieldMultiSpeaker:
+					return 2;
 				default:
 					return 0;
 			}
