@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Threading;
+using Inputs;
 using MeasuringUnit;
 using Xunit;
 using ZALNERO.Landetor.Common.HardwareControl;
@@ -207,6 +208,16 @@ namespace Suite.Tests
             Assert.Equal(1, audiometer.CountSupportedFreeField(TransducerType.FreefieldOneSpeaker));
             Assert.Equal(2, audiometer.CountSupportedFreeField(TransducerType.FreefieldTwoSpeaker));
             Assert.Equal(2, audiometer.CountSupportedFreeField(TransducerType.FreefieldMultiSpeaker));
+        }
+
+        [Fact]
+        public void BoneConductorIsNoMicrophoneInputAndLeavesTheInputAsItWas()
+        {
+            MicrophoneInputChannel input = (MicrophoneInputChannel)Connect(new MeasuringUnitLink()).GetControlInterface<IInputControl>()[0];
+
+            Assert.False(input.IsSupportedInput(MicrophoneInput.BoneConductor));
+            Assert.Throws<NotSupportedException>(() => input.Input = MicrophoneInput.BoneConductor);
+            Assert.Equal(MicrophoneInput.None, input.Input);
         }
 
         private static SentCommand FindSwitchOn(MeasuringUnitLink unit)

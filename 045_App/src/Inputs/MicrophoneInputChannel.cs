@@ -50,14 +50,14 @@ namespace Inputs
             {
                 return input;
             }
-            // The cached value is updated before sending, so it changes even if the mapping below
-            // throws for an unsupported input.
+            // The cached value is updated after sending, so it stays as it was if the mapping
+            // below throws for an unsupported input.
             set
             {
-                input = value;
                 this.connection.SendValues(
                     CommandCode.SetMicrophoneInput,
-                    new object[] { channelMask, ToHardwareInput(input) });
+                    new object[] { channelMask, ToHardwareInput(value) });
+                input = value;
             }
         }
 
@@ -85,7 +85,6 @@ namespace Inputs
                 case MicrophoneInput.FreeField:
                 case MicrophoneInput.FreeFieldAdult:
                 case MicrophoneInput.CircumAuralAdult:
-                case MicrophoneInput.BoneConductor:
                 case MicrophoneInput.CircumAural49DB:
                 case MicrophoneInput.CircumAuralExtended:
                 case MicrophoneInput.InsertSPLNoseEDCondenser:
@@ -98,6 +97,7 @@ namespace Inputs
                 case MicrophoneInput.InsertHLDeepCanal:
                 case MicrophoneInput.InsertHLPressureCanal:
                     return true;
+                case MicrophoneInput.BoneConductor:
                 default:
                     return false;
             }
