@@ -81,6 +81,31 @@ namespace Suite.Tests
             }
         }
 
+        // A polygon of 300 points (more than its one-byte count holds) is saved with its first 255,
+        // so the shapes after it in the binary list still read back whole.
+        [Fact]
+        public void PolygonOfMoreThan255PointsKeepsTheBinaryListReadable()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+            List<Point> points = Shapes(list.GetSymbol(key))[0].GetPointList();
+            for (int i = points.Count; i < 300; i++)
+            {
+                points.Add(new Point(i, i));
+            }
+
+            using (Stream stream = list.GetAsStream())
+            {
+                Assert.Equal(1, new BinaryReader(stream).ReadInt32());
+                IASymbol read = (IASymbol)typeof(IASymbol).GetConstructor(Any, null, new[] { typeof(Stream) }, null).Invoke(new object[] { stream });
+                List<ISVGObject> shapes = Shapes(read);
+                Assert.Equal(3, shapes.Count);
+                Assert.Equal(points.GetRange(0, 255), shapes[0].GetPointList());
+                Assert.Equal(Shapes(list.GetSymbol(key))[2].GetPointList(), shapes[2].GetPointList());
+                Assert.Equal(stream.Length, stream.Position);
+            }
+        }
+
         // Saves a symbol into a "SymbolList" element of the document and reads it back as LoadXml does.
         static IASymbol SaveAndReadBack(IASymbol symbol, XmlDocument document)
         {

@@ -404,10 +404,10 @@ namespace Polygons
             writer.Write((byte)ObjectLayer);
             writer.Write(GetBorderColor().ToArgb());
             writer.Write(GetFillColor().ToArgb());
-            // The count is written as one byte, so the binary reader only reads back a count in
-            // the range 0 to 255.
-            writer.Write((byte)points.Count);
-            foreach (Point item in points)
+            // The count is written as one byte, so at most 255 points are written: a polygon with
+            // more keeps its first 255, and the count always matches the points that follow.
+            writer.Write((byte)Math.Min(points.Count, byte.MaxValue));
+            foreach (Point item in points.Take(byte.MaxValue))
             {
                 writer.Write((short)item.X);
                 writer.Write((short)item.Y);
