@@ -106,6 +106,28 @@ namespace Suite.Tests
             }
         }
 
+        // A line of 300 points, the last shape, is likewise saved with its first 255 and read to
+        // the end of the list.
+        [Fact]
+        public void LineOfMoreThan255PointsKeepsTheBinaryListReadable()
+        {
+            string key;
+            SymbolList list = ListWithShapes(out key);
+            List<Point> points = Shapes(list.GetSymbol(key))[2].GetPointList();
+            for (int i = points.Count; i < 300; i++)
+            {
+                points.Add(new Point(i, i));
+            }
+
+            using (Stream stream = list.GetAsStream())
+            {
+                new BinaryReader(stream).ReadInt32();
+                IASymbol read = (IASymbol)typeof(IASymbol).GetConstructor(Any, null, new[] { typeof(Stream) }, null).Invoke(new object[] { stream });
+                Assert.Equal(points.GetRange(0, 255), Shapes(read)[2].GetPointList());
+                Assert.Equal(stream.Length, stream.Position);
+            }
+        }
+
         // Saves a symbol into a "SymbolList" element of the document and reads it back as LoadXml does.
         static IASymbol SaveAndReadBack(IASymbol symbol, XmlDocument document)
         {

@@ -269,10 +269,11 @@ namespace SymbolEditor.LineObjects
             bw.Write((byte)ObjectLayer);
             bw.Write(GetLineColor().ToArgb());
             // Point count, layer and coordinates are narrowed to byte and Int16, so the binary
-            // form only round-trips layers 0-255 and coordinates within Int16; the constructor
-            // reading a BinaryReader must keep this exact field order.
-            bw.Write((byte)Points.Count);
-            foreach (Point p in Points)
+            // form only round-trips layers 0-255 and coordinates within Int16, and at most 255
+            // points are written (a longer line keeps its first 255, matching the count); the
+            // constructor reading a BinaryReader must keep this exact field order.
+            bw.Write((byte)Math.Min(Points.Count, byte.MaxValue));
+            foreach (Point p in Points.GetRange(0, Math.Min(Points.Count, byte.MaxValue)))
             {
                 bw.Write((Int16)p.X);
                 bw.Write((Int16)p.Y);
