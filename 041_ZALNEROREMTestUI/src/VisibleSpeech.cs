@@ -598,7 +598,7 @@ namespace ZALNERO.REM.TestUI
         #region init & clear methods
 
         /// <summary>
-        /// Flips the level axes and resets the background curves
+        /// Lays the level axes out reversed or not, as reverse says, and resets the background curves
         /// </summary>
         private void updateScaleForCoordinateSystem()
         {
@@ -610,14 +610,14 @@ namespace ZALNERO.REM.TestUI
 
                 if (this.reverse)
                 {
-                    yAxis.Max = min;
-                    yAxis.Min = max;
+                    yAxis.Max = Math.Min(min, max);
+                    yAxis.Min = Math.Max(min, max);
                     yAxis.AddMultipleLabels(1, new double[] { 130, 120, 110, 100, 90, 80, 70, 60, 50, 40, 30, 20, 0 });
                 }
                 else
                 {
-                    yAxis.Min = max;
-                    yAxis.Max = min;
+                    yAxis.Min = Math.Min(min, max);
+                    yAxis.Max = Math.Max(min, max);
                     yAxis.AddMultipleLabels(1, new double[] { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 100, 110, 120, 130 });
                 }
             }
@@ -1313,7 +1313,7 @@ namespace ZALNERO.REM.TestUI
         #region Public methods
 
         /// <summary>
-        /// Each assignment re-flips the level axis. See updateScaleForCoordinateSystem.
+        /// Each assignment lays the level axis out reversed or not. See updateScaleForCoordinateSystem.
         /// </summary>
         public bool ReversedCoordinateSystem { set { this.reverse = value; updateScaleForCoordinateSystem(); } }
         

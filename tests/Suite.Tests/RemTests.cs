@@ -528,6 +528,21 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void VisibleSpeechLevelAxisIsReversedOnlyWhenSetSo()
+        {
+            new MainLogic();
+            using (VisibleSpeech screen = new VisibleSpeech())
+            {
+                Axis level = Field<CoordinateSystem>(screen, "leftCoordinateSystem").YAxis;
+                screen.ReversedCoordinateSystem = false;
+                Assert.Equal(new[] { 0d, 130d }, new[] { level.Min, level.Max });
+                screen.ReversedCoordinateSystem = true;
+                screen.ReversedCoordinateSystem = true;
+                Assert.Equal(new[] { 130d, 0d }, new[] { level.Min, level.Max });
+            }
+        }
+
+        [Fact]
         public void SpeechMapScreenShowsTheTargetAndTheMeasuredSpeech()
         {
             MainLogic logic = new MainLogic();
