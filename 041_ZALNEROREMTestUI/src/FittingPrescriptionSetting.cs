@@ -25,6 +25,12 @@ namespace ZALNERO.REM.TestUI
 		/// </summary>
 		private const int PrescriptionTypeCount = 9;
 
+		/// <summary>
+		/// The style behind each NAL_NL1 style item, in item order. Unlike the DSL_MIO list, that
+		/// list does not follow the HearingAidStyle order.
+		/// </summary>
+		private static readonly HearingAidStyle[] NalNl1Styles = { HearingAidStyle.CIC, HearingAidStyle.InTheCanal, HearingAidStyle.InTheEar, HearingAidStyle.BTE };
+
 		public event FittingPrescriptionChangedDelegate FittingPrescriptionChangedEvent;
 
 		private IContainer components;
@@ -59,9 +65,9 @@ namespace ZALNERO.REM.TestUI
 				Settings_NAL_NL1 nalSettings = (Settings_NAL_NL1)targetSettings.FittingPrescriptionSettings;
 				this.comboBoxTargetType.SelectedIndex = 3;
 				// The NAL_NL1 item lists differ from the DSL_MIO ones, so the same enum value can
-				// select a different text here.
+				// select a different text here. The style is looked up in NalNl1Styles instead.
 				this.comboBoxSensor.SelectedIndex = (int)nalSettings.Transducer;
-				this.comboBoxHA_Style.SelectedIndex = (int)nalSettings.HearingAidType;
+				this.comboBoxHA_Style.SelectedIndex = Array.IndexOf(NalNl1Styles, nalSettings.HearingAidType);
 			}
 		}
 
@@ -202,13 +208,13 @@ namespace ZALNERO.REM.TestUI
 		{
 			FittingPrescriptionCommonSettings settings = MainLogic.MainLogic.Instance.ProtocolManager.CurrentProtocol.TemporaryTargetSettings.FittingPrescriptionSettings;
 			// The index is cast back to the enum by position, so it depends on the same item-order
-			// rule used in Initialize.
+			// rule used in Initialize. NAL_NL1 maps the index through NalNl1Styles.
 			HearingAidStyle style = (HearingAidStyle)this.comboBoxHA_Style.SelectedIndex;
 			// Any type other than NAL_NL1 is treated as DSL_MIO. The style box is visible only for
 			// those two types.
 			if (settings.FittingPrescriptionType == FittingPrescriptionType.NAL_NL1)
 			{
-				((Settings_NAL_NL1)settings).HearingAidType = style;
+				((Settings_NAL_NL1)settings).HearingAidType = NalNl1Styles[this.comboBoxHA_Style.SelectedIndex];
 			}
 			else
 			{
