@@ -262,6 +262,10 @@ namespace ZALNERO.HIT.SettingsUI
                 {
                     // Save the changes to setup.
                     this.SaveSetup();
+
+                    // Saved, so OnFormClosing does not ask a second time when the dialog then
+                    // closes.
+                    this.modified = false;
                     
                     // Close the window.
                     return true;

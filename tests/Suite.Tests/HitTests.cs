@@ -689,6 +689,43 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void GeneralSettingsCancelAnsweredYesSavesAndAsksOnce()
+        {
+            MainLogic logic = NewLogic();
+            bool gridlines = !logic.GeneralSettings.ShowAdvancedGridlines;
+            int asked = 0;
+            // The user answers each save question with Yes.
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form.GetType().Name.Contains("MessageBox") && form.Visible)
+                    {
+                        asked++;
+                        form.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                        return;
+                    }
+                }
+            };
+            using (ZALNERO.HIT.SettingsUI.GeneralSettings settings = new ZALNERO.HIT.SettingsUI.GeneralSettings())
+            {
+                // The user changes a setting and presses Cancel.
+                settings.Shown += delegate
+                {
+                    Field<System.Windows.Forms.CheckBox>(settings, "cbAdvancedGridlines").Checked = gridlines;
+                    answer.Start();
+                    Field<System.Windows.Forms.Button>(settings, "btnCancel").PerformClick();
+                };
+                settings.ShowDialog();
+            }
+            answer.Dispose();
+
+            Assert.Equal(1, asked);
+            Assert.Equal(gridlines, logic.GeneralSettings.ShowAdvancedGridlines);
+        }
+
+        [Fact]
         public void PercentileButtonsReportTheFourthRowUnchecked()
         {
             using (ZALNERO.HIT.SettingsUI.PercentileButtons buttons = new ZALNERO.HIT.SettingsUI.PercentileButtons())
