@@ -618,8 +618,12 @@ namespace ZALNERO.HIT.SettingsUI
 
             set
             {
-                // Resets the panel to its initial state before rebuilding the rows. Existing
-                // checks are not cleared here.
+                // Resets the panel to its initial state before rebuilding the rows. Every row is
+                // unchecked first, so no earlier check is left over or bounds the new values.
+                for (int i = 1; i <= 5; i++)
+                {
+                    checkRow(i, false);
+                }
                 setAllControlsEnabled(false);
                 _checkBox1.Enabled = true;
                 // Rows are filled in list order. An element whose value is below the previous

@@ -742,6 +742,19 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void PercentileButtonsShowJustTheShorterListSetAfterALongerOne()
+        {
+            using (ZALNERO.HIT.SettingsUI.PercentileButtons buttons = new ZALNERO.HIT.SettingsUI.PercentileButtons())
+            {
+                buttons.Percentiles = new List<int> { 30, 65, 90 };
+
+                buttons.Percentiles = new List<int> { 70 };
+
+                Assert.Equal(new List<int> { 70 }, buttons.Percentiles);
+            }
+        }
+
+        [Fact]
         public void IntermodulationPanelShowsAndSavesTheTestName()
         {
             NewLogic();
