@@ -13,13 +13,13 @@ namespace ZALNERO.HIT.SettingsUI {
     using Common = ZenveNo;
     /// <summary>
     /// Drop-down of stimuli valid for the current test type, followed by custom .wav files when
-    /// those are allowed. Initialize must be called before the list is populated, because the
-    /// custom-file step reads mainLogic.
+    /// those are allowed. The custom-file step reads mainLogic, which is taken when the list is
+    /// made, so the TestType a panel's designer code sets before Initialize can populate it.
     /// </summary>
     public class StimulusList : Common.UI.ComboBox {
 
     #region members
-    MainLogic.MainLogic mainLogic;
+    MainLogic.MainLogic mainLogic = MainLogic.MainLogic.Instance;
     HITTestTypes testType;
     string customSoundFile = "";
     bool enableCustomSoundFile = false;

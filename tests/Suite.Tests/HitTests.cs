@@ -631,6 +631,21 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TestSettingsOpenForTheTestsWithAStimulusList()
+        {
+            NewLogic();
+            TestSetup gain = new TestSetupTestGain(HITTestTypes.ReferenceTestGain, ProtocolType.Manual) { TestName = "Gain" };
+            TestSetup single = new TestSetupSingleFrequency(HITTestTypes.SingleFrequency, ProtocolType.Manual) { TestName = "Single" };
+            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { gain, single }, gain))
+            {
+                settings.Show();
+
+                Assert.Equal(2, Field<System.Windows.Forms.ListView>(settings, "mainListControl").Items.Count);
+                Assert.IsType<ZALNERO.HIT.SettingsUI.SettingsTestGainDialog>(Field<object>(settings, "selectedControl"));
+            }
+        }
+
+        [Fact]
         public void BackedUpSessionComesBackIntoTheActualSession()
         {
             MainLogic logic = NewLogic();
