@@ -759,6 +759,13 @@ namespace ZALNERO.HIT.SettingsUI
         /// <param name="e">The event just occured.</param>
         private void RecordingMethod_Changed(object sender, EventArgs e)
         {
+            // Loading assigns the stored method itself, which is no caption; Mono's combo box then
+            // selects nothing and raises this handler. The caption is selected just after.
+            if (this.comboBox_OctaveStep.SelectedItem == null)
+            {
+                return;
+            }
+
             OctaveFrequencyList.OctaveStep tmpOctaveStep = OctaveFrequencyList.OctaveStep.Octave1;
 
             if (this.mRecordingMethodIndex[this.comboBox_OctaveStep.SelectedItem.ToString()] == RecordingMethod.OctaveFrom8000Hz)

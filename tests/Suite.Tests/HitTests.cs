@@ -634,14 +634,15 @@ namespace Suite.Tests
         public void TestSettingsOpenForTheTestsWithAStimulusList()
         {
             NewLogic();
+            TestSetup noise = new TestSetupEquivalentInputNoise(HITTestTypes.EquivalentInputNoise, ProtocolType.Manual) { TestName = "EIN" };
             TestSetup gain = new TestSetupTestGain(HITTestTypes.ReferenceTestGain, ProtocolType.Manual) { TestName = "Gain" };
             TestSetup single = new TestSetupSingleFrequency(HITTestTypes.SingleFrequency, ProtocolType.Manual) { TestName = "Single" };
-            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { gain, single }, gain))
+            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { noise, gain, single }, noise))
             {
                 settings.Show();
 
-                Assert.Equal(2, Field<System.Windows.Forms.ListView>(settings, "mainListControl").Items.Count);
-                Assert.IsType<ZALNERO.HIT.SettingsUI.SettingsTestGainDialog>(Field<object>(settings, "selectedControl"));
+                Assert.Equal(3, Field<System.Windows.Forms.ListView>(settings, "mainListControl").Items.Count);
+                Assert.IsType<ZALNERO.HIT.SettingsUI.SettingsEquivalentInputNoiseDialog>(Field<object>(settings, "selectedControl"));
             }
         }
 
