@@ -143,6 +143,10 @@ namespace ZALNERO.HIT.SettingsUI
             {
                 this.SetupDialogForReadonlyTestSetup();
             }
+
+            // The loading handlers set hasDataChanged, but the values shown so far come from the
+            // setup, not from the user.
+            this.hasDataChanged = false;
         }
 
         #endregion

@@ -788,6 +788,22 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void EquivalentInputNoisePanelLeftUneditedWritesNothing()
+        {
+            NewLogic();
+            TestSetupEquivalentInputNoise noise = new TestSetupEquivalentInputNoise(HITTestTypes.EquivalentInputNoise, ProtocolType.Manual) { TestName = "EIN" };
+            ReferenceFrequency reference = noise.ReferenceFrequencies;
+            using (ZALNERO.HIT.SettingsUI.SettingsTest settings = new ZALNERO.HIT.SettingsUI.SettingsTest(new List<TestSetup> { noise }, noise))
+            {
+                settings.Show();
+
+                Field<System.Windows.Forms.Button>(settings, "okCommandButton").PerformClick();
+
+                Assert.Same(reference, noise.ReferenceFrequencies);
+            }
+        }
+
+        [Fact]
         public void CurvesBuiltForPrintingKeepTheirPrintOrderLabel()
         {
             NewLogic();
