@@ -13,9 +13,9 @@ namespace ZALNERO.HIT.SettingsUI
 {
     using Common = ZenveNo;
     /// <summary>
-    /// Settings panel for one gain test. It shows the reference frequencies, input level, stimulus,
-    /// battery simulator and the colour for each ear. Edits stay in the controls until Save copies
-    /// them back into the TestSetupTestGain.
+    /// Settings panel for one gain test. It shows the test name, reference frequencies, input level,
+    /// stimulus, battery simulator and the colour for each ear. Edits stay in the controls until
+    /// Save copies them back into the TestSetupTestGain.
     /// </summary>
     public class SettingsTestGainDialog : UserControl
     {
@@ -260,6 +260,8 @@ namespace ZALNERO.HIT.SettingsUI
             comboBoxBatterySimulator.BatterySimulator = mTestSetupTestGain.BatterySimulator[0];
 
             comboBoxStimulus.SelectedStimulus = mTestSetupTestGain.StimulusType;
+
+            textBoxTestName.Text = mTestSetupTestGain.TestName;
             
             // Colours are stored as ARGB ints. GetData writes them back with ToArgb, so the alpha
             // channel is kept on the round trip.
@@ -419,6 +421,8 @@ namespace ZALNERO.HIT.SettingsUI
         private void GetData()
         {
             // test parameters
+            mTestSetupTestGain.TestName = textBoxTestName.Text;
+
             mTestSetupTestGain.BatterySimulator[0] = comboBoxBatterySimulator.BatterySimulator;
 
             mTestSetupTestGain.InputLevel = setupScrollBarInputLevel.Value;
@@ -530,6 +534,11 @@ namespace ZALNERO.HIT.SettingsUI
             OnSettingsChanged();
         }
 
+        private void textBoxTestName_TextChanged(object sender, EventArgs e)
+        {
+            OnSettingsChanged();
+        }
+
         private void SettingsTestGainDialog_Load(object sender, EventArgs e)
         {
             // Without advanced settings the group starts collapsed and keeps its own background.
@@ -631,6 +640,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.textBoxTestName.ForeColor = System.Drawing.SystemColors.WindowText;
             this.textBoxTestName.Name = LocalizedStrings.StringLookup.GetString(43784);
             this.textBoxTestName.TextBackColor = System.Drawing.SystemColors.Window;
+            this.textBoxTestName.TextChanged += new System.EventHandler(this.textBoxTestName_TextChanged);
             // 
             // labelBatterySimulator
             // 

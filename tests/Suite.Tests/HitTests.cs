@@ -804,6 +804,23 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void TestGainPanelShowsAndSavesTheTestName()
+        {
+            NewLogic();
+            TestSetupTestGain gain = new TestSetupTestGain(HITTestTypes.ReferenceTestGain, ProtocolType.Manual) { TestName = "Gain" };
+            using (ZALNERO.HIT.SettingsUI.SettingsTestGainDialog panel = new ZALNERO.HIT.SettingsUI.SettingsTestGainDialog(gain, true))
+            {
+                System.Windows.Forms.TextBox name = Field<System.Windows.Forms.TextBox>(panel, "textBoxTestName");
+                Assert.Equal("Gain", name.Text);
+
+                name.Text = "Gain 60 dB";
+
+                Assert.True(panel.Save(false));
+                Assert.Equal("Gain 60 dB", gain.TestName);
+            }
+        }
+
+        [Fact]
         public void CurvesBuiltForPrintingKeepTheirPrintOrderLabel()
         {
             NewLogic();
