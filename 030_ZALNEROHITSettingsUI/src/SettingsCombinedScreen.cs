@@ -122,7 +122,7 @@ namespace ZALNERO.HIT.SettingsUI
                 }
             }
             // Pages holding zero or one setup are dropped, and their setups go back to the free
-            // list with index 0, so a combined screen always has at least two setups after
+            // list (index 0 on OK), so a combined screen always has at least two setups after
             // loading.
             for (int i = 0; i < tabControl.TabPages.Count; i++)
             {
@@ -145,6 +145,13 @@ namespace ZALNERO.HIT.SettingsUI
         /// <returns>Return status of update, true - success or false - failed</returns>
         private bool UpdateCombineIndex()
         {
+            // Setups left in the free list get 0, the value that marks a setup as free in
+            // InitTestSetupList; they are written here, on OK, so Cancel leaves every setup as it
+            // was.
+            foreach (SettingsData.TestSetup ts in lb_TestSetupSource.Items)
+            {
+                ts.CombinedScreenIndex = 0;
+            }
             for (int i = 0; i < tabControl.TabPages.Count; i++)
             {
                 Common.UI.ListBox lb = (Common.UI.ListBox)tabControl.TabPages[i].Controls[0];
@@ -169,9 +176,8 @@ namespace ZALNERO.HIT.SettingsUI
             for (int i = 0; i < lb.Items.Count; i++)
             {
                 SettingsData.TestSetup ts = (SettingsData.TestSetup)lb.Items[i];
-                // Setups leaving a screen are reset to 0, the value that marks a setup as free in
-                // InitTestSetupList.
-                ts.CombinedScreenIndex = 0;
+                // Setups leaving a screen go back to the free list; UpdateCombineIndex resets them
+                // to 0 on OK.
                 lb_TestSetupSource.Items.Add(ts);
             }
             // The page is removed only after its setups are moved, since its list box is the only
@@ -341,10 +347,11 @@ namespace ZALNERO.HIT.SettingsUI
         /// <param name="e">Arguments</param>
         private void bt_OK_Click(object sender, EventArgs e)
         {
-            // Without any screens there is nothing to renumber, and listeners are told only when
-            // something was changed in this session.
+            // Without any screens there is nothing to renumber, only the free setups to reset, and
+            // listeners are told only when something was changed in this session.
             if (tabControl.TabCount == 0)
             {
+                UpdateCombineIndex();
                 if (m_Changed && SettingsChangedEvent != null)
                 {
                     SettingsChangedEvent();
@@ -425,7 +432,6 @@ namespace ZALNERO.HIT.SettingsUI
             }
             foreach (SettingsData.TestSetup ts in m_TempTestSetupDest)
             {
-                ts.CombinedScreenIndex = 0;
                 lb_TestSetupSource.Items.Add(ts);
             }
             foreach (SettingsData.TestSetup ts1 in m_TempTestSetupDest)

@@ -354,6 +354,30 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void CombinedScreenDeletedAndCancelledKeepsItsTests()
+        {
+            NewLogic();
+            List<TestSetup> tests = new List<TestSetup>();
+            for (int i = 0; i < 4; i++)
+            {
+                tests.Add(new TestSetupCommon(HITTestTypes.ResponseCurve, ProtocolType.Manual) { TestName = "Response " + i, CombinedScreenIndex = 1 + i / 2 });
+            }
+            foreach (string button in new[] { "bt_Cancel", "bt_OK" })
+            {
+                // The user deletes the first screen and closes with the button.
+                using (ZALNERO.HIT.SettingsUI.SettingsCombinedScreen editor = new ZALNERO.HIT.SettingsUI.SettingsCombinedScreen(tests))
+                {
+                    editor.Show();
+                    Field<System.Windows.Forms.TabControl>(editor, "tabControl").SelectedIndex = 0;
+                    Field<System.Windows.Forms.Button>(editor, "bt_ButtonDown").PerformClick();
+                    Field<System.Windows.Forms.Button>(editor, button).PerformClick();
+                }
+                int[] expected = button == "bt_Cancel" ? new[] { 1, 1, 2, 2 } : new[] { 0, 0, 1, 1 };
+                Assert.Equal(expected, tests.ConvertAll(test => test.CombinedScreenIndex).ToArray());
+            }
+        }
+
+        [Fact]
         public void TestWithoutUnitEndsAtOnceWithoutCurve()
         {
             MainLogic logic = NewLogic();
