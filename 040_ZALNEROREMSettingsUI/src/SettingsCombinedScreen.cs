@@ -120,6 +120,13 @@ namespace ZALNERO.REM.SettingsUI
 
         private bool ApplyCombinedScreenIndexes()
         {
+            // Setups left in the unassigned list get 0, the value that marks a setup as unassigned
+            // in _mTEMPLateInit; they are written here, on accept, so Cancel leaves every setup as
+            // it was.
+            foreach (TestSetup aTestSetup in PossibleListBox.Items)
+            {
+                aTestSetup.CombinedScreenIndex = 0;
+            }
             for (int i = 0; i < tabControl.TabPages.Count; i++)
             {
                 ListBox aLstBox = (ListBox)tabControl.TabPages[i].Controls[0];
@@ -136,13 +143,12 @@ namespace ZALNERO.REM.SettingsUI
 
         private void RemoveTabPage(Common.UI.TabPage aTabPage)
         {
-            // Every setup on the removed tab is reset to index 0 and returned to the unassigned
-            // list before the page goes away, so no setup is lost.
+            // Every setup on the removed tab is returned to the unassigned list (index 0 on
+            // accept) before the page goes away, so no setup is lost.
             ListBox aLstBox = (ListBox)aTabPage.Controls[0];
             for (int ii = 0; ii < aLstBox.Items.Count; ii++)
             {
                 TestSetup currentTestSetup = (TestSetup)aLstBox.Items[ii];
-                currentTestSetup.CombinedScreenIndex = 0;
                 PossibleListBox.Items.Add(currentTestSetup);
             }
             tabControl.TabPages.Remove(aTabPage);
@@ -280,9 +286,11 @@ namespace ZALNERO.REM.SettingsUI
 
         private void Accept_Btn_Click(object sender, System.EventArgs e)
         {
-            // With no tabs there is nothing to save; listeners are still told of a user change.
+            // With no tabs only the unassigned setups' index is saved; listeners are still told of
+            // a user change.
             if (tabControl.TabCount == 0)
             {
+                ApplyCombinedScreenIndexes();
                 if (_mSettingChange && SettingsChangedEvent != null)
                 {
                     SettingsChangedEvent();
@@ -349,7 +357,6 @@ namespace ZALNERO.REM.SettingsUI
 
             foreach (TestSetup aTestSetup in _mCombinedSelectedItemList)
             {
-                aTestSetup.CombinedScreenIndex = 0;
                 PossibleListBox.Items.Add(aTestSetup);
             }
 

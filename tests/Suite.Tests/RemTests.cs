@@ -1116,6 +1116,32 @@ namespace Suite.Tests
             Assert.Equal(new[] { "REIG", "REAR" }, logic.SessionLogic.GetTestLogicsForCombinedScreenIndex(1).Select(l => l.TestSetup.TestName));
         }
 
+        // A screen deleted and the editor closed with Cancel leaves its tests on their screen; OK
+        // frees them.
+        [Fact]
+        public void CombinedScreenDeletedAndCancelledKeepsItsTests()
+        {
+            List<TestSetup> tests = new List<TestSetup>();
+            for (int i = 0; i < 4; i++)
+            {
+                TestSetupCommon reig = Reig();
+                reig.CombinedScreenIndex = 1 + i / 2;
+                tests.Add(reig);
+            }
+            foreach (string button in new[] { "Cancel_Btn", "Accept_Btn" })
+            {
+                using (ZALNERO.REM.SettingsUI.SettingsCombinedScreen editor = new ZALNERO.REM.SettingsUI.SettingsCombinedScreen(tests))
+                {
+                    editor.Show();
+                    Field<TabControl>(editor, "tabControl").SelectedIndex = 0;
+                    Field<Button>(editor, "DeleteTabBtn").PerformClick();
+                    Field<Button>(editor, button).PerformClick();
+                }
+                int[] expected = button == "Cancel_Btn" ? new[] { 1, 1, 2, 2 } : new[] { 0, 0, 1, 1 };
+                Assert.Equal(expected, tests.ConvertAll(test => test.CombinedScreenIndex).ToArray());
+            }
+        }
+
         // REIG and REAR on one combined screen: the switch beside the Combined screen button shows
         // them together (REIG's target on REAR's chart) or singly; the protocol keeps it.
         [Fact]
