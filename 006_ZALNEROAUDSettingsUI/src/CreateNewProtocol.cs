@@ -61,8 +61,10 @@ namespace ZALNERO.AUD.SettingsUI
             textBoxProtocolName.Text = newProtocol.ProtocolName;
             comboBoxSelectedProtocol.Items.AddRange(protocols.ToArray());
             // Preselects the passed protocol as the source. If it is not in the filtered list,
-            // nothing is selected.
+            // the first listed protocol is selected.
             comboBoxSelectedProtocol.SelectedItem = protocol;
+            if (comboBoxSelectedProtocol.SelectedIndex < 0 && protocols.Count > 0)
+                comboBoxSelectedProtocol.SelectedIndex = 0;
             Icon = logic.Suite.SuiteIcon;
         }
         #endregion public
@@ -71,7 +73,7 @@ namespace ZALNERO.AUD.SettingsUI
 
         /// <summary>
         /// Save is enabled only for a trimmed name that is non-empty, differs from the starting
-        /// name and matches no listed protocol.
+        /// name and matches no listed protocol, and only with a protocol to copy selected.
         /// </summary>
         private void textBoxProtocolName_TextChanged(object sender, System.EventArgs e)
         {
@@ -95,7 +97,7 @@ namespace ZALNERO.AUD.SettingsUI
             else
             {
                 labelMessage.Text = "";
-                buttonSave.Enabled = true;
+                buttonSave.Enabled = comboBoxSelectedProtocol.SelectedItem != null;
             }
         }
 
@@ -126,7 +128,7 @@ namespace ZALNERO.AUD.SettingsUI
         private void buttonSave_Click(object sender, System.EventArgs e)
         {
             // Cloning leaves the source protocol unchanged. It relies on a selected item, which
-            // the preselection in LoadContext supplies.
+            // the preselection in LoadContext supplies whenever a protocol is listed.
             newProtocol = ((Protocol)comboBoxSelectedProtocol.SelectedItem).Clone();
             newProtocol.FactoryProtocol = false;
             newProtocol.Visible = true;

@@ -351,6 +351,36 @@ namespace Suite.Tests
             Assert.False(logic.ProtocolManager.DeleteProtocol(standard));
         }
 
+        // A protocol that is temporary or hidden is not listed as a source, so the first listed
+        // protocol is preselected and Save copies it; with none listed Save stays disabled.
+        [Fact]
+        public void CreatingFromAnUnlistedProtocolCopiesTheFirstListedOne()
+        {
+            MainLogic logic = NewModule(NewFolder());
+            Protocol standard = logic.ProtocolManager.CurrentProtocol;
+            standard.Temporary = true;
+            using (var create = new CreateNewProtocol())
+            {
+                create.LoadContext(standard, logic);
+                Field<ZenveNo.UI.TextBox>(create, "textBoxProtocolName").Text = "Children";
+                Assert.False(Field<Button>(create, "buttonSave").Enabled);
+            }
+            standard.Temporary = false;
+            Protocol adults = standard.Clone();
+            adults.ProtocolName = "Adults";
+            adults.ToneSettings.AutoMasking = true;
+            logic.ProtocolManager.InsertProtocolSetup(adults);
+            standard.Visible = false;
+            using (var create = new CreateNewProtocol())
+            {
+                create.LoadContext(standard, logic);
+                Field<ZenveNo.UI.TextBox>(create, "textBoxProtocolName").Text = "Children";
+                Click(create, "buttonSave_Click");
+                Assert.Equal("Children", create.GetNewProtocol.ProtocolName);
+                Assert.True(create.GetNewProtocol.ToneSettings.AutoMasking);
+            }
+        }
+
         // The general settings report a change only for a value that differs from the one the
         // dialog was opened with (GeneralSettings.SettingsHasChanged compared with ==).
         [Fact]
