@@ -187,6 +187,30 @@ namespace Suite.Tests
         }
 
         /// <summary>
+        /// A reflex grid cell with no measurement gets a default row whose FreqI is its level's
+        /// index: 100 dB is the second of the levels 90 and 100.
+        /// </summary>
+        [Fact]
+        public void ReflexDefaultCellCarriesItsLevelIndex()
+        {
+            ImpedanceDataManager manager = new ImpedanceDataManager();
+            foreach (int[] cell in new[] { new[] { 500, 90 }, new[] { 1000, 100 } })
+            {
+                ReflexData measured = manager.reflexDataSet.AddReflexMeasurement();
+                measured.Ear = 1;
+                measured.Frequency = cell[0];
+                measured.Level = cell[1];
+                measured.ReflexPoints.Add(new ReflexPoint(5, 0));
+            }
+
+            XmlDocument export = manager.CreateSessionFromData();
+
+            XmlNode cell500 = export.SelectSingleNode("//REF//gridReflex[FreqC='500 Hz' and IntAcous='100']");
+            Assert.Equal(1, cell500.SelectNodes("FreqI").Count);
+            Assert.Equal("1", cell500.SelectSingleNode("FreqI").InnerText);
+        }
+
+        /// <summary>
         /// SMS session XML: a NORMAL test is the left ear; each line's measurement takes its gain
         /// from the raw vector at the bin computed from F1/F2 and averages the bins around it.
         /// </summary>

@@ -201,7 +201,7 @@ namespace ZenveNo.Data.DataConverter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PutData(XmlElement row, int ear, int freq, int level, int ipsiColIndex, int contraColIndex, string freqString)
         {
-            XmlHelper.AddElement(row, "FreqI", StringTable.StringTable.GetString(24182));
+            XmlHelper.AddElement(row, "AcImpTestResult", StringTable.StringTable.GetString(24182));
             string earLabel = "C";
             // Ear 0 gives "I" and any other ear gives "C".
             if (ear == 0)
