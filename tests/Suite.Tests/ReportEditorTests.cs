@@ -52,6 +52,40 @@ namespace Suite.Tests
 		}
 
 		[Fact]
+		public void ClosingIsCancelledWhenTheSaveCheckSaysStop()
+		{
+			ReportTemplates templates = new ReportTemplates();
+			// The user answers the "not saved yet" question with Yes.
+			Timer answer = new Timer { Interval = 200 };
+			answer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.GetType().Name.Contains("MessageBox") && form.Visible)
+					{
+						form.DialogResult = DialogResult.Yes;
+						return;
+					}
+				}
+			};
+			using (TemplateEditor editor = new TemplateEditor())
+			{
+				editor.ReportTemplates = templates;
+				editor.Initialize();
+				editor.Show();
+				Field<ComboBox>(editor, "templateCB").Text = "Letter";
+				Call(editor, "OnKeyUp", null, null);
+				Field<Editor>(editor, "editor").BodyHtml = "Dear";
+				answer.Start();
+				editor.Close();
+				answer.Dispose();
+
+				Assert.NotNull(templates.GetTemplate("Letter"));
+				Assert.True(editor.Visible);
+			}
+		}
+
+		[Fact]
 		public void PlaceholdersAreReplacedWithTheirKeywordsContent()
 		{
 			TemplateKeyword patient = new TemplateKeyword { Name = "Patient", Editable = true, Content = EditorForm.HtmlToMHT("<b>Jane</b>") };

@@ -177,9 +177,11 @@ namespace ZenveNo.Report
 
 		private void OnClose(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-            // editor.Closing is set only when the save check lets the close go on.
+            // editor.Closing is set only when the save check lets the close go on; otherwise the
+            // close is cancelled and the form stays open.
             if (!this.CheckIfSaveRequired())
             {
+                e.Cancel = true;
                 return;
             }
             this.editor.Closing = true;
