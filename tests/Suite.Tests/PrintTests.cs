@@ -218,8 +218,8 @@ namespace Suite.Tests
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
                 byte[] yearFrench = print(DateTimeFormat.Year, "fr-FR", false);
 
-                // Month and Year are both the year-month pattern.
-                Assert.Equal(yearFrench, print(DateTimeFormat.Month, "fr-FR", false));
+                // Month prints the month and day, Year the year and month.
+                Assert.NotEqual(yearFrench, print(DateTimeFormat.Month, "fr-FR", false));
                 Assert.NotEqual(yearFrench, print(DateTimeFormat.Year, "en-US", false));
                 Assert.NotEqual(yearFrench, print(DateTimeFormat.LongDate, "fr-FR", false));
                 // The current culture wins over the stored one when chosen.
@@ -264,6 +264,17 @@ namespace Suite.Tests
             Assert.Equal(text(DateTimeFormat.ShortDate) + " " + text(DateTimeFormat.ShortTime), text(DateTimeFormat.GeneralDateShortTime));
             Assert.Equal("Tuesday, March 5, 2024", text(DateTimeFormat.LongDate));
             Assert.Equal("2:07:09 PM", text(DateTimeFormat.LongTime));
+        }
+
+        [Fact]
+        public void MonthFormatShowsTheMonthAndDayNotTheYear()
+        {
+            CultureInfo us = new CultureInfo("en-US");
+            System.DateTime date = new System.DateTime(2024, 3, 5, 14, 7, 9);
+            string month = date.ToString(ZenveNo.PrintWizard.GeneralPrintElements.UI.DateSetup.GetFormat(DateTimeFormat.Month), us);
+
+            Assert.Contains("March", month);
+            Assert.DoesNotContain("2024", month);
         }
     }
 }

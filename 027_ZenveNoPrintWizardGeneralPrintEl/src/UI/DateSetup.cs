@@ -88,7 +88,7 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.UI
         case DateTimeFormat.LongTime:
           return "T";
         case DateTimeFormat.Month:
-          return "y";
+          return "M";
         case DateTimeFormat.ShortDate:
           return "d";
         case DateTimeFormat.ShortTime:
