@@ -276,5 +276,17 @@ namespace Suite.Tests
             Assert.Contains("March", month);
             Assert.DoesNotContain("2024", month);
         }
+
+        [Fact]
+        public void DateSetupTakesACultureThatIsNotListedAfterAListedOne()
+        {
+            using (var dialog = new ZenveNo.PrintWizard.GeneralPrintElements.UI.DateSetup())
+            {
+                dialog.CultureInfo = "de-DE";
+                dialog.CultureInfo = "de";
+
+                Assert.Equal("de", dialog.CultureInfo);
+            }
+        }
     }
 }

@@ -55,7 +55,9 @@ namespace ZenveNo.PrintWizard.GeneralPrintElements.UI
 
     private void comboBoxCultureInfo_SelectedIndexChanged( object sender, EventArgs e )
     {
-      cultureInfo = (CultureInfo) comboBoxCultureInfo.SelectedItem;
+      // A cleared selection (culture not listed) keeps the culture already set.
+      if ( comboBoxCultureInfo.SelectedItem != null )
+        cultureInfo = (CultureInfo) comboBoxCultureInfo.SelectedItem;
     }
 
     /// <summary>
