@@ -417,9 +417,14 @@ namespace ZALNERO.HIT.SettingsUI
                     percentile = 30;
                 }
 
-                // If the stored value is unchanged, Text does not change and no notification fires
-                // from here.
+                // If the stored value is unchanged, Text does not change and TextChanged does not
+                // notify, so checking notifies explicitly: the row is back in the percentiles.
                 updatePercentile(1, percentile);
+
+                if (SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
             }
             else
             {
@@ -463,6 +468,11 @@ namespace ZALNERO.HIT.SettingsUI
                 }
 
                 updatePercentile(2, percentile);
+
+                if (SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
             }
             else
             {
@@ -500,6 +510,11 @@ namespace ZALNERO.HIT.SettingsUI
                 }
 
                 updatePercentile(3, percentile);
+
+                if (SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
             }
             else
             {
@@ -531,7 +546,7 @@ namespace ZALNERO.HIT.SettingsUI
                 // Rows 4 and 5 have no default. A Tag of 0 copies the previous row's value.
                 updatePercentile(4, (int)_percentileLabel4.Tag);
 
-                // Unlike the earlier checkboxes, this one also notifies on checking.
+                // Like every checkbox, this one also notifies on checking.
                 if (SettingsChangedEvent != null)
                 {
                     SettingsChangedEvent();
@@ -565,6 +580,11 @@ namespace ZALNERO.HIT.SettingsUI
                 _percentileLabel5.Enabled = true;
 
                 updatePercentile(5, (int)_percentileLabel5.Tag);
+
+                if (SettingsChangedEvent != null)
+                {
+                    SettingsChangedEvent();
+                }
             }
             else
             {

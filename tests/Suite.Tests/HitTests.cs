@@ -782,6 +782,23 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void PercentileButtonsReportTheFirstRowCheckedAgain()
+        {
+            using (ZALNERO.HIT.SettingsUI.PercentileButtons buttons = new ZALNERO.HIT.SettingsUI.PercentileButtons())
+            {
+                buttons.Percentiles = new List<int> { 30 };
+                System.Windows.Forms.CheckBox first = Field<System.Windows.Forms.CheckBox>(buttons, "_checkBox1");
+                first.CheckState = System.Windows.Forms.CheckState.Unchecked;
+                List<int> reported = null;
+                buttons.SettingsChangedEvent += () => reported = buttons.Percentiles;
+
+                first.CheckState = System.Windows.Forms.CheckState.Checked;
+
+                Assert.Equal(new List<int> { 30 }, reported);
+            }
+        }
+
+        [Fact]
         public void PercentileButtonsShowJustTheShorterListSetAfterALongerOne()
         {
             using (ZALNERO.HIT.SettingsUI.PercentileButtons buttons = new ZALNERO.HIT.SettingsUI.PercentileButtons())
