@@ -72,6 +72,7 @@ namespace ZALNERO.HIT.SettingsUI
             this.ResetAllButton.ImageTransparentColor = System.Drawing.Color.Empty;
             resources.ApplyResources(this.ResetAllButton, "V0uxz3LkTJ");
             this.ResetAllButton.Name = "V0uxz3LkTJ";
+            this.ResetAllButton.Click += new System.EventHandler(this.OnResetAllButtonClicked);
             // 
             // label1
             // 

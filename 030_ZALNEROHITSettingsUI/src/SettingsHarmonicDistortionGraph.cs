@@ -189,6 +189,17 @@ namespace ZALNERO.HIT.SettingsUI
         private void OnCancelButtonClicked(object sender, EventArgs e) {
             this.Close();
         }
+
+        /// <summary>
+        /// Puts every level back to 10 %, the default the callers give a frequency without a
+        /// limit. The text boxes are read back as when one of them loses focus.
+        /// </summary>
+        private void OnResetAllButtonClicked(object sender, EventArgs e) {
+            foreach (TextBox tb in textBoxes) {
+                tb.Text = 10.ToString();
+            }
+            OnLeaveGotFocusEventHandler(sender, e);
+        }
         #endregion
 
         #region OnMarkerMoved

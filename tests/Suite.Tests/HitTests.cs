@@ -620,6 +620,22 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void DistortionEditorResetsAllLevels()
+        {
+            NewLogic();
+            List<double> levels = new List<double> { 3d, 4d };
+            using (ZALNERO.HIT.SettingsUI.SettingsHarmonicDistortionGraph editor = new ZALNERO.HIT.SettingsUI.SettingsHarmonicDistortionGraph(new List<int> { 500, 1000 }, levels, HITTestTypes.HarmonicDistortion))
+            {
+                editor.Show();
+
+                Field<System.Windows.Forms.Button>(editor, "ResetAllButton").PerformClick();
+
+                Assert.Equal(new List<double> { 10d, 10d }, editor.DistortionLevels);
+                Assert.Equal(10d, Field<ZenveNo.MelleFen.PointMarker[]>(editor, "markers")[1].Position.Y);
+            }
+        }
+
+        [Fact]
         public void LimitsEditorSetsTheLimitsFromACurveBetweenTheStandardFrequencies()
         {
             NewLogic();
