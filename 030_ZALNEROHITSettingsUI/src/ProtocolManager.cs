@@ -1500,6 +1500,7 @@ namespace ZALNERO.HIT.SettingsUI
                 attachProtocol.Market = (RegionCode)(-1);
                 mainLogic.UpdateProtocol(backupSetup, _savedProtocolName);
 
+                unsavedChanges = false;
                 btnSave.Enabled = false;
 
                 predefined = false;
@@ -1524,6 +1525,7 @@ namespace ZALNERO.HIT.SettingsUI
                 ProtocolSetup backupSetup = (ProtocolSetup)attachProtocol.Clone();
                 mainLogic.InsertNewProtocol(backupSetup);
 
+                unsavedChanges = false;
                 btnSave.Enabled = false;
 
                 predefined = false;

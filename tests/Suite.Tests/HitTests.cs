@@ -510,6 +510,45 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ProtocolManagerCancelAnsweredYesSavesAndAsksOnce()
+        {
+            MainLogic logic = NewLogic();
+            ProtocolSetup protocol = NewProtocol("Two");
+            logic.InsertNewProtocol(protocol);
+            logic.CurrentProtocol = protocol;
+            int asked = 0;
+            // The user answers each question with Yes.
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form.GetType().Name.Contains("MessageBox") && form.Visible)
+                    {
+                        asked++;
+                        form.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                        return;
+                    }
+                }
+            };
+            using (ZALNERO.HIT.SettingsUI.ProtocolManager manager = new ZALNERO.HIT.SettingsUI.ProtocolManager(false))
+            {
+                manager.Show();
+                Field<System.Windows.Forms.ListView>(manager, "fullListOfAllActivatedProtocolTests").Items[1].Selected = true;
+                Field<System.Windows.Forms.Button>(manager, "btnRemove").PerformClick();
+                answer.Start();
+
+                Field<System.Windows.Forms.Button>(manager, "btnCancel").PerformClick();
+
+                Assert.False(manager.Visible);
+            }
+            answer.Dispose();
+
+            Assert.Equal(1, asked);
+            Assert.Single(logic.GetProtocolByName("Two").Tests);
+        }
+
+        [Fact]
         public void ProtocolManagerHandsTheCurveToTheTestsLimitEditor()
         {
             MainLogic logic = NewLogic();
