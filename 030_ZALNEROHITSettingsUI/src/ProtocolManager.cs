@@ -356,9 +356,8 @@ namespace ZALNERO.HIT.SettingsUI
 
                 fullListOfAllActivatedProtocolTests.Items[selectedIndex].Selected = true;
                 fullListOfAllActivatedProtocolTests.Items[selectedIndex].Focused = true;
-
-                unsavedChanges = true;
             }
+            ChangesHaveBeenDetectedMakeDoable();
             fullListOfAllActivatedProtocolTests.Select();
             DisableRemove();
             FillListViewAllTestTypes();

@@ -510,6 +510,26 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ProtocolManagerSavesTheRemovalOfTheOnlyTest()
+        {
+            MainLogic logic = NewLogic();
+            ProtocolSetup protocol = NewProtocol("One");
+            protocol.Tests.RemoveAt(1);
+            logic.InsertNewProtocol(protocol);
+            logic.CurrentProtocol = protocol;
+            using (ZALNERO.HIT.SettingsUI.ProtocolManager manager = new ZALNERO.HIT.SettingsUI.ProtocolManager(false))
+            {
+                manager.Show();
+                Field<System.Windows.Forms.ListView>(manager, "fullListOfAllActivatedProtocolTests").Items[0].Selected = true;
+                Field<System.Windows.Forms.Button>(manager, "btnRemove").PerformClick();
+
+                Field<System.Windows.Forms.Button>(manager, "btnSave").PerformClick();
+            }
+
+            Assert.Empty(logic.GetProtocolByName("One").Tests);
+        }
+
+        [Fact]
         public void ProtocolManagerCancelAnsweredYesSavesAndAsksOnce()
         {
             MainLogic logic = NewLogic();
