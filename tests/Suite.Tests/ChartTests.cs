@@ -244,5 +244,39 @@ namespace Suite.Tests
                 Assert.False(filledAt(70));
             }
         }
+
+        [Fact]
+        public void FilledBandIsBuiltAgainWhenOnlyItsFillTypeChanges()
+        {
+            using (Chart chart = new Chart())
+            {
+                chart.Size = new Size(400, 300);
+                chart.TitleText = "";
+                CoordinateSystem cs = chart.NewCoordinateSystem();
+                cs.XAxis.Min = 0;
+                cs.XAxis.Max = 100;
+                cs.YAxis.Min = 0;
+                cs.YAxis.Max = 100;
+                FilledCurveExtended band = chart.NewCurve<FilledCurveExtended>();
+                band.Initialize(2, cs, new[] { new List<XYPoint> { new XYPoint(0, 20), new XYPoint(100, 20) },
+                                               new List<XYPoint> { new XYPoint(0, 40), new XYPoint(100, 40) } });
+                band.Color = Color.Red;
+                band.BarWidth = 10;
+                band.Fill = FilledCurveExtended.FillType.TiltedBars;
+                chart.AddCurve(band);
+                using (Bitmap bitmap = new Bitmap(400, 300))
+                {
+                    chart.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+
+                    // Same points, now as bars as wide as their spacing.
+                    band.Fill = FilledCurveExtended.FillType.VerticalBars;
+                    chart.UpdateUi();
+                    chart.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+                    Point p = cs.ToScreen(new XYPoint(50, 30));
+                    Color pixel = bitmap.GetPixel(p.X, p.Y);
+                    Assert.True(pixel.R > 200 && pixel.G < 100, "band pixel " + pixel);
+                }
+            }
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace ZenveNo.MelleFen
 	/// Draws the band between the first and the last data list as shading or as vertical,
 	/// horizontal or tilted bars, then draws every data list as a line on top. UpdateUi rebuilds
 	/// the band only when the data, the Y axis minimum, the chart size or the client rectangle
-	/// changed since the last call.
+	/// changed since the last call, or the fill type was set.
 	/// </summary>
 	public class FilledCurveExtended : Curve
 	{
@@ -112,7 +112,7 @@ namespace ZenveNo.MelleFen
 		/// </summary>
 		public FillType Fill
 		{
-			set { this.filltype = value; }
+			set { this.filltype = value; this._needsToReinit = true; this.uiChanged = true; }
 		}
 
 		/// <summary>
@@ -287,9 +287,9 @@ namespace ZenveNo.MelleFen
 				this.lastClientRectangle = drawingStrategy.ClientRectangle;
 
 				// Skip the rebuild only when the Y axis minimum, the resize flag and the client
-				// rectangle are all unchanged, no reinit was requested and the points compare
-				// equal. Changes to offset, distance, bar width, slope or fill type alone do not
-				// force a rebuild.
+				// rectangle are all unchanged, no reinit was requested (as a fill type change
+				// requests one) and the points compare equal. Changes to offset, distance, bar
+				// width or slope alone do not force a rebuild.
 				var hasUpdated = (!this._needsToReinit && !dataChanged) &&
 								 (this.lastYAxisMin.Equals(this.coordinateSystem.YAxis.Min) &&
 								 !this.hasResized) &&
