@@ -37,12 +37,12 @@ namespace Rendering2
                 {
                     int v = i * 2;
                     int n = i * 6;
-                    indices[n] = (short)v;
-                    indices[n + 1] = (short)(v + 1);
-                    indices[n + 2] = (short)(v + 2);
-                    indices[n + 3] = (short)(v + 1);
-                    indices[n + 4] = (short)(v + 3);
-                    indices[n + 5] = (short)(v + 2);
+                    indices[n] = v;
+                    indices[n + 1] = v + 1;
+                    indices[n + 2] = v + 2;
+                    indices[n + 3] = v + 1;
+                    indices[n + 4] = v + 3;
+                    indices[n + 5] = v + 2;
                 }
                 indexCount = segments * 6;
                 primitiveCount = segments * 2;

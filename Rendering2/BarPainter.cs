@@ -67,12 +67,12 @@ namespace Rendering2
                     vertices[v + 2] = new CustomVertex.PositionColored(new Vector3(b.X, b.Y, 0), argb);
                     vertices[v + 3] = new CustomVertex.PositionColored(new Vector3(a.X, b.Y, 0), argb);
                     int n = i * 6;
-                    indices[n] = (short)v;
-                    indices[n + 1] = (short)(v + 1);
-                    indices[n + 2] = (short)(v + 2);
-                    indices[n + 3] = (short)v;
-                    indices[n + 4] = (short)(v + 2);
-                    indices[n + 5] = (short)(v + 3);
+                    indices[n] = v;
+                    indices[n + 1] = v + 1;
+                    indices[n + 2] = v + 2;
+                    indices[n + 3] = v;
+                    indices[n + 4] = v + 2;
+                    indices[n + 5] = v + 3;
                 }
                 indexCount = count * 6;
                 primitiveCount = count * 2;

@@ -190,9 +190,36 @@ namespace Suite.Tests
 
             // The count handed to Direct3D's DrawIndexedPrimitives with the index buffer.
             BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            short[] indices = (short[])shape.GetMethod("GetIndices", flags).Invoke(callout, null);
+            int[] indices = (int[])shape.GetMethod("GetIndices", flags).Invoke(callout, null);
             Assert.Equal(32, indices.Length / 3);
             Assert.Equal(indices.Length / 3, (int)shape.GetMethod("GetPrimitiveCount", flags).Invoke(callout, null));
+        }
+
+        [Fact]
+        public void MarkersOfACurveWithThousandsOfPointsAreAllDrawn()
+        {
+            using (Chart chart = new Chart())
+            {
+                chart.Size = new Size(400, 300);
+                chart.TitleText = "";
+                PointsCurve curve = chart.NewCurve<PointsCurve>();
+                curve.CoordinateSystem = NewCurve(chart, 0, 100, false).CoordinateSystem;
+                curve.Color = Color.Red;
+                curve.PointType = PointType.FilledCircle;
+                // 3500 discs of 11 vertices: the last marker's vertices lie past 32767.
+                for (int i = 0; i < 3500; i++)
+                    curve.DataList.Add(new XYPoint(i / 100.0, 20));
+                curve.DataList.Add(new XYPoint(80, 60));
+                chart.AddCurve(curve);
+
+                using (Bitmap bitmap = new Bitmap(400, 300))
+                {
+                    chart.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+                    Point p = curve.CoordinateSystem.ToScreen(new XYPoint(80, 60));
+                    Color pixel = bitmap.GetPixel(p.X, p.Y);
+                    Assert.True(pixel.R > 200 && pixel.G < 100, "marker pixel " + pixel);
+                }
+            }
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Rendering.Buffers
 
         protected int indexCount;
 
-        protected short[] indices;
+        protected int[] indices;
 
         protected IndexBuffer indexBuffer;
 
@@ -56,7 +56,7 @@ namespace Rendering.Buffers
             return this.vertexBuffer;
         }
 
-        internal short[] GetIndices()
+        internal int[] GetIndices()
         {
             return this.indices;
         }
@@ -124,7 +124,7 @@ namespace Rendering.Buffers
                 }
                 if (oldSize != size)
                 {
-                    this.indices = new short[size];
+                    this.indices = new int[size];
                 }
             }
             if (((this.indexBuffer == null) || (this.device != this.indexBuffer.Device)) || (size != oldSize))
@@ -137,11 +137,11 @@ namespace Rendering.Buffers
                         this.indexBuffer = null;
                     }
                 }
-                // Index buffers hold 16-bit values, so vertex indices must stay below 32768 to fit
-                // a short.
+                // Index buffers hold 32-bit values, so a mesh may have more vertices than a 16-bit
+                // index could reach.
                 if ((size != 0) && (this.device != null))
                 {
-                    this.indexBuffer = new IndexBuffer(typeof(short), size, this.device, PresentDefaults.DefaultUsage, PresentDefaults.DefaultPool);
+                    this.indexBuffer = new IndexBuffer(typeof(int), size, this.device, PresentDefaults.DefaultUsage, PresentDefaults.DefaultPool);
                 }
             }
         }

@@ -36,7 +36,7 @@ namespace Rendering.Gdi
                 return;
             }
             CustomVertex.PositionColored[] vertices = buffers.GetVertices();
-            short[] indices = buffers.GetIndices();
+            int[] indices = buffers.GetIndices();
             // The whole mesh is filled with one brush, taken from its least faint vertex, so
             // per-vertex colour gradients are lost.
             Brush brush = this.FindStrongestBrush(vertices);
@@ -56,7 +56,7 @@ namespace Rendering.Gdi
                             case PrimitiveType.TriangleList:
                                 // Assumes the index count is a multiple of three; a trailing
                                 // partial triangle reads past the array and throws.
-                                for (short num = 0; num < indices.Length; num += 3)
+                                for (int num = 0; num < indices.Length; num += 3)
                                 {
                                     this.AddTriangle(path, points, indices[num], indices[num + 1], indices[num + 2]);
                                 }
@@ -65,7 +65,7 @@ namespace Rendering.Gdi
                             case PrimitiveType.TriangleStrip:
                                 // A strip of n indices yields n - 2 triangles, e.g. 5 indices give
                                 // triangles 0-1-2, 1-2-3 and 2-3-4.
-                                for (short num2 = 0; num2 < (indices.Length - 2); num2 = (short)(num2 + 1))
+                                for (int num2 = 0; num2 < (indices.Length - 2); num2 = num2 + 1)
                                 {
                                     this.AddTriangle(path, points, indices[num2], indices[num2 + 1], indices[num2 + 2]);
                                 }
@@ -130,7 +130,7 @@ namespace Rendering.Gdi
             base.DrawLine(line, points, BlendOverWhite(color), style);
         }
 
-        protected override void DrawLine(PointF[] points, short from, short to, Color color)
+        protected override void DrawLine(PointF[] points, int from, int to, Color color)
         {
             base.DrawLine(points, from, to, BlendOverWhite(color));
         }

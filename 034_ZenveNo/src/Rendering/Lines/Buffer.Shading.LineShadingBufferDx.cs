@@ -52,7 +52,7 @@ namespace Rendering.Lines
 					foreach(short s in mesh.Indices()) {
 						// Each copy's indices are offset by the vertices already written, so they
 						// point into that copy's own vertices.
-						indices[_myIndex++]=(short)(s+vIndex);
+						indices[_myIndex++]=s+vIndex;
 					}
 					vIndex+=wPoints.Length;
 				}

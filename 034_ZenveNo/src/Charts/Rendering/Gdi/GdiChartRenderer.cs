@@ -162,7 +162,7 @@ namespace Charts.Rendering.Gdi
         public virtual void DrawVertexes(MeshBuffers iaVR)
         {
             CustomVertex.PositionColored[] cpc = iaVR.GetVertices();
-            short[] indexes = iaVR.GetIndices();
+            int[] indexes = iaVR.GetIndices();
 
             // A buffer with no vertices draws nothing. Any other shape that does not match the
             // primitive type throws.
@@ -179,10 +179,8 @@ namespace Charts.Rendering.Gdi
                             // The whole line list is drawn in the colour of the first vertex; the
                             // colours of later vertices are ignored.
                             Color color = Color.FromArgb(cpc[0].Color);
-                            // Indexes are read in pairs, so the index count must be even. The
-                            // counters are short, so a buffer can hold at most 32767 indexes or
-                            // vertices.
-                            for (short i = 0; i < indexes.Length; i += 2)
+                            // Indexes are read in pairs, so the index count must be even.
+                            for (int i = 0; i < indexes.Length; i += 2)
                             {
                                 this.DrawLine(pts, indexes[i], indexes[i + 1], color);
                             }
@@ -194,7 +192,7 @@ namespace Charts.Rendering.Gdi
                         }
                     case PrimitiveType.TriangleList:
                         {
-                            for (short i = 0; i < indexes.Length; i += 3)
+                            for (int i = 0; i < indexes.Length; i += 3)
                             {
                                 this.DrawTriangle(cpc,
                                                     indexes[i],
@@ -207,7 +205,7 @@ namespace Charts.Rendering.Gdi
                         {
                             // In a strip, each run of three neighbouring indexes forms one
                             // triangle. For example, five indexes give three triangles.
-                            for (short i = 0; i < indexes.Length - 2; ++i)
+                            for (int i = 0; i < indexes.Length - 2; ++i)
                             {
                                 DrawTriangle(cpc,
                                                 indexes[i],
@@ -405,7 +403,7 @@ namespace Charts.Rendering.Gdi
         }
         //  Access to Draw in fact
         //------------------------------------------------------------------------
-        protected virtual void DrawLine(System.Drawing.PointF[] pts, short index1, short index2, Color color)
+        protected virtual void DrawLine(System.Drawing.PointF[] pts, int index1, int index2, Color color)
         {
             
             try
