@@ -486,8 +486,8 @@ namespace ZALNERO.Imp.ImpSettingsData
         protoc.IsFactoryProtocol = isFactoryProtocolSorce;
         protoc.IsVisible = !hiddenProtocolGuidList.Contains(protoc.Guid);
         // Protocols that are not is235Compatible are dropped without notice. A GUID that is
-        // already present makes Dictionary.Add throw, and that ends the whole file load.
-        if(protoc.is235Compatible)
+        // already present is skipped, as Add does, so the user file's protocol is kept.
+        if(protoc.is235Compatible && !m_protocols.ContainsKey(protoc.Guid))
           m_protocols.Add(protoc.Guid, protoc);
       }
     }

@@ -64,6 +64,21 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void UserCopyOfAFactoryProtocolLoadsOnce()
+        {
+            var first = new ProtocolManager(new Suite(settingsPath));
+            Protocol factory = first.Single(p => p.Name == "Tympanometry");
+            first.Remove(factory);
+            // A copy keeps the factory protocol's GUID and is saved to the user file.
+            first.Add(factory.Clone());
+            first.Save();
+
+            var manager = new ProtocolManager(new Suite(settingsPath));
+
+            Assert.Single(manager, p => p.Name == "Tympanometry");
+        }
+
+        [Fact]
         public void LastProtocolIsSavedToTheUserFileItIsLoadedFrom()
         {
             var manager = new ProtocolManager(new Suite(settingsPath));
