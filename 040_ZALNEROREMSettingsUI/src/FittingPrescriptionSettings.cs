@@ -164,12 +164,12 @@ namespace ZALNERO.REM.SettingsUI
             comboBoxPrescription.Items.Add(REMUtility.GetDescriptionFromEnum(FittingPrescription.FittingPrescriptionType.NAL_NL2_Revised));
 
             comboBoxReserveGain.Items.Clear();
-            comboBoxReserveGain.Items.Add(Resource.textRG + Resource.textDB);
-            comboBoxReserveGain.Items.Add(Resource.textRG + Resource.textDB);
-            comboBoxReserveGain.Items.Add(Resource.textRG + Resource.textDB);
-            comboBoxReserveGain.Items.Add(Resource.textRG + Resource.textDB);
-            comboBoxReserveGain.Items.Add(Resource.textRG + Resource.textDB);
-            comboBoxReserveGain.Items.Add(Resource.textRG + Resource.textDB);
+            comboBoxReserveGain.Items.Add(Resource.textRG + " " + REMUtility.GetDescriptionFromEnum(ReserveGain.Gain0) + " " + Resource.textDB);
+            comboBoxReserveGain.Items.Add(Resource.textRG + " " + REMUtility.GetDescriptionFromEnum(ReserveGain.Gain5) + " " + Resource.textDB);
+            comboBoxReserveGain.Items.Add(Resource.textRG + " " + REMUtility.GetDescriptionFromEnum(ReserveGain.Gain10) + " " + Resource.textDB);
+            comboBoxReserveGain.Items.Add(Resource.textRG + " " + REMUtility.GetDescriptionFromEnum(ReserveGain.Gain15) + " " + Resource.textDB);
+            comboBoxReserveGain.Items.Add(Resource.textRG + " " + REMUtility.GetDescriptionFromEnum(ReserveGain.Gain20) + " " + Resource.textDB);
+            comboBoxReserveGain.Items.Add(Resource.textRG + " " + REMUtility.GetDescriptionFromEnum(ReserveGain.Gain25) + " " + Resource.textDB);
 
             // Casts the stored enum value straight to a list index, so ReserveGain values must run
             // 0..5 to match the six items.

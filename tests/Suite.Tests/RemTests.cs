@@ -1006,6 +1006,20 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void PrescriptionDialogNamesEachReserveGainInItsList()
+        {
+            using (ZALNERO.REM.SettingsUI.FittingPrescriptionSettings dialog = new ZALNERO.REM.SettingsUI.FittingPrescriptionSettings(
+                false, false, new TargetSettingsCommon(FittingPrescriptionType.Analogue), System.Drawing.Point.Empty))
+            {
+                dialog.Show();
+                ComboBox reserveGain = Field<ComboBox>(dialog, "comboBoxReserveGain");
+
+                Assert.Equal(6, reserveGain.Items.Cast<object>().Select(i => i.ToString()).Distinct().Count());
+                Assert.Contains("25", reserveGain.Items[5].ToString());
+            }
+        }
+
+        [Fact]
         public void TestSettingsDialogOpensOnATestListedAfterATestOfNoKind()
         {
             TestSetupCommon reig = Reig();
