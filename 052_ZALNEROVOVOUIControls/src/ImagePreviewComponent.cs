@@ -250,6 +250,9 @@ namespace ZALNERO.VO.VOUIControls
                 }
                 catch (Exception)
                 {
+                    // A video that cannot be read (or drawn on) gets the file-not-found image too,
+                    // so the caller still has an image to tag and show.
+                    imageResult = Resources.filenotfound;
                 }
             }
             else

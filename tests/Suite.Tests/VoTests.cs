@@ -250,6 +250,20 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void AVideoFileThatCannotBeReadStillGetsAThumbnail()
+        {
+            Open();
+            Press("buttonCaptureType");
+            string broken = Path.Combine(folder, "broken.avi");
+            File.WriteAllText(broken, "not a video");
+
+            screen.TestUI.GetType().GetMethod("cameraControlHardware_VideoCaptured", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(screen.TestUI, new object[] { broken });
+
+            Assert.Equal(1, Thumbnails.Items.Count);
+        }
+
+        [Fact]
         public void AThumbnailShowsItsStoredImageAndEnlargesToFullScreen()
         {
             Open();
