@@ -204,6 +204,24 @@ namespace Suite.Tests
             Assert.Equal(2, Thumbnails.Items.Count);
         }
 
+        /// <summary>Stops or runs the camera's graph, so that frames stop or come again.</summary>
+        private void RunCamera(object grabber, string runOrStop)
+        {
+            Type.GetType("DirectShowLib.IMediaControl, DirectShowLib").GetMethod(runOrStop).Invoke(Field<object>(grabber, "graphBuilder"), null);
+        }
+
+        [Fact]
+        public void ASnapshotThatGetsNoFrameFailsRatherThanGivingAnEmptyImage()
+        {
+            Open();
+            object grabber = Field<object>(Camera, "cameraGrabber");
+            RunCamera(grabber, "Stop");
+
+            Exception failure = Record.Exception(() => grabber.GetType().GetMethod("CaptureSnapshot").Invoke(grabber, null));
+
+            Assert.NotNull(failure);
+        }
+
         [Fact]
         public void HoldingTheHandPieceOrTheEarButtonSwitchesTheEarAndItsThumbnails()
         {

@@ -141,7 +141,7 @@ private IntPtr GrabSnapshotBuffer()
             DsError.ThrowExceptionForHR(hr);
         }
         // The wait lasts 3 s for BufferCB to deliver a frame. On a timeout or any other failure
-        // the buffer is freed and IntPtr.Zero is returned, and the exception is not rethrown.
+        // the buffer is freed and the exception is rethrown to the caller.
         if (!this.pictureReady.WaitOne(3000, false))
         {
             throw new Exception("Timeout waiting to get image");
@@ -151,6 +151,7 @@ private IntPtr GrabSnapshotBuffer()
     {
         Marshal.FreeCoTaskMem(this.snapshotBuffer);
         this.snapshotBuffer = IntPtr.Zero;
+        throw;
     }
 
     return snapshotBuffer;

@@ -103,7 +103,7 @@ namespace ZALNERO.VO.CameraControl
             bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
             Image image = bitmap;
 
-            // A failed capture still throws on the line above when the bitmap is null. This check
+            // A failed capture throws in CaptureSnapshot, so the image is not null here. This check
             // only guards the handler call.
             if (imageCaptured != null && image != null) imageCaptured(image);
 
