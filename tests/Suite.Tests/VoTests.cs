@@ -223,6 +223,22 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void FramesComingAfterAFailedSnapshotAreShownAndTheNextSnapshotWorks()
+        {
+            Open();
+            object grabber = Field<object>(Camera, "cameraGrabber");
+            RunCamera(grabber, "Stop");
+            Record.Exception(() => grabber.GetType().GetMethod("CaptureSnapshot").Invoke(grabber, null));
+
+            RunCamera(grabber, "Run");
+            Pump(500);
+            Bitmap snapshot = (Bitmap)grabber.GetType().GetMethod("CaptureSnapshot").Invoke(grabber, null);
+
+            Assert.Equal(720, snapshot.Width);
+            Assert.True(Camera.FPS >= 5);
+        }
+
+        [Fact]
         public void HoldingTheHandPieceOrTheEarButtonSwitchesTheEarAndItsThumbnails()
         {
             Open();

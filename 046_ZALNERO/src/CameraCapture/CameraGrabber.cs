@@ -149,6 +149,9 @@ private IntPtr GrabSnapshotBuffer()
     }
     catch
     {
+        // The request is withdrawn first, so a frame arriving later is not copied into the freed
+        // buffer.
+        this.wantOneFrame = false;
         Marshal.FreeCoTaskMem(this.snapshotBuffer);
         this.snapshotBuffer = IntPtr.Zero;
         throw;
