@@ -582,7 +582,9 @@ private void AddRecordingFrame(Bitmap frame)
 	{
 		throw new Exception("Timeout waiting to add frame");
 	}
-	// aviFrame is null when no recording is open, so live frames are then skipped here.
+	// aviFrame is null when no recording is open, so live frames are then skipped here. The lock
+	// keeps StopRecording from closing the writer while a frame is being added.
+	lock (writerReady)
 	if (aviFrame != null)
 	{
 		frameWritten.Reset();
@@ -636,12 +638,16 @@ public string StopRecording()
 		{
 			throw new Exception("Timeout waiting to finish");
 		}
-		// Resetting writerReady holds AddRecordingFrame back while the writer closes. Frames
-		// arriving in that window wait, then find aviFrame null and are dropped.
+		// Resetting writerReady holds AddRecordingFrame back while the writer closes, and the lock
+		// waits for a frame already past that point. Frames arriving in that window wait, then
+		// find aviFrame null and are dropped.
 		writerReady.Reset();
-		aviWriter.Close();
-		aviWriter = null;
-		aviFrame = null;
+		lock (writerReady)
+		{
+			aviWriter.Close();
+			aviWriter = null;
+			aviFrame = null;
+		}
 		writerReady.Set();
 		return recordingPath;
 	}
