@@ -418,16 +418,16 @@ public void BuildDeinterlaceGraph(int width, int height, short bitsPerPixel, Con
 
 		hr = graphBuilder.ConnectDirect(GetPinByName(baseFilter, "EDtKxNCdfl5C6O99uL"), analogInPin, null);
 		CheckResult(hr, "Can not connect pins");
-		hr = graphBuilder.Connect(captureOutPin, input0Pin);
-		CheckResult(hr, "Can't connect Video Decompressor to VMR9 Input pin");
+		hr = graphBuilder.Connect(captureOutPin, grabberInputPin);
+		CheckResult(hr, "Can't connect Video Decompressor to Sample Grabber");
 
 		if (height + width + bitsPerPixel > 0)
 		{
 			SetStreamFormat(DsFindPin.ByCategory(baseFilter2, PinCategory.Capture, 0), width, height, bitsPerPixel);
 		}
 
-		hr = graphBuilder.Connect(input1Pin, grabberInputPin);
-		CheckResult(hr, "Can't connect Sample Grabber to Video Decompressor");
+		hr = graphBuilder.Connect(DsFindPin.ByDirection(grabberFilter, PinDirection.Output, 0), input0Pin);
+		CheckResult(hr, "Can't connect Sample Grabber to VMR9 Input pin");
 		ReadVideoFormat(grabber);
 
 		IMediaControl mediaControl = graphBuilder as IMediaControl;
