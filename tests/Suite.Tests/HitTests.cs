@@ -530,6 +530,19 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ChartAreaReloadsTheLimitsOfAProtocolWithoutTests()
+        {
+            MainLogic logic = NewLogic();
+            logic.CurrentProtocol = NewProtocol("Empty");
+            using (ZALNERO.HIT.TestUI.ContentArea area = new ZALNERO.HIT.TestUI.ContentArea())
+            {
+                area.Initialize();
+                // MainUi.OnProtocolChanged passes null when the saved protocol has no current test.
+                area.ReloadLimitCurves(null);
+            }
+        }
+
+        [Fact]
         public void ProtocolManagerCancelAnsweredYesSavesAndAsksOnce()
         {
             MainLogic logic = NewLogic();

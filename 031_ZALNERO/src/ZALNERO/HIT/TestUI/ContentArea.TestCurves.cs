@@ -41,8 +41,10 @@ namespace ZALNERO.HIT.TestUI
 				foreach (PointMarker item in lowerLimitMarkers)
 					chart.RemoveMarker(item);
 
-			// Test types not listed here only get the removal above, so they show no tolerance
-			// limits.
+			// No setup (a protocol without tests, as MainUi.OnProtocolChanged passes it) and test
+			// types not listed here only get the removal above, so they show no tolerance limits.
+			if (testSetup == null)
+				return;
 			switch (testSetup.TestType)
 			{
 				case HITTestTypes.FrequencyResponse:
