@@ -292,6 +292,8 @@ namespace ZALNERO.HIT.SettingsUI
             }
             if (true == ProtocolExistsAndWantToSaveItFirst(true))
             {
+                // The prompt has saved or dropped the changes, so FormClosing does not ask again.
+                unsavedChanges = false;
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 this.Close();
             }
@@ -1499,7 +1501,6 @@ namespace ZALNERO.HIT.SettingsUI
                 attachProtocol.Market = (RegionCode)(-1);
                 mainLogic.UpdateProtocol(backupSetup, _savedProtocolName);
 
-                unsavedChanges = false;
                 btnSave.Enabled = false;
 
                 predefined = false;
@@ -1524,7 +1525,6 @@ namespace ZALNERO.HIT.SettingsUI
                 ProtocolSetup backupSetup = (ProtocolSetup)attachProtocol.Clone();
                 mainLogic.InsertNewProtocol(backupSetup);
 
-                unsavedChanges = false;
                 btnSave.Enabled = false;
 
                 predefined = false;
@@ -1626,6 +1626,7 @@ namespace ZALNERO.HIT.SettingsUI
             // Escape runs the same save prompt as Cancel and closes only when that prompt lets it.
             if ((keyData == Keys.Escape) && (true == ProtocolExistsAndWantToSaveItFirst(true)))
             {
+                unsavedChanges = false;
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 this.Close();
             }
